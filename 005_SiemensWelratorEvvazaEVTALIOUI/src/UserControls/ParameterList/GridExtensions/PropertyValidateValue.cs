@@ -1,0 +1,121 @@
+using System.ComponentModel;
+using System.Globalization;
+
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Welrator.Evvaza.EVTALIO.UI.Common;
+using Siemens.Welrator.Evvaza.EVTALIO.UI.DomainAdapters.Extensions;
+using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Browsable;
+using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Domain;
+using Siemens.Welrator.Evvaza.EVTALIO.UI.Resources;
+
+namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.GridExtensions
+{
+    /// <summary>
+    /// Checks an entered parameter value before the grid accepts it; true means accepted or not
+    /// checked here.
+    /// </summary>
+    internal class PropertyValidateValue : IPropertyValidateValue
+    {
+        public bool ValidateValue(object inputValue, ITypeDescriptorContext typeContext, CultureInfo cultureInfo, IErrorInfo errorInfo)
+        {
+            // Resetting first means a value that passes leaves no error text from an earlier
+            // check.
+            ResetErrorInfo(errorInfo);
+
+            IPETypeDescriptorContext peContext = typeContext as IPETypeDescriptorContext;
+            IPETypeDescriptorContext peContext2 = typeContext as IPETypeDescriptorContext;
+            IDomainVariantContainer containerInfo = ((typeContext is IPETypeDescriptorContext) ? peContext2.PropertyAdapter.PropertyOwner : null) as IDomainVariantContainer;
+
+            // With no domain variant context there are no limits to check against, so the value is
+            // accepted.
+            if (peContext == null || containerInfo == null || errorInfo == null || inputValue == null)
+            {
+                return true;
+            }
+
+            string valueStr = System.Convert.ToString(inputValue, CultureInfo.InvariantCulture)?.Trim();
+
+            // The markers "---" and "*" are accepted as they are, without type or range checks.
+            if (ShouldSkipValidation(valueStr))
+            {
+                return true;
+            }
+
+            IVariableVariant variant = containerInfo.DomainVariant;
+
+            IArrayRootVariant arrayRootVariant = variant as IArrayRootVariant;
+            // Arrays are checked against their first element, so every element shares that
+            // element's type and limits.
+            if (arrayRootVariant != null)
+            {
+                variant = arrayRootVariant[0];
+            }
+
+            // Bits of a bit-enumerated parent must parse as a boolean; this path sets no error
+            // text.
+            if (variant.Parent is IBitEnumeratedVariant)
+            {
+                return ValidateAsBit(valueStr);
+            }
+
+            if (variant is IEnumeratedVariant)
+            {
+                return true;
+            }
+
+            if (variant is IBicoInputVariant)
+            {
+                return true;
+            }
+
+            return Validate(variant, valueStr, errorInfo);
+        }
+
+        private bool Validate(IVariableVariant variant, string valueStr, IErrorInfo errorInfo)
+        {
+            ValidationResult isValid = DomainExtensionsFactory.Instance.ValueValidator.Validate(variant, valueStr);
+
+            string errorStr;
+
+            switch (isValid)
+            {
+                case ValidationResult.InvalidDataType:
+                    errorStr = (string)new MultiLanguageString("Error_WrongDataType", typeof(Resources.Resources));
+                    break;
+
+                case ValidationResult.Overflow:
+                case ValidationResult.Underflow:
+                case ValidationResult.DecimalsLimitExceeded:
+                    // Overflow, underflow and too many decimals all give the same range message,
+                    // filled with the variant's min and max.
+                    errorStr = string.Format((string)new MultiLanguageString("Error_ValueOutOfRange", typeof(Resources.Resources)), variant.MinValue, variant.MaxValue);
+                    break;
+
+                default:
+                    return true;
+            }
+
+            errorInfo.ErrorState = ErrorState.ValueOutOfRange;
+            errorInfo.ErrorDescription = errorStr;
+
+            return false;
+        }
+
+        private bool ValidateAsBit(string valueStr)
+        {
+            return bool.TryParse(valueStr, out _);
+        }
+
+        private bool ShouldSkipValidation(string valueStr)
+        {
+            return valueStr == "---" || valueStr == "*";
+        }
+
+        private void ResetErrorInfo(IErrorInfo errorInfo)
+        {
+            errorInfo.ErrorDescription = string.Empty;
+            errorInfo.ErrorState       = ErrorState.None;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using Siemens.Welrator.HwConfiguration.Basics.Meta;
+using Siemens.Welrator.HwConfiguration.Basics.Meta.MetaModel;
+
+namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Basics.Acf.Basics.Acf
+{
+    /// <summary>
+    /// Invalid Acf implementation. Postponed to a class on its own because of
+    /// readability, complexity and performance.
+    /// </summary>
+    internal sealed class AcfInvalid : AcfBase
+    {
+		/// <summary />
+		public AcfInvalid(IAcfInfo acfInfo) : base(acfInfo)
+		{}
+
+		/// <summary />
+		public override bool IsValid { get { return false; } }
+    }
+}

@@ -1,0 +1,36 @@
+using Siemens.Automation.Basics;
+using Siemens.Automation.DomainServices.Interfaces;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Definitions;
+using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Editor;
+using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Elements;
+using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Interfaces;
+using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Objects;
+using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls;
+using Siemens.Welrator.Evvaza.Itf;
+using Siemens.Welrator.Evvaza.V90.TiaAdapterService;
+using System.Windows.Forms;
+
+namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
+{
+	/// <summary>
+	/// Thickness of a drawn connector line, either thin or thick.
+	/// </summary>
+	public enum LineStyle
+	{
+        THINLINE,
+        THICKLINE
+	}
+
+    /// <summary>
+    /// Shape drawn at a line end. NO_LINECAP leaves the end plain. The two circle styles differ
+    /// only in whether the circle is filled.
+    /// </summary>
+    public enum LineCap
+    {
+        NO_LINECAP,
+        ARROW_LINECAP,
+        FILLED_CIRCLE_LINECAP,
+        EMPTY_CIRCLE_LINECAP
+    }
+}
