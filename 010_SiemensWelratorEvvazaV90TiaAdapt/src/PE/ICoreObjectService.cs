@@ -1,6 +1,5 @@
 using System;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Welrator.Evvaza.V90.TiaAdapterService.PE.AttributeSet;
 
 namespace Siemens.Welrator.Evvaza.V90.TiaAdapterService.PE

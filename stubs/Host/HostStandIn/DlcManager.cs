@@ -1,0 +1,64 @@
+// Stand-in for the host framework: creates components by class name, attaches them and keeps one instance per name.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Siemens.Automation.Basics;
+
+namespace HostStandIn
+{
+    public class DlcManager : IDlcManager
+    {
+        private readonly IWorkingContext m_Context;
+        private readonly Dictionary<string, IDlc> m_Loaded = new Dictionary<string, IDlc>();
+
+        /// <summary>Host services by the names the parts load them under.</summary>
+        public static Dictionary<string, Type> HostServices { get; } = new Dictionary<string, Type>();
+
+        public DlcManager(IWorkingContext context) { m_Context = context; }
+
+        public IDlc Load(string className)
+        {
+            if (m_Loaded.TryGetValue(className, out IDlc loaded))
+                return loaded;
+            Type type = FindType(className) ?? throw new TypeLoadException("No DLC class " + className);
+            var dlc = (IDlc)Activator.CreateInstance(type, true);
+            m_Loaded[className] = dlc;
+            dlc.Attach(m_Context);
+            dlc.PostAttach();
+            return dlc;
+        }
+
+        public static Type FindType(string className)
+        {
+            if (HostServices.TryGetValue(className, out Type service))
+                return service;
+            foreach (Assembly assembly in PartAssemblies())
+            {
+                Type type = assembly.GetType(className, false);
+                if (type != null)
+                    return type;
+            }
+            return null;
+        }
+
+        /// <summary>The loaded assemblies, then those beside the host stand-in.</summary>
+        public static IEnumerable<Assembly> PartAssemblies()
+        {
+            foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+                yield return assembly;
+            string folder = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string file in Directory.GetFiles(folder, "*.dll"))
+            {
+                string name = Path.GetFileNameWithoutExtension(file);
+                if (AppDomain.CurrentDomain.GetAssemblies().Any(a => a.GetName().Name == name))
+                    continue;
+                Assembly assembly;
+                try { assembly = Assembly.Load(AssemblyName.GetAssemblyName(file)); }
+                catch (BadImageFormatException) { continue; }
+                yield return assembly;
+            }
+        }
+    }
+}

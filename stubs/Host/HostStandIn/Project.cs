@@ -1,0 +1,103 @@
+// Stand-in for the host framework: the project: core objects and config objects read from the project file, with their ACFs.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Siemens.Automation.Basics;
+using Siemens.Welrator.HwConfiguration.Basics.Acf;
+using Siemens.Welrator.HwConfiguration.Basics.Basics;
+
+namespace HostStandIn
+{
+    public class Project
+    {
+        private readonly Dictionary<string, CoreObject> m_ByPath = new Dictionary<string, CoreObject>();
+
+        public Project(string path, Registry registry)
+        {
+            Path = System.IO.Path.GetFullPath(path);
+            Registry = registry;
+            XElement root = XDocument.Load(Path).Root;
+            Root = new CoreObject((string)root.Attribute("name") ?? "Project", null);
+            var links = new List<Tuple<CoreObject, string, string>>();
+            foreach (XElement element in root.Elements("Object"))
+                Read(element, Root, links);
+            foreach (Tuple<CoreObject, string, string> link in links)
+            {
+                if (!link.Item1.Links.TryGetValue(link.Item2, out var list))
+                    link.Item1.Links[link.Item2] = list = new List<Siemens.Automation.ObjectFrame.ICoreObject>();
+                list.Add(m_ByPath[link.Item3]);
+            }
+            foreach (StandInConfigObject device in Devices)
+                CreateAcfs(device);
+        }
+
+        public string Path { get; }
+        public Registry Registry { get; }
+        public WorkingContext Context { get; } = new WorkingContext();
+        public CoreObject Root { get; }
+        public List<StandInConfigObject> Devices { get; } = new List<StandInConfigObject>();
+
+        public StandInConfigObject Device(string name) =>
+            Devices.FirstOrDefault(d => d.Core.Name == name) ?? throw new ArgumentException("No device " + name);
+
+        /// <summary>The device type a config object was registered under in the project file.</summary>
+        public static string DeviceType(StandInConfigObject device) => device.Core.Get<string>("DeviceType");
+
+        private void Read(XElement element, CoreObject parent, List<Tuple<CoreObject, string, string>> links)
+        {
+            var core = new CoreObject((string)element.Attribute("name"), parent);
+            string path = parent == Root ? core.Name : ObjectPath(parent) + "/" + core.Name;
+            m_ByPath[path] = core;
+            core.TypeNames.AddRange(((string)element.Attribute("is") ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            foreach (XElement attribute in element.Elements("Attribute"))
+                core.Attributes[(string)attribute.Attribute("name")] = Value((string)attribute.Attribute("type"), attribute.Value);
+            foreach (XElement link in element.Elements("Link"))
+                links.Add(Tuple.Create(core, (string)link.Attribute("relation"), (string)link.Attribute("target")));
+            var type = new ConfigObjectTypeInfo((string)element.Attribute("type") ?? "Object", new DlcVersion(1, 0, 0, 0));
+            var config = new StandInConfigObject(core, type, Context);
+            string deviceType = (string)element.Attribute("deviceType");
+            if (deviceType != null)
+            {
+                core.Attributes["DeviceType"] = deviceType;
+                Devices.Add(config);
+            }
+            foreach (XElement child in element.Elements("Object"))
+                Read(child, core, links);
+        }
+
+        private string ObjectPath(CoreObject core) =>
+            core.Parent == Root ? core.Name : ObjectPath((CoreObject)core.Parent) + "/" + core.Name;
+
+        public CoreObject Find(string path) => m_ByPath.TryGetValue(path, out CoreObject core) ? core : null;
+
+        private void CreateAcfs(StandInConfigObject device)
+        {
+            foreach (XElement factory in Registry.Entries(DeviceType(device), "AcfFactory"))
+            {
+                var dlc = (IAcfFactory)Context.DlcManager.Load((string)factory.Attribute("class"));
+                device.Acfs.Create(dlc, factory.Elements("Acf").Select(Registry.AcfKey), OperationalModes.Loading);
+            }
+        }
+
+        /// <summary>Converts an attribute's text to the type the project file names.</summary>
+        public static object Value(string type, string text)
+        {
+            CultureInfo c = CultureInfo.InvariantCulture;
+            switch (type)
+            {
+                case "int": return int.Parse(text, c);
+                case "uint": return uint.Parse(text, c);
+                case "long": return long.Parse(text, c);
+                case "ulong": return ulong.Parse(text, c);
+                case "double": return double.Parse(text, c);
+                case "float": return float.Parse(text, c);
+                case "bool": return bool.Parse(text);
+                case "bytes": return Convert.FromBase64String(text.Trim());
+                default: return text;
+            }
+        }
+    }
+}

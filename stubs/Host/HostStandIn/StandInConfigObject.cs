@@ -1,0 +1,30 @@
+// Stand-in for the host framework: the config object over a core object, with its type and ACF manager.
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.HwConfiguration.Basics.Acf;
+using Siemens.Welrator.HwConfiguration.Basics.Basics;
+using Siemens.Welrator.HwConfiguration.Basics.Meta;
+
+namespace HostStandIn
+{
+    public class StandInConfigObject : IConfigObject
+    {
+        public StandInConfigObject(CoreObject coreObject, ConfigObjectTypeInfo type, WorkingContext context)
+        {
+            Core = coreObject;
+            coreObject.ConfigObject = this;
+            ConfigObjectType = type;
+            Context = context;
+            Acfs = new AcfManager(this);
+        }
+
+        public CoreObject Core { get; }
+        public WorkingContext Context { get; }
+        public AcfManager Acfs { get; }
+        public ICoreObject CoreObject => Core;
+        public IConfigObject ConfigObject => this;
+        public IConfigObjectTypeInfo ConfigObjectType { get; }
+        public IAcfManager AcfManager => Acfs;
+
+        public override string ToString() => Core.Name;
+    }
+}

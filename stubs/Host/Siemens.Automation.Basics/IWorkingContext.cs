@@ -1,0 +1,9 @@
+// Stand-in for the host framework: the working context through which components reach the DLC manager.
+namespace Siemens.Automation.Basics
+{
+    public interface IWorkingContext
+    {
+        IDlcManager DlcManager { get; }
+        object GetService(System.Type serviceType);
+    }
+}

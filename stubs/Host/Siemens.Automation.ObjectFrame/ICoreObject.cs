@@ -1,0 +1,17 @@
+// Stand-in for the host framework: an object of the project model, with typed attribute sets, a parent, children and links.
+using System;
+
+namespace Siemens.Automation.ObjectFrame
+{
+    public interface ICoreObject
+    {
+        Guid Id { get; }
+        ICoreObject Parent { get; }
+        ICoreObjectCollection Children { get; }
+        ICoreObject GetParent();
+        bool IsTypeOf(Type baseType);
+        object GetAttributeSet(Type attributeSetType, bool throwOnError);
+        ICoreObjectCollection GetLinkedObjects(RelationId relationId, GetLinkedObjectsFlags flags);
+        ICoreObjectCollection GetLinkedObjects(string relation, GetLinkedObjectsFlags flags = GetLinkedObjectsFlags.None);
+    }
+}

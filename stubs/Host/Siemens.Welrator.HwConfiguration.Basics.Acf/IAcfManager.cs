@@ -1,0 +1,13 @@
+// Stand-in for the host framework: the ACFs of one config object.
+using System;
+using Siemens.Welrator.HwConfiguration.Basics.Basics;
+
+namespace Siemens.Welrator.HwConfiguration.Basics.Acf
+{
+    public interface IAcfManager
+    {
+        IConfigObject ConfigObject { get; }
+        IAcf GetAcfByName(string name);
+        object GetSingleAcfByInterface(Type interfaceType);
+    }
+}
