@@ -3,11 +3,11 @@ using HostStandIn;
 
 namespace Drives.Tests
 {
-    /// <summary>Opens the start's sample project through the start's own wiring.</summary>
+    /// <summary>Opens one of the start's sample projects through the start's own wiring.</summary>
     internal static class Sample
     {
-        public static string ProjectPath => Path.Combine(Host.RepositoryRoot, "stubs", "Start", "projects", "Sample.xml");
+        public static string ProjectPath(string family) => Path.Combine(Host.RepositoryRoot, "stubs", "Start", "projects", family + ".xml");
 
-        public static Project Open() => Host.Open(ProjectPath);
+        public static Project Open(string family) => Host.Open(ProjectPath(family));
     }
 }
