@@ -323,10 +323,9 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.DL.Implementation
             AttributeProvider attributeProvider = new AttributeProvider();
             string label = attributeProvider.GetCompositeAttribute(configObject, variableName, XddElement.Label)?.Value;
             string Tooltip = attributeProvider.GetCompositeAttribute(configObject, variableName, XddElement.Help)?.Value;
-            // The verbatim string adds a literal backslash and the letter n, not a line break; a
-            // missing label or help text becomes empty, so the result always contains the
+            // A missing label or help text becomes empty, so the result always contains the
             // separator.
-            return label + @"\n" + Tooltip;
+            return label + "\n" + Tooltip;
         }
 
         /// <summary>

@@ -22,8 +22,8 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.ModelLayer.Implementation
 
         private readonly IConfigBase m_ConfigBase;
         private readonly IFC2DriveDataFactory m_factory;
-        private const string m_DownloadVariables = "upload_variables";
-        private const string m_UploadVariables = "download_variables";
+        private const string m_DownloadVariables = "download_variables";
+        private const string m_UploadVariables = "upload_variables";
 
         private const string DynamicIndexParameters = "DynamicIndexParameters";
 

@@ -48,7 +48,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.BusinessLogic.DomainLayer.Implement
                     break;
                 }
                 LoadProperties.LogFeedbackContext(FeedbackMessageId.FAILED_PARAMETERS,
-                    arrayLength[i], arrayIndex[i], arrayDetail[i]);
+                    new object[] { arrayLength[i], arrayIndex[i], arrayDetail[i] });
                 m_isSuccess = false;
             }
             return m_isSuccess;

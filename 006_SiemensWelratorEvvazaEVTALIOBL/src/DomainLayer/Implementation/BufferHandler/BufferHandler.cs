@@ -213,5 +213,60 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation.BufferHa
         {
             return Statergies[0].Next();
         }
+
+        /// <summary>
+        /// A read response is valid when its header answers this read request without the error
+        /// bit, for this drive object and parameter count, and each value block (format, count,
+        /// values) lies within the buffer.
+        /// </summary>
+        public bool ValidateReadResponse(byte[] buffer)
+        {
+            if (!IsPositiveResponse(buffer))
+            {
+                return false;
+            }
+
+            int offset = HeaderSize;
+            for (int parameter = 0; parameter < buffer[3]; parameter++)
+            {
+                if (offset + 2 > buffer.Length)
+                {
+                    return false;
+                }
+
+                var parser = new ResponseBufferParser(buffer, buffer.Length) { CurrentSymbolAddress = offset };
+                parser.Initilaize();
+                if (parser.IsValid())
+                {
+                    parser.Next();
+                    offset = parser.CurrentSymbolAddress;
+                }
+                else
+                {
+                    // An error block carries one error value word per index.
+                    offset += 2 + parser.IndicesCount * 2;
+                }
+            }
+
+            return offset <= buffer.Length;
+        }
+
+        /// <summary>
+        /// A write response is valid when its header answers this write request without the error
+        /// bit, for this drive object and parameter count.
+        /// </summary>
+        public bool ValidateWriteResponse(byte[] buffer)
+        {
+            return IsPositiveResponse(buffer);
+        }
+
+        private bool IsPositiveResponse(byte[] buffer)
+        {
+            return buffer != null
+                && buffer.Length >= HeaderSize
+                && buffer[1] == RequestType
+                && buffer[2] == DriveObject
+                && buffer[3] == ParameterCount;
+        }
     }
 }

@@ -175,9 +175,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation.BufferHa
                     break;
 
                 case 67:
-                    // Reads 8 bytes although GetDataTypeSize gives 4 for this format, so the
-                    // offset steps do not match the bytes read.
-                    value = BitConverter.ToInt64(GetReverseBuffer(offset, sizeof(Int64)), 0);
+                    value = BitConverter.ToInt32(GetReverseBuffer(offset, sizeof(Int32)), 0);
                     break;
 
                 default:

@@ -30,8 +30,8 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation.BufferHa
         readonly Dictionary<int, int> m_valueSize = new Dictionary<int, int>
         {
             {2, 1}, {3, 2}, {4, 4}, {5, 1}, {6, 2}, {7, 4}, {8, 4},
-            {10, 4}, {13, 4}, {52, 4}, {53, 4}, {54, 4}, {65, 1},
-            {66, 4}, {67, 4}
+            {10, 4}, {13, 2}, {52, 4}, {53, 4}, {54, 4}, {65, 1},
+            {66, 2}, {67, 4}
         };
 
         public bool IsNextNeeded

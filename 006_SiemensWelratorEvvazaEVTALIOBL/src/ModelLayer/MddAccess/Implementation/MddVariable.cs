@@ -194,6 +194,17 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.ModelLayer.MddAccess.Implementation
             return result;
         }
 
+        IList<ISymbol> ISymbol.GetChildList()
+        {
+            // A single variable has no elements; callers take null as an empty list.
+            return null;
+        }
+
+        byte[] ISymbol.IndiceValue(int i)
+        {
+            throw new NotSupportedException();
+        }
+
         bool ISymbol.IsBitHigh(int bitIndex)
         {
             // The current value is fetched from the accessor on every call, so each bit test
