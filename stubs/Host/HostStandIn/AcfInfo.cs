@@ -1,4 +1,5 @@
 // Stand-in for the host framework: the meta information of one ACF, from the registry.
+using System.Collections.Generic;
 using Siemens.Automation.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Acf;
 using Siemens.Welrator.HwConfiguration.Basics.Meta;
@@ -12,5 +13,10 @@ namespace HostStandIn
         public NameVersion Key { get; }
         public string Name => Key.Name;
         public DlcVersion Version => Key.Version;
+        /// <summary>The ACF's type attributes, from the registry's Acf element.</summary>
+        public Dictionary<string, string> TypeAttributes { get; } = new Dictionary<string, string>();
+
+        public ITypeAttributeInfo GetAcfTypeAttribute(string name) =>
+            TypeAttributes.TryGetValue(name, out string value) ? new TypeAttributeInfo(name, value) : null;
     }
 }

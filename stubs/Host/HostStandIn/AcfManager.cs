@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Siemens.Welrator.HwConfiguration.Basics.Acf;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
+using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Welrator.HwConfiguration.Basics.Meta;
 
 namespace HostStandIn
@@ -16,6 +17,7 @@ namespace HostStandIn
 
         public List<IAcf> Acfs { get; } = new List<IAcf>();
         public IConfigObject ConfigObject => m_ConfigObject;
+        public IBaseActions BaseActions => m_ConfigObject.BaseActions;
 
         /// <summary>Creates the ACFs of the given keys through the factory, then runs InitAcf and PostInitAcf on each.</summary>
         public void Create(IAcfFactory factory, IEnumerable<NameVersion> keys, OperationalModes mode)

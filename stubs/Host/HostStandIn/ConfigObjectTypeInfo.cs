@@ -1,4 +1,5 @@
 // Stand-in for the host framework: the type of a config object, named in the project file.
+using System.Collections.Generic;
 using Siemens.Automation.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Meta;
 
@@ -14,6 +15,11 @@ namespace HostStandIn
 
         public string Name { get; }
         public DlcVersion Version { get; }
+        /// <summary>The type attributes, from the project file's TypeAttribute elements.</summary>
+        public Dictionary<string, string> TypeAttributes { get; } = new Dictionary<string, string>();
+
+        public ITypeAttributeInfo GetTypeAttribute(string name) =>
+            TypeAttributes.TryGetValue(name, out string value) ? new TypeAttributeInfo(name, value) : null;
         public override string ToString() => Name;
     }
 }

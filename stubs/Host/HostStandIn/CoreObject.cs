@@ -79,6 +79,12 @@ namespace HostStandIn
         string IDeviceItemData.InvariantTypeName { get => Get<string>("InvariantTypeName"); set => Attributes["InvariantTypeName"] = value; }
         string IDeviceItemData.OrderNumber { get => Get<string>("OrderNumber"); set => Attributes["OrderNumber"] = value; }
 
+        public string GetName() => Name;
+        /// <summary>True for objects outside the project (online twins).</summary>
+        public bool IsTransient => !(ConfigObject?.Context.Project?.Contains(this) ?? false);
+        public ICorePersistence Persistence => ConfigObject?.Context.Persistence;
+        public ICoreContext Context => ConfigObject?.Context.Persistence;
+
         public override string ToString() => Name;
     }
 }

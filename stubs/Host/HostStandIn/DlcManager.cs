@@ -14,7 +14,15 @@ namespace HostStandIn
         private readonly Dictionary<string, IDlc> m_Loaded = new Dictionary<string, IDlc>();
 
         /// <summary>Host services by the names the parts load them under.</summary>
-        public static Dictionary<string, Type> HostServices { get; } = new Dictionary<string, Type>();
+        public static Dictionary<string, Type> HostServices { get; } = new Dictionary<string, Type>
+        {
+            { EvvazaBasicsFacade.DlcName, typeof(EvvazaBasicsFacade) },
+            { CommandProcessor.DlcName, typeof(CommandProcessor) },
+            { UndoManager.DlcName, typeof(UndoManager) },
+            { FeedbackService.DlcName, typeof(FeedbackService) },
+            { OnlineService.DlcName, typeof(OnlineService) },
+            { ProgressService.DlcName, typeof(ProgressService) },
+        };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }
 

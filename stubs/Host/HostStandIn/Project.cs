@@ -18,6 +18,7 @@ namespace HostStandIn
         public Project(string path, Registry registry)
         {
             Path = System.IO.Path.GetFullPath(path);
+            Context.Project = this;
             Registry = registry;
             XElement root = XDocument.Load(Path).Root;
             Root = new CoreObject((string)root.Attribute("name") ?? "Project", null);
@@ -53,11 +54,16 @@ namespace HostStandIn
             m_ByPath[path] = core;
             core.TypeNames.AddRange(((string)element.Attribute("is") ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries));
             foreach (XElement attribute in element.Elements("Attribute"))
-                core.Attributes[(string)attribute.Attribute("name")] = Value((string)attribute.Attribute("type"), attribute.Value);
+                core.Attributes[(string)attribute.Attribute("name")] = (string)attribute.Attribute("type") == "composite"
+                    ? CompositeAttribute.Read(attribute.Element("Item"))
+                    : Value((string)attribute.Attribute("type"), attribute.Value);
             foreach (XElement link in element.Elements("Link"))
                 links.Add(Tuple.Create(core, (string)link.Attribute("relation"), (string)link.Attribute("target")));
             var type = new ConfigObjectTypeInfo((string)element.Attribute("type") ?? "Object", new DlcVersion(1, 0, 0, 0));
+            foreach (XElement typeAttribute in element.Elements("TypeAttribute"))
+                type.TypeAttributes[(string)typeAttribute.Attribute("name")] = (string)typeAttribute.Attribute("value");
             var config = new StandInConfigObject(core, type, Context);
+            ConfigObjects.Add(config);
             string deviceType = (string)element.Attribute("deviceType");
             if (deviceType != null)
             {
@@ -73,7 +79,70 @@ namespace HostStandIn
 
         public CoreObject Find(string path) => m_ByPath.TryGetValue(path, out CoreObject core) ? core : null;
 
-        private void CreateAcfs(StandInConfigObject device)
+        public bool Contains(CoreObject core) => m_ByPath.ContainsValue(core);
+
+        /// <summary>Every config object of the project, devices and their items.</summary>
+        public List<StandInConfigObject> ConfigObjects { get; } = new List<StandInConfigObject>();
+
+        /// <summary>Writes the project file back (to another path if given): each object's attributes with their types.</summary>
+        public void Save(string path = null)
+        {
+            XDocument document = XDocument.Load(Path);
+            foreach (KeyValuePair<string, CoreObject> entry in m_ByPath)
+            {
+                XElement element = document.Root;
+                foreach (string name in entry.Key.Split('/'))
+                    element = element.Elements("Object").First(e => (string)e.Attribute("name") == name);
+                foreach (KeyValuePair<string, object> attribute in entry.Value.Attributes)
+                {
+                    if (attribute.Key == "Name" || attribute.Key == "DeviceType" || attribute.Value is CompositeAttribute)
+                        continue;
+                    XElement stored = element.Elements("Attribute").FirstOrDefault(a => (string)a.Attribute("name") == attribute.Key);
+                    if (stored == null)
+                    {
+                        stored = new XElement("Attribute", new XAttribute("name", attribute.Key));
+                        XElement last = element.Elements("Attribute").LastOrDefault();
+                        if (last != null) last.AddAfterSelf(stored); else element.AddFirst(stored);
+                    }
+                    string type = TypeName(attribute.Value);
+                    stored.SetAttributeValue("type", type);
+                    stored.Value = Text(attribute.Value);
+                }
+            }
+            document.Save(path ?? Path);
+        }
+
+        /// <summary>The project file's type name of a value, the reverse of Value.</summary>
+        public static string TypeName(object value)
+        {
+            switch (value)
+            {
+                case int _: return "int";
+                case uint _: return "uint";
+                case long _: return "long";
+                case ulong _: return "ulong";
+                case double _: return "double";
+                case float _: return "float";
+                case bool _: return "bool";
+                case byte[] _: return "bytes";
+                case Siemens.Automation.ObjectFrame.CoreBlob _: return "bytes";
+                default: return null;
+            }
+        }
+
+        public static string Text(object value)
+        {
+            switch (value)
+            {
+                case byte[] bytes: return Convert.ToBase64String(bytes);
+                case Siemens.Automation.ObjectFrame.CoreBlob blob: return Convert.ToBase64String(blob.Data);
+                case bool b: return b ? "true" : "false";
+                case IFormattable f: return f.ToString(null, CultureInfo.InvariantCulture);
+                default: return Convert.ToString(value, CultureInfo.InvariantCulture);
+            }
+        }
+
+        public void CreateAcfs(StandInConfigObject device)
         {
             foreach (XElement factory in Registry.Entries(DeviceType(device), "AcfFactory"))
             {

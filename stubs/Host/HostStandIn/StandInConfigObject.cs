@@ -1,12 +1,13 @@
 // Stand-in for the host framework: the config object over a core object, with its type and ACF manager.
 using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Welrator.HwConfiguration.Basics.Acf;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Meta;
 
 namespace HostStandIn
 {
-    public class StandInConfigObject : IConfigObject
+    public class StandInConfigObject : IConfigObject, IConfigBase
     {
         public StandInConfigObject(CoreObject coreObject, ConfigObjectTypeInfo type, WorkingContext context)
         {
@@ -15,6 +16,10 @@ namespace HostStandIn
             ConfigObjectType = type;
             Context = context;
             Acfs = new AcfManager(this);
+            Attributes = new AttributeAccess(this);
+            EventsOf = new ConfigObjectEvents(this);
+            Actions = new BaseActions(this);
+            Links = new LinkAccess(this);
         }
 
         public CoreObject Core { get; }
@@ -24,6 +29,28 @@ namespace HostStandIn
         public IConfigObject ConfigObject => this;
         public IConfigObjectTypeInfo ConfigObjectType { get; }
         public IAcfManager AcfManager => Acfs;
+        public AttributeAccess Attributes { get; }
+        public ConfigObjectEvents EventsOf { get; }
+        public BaseActions Actions { get; }
+        public LinkAccess Links { get; }
+        public IAttributeAccess AttributeAccess => Attributes;
+        public IConfigObjectEvents Events => EventsOf;
+        public IBaseActions BaseActions => Actions;
+        public ILinkAccess LinkAccess => Links;
+        public IEvvazaBasicsFacade EvvazaBasicsFacade => (IEvvazaBasicsFacade)Context.DlcManager.Load(HostStandIn.EvvazaBasicsFacade.DlcName);
+        /// <summary>The host's operational mode flags of the object (OperationalModes, plus host bits the parts test).</summary>
+        public int OperationalMode { get; set; }
+        /// <summary>The device this object belongs to: itself or the nearest parent with a device type.</summary>
+        public StandInConfigObject Device
+        {
+            get
+            {
+                for (CoreObject core = Core; core != null; core = core.Parent as CoreObject)
+                    if (core.ConfigObject != null && Project.DeviceType(core.ConfigObject) != null)
+                        return core.ConfigObject;
+                return this;
+            }
+        }
 
         public override string ToString() => Core.Name;
     }

@@ -6,10 +6,33 @@ namespace HostStandIn
 {
     public class WorkingContext : IWorkingContext
     {
-        public WorkingContext() { DlcManager = new DlcManager(this); }
+        public WorkingContext()
+        {
+            DlcManager = new DlcManager(this);
+            Persistence = new ProjectPersistence(this);
+        }
 
         public IDlcManager DlcManager { get; }
 
         public object GetService(Type serviceType) => null;
+
+        /// <summary>The project this context was opened for.</summary>
+        public Project Project { get; set; }
+        public ProjectPersistence Persistence { get; }
+        public IDlcResolver DlcResolver => new Resolver(this);
+
+        /// <summary>Finds a host service by the interface it implements, among the host services.</summary>
+        private sealed class Resolver : IDlcResolver
+        {
+            private readonly WorkingContext m_Context;
+            public Resolver(WorkingContext context) { m_Context = context; }
+            public T Get<T>() where T : class
+            {
+                foreach (var service in HostStandIn.DlcManager.HostServices)
+                    if (typeof(T).IsAssignableFrom(service.Value))
+                        return (T)m_Context.DlcManager.Load(service.Key);
+                return null;
+            }
+        }
     }
 }

@@ -5,5 +5,6 @@ namespace Siemens.Automation.Basics
     {
         IDlcManager DlcManager { get; }
         object GetService(System.Type serviceType);
+        IDlcResolver DlcResolver { get; }
     }
 }

@@ -13,5 +13,9 @@ namespace Siemens.Automation.ObjectFrame
         object GetAttributeSet(Type attributeSetType, bool throwOnError);
         ICoreObjectCollection GetLinkedObjects(RelationId relationId, GetLinkedObjectsFlags flags);
         ICoreObjectCollection GetLinkedObjects(string relation, GetLinkedObjectsFlags flags = GetLinkedObjectsFlags.None);
+        string GetName();
+        bool IsTransient { get; }
+        ICorePersistence Persistence { get; }
+        ICoreContext Context { get; }
     }
 }

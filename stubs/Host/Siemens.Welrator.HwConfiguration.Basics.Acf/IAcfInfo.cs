@@ -9,5 +9,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Acf
         NameVersion Key { get; }
         string Name { get; }
         DlcVersion Version { get; }
+        ITypeAttributeInfo GetAcfTypeAttribute(string name);
     }
 }

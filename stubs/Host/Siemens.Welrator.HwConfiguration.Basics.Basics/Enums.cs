@@ -5,4 +5,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
 {
     [Flags]
     public enum OperationalModes { None = 0, Creating = 1, Loading = 2, Deleting = 4, Copying = 8, Undo = 16, StackRootElement = 32 }
+
+    public delegate void ConfigObjectEventHandler(object sender, ConfigObjectEventArgs e);
 }

@@ -1,14 +1,8 @@
-// Stand-in for the host framework: the configuration view of a core object.
-using Siemens.Automation.ObjectFrame;
-using Siemens.Welrator.HwConfiguration.Basics.Acf;
-using Siemens.Welrator.HwConfiguration.Basics.Meta;
-
+// Stand-in for the host framework: the configuration view of a core object; the host hands it out where a config object is meant.
 namespace Siemens.Welrator.HwConfiguration.Basics.Basics
 {
-    public interface IConfigBase
+    /// <summary>Every config base is a config object (the parts pass one where the other is asked for).</summary>
+    public interface IConfigBase : IConfigObject
     {
-        ICoreObject CoreObject { get; }
-        IConfigObjectTypeInfo ConfigObjectType { get; }
-        IAcfManager AcfManager { get; }
     }
 }

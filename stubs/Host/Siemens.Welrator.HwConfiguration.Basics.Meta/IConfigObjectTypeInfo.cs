@@ -7,5 +7,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Meta
     {
         string Name { get; }
         DlcVersion Version { get; }
+        ITypeAttributeInfo GetTypeAttribute(string name);
     }
 }

@@ -1,0 +1,45 @@
+// Stand-in for the host framework: the feedback service: logged messages are printed and kept.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Siemens.Automation.CommonServices;
+
+namespace HostStandIn
+{
+    public class FeedbackService : StandInDlc, IFeedbackService
+    {
+        public const string DlcName = "Siemens.Automation.CommonServices.FeedbackService";
+
+        public IFeedbackContext DefaultContext { get; } = new FeedbackContext();
+    }
+
+    public class FeedbackContext : IFeedbackContext
+    {
+        /// <summary>Every message logged through any context, in order.</summary>
+        public static List<MessageCell> Messages { get; } = new List<MessageCell>();
+
+        public IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters = null)
+        {
+            object[] values = parameters?.Parameters ?? new object[0];
+            string text = serviceId + " " + messageId + (values.Length > 0 ? ": " + string.Join(", ", values.Select(v => Convert.ToString(v))) : "");
+            var cell = new MessageCell(text, displayStrategy);
+            Messages.Add(cell);
+            Console.WriteLine("message [" + displayStrategy + "] " + text);
+            return cell;
+        }
+    }
+
+    public class MessageCell : IMessageCell
+    {
+        public MessageCell(string text, DisplayStrategy displayStrategy)
+        {
+            Text = text;
+            DisplayStrategy = displayStrategy;
+        }
+
+        public string Text { get; }
+        public DisplayStrategy DisplayStrategy { get; }
+        public IList<IMessageCell> ChildrenMessage { get; } = new List<IMessageCell>();
+        public override string ToString() => Text;
+    }
+}

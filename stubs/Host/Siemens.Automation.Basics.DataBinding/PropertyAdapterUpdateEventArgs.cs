@@ -1,0 +1,40 @@
+// Stand-in for the host framework: tells that a property adapter's value or state changed, and how to refresh.
+using System;
+
+namespace Siemens.Automation.Basics.DataBinding
+{
+    public class PropertyAdapterUpdateEventArgs : EventArgs
+    {
+        public PropertyAdapterUpdateEventArgs() { }
+
+        public PropertyAdapterUpdateEventArgs(PropertyChangedReason reason, bool refreshUI = true, bool reValidateFilters = false)
+        {
+            PropertyChangedReason = reason;
+            RefreshUI = refreshUI;
+            ReValidateFilters = reValidateFilters;
+        }
+
+        public PropertyAdapterUpdateEventArgs(bool refreshUI, bool reValidateFilters)
+        {
+            RefreshUI = refreshUI;
+            ReValidateFilters = reValidateFilters;
+            UpdateControlState = refreshUI;
+            UpdateControlStateExclusive = reValidateFilters;
+        }
+
+        public PropertyAdapterUpdateEventArgs(bool postpone, bool forceUpdate, PropertyChangedReason reason = PropertyChangedReason.Other)
+        {
+            Postpone = postpone;
+            ForceUpdate = forceUpdate;
+            PropertyChangedReason = reason;
+        }
+
+        public PropertyChangedReason PropertyChangedReason { get; set; } = PropertyChangedReason.Other;
+        public bool RefreshUI { get; set; } = true;
+        public bool ReValidateFilters { get; set; }
+        public bool Postpone { get; set; }
+        public bool ForceUpdate { get; set; }
+        public bool UpdateControlState { get; set; }
+        public bool UpdateControlStateExclusive { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for the host framework: logs messages, identified by service and message id, the way the display strategy asks.
+namespace Siemens.Automation.CommonServices
+{
+    public interface IFeedbackContext
+    {
+        IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters = null);
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for the host framework: the facade of the configuration basics: config objects of core objects and the common services.
+using Siemens.Automation.Basics;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
+using Siemens.Welrator.HwConfiguration.Basics.Meta;
+
+namespace Siemens.Welrator.HwConfiguration.Basics.Basics
+{
+    public interface IEvvazaBasicsFacade
+    {
+        IWorkingContext WorkingContext { get; }
+        IConfigBase GetConfigObject(ICoreObject coreObject);
+        IMethodData CreateMethodData(string methodName);
+        IFeedbackService FeedbackService { get; }
+        IEvvazaMetaService EvvazaMetaService { get; }
+    }
+}
