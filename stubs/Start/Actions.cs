@@ -1,7 +1,12 @@
 // The start's actions on one device; each later part adds the actions its jobs need.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using HostStandIn;
+using Siemens.Automation.CommonServices;
+using Siemens.Welrator.HwConfiguration.Basics.Basics;
+using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 
 namespace Start
 {
@@ -22,9 +27,88 @@ namespace Start
             string action = args[i++];
             switch (action)
             {
+                case "set":
+                    return Set(args[i++]);
+                case "method":
+                    {
+                        string name = args[i++];
+                        var arguments = new List<string>();
+                        while (i < args.Count && args[i].Contains("="))
+                            arguments.Add(args[i++]);
+                        return Method(name, arguments);
+                    }
+                case "command":
+                    return Command(args[i++]);
+                case "online":
+                case "offline":
+                    return Online(action == "online");
+                case "save":
+                    m_Project.Save();
+                    return "saved " + m_Project.Path;
                 default:
                     throw new ArgumentException("Unknown action " + action);
             }
+        }
+
+        private HostServices Services => new HostServices(m_Project.Context);
+
+        /// <summary>set ATTR=VALUE: writes the attribute in the type it has (else as text), as one undoable change raising its events.</summary>
+        private string Set(string assignment)
+        {
+            int eq = assignment.IndexOf('=');
+            string name = assignment.Substring(0, eq), text = assignment.Substring(eq + 1);
+            m_Device.Core.Attributes.TryGetValue(name, out object old);
+            object value = old == null ? text : Project.Value(Project.TypeName(old), text);
+            int mark = m_Project.Context.Persistence.Mark;
+            AttributeAccessCode code = m_Device.AttributeAccess.SetAnyAttribute(name, value);
+            Services.Undo.Record("set " + name, mark, m_Project.Context.Persistence.Mark);
+            return name + " = " + Project.Text(value) + " (" + code + ")";
+        }
+
+        /// <summary>method NAME [KEY=VALUE|KEY:TYPE=VALUE…]: calls the config-object method by name and prints its return value.</summary>
+        private string Method(string name, IEnumerable<string> arguments)
+        {
+            IMethodData data = m_Device.EvvazaBasicsFacade.CreateMethodData(name);
+            foreach (string argument in arguments)
+            {
+                int eq = argument.IndexOf('=');
+                string[] key = argument.Substring(0, eq).Split(':');
+                data.Arguments.Add(key[0], Project.Value(key.Length > 1 ? key[1] : null, argument.Substring(eq + 1)));
+            }
+            if (!m_Device.BaseActions.CallMethod(data))
+                return "method " + name + ": not registered";
+            return "method " + name + " = " + Show(data.ReturnValue);
+        }
+
+        /// <summary>command ID: runs the command on the device through the command processor.</summary>
+        private string Command(string id)
+        {
+            ICommandProcessor processor = Services.CommandProcessor;
+            ICommand command = processor.Execute(processor.CreateCommand(id, new List<object> { m_Device.Core }));
+            return "command " + id + " = " + command.CommandResult;
+        }
+
+        /// <summary>online / offline: through the online service, which tells the registered notifications.</summary>
+        private string Online(bool online)
+        {
+            OnlineService service = Services.Online;
+            bool done = online ? service.GoOnline(m_Device.Core) : service.GoOffline(m_Device.Core);
+            return m_Device.Core.Name + ": " + service.GetOnlineState(m_Device.Core) + (done ? "" : " (refused)");
+        }
+
+        private static string Show(object value) =>
+            value == null ? "(null)"
+            : value is string || !(value is System.Collections.IEnumerable e) ? Convert.ToString(value, CultureInfo.InvariantCulture)
+            : "[" + string.Join(", ", e.Cast<object>().Select(Show)) + "]";
+
+        /// <summary>The host services the actions use, loaded through the DLC manager.</summary>
+        private sealed class HostServices
+        {
+            private readonly WorkingContext m_Context;
+            public HostServices(WorkingContext context) { m_Context = context; }
+            public ICommandProcessor CommandProcessor => (ICommandProcessor)m_Context.DlcManager.Load(HostStandIn.CommandProcessor.DlcName);
+            public UndoManager Undo => (UndoManager)m_Context.DlcManager.Load(UndoManager.DlcName);
+            public OnlineService Online => (OnlineService)m_Context.DlcManager.Load(OnlineService.DlcName);
         }
     }
 }

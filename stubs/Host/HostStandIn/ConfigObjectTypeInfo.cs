@@ -18,6 +18,10 @@ namespace HostStandIn
         /// <summary>The type attributes, from the project file's TypeAttribute elements.</summary>
         public Dictionary<string, string> TypeAttributes { get; } = new Dictionary<string, string>();
 
+        /// <summary>A text of the type: its type attribute of that name, else the key.</summary>
+        public MultiLanguageString GetMultiLanguageString(string key) =>
+            new MultiLanguageString(TypeAttributes.TryGetValue(key, out string text) ? text : key);
+
         public ITypeAttributeInfo GetTypeAttribute(string name) =>
             TypeAttributes.TryGetValue(name, out string value) ? new TypeAttributeInfo(name, value) : null;
         public override string ToString() => Name;

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
 
 namespace HostStandIn
@@ -17,6 +18,10 @@ namespace HostStandIn
     {
         /// <summary>Every message logged through any context, in order.</summary>
         public static List<MessageCell> Messages { get; } = new List<MessageCell>();
+
+        public MultiLanguageString Title { get; private set; }
+
+        public void SetTitle(string titleId, Type resourceType, object[] parameters) => Title = new MultiLanguageString(titleId, resourceType, parameters);
 
         public IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters = null)
         {

@@ -1,7 +1,7 @@
-// Stand-in for the host framework: the links of a config object, as config objects.
+// Stand-in for the host framework: the links of a config object, as config objects; a relation id names the relation by its number.
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
-using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 
 namespace HostStandIn
@@ -15,9 +15,20 @@ namespace HostStandIn
         public IConfigBase ParentObject => (m_Owner.Core.Parent as CoreObject)?.ConfigObject;
 
         public IConfigBase GetLinkedObject(string relation) =>
-            relation == "Parent" ? ParentObject : GetLinkedObjects(relation).FirstOrDefault();
+            relation == "Parent" ? ParentObject : (IConfigBase)GetLinkedObjects(relation).FirstOrDefault();
 
-        public IList<IConfigBase> GetLinkedObjects(string relation) =>
-            m_Owner.Core.GetLinkedObjects(relation).OfType<CoreObject>().Select(c => (IConfigBase)c.ConfigObject).Where(c => c != null).ToList();
+        public IConfigBase GetLinkedObject(int relationId) => GetLinkedObject(relationId.ToString(CultureInfo.InvariantCulture));
+
+        public IConfigObjectCollection GetLinkedObjects(string relation) =>
+            new ConfigObjectCollection(m_Owner.Core.GetLinkedObjects(relation).OfType<CoreObject>()
+                .Select(c => (IConfigObject)c.ConfigObject).Where(c => c != null));
+
+        public IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null) =>
+            GetLinkedObjects(relationId.ToString(CultureInfo.InvariantCulture));
+
+        private sealed class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
+        {
+            public ConfigObjectCollection(IEnumerable<IConfigObject> items) : base(items) { }
+        }
     }
 }

@@ -109,7 +109,7 @@ namespace HostStandIn
                     stored.Value = Text(attribute.Value);
                 }
             }
-            document.Save(path ?? Path);
+            File.WriteAllText(path ?? Path, document.Declaration + "\n" + document.ToString() + "\n", new System.Text.UTF8Encoding(false));
         }
 
         /// <summary>The project file's type name of a value, the reverse of Value.</summary>

@@ -16,5 +16,12 @@ namespace HostStandIn
         public virtual void Detach() { }
         public PreDetachResults CanUnload => PreDetachResults.Ok;
         public string ClassName => GetType().FullName;
+        /// <summary>A new instance of the same service, attached to the given context.</summary>
+        public virtual IDlc Clone(IWorkingContext workingContext)
+        {
+            var clone = (IDlc)System.Activator.CreateInstance(GetType());
+            clone.Attach(workingContext);
+            return clone;
+        }
     }
 }

@@ -19,6 +19,8 @@ namespace HostStandIn
         /// <summary>The project this context was opened for.</summary>
         public Project Project { get; set; }
         public ProjectPersistence Persistence { get; }
+        /// <summary>"Project" for the context of a project (the parts also know "LifeList").</summary>
+        public string Scope { get; set; } = "Project";
         public IDlcResolver DlcResolver => new Resolver(this);
 
         /// <summary>Finds a host service by the interface it implements, among the host services.</summary>

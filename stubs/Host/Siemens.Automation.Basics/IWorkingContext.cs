@@ -6,5 +6,6 @@ namespace Siemens.Automation.Basics
         IDlcManager DlcManager { get; }
         object GetService(System.Type serviceType);
         IDlcResolver DlcResolver { get; }
+        string Scope { get; }
     }
 }

@@ -9,6 +9,10 @@ namespace Siemens.Automation.CommonServices
         public CommandReturnCodes ReturnCode { get; set; }
         public object ReturnValue { get; set; }
 
-        public override string ToString() => ReturnCode + (ReturnValue != null ? " " + ReturnValue : "");
+        public override string ToString() => Name(ReturnCode) + (ReturnValue != null ? " " + ReturnValue : "");
+
+        /// <summary>One name per value, though the enum has several spellings for it.</summary>
+        private static string Name(CommandReturnCodes code) =>
+            code == CommandReturnCodes.Success ? "Success" : code == CommandReturnCodes.Failure ? "Failure" : code.ToString();
     }
 }

@@ -3,6 +3,7 @@ namespace Siemens.Automation.CommonServices
 {
     public interface IFeedbackContext
     {
+        void SetTitle(string titleId, System.Type resourceType, object[] parameters);
         IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters = null);
     }
 }

@@ -21,6 +21,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
             return this;
         }
 
-        public override string ToString() => Code.ToString();
+        public override string ToString() => IsOkay ? "Okay" : Code.ToString();
     }
 }

@@ -1,12 +1,12 @@
-// Stand-in for the host framework: a config object's links to other config objects.
-using System.Collections.Generic;
-
+// Stand-in for the host framework: a config object's links to other config objects, by relation name or relation id.
 namespace Siemens.Welrator.HwConfiguration.Basics.Basics
 {
     public interface ILinkAccess
     {
         IConfigBase ParentObject { get; }
         IConfigBase GetLinkedObject(string relation);
-        IList<IConfigBase> GetLinkedObjects(string relation);
+        IConfigBase GetLinkedObject(int relationId);
+        IConfigObjectCollection GetLinkedObjects(string relation);
+        IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null);
     }
 }

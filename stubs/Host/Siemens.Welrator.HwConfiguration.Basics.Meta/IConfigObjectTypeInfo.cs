@@ -8,5 +8,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Meta
         string Name { get; }
         DlcVersion Version { get; }
         ITypeAttributeInfo GetTypeAttribute(string name);
+        MultiLanguageString GetMultiLanguageString(string key);
     }
 }
