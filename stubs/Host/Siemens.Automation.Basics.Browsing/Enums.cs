@@ -1,0 +1,6 @@
+// Stand-in for the host framework: the enums of Siemens.Automation.Basics.Browsing.
+
+namespace Siemens.Automation.Basics.Browsing
+{
+    public enum BrowsableCollectionBehavior { None, AllChangesAreExternal }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the host framework: a formatted tip (text with links) shown in a cascaded tool tip.
+
+namespace Siemens.Automation.Basics.FormattedText.Model
+{
+    public class TipInfo
+    {
+        public TipInfo(string text = null) { Text = text; }
+
+        public string Text { get; set; }
+        public override string ToString() => Text ?? string.Empty;
+    }
+}

@@ -1,0 +1,54 @@
+// Stand-in for the host framework: the host's stock icons (blank 32x32 placeholders).
+using System.Drawing;
+using System.IO;
+
+namespace Siemens.Automation.Basics
+{
+    public static class Icons
+    {
+        public static Icon ICO_PE_ButtonCancel1 => Blank();
+        public static Icon ICO_PE_ButtonOK1 => Blank();
+        public static Icon ICO_PE_CompareOffEqual => Blank();
+        public static Icon ICO_PE_CompareOnNotCompared => Blank();
+        public static Icon ICO_PE_CompareOnUnEqual => Blank();
+        public static Icon ICO_PE_DownloadReady => Blank();
+        public static Icon ICO_PE_Goto => Blank();
+        public static Icon ICO_PE_InfoAttention => Blank();
+        public static Icon ICO_PE_InfoError => Blank();
+        public static Icon ICO_PE_InfoInformation => Blank();
+        public static Icon ICO_PE_InfoWarning => Blank();
+        public static Icon ICO_PE_InspAlTbAlarmQuitAll => Blank();
+        public static Icon ICO_PE_MCSimTODriveAxis => Blank();
+        public static Icon ICO_PE_StatusFailsafe => Blank();
+        public static Icon ICO_PE_StatusOnDiagMGood2 => Blank();
+        public static Icon ICO_PE_TabLibrary => Blank();
+        public static Icon ICO_PE_TbDelete => Blank();
+        public static Icon ICO_PE_TbRowInsert => Blank();
+        public static Icon ICO_PE_gTbCopy => Blank();
+        public static Icon ICO_PE_gTbCut => Blank();
+        public static Icon ICO_PE_gTbOpenProject => Blank();
+        public static Icon ICO_PE_gTbPaste => Blank();
+        public static Icon ICO_PE_gTbSave => Blank();
+        public static Icon ICO_PE_gTbUndo => Blank();
+
+        /// <summary>A transparent 32x32 icon, written as a 32-bit ICO stream.</summary>
+        public static Icon Blank()
+        {
+            const int size = 32;
+            var stream = new MemoryStream();
+            var w = new BinaryWriter(stream);
+            int xorBytes = size * size * 4, andBytes = size * size / 8;
+            w.Write((short)0); w.Write((short)1); w.Write((short)1);
+            w.Write((byte)size); w.Write((byte)size); w.Write((byte)0); w.Write((byte)0);
+            w.Write((short)1); w.Write((short)32); w.Write(40 + xorBytes + andBytes); w.Write(22);
+            w.Write(40); w.Write(size); w.Write(size * 2); w.Write((short)1); w.Write((short)32);
+            w.Write(0); w.Write(xorBytes + andBytes); w.Write(0); w.Write(0); w.Write(0); w.Write(0);
+            w.Write(new byte[xorBytes]);
+            byte[] mask = new byte[andBytes];
+            for (int i = 0; i < mask.Length; i++) mask[i] = 0xFF;
+            w.Write(mask);
+            stream.Position = 0;
+            return new Icon(stream);
+        }
+    }
+}

@@ -1,0 +1,291 @@
+// Stand-in for the host framework: the grid control: paints its grid data (a ViewData) as a table of columns and rows.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Siemens.Automation.UI.Controls.Grid
+{
+    public class Grid : Control, IGrid
+    {
+        private readonly Grid m_Owner;
+        private readonly List<Column> m_Columns;
+        private Grid m_ColumnHeader;
+        private Grid m_RowHeader;
+        private IViewData m_GridData;
+        private int m_FirstRow;
+        private int m_UpdateCount;
+
+        public Grid()
+        {
+            m_Columns = new List<Column>();
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
+            BackColor = Color.White;
+            ScrollManager = new ScrollManager(this);
+            Cells = new Cells(this);
+        }
+
+        /// <summary>A header part (column or row header) of a grid: shares the owner's columns and data.</summary>
+        protected Grid(Grid owner) : this()
+        {
+            m_Owner = owner;
+            m_Columns = owner.m_Columns;
+        }
+
+        public event ColumnSortOrderEventHandler SortRequested;
+        public event EventHandler<GridMouseEventArgs> GridMouseDown;
+        public event EventHandler<SelectEventArgs> DeleteRequested;
+
+        // The parts of the grid: the body is the grid itself; headers share its columns and data.
+        public Grid Body => m_Owner?.Body ?? this;
+        public IEnumerable<Grid> Bodies => new[] { Body };
+        public Grid ColumnHeader => m_Owner?.ColumnHeader ?? (m_ColumnHeader = m_ColumnHeader ?? new Grid(this));
+        public Grid RowHeader => m_Owner?.RowHeader ?? (m_RowHeader = m_RowHeader ?? new Grid(this));
+        public Control BaseControl => Body;
+
+        public IViewData GridData
+        {
+            get => m_Owner != null ? m_Owner.GridData : m_GridData;
+            set
+            {
+                if (m_Owner != null) { m_Owner.GridData = value; return; }
+                m_GridData = value;
+                DoOperation();
+            }
+        }
+
+        public IList<Column> Columns => m_Columns;
+        public Cells Cells { get; }
+        public Cell ReferenceCell { get; set; }
+        public GridLayout GridLayout { get; } = new GridLayout();
+        public ToolTipManager ToolTipManager { get; } = new ToolTipManager();
+        public SelectionManager SelectionManager { get; } = new SelectionManager();
+        public ScrollManager ScrollManager { get; }
+
+        /// <summary>The row identifiers of the grid data, in order.</summary>
+        public IList<object> Rows
+        {
+            get
+            {
+                IViewData data = GridData;
+                var rows = new List<object>();
+                if (data == null)
+                    return rows;
+                int count = data.GetRowCount();
+                for (int i = 0; i < count; i++)
+                    rows.Add(data.RowFromIndex(i));
+                return rows;
+            }
+        }
+
+        // Layout and behaviour switches set by the designers and the parts.
+        public bool Active { get; set; }
+        public bool AllowAutoFillout { get; set; }
+        public bool AllowColumnResizingForBodyGrid { get; set; }
+        public bool AllowColumnReorder { get; set; }
+        public bool AllowDrag { get; set; }
+        public bool AllowRowHide { get; set; }
+        public bool AllowRowReorder { get; set; }
+        public bool AllowSelection { get; set; } = true;
+        public object AutoFillOut { get; set; }
+        public Color BorderColor { get; set; } = Color.Gray;
+        public int BorderWidth { get; set; } = 1;
+        public CellEditor CategoryEditor { get; set; }
+        public CellPainter CategoryPainter { get; set; }
+        public int ColumnWidth { get; set; } = 100;
+        public bool DefaultInputRow { get; set; }
+        public string DefaultInputRowText { get; set; }
+        public bool DelayRefresh { get; set; }
+        public bool DisplayCategoryExpansionSymbol { get; set; }
+        public bool DisplayContextMenu { get; set; }
+        public bool DisplayIndentations { get; set; }
+        public DragStyles DragStyle { get; set; }
+        public EditButtonModes EditButtonMode { get; set; }
+        public Rectangle EditRectangle { get; set; }
+        public bool EnableSilentMode { get; set; }
+        public Color FrozenColumnBorderColor { get; set; }
+        public Color FrozenRowBorderColor { get; set; }
+        public object GridCutCopyPaste { get; set; }
+        public object GridFindReplace { get; set; }
+        public ViewMode GridViewMode { get; set; }
+        public bool HandleTabKey { get; set; }
+        public bool HeaderBlockGrid { get; set; }
+        public bool LeaveGridOnLastCellTabKey { get; set; }
+        public Color LockedColumnsBorderColor { get; set; }
+        public Color MarginColor { get; set; }
+        public bool MarginColorFollowsNeighbor { get; set; }
+        public bool MarginGrid { get; set; }
+        public Image MarginImage { get; set; }
+        public int MaxNumberOfAutoFillOutInsertedRows { get; set; }
+        public int MinimumResizeRowWidth { get; set; }
+        public object PersistencyManager { get; set; }
+        public object ResourceHandler { get; set; }
+        public bool RightMouseButtonSelect { get; set; }
+        public bool RowHeaderVisible { get; set; }
+        public int RowHeight { get; set; } = 20;
+        public ScrollMode ScrollMode { get; set; }
+        public int ScrollerThickness { get; set; }
+        public SelectionAfterEditMode SelectionAfterEditMode { get; set; }
+        public Color SelectionInProgressColor { get; set; }
+        public SelectionMode SelectionMode { get => SelectionManager.SelectionMode; set => SelectionManager.SelectionMode = value; }
+        public bool SeparateRowSelection { get; set; }
+        public bool ShowDefaultErrorText { get; set; }
+        public bool ShowTextinDefaultInputRow { get; set; }
+        public bool Sorting { get; set; }
+        public StockLayout StockLayout { get; set; }
+        public object StockLayoutManagerObj { get; set; }
+
+        /// <summary>Prepares an empty grid.</summary>
+        public void Create(object initData)
+        {
+            m_Columns.Clear();
+            m_FirstRow = 0;
+        }
+
+        public Column AddColumn(string identifier, object tag = null)
+        {
+            var column = new Column(identifier) { Width = ColumnWidth };
+            m_Columns.Add(column);
+            return column;
+        }
+
+        public void BeginUpdate() => m_UpdateCount++;
+
+        public void EndUpdate()
+        {
+            if (m_UpdateCount > 0)
+                m_UpdateCount--;
+            DoOperation();
+        }
+
+        /// <summary>Applies the pending changes: repaints the grid.</summary>
+        public void DoOperation()
+        {
+            if (m_Owner != null)
+                m_Owner.DoOperation();
+            else if (m_UpdateCount == 0)
+                Invalidate();
+        }
+
+        public void Rebuild() => DoOperation();
+
+        public void ExpandRow(object rowIdentifier) => DoOperation();
+
+        public bool EditCell(string columnIdentifier, object rowIdentifier, EditModes mode)
+        {
+            Cell cell = GetCell(columnIdentifier, rowIdentifier);
+            return cell?.Editor != null && (cell.CellData.CellRestriction & CellRestrictions.CellIsReadOnly) == 0;
+        }
+
+        /// <summary>The cell at a column and row, with its description from the grid data.</summary>
+        public Cell GetCell(string columnIdentifier, object rowIdentifier)
+        {
+            Column column = m_Columns.FirstOrDefault(c => c.Identifier == columnIdentifier);
+            IViewData data = GridData;
+            if (column == null || data == null)
+                return null;
+            CellDescription description = data.RetrieveAreaData(new AreaDescription(new[] { columnIdentifier }, new[] { rowIdentifier }))[columnIdentifier, rowIdentifier];
+            return new Cell(column, rowIdentifier, description);
+        }
+
+        /// <summary>Sorts by a column: flips its order and asks the listeners of SortRequested to sort.</summary>
+        public void RequestSort(Column column)
+        {
+            column.SortOrder = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+            SortRequested?.Invoke(this, new ColumnSortOrderEventArgs(column));
+            DoOperation();
+        }
+
+        public void ScrollRowInView(object rowIdentifier)
+        {
+            int index = Rows.IndexOf(rowIdentifier);
+            int visible = Math.Max(1, Height / RowHeight - 1);
+            if (index >= 0 && (index < m_FirstRow || index >= m_FirstRow + visible))
+                m_FirstRow = index;
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            Paint(e.Graphics, ClientRectangle);
+        }
+
+        /// <summary>Paints the column captions, then one line per row of the grid data, each cell by its painter.</summary>
+        public void Paint(Graphics graphics, Rectangle bounds)
+        {
+            var header = new CellPainter { BackColor = Color.FromArgb(240, 240, 240), ForeColor = Color.Black };
+            var standard = new CellPainter();
+            List<Column> columns = m_Columns.Where(c => c.Visible).ToList();
+            int rowHeaderWidth = RowHeader.RowHeaderVisible ? 30 : 0;
+            int x = bounds.X + rowHeaderWidth;
+            int y = bounds.Y;
+            foreach (Column column in columns)
+            {
+                header.Paint(graphics, new Rectangle(x, y, column.Width, RowHeight), column.Caption ?? column.Identifier, Font);
+                x += column.Width;
+            }
+            IList<object> rows = Rows;
+            for (int r = m_FirstRow; r < rows.Count && y + RowHeight < bounds.Bottom; r++)
+            {
+                y += RowHeight;
+                if (rowHeaderWidth > 0)
+                    header.Paint(graphics, new Rectangle(bounds.X, y, rowHeaderWidth, RowHeight), r + 1, Font);
+                x = bounds.X + rowHeaderWidth;
+                foreach (Column column in columns)
+                {
+                    Cell cell = GetCell(column.Identifier, rows[r]);
+                    CellPainter painter = cell?.CellData?.CellPainter ?? column.Painter ?? standard;
+                    painter.Paint(graphics, new Rectangle(x, y, column.Width, RowHeight), cell?.CellData?.DisplayValue, Font);
+                    x += column.Width;
+                }
+            }
+            using (var pen = new Pen(BorderColor, Math.Max(1, BorderWidth)))
+                graphics.DrawRectangle(pen, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            Cell cell = CellAt(e.Location, out bool onHeader);
+            if (onHeader && cell?.AssociatedColumn != null && ColumnHeader.Sorting)
+                ColumnHeader.RequestSort(cell.AssociatedColumn);
+            else if (cell != null)
+            {
+                if (AllowSelection)
+                    SelectionManager.CreateSelection(new[] { cell.ColumnIdentifier }, new[] { cell.RowIdentifier }, true);
+                GridMouseDown?.Invoke(this, new GridMouseEventArgs(e, cell.ColumnIdentifier, cell.RowIdentifier));
+            }
+        }
+
+        protected override void OnMouseMove(MouseEventArgs e)
+        {
+            base.OnMouseMove(e);
+            Cell cell = CellAt(e.Location, out bool onHeader);
+            ToolTipManager manager = onHeader ? ColumnHeader.ToolTipManager : ToolTipManager;
+            if (cell != null)
+                manager.Show(this, manager.RequestToolTip(onHeader ? ColumnHeader : this, cell));
+        }
+
+        /// <summary>The cell under a point; on the header line the cell has the column and no row.</summary>
+        public Cell CellAt(Point point, out bool onHeader)
+        {
+            onHeader = point.Y < RowHeight;
+            int x = RowHeader.RowHeaderVisible ? 30 : 0;
+            Column column = null;
+            foreach (Column c in m_Columns.Where(c => c.Visible))
+            {
+                if (point.X >= x && point.X < x + c.Width) { column = c; break; }
+                x += c.Width;
+            }
+            if (column == null)
+                return null;
+            if (onHeader)
+                return new Cell(column, null, null);
+            int index = m_FirstRow + point.Y / RowHeight - 1;
+            IList<object> rows = Rows;
+            return index >= 0 && index < rows.Count ? GetCell(column.Identifier, rows[index]) : null;
+        }
+    }
+}

@@ -1,0 +1,31 @@
+// Stand-in for the host framework: the host's dialog window, a WinForms Form with OK and cancel buttons in an acknowledge area.
+using System.Windows.Forms;
+
+namespace Siemens.Automation.UI.Controls
+{
+    public class DialogWindow : Form
+    {
+        private readonly FlowLayoutPanel m_AcknowledgeArea;
+
+        public DialogWindow()
+        {
+            OkButton = new Button { Text = "OK", DialogResult = DialogResult.OK };
+            RejectButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            m_AcknowledgeArea = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 32, Visible = false };
+            m_AcknowledgeArea.Controls.Add(RejectButton);
+            m_AcknowledgeArea.Controls.Add(OkButton);
+            Controls.Add(m_AcknowledgeArea);
+            AcceptButton = OkButton;
+            CancelButton = RejectButton;
+        }
+
+        public Button OkButton { get; }
+        public Button RejectButton { get; }
+
+        public bool ShowAcknowledgeArea
+        {
+            get => m_AcknowledgeArea.Visible;
+            set => m_AcknowledgeArea.Visible = value;
+        }
+    }
+}
