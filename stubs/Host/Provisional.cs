@@ -13,6 +13,7 @@ namespace Siemens.Automation.Basics
 
     public class NameObjectCollection : System.Collections.Specialized.NameObjectCollectionBase
     {
+        public object this[string name] { get => BaseGet(name); set => BaseSet(name, value); }
     }
 }
 

@@ -1,6 +1,7 @@
 // The start's actions on one device; each later part adds the actions its jobs need.
 using System;
 using System.Collections.Generic;
+using System.Windows.Forms;
 using HostStandIn;
 
 namespace Start
@@ -22,6 +23,22 @@ namespace Start
             string action = args[i++];
             switch (action)
             {
+                case "page":
+                case "view":
+                {
+                    string id = args[i++];
+                    string png = null;
+                    if (i + 1 < args.Count && args[i] == "png")
+                    {
+                        png = args[i + 1];
+                        i += 2;
+                    }
+                    Control control = action == "page"
+                        ? EditorPages.CreatePage(m_Project, m_Device, id)
+                        : EditorPages.CreateView(m_Project, m_Device, id);
+                    EditorPages.Show(control, m_Device + " - " + id, png);
+                    return action + " " + id + (png != null ? " saved to " + png : " closed");
+                }
                 default:
                     throw new ArgumentException("Unknown action " + action);
             }

@@ -1,11 +1,10 @@
 // Stand-in for the host framework: the property view around an editor page: refreshes it and tells of section changes.
-using System;
 
 namespace Siemens.Welrator.HwConfiguration.EditorSupport.PVCHost
 {
     public interface IPropertyViewControlWrapper
     {
         void UpdatePropertyView();
-        event EventHandler SectionChanged;
+        event PVCSectionChangedEventHandler SectionChanged;
     }
 }

@@ -1,0 +1,125 @@
+// Stand-in for the host framework: creates a device's editor pages and views as the host's property view does, and shows them in a window.
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
+
+namespace HostStandIn
+{
+    public static class EditorPages
+    {
+        /// <summary>
+        /// Creates page ID through the device type's registered user-control factory and initializes it with the
+        /// device's property container and the host's parameters (ConfigObject, WorkingContext, SectionChangeNotification,
+        /// CurrentSection, INITDATA).
+        /// </summary>
+        public static Control CreatePage(Project project, StandInConfigObject device, string id)
+        {
+            string deviceType = Project.DeviceType(device);
+            XElement factoryEntry = project.Registry.Entries(deviceType, "UserControlFactory")
+                .FirstOrDefault(f => f.Elements("Page").Any(p => (string)p.Attribute("id") == id))
+                ?? throw new ArgumentException("No user-control factory registers page " + id + " for " + deviceType);
+            XElement pageEntry = factoryEntry.Elements("Page").First(p => (string)p.Attribute("id") == id);
+            var factory = (IUserControlFactory)project.Context.DlcManager.Load((string)factoryEntry.Attribute("class"));
+            var page = factory.CreateUserControl(id) as Control ?? throw new InvalidOperationException("The factory made no control for page " + id);
+            Initialize(project, device, page, id, (string)pageEntry.Attribute("initData"));
+            return page;
+        }
+
+        /// <summary>
+        /// Creates view ID: the registered view class is loaded through the DLC manager; a control is shown as it is
+        /// (initialized like a page where it takes that), else the control the view hands out after it got the device as payload.
+        /// </summary>
+        public static Control CreateView(Project project, StandInConfigObject device, string id)
+        {
+            string deviceType = Project.DeviceType(device);
+            XElement viewEntry = project.Registry.Entries(deviceType, "View").FirstOrDefault(v => (string)v.Attribute("id") == id)
+                ?? throw new ArgumentException("No view " + id + " registered for " + deviceType);
+            object view = project.Context.DlcManager.Load((string)viewEntry.Attribute("class"));
+            if (view is Control control)
+            {
+                Initialize(project, device, control, id, (string)viewEntry.Attribute("initData"));
+                return control;
+            }
+            Invoke(view, "SetPayload", device.CoreObject);
+            return Property(view, "Control") as Control ?? throw new InvalidOperationException("View " + id + " has no control");
+        }
+
+        private static void Initialize(Project project, StandInConfigObject device, Control page, string section, string initData)
+        {
+            var propertyView = new PropertyView(section) { Page = page };
+            var parameters = new NameObjectCollection();
+            parameters["ConfigObject"] = device;
+            parameters["WorkingContext"] = project.Context;
+            parameters["SectionChangeNotification"] = propertyView;
+            parameters["CurrentSection"] = section;
+            parameters["INITDATA"] = initData;
+            (page as ICustomControlInitialize)?.Initialize(device as IPropertyContainer, parameters);
+        }
+
+        /// <summary>Shows the control in a window; with a PNG file name it saves a screenshot and closes, else it runs until closed.</summary>
+        public static void Show(Control control, string title, string pngFile)
+        {
+            var size = new Size(Math.Max(control.Width, 640), Math.Max(control.Height, 480));
+            using (var form = new Form { Text = title, ClientSize = size, StartPosition = FormStartPosition.CenterScreen })
+            {
+                control.Dock = DockStyle.Fill;
+                form.Controls.Add(control);
+                if (pngFile == null)
+                {
+                    Application.Run(form);
+                    return;
+                }
+                form.Show();
+                Application.DoEvents();
+                using (var bitmap = new Bitmap(form.ClientSize.Width, form.ClientSize.Height))
+                {
+                    control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, form.ClientSize));
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        // Mono's DrawToBitmap paints the control alone; its children are painted on top here.
+                        using (Graphics graphics = Graphics.FromImage(bitmap))
+                            foreach (Control child in control.Controls.Cast<Control>().Reverse())
+                                Render(child, graphics, child.Location);
+                    }
+                    bitmap.Save(pngFile, ImageFormat.Png);
+                }
+                form.Close();
+            }
+        }
+
+        /// <summary>Paints a control at an offset through its own paint methods, then its children.</summary>
+        private static void Render(Control control, Graphics graphics, Point origin)
+        {
+            if (!control.Visible)
+                return;
+            GraphicsState state = graphics.Save();
+            graphics.TranslateTransform(origin.X, origin.Y);
+            var bounds = new Rectangle(0, 0, control.Width, control.Height);
+            graphics.IntersectClip(bounds);
+            var args = new PaintEventArgs(graphics, bounds);
+            foreach (string method in new[] { "OnPaintBackground", "OnPaintBackgroundInternal", "OnPaintInternal", "OnPaint" })
+                typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(PaintEventArgs) }, null)?.Invoke(control, new object[] { args });
+            graphics.Restore(state);
+            foreach (Control child in control.Controls.Cast<Control>().Reverse())
+                Render(child, graphics, new Point(origin.X + child.Left, origin.Y + child.Top));
+        }
+
+        // A view's contract is found on its interfaces by member name, whichever assembly declares them.
+        private static void Invoke(object target, string name, object argument) =>
+            Members(target).OfType<MethodInfo>().FirstOrDefault(m => m.Name.EndsWith(name) && m.GetParameters().Length == 1)?.Invoke(target, new[] { argument });
+
+        private static object Property(object target, string name) =>
+            Members(target).OfType<PropertyInfo>().FirstOrDefault(p => p.Name.EndsWith(name) && typeof(Control).IsAssignableFrom(p.PropertyType))?.GetValue(target, null);
+
+        private static MemberInfo[] Members(object target) =>
+            target.GetType().GetMembers(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+    }
+}
