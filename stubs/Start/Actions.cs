@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Windows.Forms;
 using HostStandIn;
 using Siemens.Automation.CommonServices;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
@@ -45,6 +46,22 @@ namespace Start
                 case "save":
                     m_Project.Save();
                     return "saved " + m_Project.Path;
+                case "page":
+                case "view":
+                {
+                    string id = args[i++];
+                    string png = null;
+                    if (i + 1 < args.Count && args[i] == "png")
+                    {
+                        png = args[i + 1];
+                        i += 2;
+                    }
+                    Control control = action == "page"
+                        ? EditorPages.CreatePage(m_Project, m_Device, id)
+                        : EditorPages.CreateView(m_Project, m_Device, id);
+                    EditorPages.Show(control, m_Device + " - " + id, png);
+                    return action + " " + id + (png != null ? " saved to " + png : " closed");
+                }
                 default:
                     throw new ArgumentException("Unknown action " + action);
             }
