@@ -7,5 +7,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Meta
     {
         string Name { get; }
         DlcVersion Version { get; }
+        ITypeAttributeInfo GetTypeAttribute(string name);
+        MultiLanguageString GetMultiLanguageString(string key);
     }
 }
