@@ -2,7 +2,6 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.LoadManager
 {
     using Automation.DomainServices;
     using Automation.ObjectFrame;
-    using Automation.ObjectFrame.Extensions;
     using BusinessLogic.Resource;
     using DomainLayer.Interfaces;
     using System.Text;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.Basics;
 using Siemens.Welrator.Evvaza.EVTALIO.DL.CommandArguments;

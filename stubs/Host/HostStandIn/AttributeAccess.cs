@@ -72,6 +72,9 @@ namespace HostStandIn
             string root = slash < 0 ? path : path.Substring(0, slash);
             if (!(core.Attributes.TryGetValue(CompositePrefix + root, out object tree) && tree is CompositeAttribute composite))
                 return null;
+            // A described variable's own value is the device's current value of the attribute of its name.
+            if (slash < 0 && core.Attributes.TryGetValue(root, out object current))
+                composite.Value = System.Convert.ToString(current, CultureInfo.InvariantCulture);
             return slash < 0 ? composite : composite.Find(path.Substring(slash + 1));
         }
 

@@ -16,11 +16,12 @@ namespace HostStandIn
         {
             Name = name;
             Type = type;
-            Value = value;
+            Value = value == null ? null : System.Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
         public string Name { get; }
-        public object Value { get; set; }
+        /// <summary>The text of the value, as the description gives it.</summary>
+        public string Value { get; set; }
         public string Type { get; }
         public IList<ICompositeAttribute> Children { get; } = new List<ICompositeAttribute>();
 

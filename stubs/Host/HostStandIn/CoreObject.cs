@@ -49,6 +49,8 @@ namespace HostStandIn
         public bool IsTypeOf(Type baseType) =>
             baseType.IsInstanceOfType(this) || TypeNames.Contains(baseType.FullName) || TypeNames.Contains(baseType.Name);
 
+        public object GetAttributeSet(Type attributeSetType) => GetAttributeSet(attributeSetType, false);
+
         public object GetAttributeSet(Type attributeSetType, bool throwOnError)
         {
             if (attributeSetType.IsInstanceOfType(this))

@@ -18,6 +18,12 @@ namespace HostStandIn
 
         public IMethodData CreateMethodData(string methodName) => new MethodData(methodName, FeedbackService?.DefaultContext);
 
+        public ILinkNavigator LinkNavigator { get; } = new LinkNavigator();
+
+        public IActionManager CreateEditActionManager() => new ActionManager(false);
+
+        public IEditActionData CreateEditActionData() => new EditActionData();
+
         public IFeedbackService FeedbackService => WorkingContext.DlcManager.Load(HostStandIn.FeedbackService.DlcName) as IFeedbackService;
 
         public IEvvazaMetaService EvvazaMetaService => new MetaService((WorkingContext)WorkingContext);

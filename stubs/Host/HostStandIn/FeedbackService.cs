@@ -14,7 +14,7 @@ namespace HostStandIn
         public IFeedbackContext DefaultContext { get; } = new FeedbackContext();
     }
 
-    public class FeedbackContext : IFeedbackContext
+    public partial class FeedbackContext : IFeedbackContext
     {
         /// <summary>Every message logged through any context, in order.</summary>
         public static List<MessageCell> Messages { get; } = new List<MessageCell>();
@@ -30,6 +30,19 @@ namespace HostStandIn
             var cell = new MessageCell(text, displayStrategy);
             Messages.Add(cell);
             Console.WriteLine("message [" + displayStrategy + "] " + text);
+            return cell;
+        }
+    }
+
+    public partial class FeedbackContext
+    {
+        /// <summary>Logs a message under a parent cell: its text starts with the parent's.</summary>
+        public IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters, object reserved, IMessageCell parentMessageCell)
+        {
+            if (parentMessageCell != null)
+                Console.Write(parentMessageCell.Text + ": ");
+            IMessageCell cell = Log(serviceId, messageId, displayStrategy, parameters);
+            parentMessageCell?.ChildrenMessage.Add(cell);
             return cell;
         }
     }

@@ -62,7 +62,8 @@ namespace HostStandIn
             return true;
         }
 
-        public bool IsOnline(ICoreObject target) => GetOnlineState(target) == TargetOnlineState.OnlineTarget;
+        /// <summary>Whether any device is online.</summary>
+        public bool IsOnline => m_OnlineOf.Count > 0;
         public bool IsOnlineObject(ICoreObject coreObject) => coreObject is CoreObject core && m_OfflineOf.ContainsKey(core);
         public bool IsOfflineTarget(ICoreObject coreObject) => !IsOnlineObject(coreObject);
 

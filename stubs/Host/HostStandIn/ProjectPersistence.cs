@@ -35,7 +35,7 @@ namespace HostStandIn
                     entry.Item1.Attributes[entry.Item2] = entry.Item3;
                 else
                     entry.Item1.Attributes.Remove(entry.Item2);
-                entry.Item1.ConfigObject?.EventsOf.RaiseAttributeChanged(entry.Item2);
+                entry.Item1.ConfigObject?.EventsOf.RaiseAttributeChanged(entry.Item2, true);
             }
             m_Journal.RemoveRange(mark, m_Journal.Count - mark);
         }

@@ -7,7 +7,7 @@ namespace Siemens.Automation.DomainServices
     {
         void RegisterForOnline(IOnlineNotification notification);
         void UnregisterForOnline(IOnlineNotification notification);
-        bool IsOnline(ICoreObject target);
+        bool IsOnline { get; }
         bool IsOnlineObject(ICoreObject coreObject);
         bool IsOfflineTarget(ICoreObject coreObject);
         ICoreObject FindOfflineObject(ICoreObject coreObject);

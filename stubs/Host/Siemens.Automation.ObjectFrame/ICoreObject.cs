@@ -11,6 +11,7 @@ namespace Siemens.Automation.ObjectFrame
         ICoreObject GetParent();
         bool IsTypeOf(Type baseType);
         object GetAttributeSet(Type attributeSetType, bool throwOnError);
+        object GetAttributeSet(Type attributeSetType);
         ICoreObjectCollection GetLinkedObjects(RelationId relationId, GetLinkedObjectsFlags flags);
         ICoreObjectCollection GetLinkedObjects(string relation, GetLinkedObjectsFlags flags = GetLinkedObjectsFlags.None);
         string GetName();

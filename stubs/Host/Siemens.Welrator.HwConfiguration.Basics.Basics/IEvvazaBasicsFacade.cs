@@ -12,6 +12,9 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         IWorkingContext WorkingContext { get; }
         IConfigBase GetConfigObject(ICoreObject coreObject);
         IMethodData CreateMethodData(string methodName);
+        ILinkNavigator LinkNavigator { get; }
+        IActionManager CreateEditActionManager();
+        IEditActionData CreateEditActionData();
         IFeedbackService FeedbackService { get; }
         IEvvazaMetaService EvvazaMetaService { get; }
     }

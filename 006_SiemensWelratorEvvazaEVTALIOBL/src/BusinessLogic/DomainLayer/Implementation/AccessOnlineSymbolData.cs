@@ -10,7 +10,6 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.BusinessLogic.DomainLayer.Implement
 	using Siemens.Automation.FrameApplication.TaskCards;
 	using Siemens.Automation.OnlineAccess.OnlineInterface;
 	using Siemens.Automation.ObjectFrame;
-	using Siemens.Automation.ObjectFrame.Extensions;
 	using Siemens.Welrator.Evvaza.EVTALIO.BL.BusinessLogic.DomainLayer.Interfaces;
 	using Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation;
 	using Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Interfaces;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Siemens.Automation.Basics.Collections.Generic;
 using Siemens.Welrator.Evvaza.EVTALIO.BL.Factory;
 using Siemens.Welrator.Evvaza.EVTALIO.BL.Helper;
 using Siemens.Welrator.Evvaza.EVTALIO.BL.ModelLayer.Enumeration;

@@ -173,7 +173,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.ModelLayer.MddAccess.Implementation
 
     IResult ISymbol.SetValue( object newValue )
     {
-      return new SetParameterValue( m_ConfigObject ).SetParameter( this, newValue );
+      return ((ISetParameterValue)new SetParameterValue( m_ConfigObject )).SetParameter( this, newValue );
     }
 
     internal virtual IList<ISymbol> GetConnectableBicos()

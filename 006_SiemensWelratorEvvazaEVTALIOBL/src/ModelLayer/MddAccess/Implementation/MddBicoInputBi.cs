@@ -29,7 +29,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.ModelLayer.MddAccess.Implementation
         internal override IList<ISymbol> GetConnectableBicos()
         {
             var bicoAddtAttr = ((ISymbol)this).AdditionalAttributes;
-            var fc2SymbolFactory = new MddAccessFactory(m_ConfigObject);
+            IMddAccessFactory fc2SymbolFactory = new MddAccessFactory(m_ConfigObject);
 
             IList<ISymbol> connectableBicos = null;
             if (bicoAddtAttr.Bico == "INPUT bi")

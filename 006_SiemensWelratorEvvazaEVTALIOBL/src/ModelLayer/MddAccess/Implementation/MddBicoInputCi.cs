@@ -31,7 +31,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.ModelLayer.MddAccess.Implementation
         {
             var bicoAddtAttr = ((ISymbol)this).AdditionalAttributes;
             IList<ISymbol> connectableBicos = null;
-            var fc2SymbolFactory = new MddAccessFactory(m_ConfigObject);
+            IMddAccessFactory fc2SymbolFactory = new MddAccessFactory(m_ConfigObject);
             if (bicoAddtAttr.Bico == "INPUT ci")
             {
                 var foundConnectableBicos = fc2SymbolFactory.GetMddMenu("mnu_BICO_CO").GetSymbols();
