@@ -5,7 +5,8 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
     {
         public enum AccessCode
         {
-            Okay = 0, Success = 0, AccessSucceeded = 0, PropertyGetOk = 0,
+            // The runtime prints 0 by the fourth name: Okay, the name 006 maps to its own result codes.
+            Success = 0, AccessSucceeded = 0, PropertyGetOk = 0, Okay = 0,
             NotFound = 1, InvalidValue = 2, NotWritable = 3, InvalidType = 4
         }
 
