@@ -100,7 +100,7 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void UnitConversion_RecalculatesTheEffectParameters_WhenP100AndP505Change()
+        public void UnitConversion_RecalculatesTheEffectParameters_WhenP100P505AndP595Change()
         {
             Set("v_p000100=1");
 
@@ -115,6 +115,12 @@ namespace Drives.Tests
             Assert.Equal(1.5 * 6000 / 3000, Number("v_r000065"), 4);
             Assert.Equal(50.0 * 6000 / 3000, Number("v_r000066"), 4);
             Assert.Equal("2", Value("Xdd:v_x000505"));
+
+            Set("v_p000595=2");
+
+            Assert.Equal(100.0 * 0.01, Number("v_p002201_0001"), 4);
+            Assert.Equal(100.0 * 0.01, Number("v_r002273"), 4);
+            Assert.Equal("2", Value("Xdd:v_x000595"));
         }
     }
 }

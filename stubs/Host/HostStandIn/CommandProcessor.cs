@@ -1,4 +1,5 @@
 // Stand-in for the host framework: the command processor: routes a command to its target and records its writes as one undo unit.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -58,9 +59,12 @@ namespace HostStandIn
                 foreach (XElement entry in context.Project.Registry.Entries(Project.DeviceType(device), "CommandTarget")
                              .Where(e => (string)e.Attribute("command") == command.CommandID))
                 {
+                    Type type = entry.Attribute("acf") != null ? null : DlcManager.FindType((string)entry.Attribute("class"));
                     object target = entry.Attribute("acf") != null
                         ? device.AcfManager.GetAcfByName((string)entry.Attribute("acf"))
-                        : WorkingContext.DlcManager.Load((string)entry.Attribute("class"));
+                        : typeof(IDlc).IsAssignableFrom(type)
+                            ? WorkingContext.DlcManager.Load((string)entry.Attribute("class"))
+                            : Activator.CreateInstance(type, device);
                     if (target is ICommandTarget commandTarget && commandTarget.IsResponsible(command))
                         return commandTarget;
                 }
