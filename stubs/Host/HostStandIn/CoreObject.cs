@@ -2,12 +2,13 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Siemens.Automation.Basics;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.HwConfiguration.Model;
 
 namespace HostStandIn
 {
-    public class CoreObject : ICoreObject, ICoreAttributes, IDeviceItemData
+    public class CoreObject : ICoreObject, ICoreAttributes, IDeviceItemData, IWorkingContextProvider
     {
         private readonly List<ICoreObject> m_Children = new List<ICoreObject>();
 
@@ -84,6 +85,7 @@ namespace HostStandIn
         public bool IsTransient => !(ConfigObject?.Context.Project?.Contains(this) ?? false);
         public ICorePersistence Persistence => ConfigObject?.Context.Persistence;
         public ICoreContext Context => ConfigObject?.Context.Persistence;
+        IWorkingContext IWorkingContextProvider.WorkingContext => ConfigObject?.Context;
 
         public override string ToString() => Name;
     }

@@ -38,7 +38,10 @@ namespace HostStandIn
             foreach (KeyValuePair<string, object> attribute in offline.Attributes)
                 online.Attributes[attribute.Key] = attribute.Value;
             online.TypeNames.AddRange(offline.TypeNames);
-            var config = new StandInConfigObject(online, (ConfigObjectTypeInfo)offline.ConfigObject.ConfigObjectType, context);
+            var config = new StandInConfigObject(online, (ConfigObjectTypeInfo)offline.ConfigObject.ConfigObjectType, context)
+            {
+                OperationalMode = Siemens.Welrator.HwConfiguration.Basics.Basics.OperationalModes.Online
+            };
             m_OnlineOf[offline] = online;
             m_OfflineOf[online] = offline;
             context.Project?.CreateAcfs(config);

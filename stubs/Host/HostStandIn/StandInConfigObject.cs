@@ -38,8 +38,8 @@ namespace HostStandIn
         public IBaseActions BaseActions => Actions;
         public ILinkAccess LinkAccess => Links;
         public IEvvazaBasicsFacade EvvazaBasicsFacade => (IEvvazaBasicsFacade)Context.DlcManager.Load(HostStandIn.EvvazaBasicsFacade.DlcName);
-        /// <summary>The host's operational mode flags of the object (OperationalModes, plus host bits the parts test).</summary>
-        public int OperationalMode { get; set; }
+        /// <summary>The host's operational mode flags of the object; an online twin is Online, else Offline.</summary>
+        public OperationalModes OperationalMode { get; set; } = OperationalModes.Offline;
         /// <summary>The device this object belongs to: itself or the nearest parent with a device type.</summary>
         public StandInConfigObject Device
         {

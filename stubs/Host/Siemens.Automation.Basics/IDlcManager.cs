@@ -4,5 +4,6 @@ namespace Siemens.Automation.Basics
     public interface IDlcManager
     {
         IDlc Load(string className);
+        IDlc Load(string className, bool shared);
     }
 }

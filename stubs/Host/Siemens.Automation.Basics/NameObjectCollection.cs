@@ -1,19 +1,39 @@
 // Stand-in for the host framework: named arguments, in the order they were added.
-using System.Collections.Specialized;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace Siemens.Automation.Basics
 {
-    public class NameObjectCollection : NameObjectCollectionBase
+    public class NameObjectCollection : IEnumerable<KeyValuePair<string, object>>
     {
-        public NameObjectCollection() : base(System.StringComparer.Ordinal) { }
+        private readonly List<KeyValuePair<string, object>> m_Items = new List<KeyValuePair<string, object>>();
 
-        public void Add(string name, object value) => BaseAdd(name, value);
-        public void Remove(string name) => BaseRemove(name);
-        public void Clear() => BaseClear();
-        public bool Contains(string name) => BaseGet(name) != null || System.Array.IndexOf(BaseGetAllKeys(), name) >= 0;
-        public string[] AllKeys => BaseGetAllKeys();
+        public int Count => m_Items.Count;
+        public string[] AllKeys => m_Items.Select(i => i.Key).ToArray();
 
-        public object this[string name] { get => BaseGet(name); set => BaseSet(name, value); }
-        public object this[int index] { get => BaseGet(index); set => BaseSet(index, value); }
+        public void Add(string name, object value) => m_Items.Add(new KeyValuePair<string, object>(name, value));
+        public void Remove(string name) => m_Items.RemoveAll(i => i.Key == name);
+        public void Clear() => m_Items.Clear();
+        public bool Contains(string name) => m_Items.Any(i => i.Key == name);
+
+        /// <summary>The first value added under the name, or null; setting replaces it or adds one.</summary>
+        public object this[string name]
+        {
+            get => m_Items.FirstOrDefault(i => i.Key == name).Value;
+            set
+            {
+                int index = m_Items.FindIndex(i => i.Key == name);
+                if (index < 0)
+                    Add(name, value);
+                else
+                    m_Items[index] = new KeyValuePair<string, object>(name, value);
+            }
+        }
+
+        public object this[int index] => m_Items[index].Value;
+
+        public IEnumerator<KeyValuePair<string, object>> GetEnumerator() => m_Items.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

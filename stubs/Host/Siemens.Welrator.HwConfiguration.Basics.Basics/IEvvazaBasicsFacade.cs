@@ -14,5 +14,8 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         IMethodData CreateMethodData(string methodName);
         IFeedbackService FeedbackService { get; }
         IEvvazaMetaService EvvazaMetaService { get; }
+        bool IsAttached { get; }
+        IConfigObject CreateObject(IConfigObjectTypeInfo typeInfo, IConfigObject parent, string creationMode, NameObjectCollection parameters, IFeedbackContext feedbackContext);
+        ILocationNavigator CreateLocationNavigator(IConfigBase configObject, object argument, string locationKind);
     }
 }
