@@ -68,7 +68,8 @@ namespace Start
         /// <summary>method NAME [KEY=VALUE|KEY:TYPE=VALUE…]: calls the config-object method by name and prints its return value.</summary>
         private string Method(string name, IEnumerable<string> arguments)
         {
-            IMethodData data = m_Device.EvvazaBasicsFacade.CreateMethodData(name);
+            IMethodData data = m_Device.EvvazaBasicsFacade.CreateMethodData();
+            data.Name = name;
             foreach (string argument in arguments)
             {
                 int eq = argument.IndexOf('=');

@@ -35,8 +35,6 @@ namespace HostStandIn
             return defaultValue;
         }
 
-        public T GetGenericAttribute<T>(string name, AttributeAccessCode accessCode, T defaultValue) => GetAnyAttribute(name, accessCode, defaultValue);
-
         public AttributeAccessCode SetAnyAttribute<T>(string name, T value)
         {
             var code = new AttributeAccessCode();

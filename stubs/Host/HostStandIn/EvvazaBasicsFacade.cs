@@ -16,7 +16,7 @@ namespace HostStandIn
 
         public IConfigBase GetConfigObject(ICoreObject coreObject) => (coreObject as CoreObject)?.ConfigObject;
 
-        public IMethodData CreateMethodData(string methodName) => new MethodData(methodName, FeedbackService?.DefaultContext);
+        public IMethodData CreateMethodData() => new MethodData(FeedbackService?.DefaultContext);
 
         public IFeedbackService FeedbackService => WorkingContext.DlcManager.Load(HostStandIn.FeedbackService.DlcName) as IFeedbackService;
 

@@ -8,13 +8,9 @@ namespace HostStandIn
 {
     public class MethodData : IMethodData
     {
-        public MethodData(string name, IFeedbackContext feedbackContext = null)
-        {
-            Name = name;
-            FeedbackContext = feedbackContext;
-        }
+        public MethodData(IFeedbackContext feedbackContext) { FeedbackContext = feedbackContext; }
 
-        public string Name { get; }
+        public string Name { get; set; }
         public NameObjectCollection Arguments { get; } = new NameObjectCollection();
         public object ReturnValue { get; set; }
         public IConfigObject ConfigObject { get; set; }

@@ -13,9 +13,6 @@ namespace Siemens.Automation.Basics
         public string[] AllKeys => m_Items.Select(i => i.Key).ToArray();
 
         public void Add(string name, object value) => m_Items.Add(new KeyValuePair<string, object>(name, value));
-        public void Remove(string name) => m_Items.RemoveAll(i => i.Key == name);
-        public void Clear() => m_Items.Clear();
-        public bool Contains(string name) => m_Items.Any(i => i.Key == name);
 
         /// <summary>The first value added under the name, or null; setting replaces it or adds one.</summary>
         public object this[string name]
@@ -30,8 +27,6 @@ namespace Siemens.Automation.Basics
                     m_Items[index] = new KeyValuePair<string, object>(name, value);
             }
         }
-
-        public object this[int index] => m_Items[index].Value;
 
         public IEnumerator<KeyValuePair<string, object>> GetEnumerator() => m_Items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

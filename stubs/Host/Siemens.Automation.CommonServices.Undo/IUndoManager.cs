@@ -1,4 +1,4 @@
-// Stand-in for the host framework: records undoable changes; raised around an undo or redo.
+// Stand-in for the host framework: the undo manager, as the parts see it: raised around an undo.
 using System;
 
 namespace Siemens.Automation.CommonServices.Undo
@@ -7,7 +7,5 @@ namespace Siemens.Automation.CommonServices.Undo
     {
         event EventHandler Executing;
         event EventHandler Executed;
-        bool CanUndo { get; }
-        void Undo();
     }
 }

@@ -5,6 +5,5 @@ namespace Siemens.Automation.CommonServices
     {
         bool Enabled { get; set; }
         bool Visible { get; set; }
-        bool Checked { get; set; }
     }
 }

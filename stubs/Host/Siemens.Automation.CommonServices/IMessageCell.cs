@@ -5,7 +5,6 @@ namespace Siemens.Automation.CommonServices
 {
     public interface IMessageCell
     {
-        string Text { get; }
         IList<IMessageCell> ChildrenMessage { get; }
     }
 }

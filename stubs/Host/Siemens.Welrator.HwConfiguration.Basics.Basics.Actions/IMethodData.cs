@@ -1,15 +1,13 @@
 // Stand-in for the host framework: the call of one config-object method: its name, arguments and return value.
 using Siemens.Automation.Basics;
-using Siemens.Automation.CommonServices;
 
 namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions
 {
     public interface IMethodData
     {
-        string Name { get; }
+        string Name { get; set; }
         NameObjectCollection Arguments { get; }
         object ReturnValue { get; set; }
         IConfigObject ConfigObject { get; set; }
-        IFeedbackContext FeedbackContext { get; }
     }
 }

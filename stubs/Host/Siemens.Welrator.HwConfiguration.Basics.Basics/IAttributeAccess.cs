@@ -7,7 +7,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         T GetAnyAttribute<T>(string name, AttributeAccessCode accessCode, T defaultValue);
         T GetAnyAttribute<T>(string name);
         AttributeAccessCode SetAnyAttribute<T>(string name, T value);
-        T GetGenericAttribute<T>(string name, AttributeAccessCode accessCode, T defaultValue);
         AttributeAccessCode SetGenericAttribute<T>(string name, T value);
         IAttributeProperties GetAttributeProperties(string name);
     }

@@ -11,7 +11,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
     {
         IWorkingContext WorkingContext { get; }
         IConfigBase GetConfigObject(ICoreObject coreObject);
-        IMethodData CreateMethodData(string methodName);
+        IMethodData CreateMethodData();
         IFeedbackService FeedbackService { get; }
         IEvvazaMetaService EvvazaMetaService { get; }
         bool IsAttached { get; }

@@ -6,7 +6,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         IConfigBase ParentObject { get; }
         IConfigBase GetLinkedObject(string relation);
         IConfigBase GetLinkedObject(int relationId);
-        IConfigObjectCollection GetLinkedObjects(string relation);
         IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null);
     }
 }
