@@ -4,7 +4,7 @@ using Siemens.Automation.Basics;
 
 namespace HostStandIn
 {
-    public class WorkingContext : IWorkingContext
+    public class WorkingContext : IWorkingContext, IServiceProvider
     {
         public WorkingContext()
         {
