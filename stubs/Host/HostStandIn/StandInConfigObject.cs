@@ -7,7 +7,7 @@ using Siemens.Welrator.HwConfiguration.Basics.Meta;
 
 namespace HostStandIn
 {
-    public class StandInConfigObject : IConfigObject, IConfigBase
+    public class StandInConfigObject : IConfigObject, IConfigBase, IAttributeAccess
     {
         public StandInConfigObject(CoreObject coreObject, ConfigObjectTypeInfo type, WorkingContext context)
         {
@@ -26,14 +26,20 @@ namespace HostStandIn
         public WorkingContext Context { get; }
         public AcfManager Acfs { get; }
         public ICoreObject CoreObject => Core;
-        public IConfigObject ConfigObject => this;
+        public IConfigBase ConfigObject => this;
         public IConfigObjectTypeInfo ConfigObjectType { get; }
         public IAcfManager AcfManager => Acfs;
         public AttributeAccess Attributes { get; }
         public ConfigObjectEvents EventsOf { get; }
         public BaseActions Actions { get; }
         public LinkAccess Links { get; }
-        public IAttributeAccess AttributeAccess => Attributes;
+        /// <summary>The config object is its own attribute access (the parts cast one to the other).</summary>
+        public IAttributeAccess AttributeAccess => this;
+        T IAttributeAccess.GetAnyAttribute<T>(string name, AttributeAccessCode accessCode, T defaultValue) => Attributes.GetAnyAttribute(name, accessCode, defaultValue);
+        T IAttributeAccess.GetAnyAttribute<T>(string name) => Attributes.GetAnyAttribute<T>(name);
+        AttributeAccessCode IAttributeAccess.SetAnyAttribute<T>(string name, T value) => Attributes.SetAnyAttribute(name, value);
+        AttributeAccessCode IAttributeAccess.SetGenericAttribute<T>(string name, T value) => Attributes.SetGenericAttribute(name, value);
+        IAttributeProperties IAttributeAccess.GetAttributeProperties(string name) => Attributes.GetAttributeProperties(name);
         public IConfigObjectEvents Events => EventsOf;
         public IBaseActions BaseActions => Actions;
         public ILinkAccess LinkAccess => Links;

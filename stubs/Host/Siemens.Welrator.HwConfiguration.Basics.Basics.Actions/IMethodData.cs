@@ -8,6 +8,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions
         string Name { get; set; }
         NameObjectCollection Arguments { get; }
         object ReturnValue { get; set; }
-        IConfigObject ConfigObject { get; set; }
+        IConfigBase ConfigObject { get; set; }
     }
 }
