@@ -19,8 +19,9 @@ namespace HostStandIn
         /// <summary>Moves the view to another section and tells the listeners.</summary>
         public void ChangeSection(string section)
         {
+            string old = Section;
             Section = section;
-            SectionChanged?.Invoke(this, new PVCSectionChangedEventArgs(section));
+            SectionChanged?.Invoke(this, new PVCSectionChangedEventArgs(old, section));
         }
     }
 }

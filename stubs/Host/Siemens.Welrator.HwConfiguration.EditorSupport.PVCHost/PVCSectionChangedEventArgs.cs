@@ -7,7 +7,13 @@ namespace Siemens.Welrator.HwConfiguration.EditorSupport.PVCHost
 
     public class PVCSectionChangedEventArgs : EventArgs
     {
-        public PVCSectionChangedEventArgs(string newSection) { NewSection = newSection; }
+        public PVCSectionChangedEventArgs(string oldSection, string newSection)
+        {
+            OldSection = oldSection;
+            NewSection = newSection;
+        }
+
+        public string OldSection { get; }
 
         public string NewSection { get; }
     }
