@@ -2,7 +2,7 @@
 
 namespace Siemens.Automation.FrameApplication.BrowsableGridSupport
 {
-    public enum ViewDataStructure { UseBuiltInStructureForMutableCollection, UseBuiltInStructure, Flat }
+    public enum ViewDataStructure { UseBuiltInStructureForMutableCollection, FlatList }
 
     [System.Flags]
     public enum Supports
