@@ -9,16 +9,26 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.FrameApplication;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 
 namespace HostStandIn
 {
     public static class EditorPages
     {
+        /// <summary>The editor the host shows device pages in.</summary>
+        public const string CommissioningEditor = "Siemens.Welrator.HwConfiguration.EditorSupport.Commissioning";
+
+        static EditorPages()
+        {
+            DlcManager.HostServices["Siemens.Automation.FrameApplication.ActiveEditorService"] = typeof(ActiveEditorService);
+        }
+
         /// <summary>
-        /// Creates page ID through the device type's registered user-control factory and initializes it with the
-        /// device's property container and the host's parameters (ConfigObject, WorkingContext, SectionChangeNotification,
-        /// CurrentSection, INITDATA).
+        /// Creates page ID through the device type's registered user-control factory, places it in a view of the
+        /// commissioning editor's window and initializes it with the device's property container and the host's
+        /// parameters (ConfigObject, WorkingContext, SectionChangeNotification, CurrentSection, INITDATA).
+        /// Returns the view holding the page.
         /// </summary>
         public static Control CreatePage(Project project, StandInConfigObject device, string id)
         {
@@ -29,13 +39,19 @@ namespace HostStandIn
             XElement pageEntry = factoryEntry.Elements("Page").First(p => (string)p.Attribute("id") == id);
             var factory = (IUserControlFactory)project.Context.DlcManager.Load((string)factoryEntry.Attribute("class"));
             var page = factory.CreateUserControl(id) as Control ?? throw new InvalidOperationException("The factory made no control for page " + id);
+            EditorWindow window = OpenWindow(project, device, CommissioningEditor);
+            var view = new ViewHost { ViewFrame = window, Size = page.Size };
+            window.View = view;
+            page.Dock = DockStyle.Fill;
+            view.Controls.Add(page);
             Initialize(project, device, page, id, (string)pageEntry.Attribute("initData"));
-            return page;
+            return view;
         }
 
         /// <summary>
-        /// Creates view ID: the registered view class is loaded through the DLC manager; a control is shown as it is
-        /// (initialized like a page where it takes that), else the control the view hands out after it got the device as payload.
+        /// Creates view ID: the registered view class is loaded through the DLC manager; an IView gets the device's
+        /// core object as payload and its window as view frame and hands out its control; a control is shown as it is
+        /// (initialized like a page where it takes that).
         /// </summary>
         public static Control CreateView(Project project, StandInConfigObject device, string id)
         {
@@ -43,13 +59,25 @@ namespace HostStandIn
             XElement viewEntry = project.Registry.Entries(deviceType, "View").FirstOrDefault(v => (string)v.Attribute("id") == id)
                 ?? throw new ArgumentException("No view " + id + " registered for " + deviceType);
             object view = project.Context.DlcManager.Load((string)viewEntry.Attribute("class"));
-            if (view is Control control)
+            EditorWindow window = OpenWindow(project, device, id);
+            window.View = view;
+            if (view is IView hosted)
             {
-                Initialize(project, device, control, id, (string)viewEntry.Attribute("initData"));
-                return control;
+                hosted.ViewFrame = window;
+                hosted.SetPayload(device.CoreObject);
+                return hosted.Control ?? throw new InvalidOperationException("View " + id + " has no control");
             }
-            Invoke(view, "SetPayload", device.CoreObject);
-            return Property(view, "Control") as Control ?? throw new InvalidOperationException("View " + id + " has no control");
+            var control = view as Control ?? throw new InvalidOperationException("View " + id + " is neither a view nor a control");
+            Initialize(project, device, control, id, (string)viewEntry.Attribute("initData"));
+            return control;
+        }
+
+        /// <summary>The window of an editor on the device; it becomes the active editor.</summary>
+        private static EditorWindow OpenWindow(Project project, StandInConfigObject device, string editorId)
+        {
+            var window = new EditorWindow(editorId, editorId + "/" + device.Core.Id, project.Context);
+            ActiveEditorService.Current = window;
+            return window;
         }
 
         private static void Initialize(Project project, StandInConfigObject device, Control page, string section, string initData)
@@ -70,6 +98,7 @@ namespace HostStandIn
             var size = new Size(Math.Max(control.Width, 640), Math.Max(control.Height, 480));
             using (var form = new Form { Text = title, ClientSize = size, StartPosition = FormStartPosition.CenterScreen })
             {
+                ActiveEditorService.Current?.Attach(form);
                 control.Dock = DockStyle.Fill;
                 form.Controls.Add(control);
                 if (pngFile == null)
@@ -111,15 +140,5 @@ namespace HostStandIn
             foreach (Control child in control.Controls.Cast<Control>().Reverse())
                 Render(child, graphics, new Point(origin.X + child.Left, origin.Y + child.Top));
         }
-
-        // A view's contract is found on its interfaces by member name, whichever assembly declares them.
-        private static void Invoke(object target, string name, object argument) =>
-            Members(target).OfType<MethodInfo>().FirstOrDefault(m => m.Name.EndsWith(name) && m.GetParameters().Length == 1)?.Invoke(target, new[] { argument });
-
-        private static object Property(object target, string name) =>
-            Members(target).OfType<PropertyInfo>().FirstOrDefault(p => p.Name.EndsWith(name) && typeof(Control).IsAssignableFrom(p.PropertyType))?.GetValue(target, null);
-
-        private static MemberInfo[] Members(object target) =>
-            target.GetType().GetMembers(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
     }
 }

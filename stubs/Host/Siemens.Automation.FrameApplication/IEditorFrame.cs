@@ -6,6 +6,8 @@ namespace Siemens.Automation.FrameApplication
 {
     public interface IEditorFrame
     {
+        string Id { get; }
+        string InstanceName { get; }
         EditorState EditorState { get; set; }
         bool IsClosed { get; }
         bool Visible { get; }
