@@ -1,4 +1,4 @@
-// Stand-in for the host framework: the save-file dialog: printed and answered by the start's --answer (cancel/no cancels), else a file in the temp folder.
+// Stand-in for the host framework: the save-file dialog: printed and answered by the start's --answer (cancel/no cancels), else a file in the initial (or temp) folder.
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -12,6 +12,7 @@ namespace Siemens.Automation.UI.Controls
         public string DefaultExt { get; set; }
         public bool AddExtension { get; set; } = true;
         public string FileName { get; set; }
+        public string InitialDirectory { get; set; }
 
         public DialogResult ShowDialog() => ShowDialog(null);
 
@@ -26,7 +27,7 @@ namespace Siemens.Automation.UI.Controls
             string name = string.IsNullOrEmpty(FileName) ? "export" : FileName;
             if (AddExtension && !string.IsNullOrEmpty(DefaultExt) && !Path.HasExtension(name))
                 name += "." + DefaultExt.TrimStart('.');
-            FileName = Path.IsPathRooted(name) ? name : Path.Combine(Path.GetTempPath(), name);
+            FileName = Path.IsPathRooted(name) ? name : Path.Combine(string.IsNullOrEmpty(InitialDirectory) ? Path.GetTempPath() : InitialDirectory, name);
             Console.WriteLine("[save file] " + FileName);
             return DialogResult.OK;
         }
