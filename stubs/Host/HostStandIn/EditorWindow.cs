@@ -80,17 +80,10 @@ namespace HostStandIn
     }
 
     /// <summary>The host's active-editor service: the editor window shown last.</summary>
-    public class ActiveEditorService : IActiveEditorService, IDlc
+    public class ActiveEditorService : StandInDlc, IActiveEditorService
     {
         public static EditorWindow Current { get; set; }
 
         public IEditorFrame ActiveEditor => Current;
-        public bool Attach(IWorkingContext workingContext) { WorkingContext = workingContext; return true; }
-        public void PostAttach() { }
-        public void PreDetach() { }
-        public void Detach() { }
-        public PreDetachResults CanUnload => default(PreDetachResults);
-        public IWorkingContext WorkingContext { get; private set; }
-        public string ClassName => "Siemens.Automation.FrameApplication.ActiveEditorService";
     }
 }

@@ -10,7 +10,7 @@ namespace Siemens.Automation.UI.Controls.Grid
     public class Grid : Control, IGrid
     {
         private readonly Grid m_Owner;
-        private readonly List<Column> m_Columns;
+        private readonly ColumnCollection m_Columns;
         private Grid m_ColumnHeader;
         private Grid m_RowHeader;
         private IViewData m_GridData;
@@ -19,7 +19,7 @@ namespace Siemens.Automation.UI.Controls.Grid
 
         public Grid()
         {
-            m_Columns = new List<Column>();
+            m_Columns = new ColumnCollection();
             SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint | ControlStyles.ResizeRedraw, true);
             BackColor = Color.White;
             ScrollManager = new ScrollManager(this);
@@ -55,7 +55,7 @@ namespace Siemens.Automation.UI.Controls.Grid
             }
         }
 
-        public IList<Column> Columns => m_Columns;
+        public ColumnCollection Columns => m_Columns;
         public Cells Cells { get; }
         public Cell ReferenceCell { get; set; }
         public GridLayout GridLayout { get; } = new GridLayout();

@@ -1,5 +1,4 @@
 // Stand-in for the host framework: a grid (body, header) as the parts access it.
-using System.Collections.Generic;
 using System.Windows.Forms;
 
 namespace Siemens.Automation.UI.Controls.Grid
@@ -10,7 +9,7 @@ namespace Siemens.Automation.UI.Controls.Grid
         Grid Body { get; }
         Grid ColumnHeader { get; }
         IViewData GridData { get; set; }
-        IList<Column> Columns { get; }
+        ColumnCollection Columns { get; }
         Cells Cells { get; }
         Cell ReferenceCell { get; set; }
         SelectionManager SelectionManager { get; }

@@ -39,6 +39,10 @@ namespace Siemens.Automation.UI.Controls.Grid
             return RetrieveAreaData(new AreaDescription(AreaDescription.AllColumns, new[] { newRowIdentifier }));
         }
 
+        /// <summary>Deletes the given rows (an object[]) or, for AreaDescription.AllRows, all rows.</summary>
+        public void DeleteRows(object rowIdentifiers) =>
+            DeleteRows(rowIdentifiers == AreaDescription.AllRows ? m_Rows.ToArray() : (object[])rowIdentifiers);
+
         public virtual void DeleteRows(object[] rowIdentifiers)
         {
             foreach (object row in rowIdentifiers)
