@@ -2,13 +2,9 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP
 {   
     using Siemens.Automation.Basics;
     using Siemens.Automation.ObjectFrame;
-    using Siemens.Automation.ObjectFrame.Meta;
     using Siemens.Welrator.HwConfiguration.Basics.Basics;
     using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
-    using Siemens.Welrator.HwConfiguration.Basics.Config;
     using Siemens.Welrator.HwConfiguration.Basics.Meta;
-    using Siemens.Welrator.HwConfiguration.Basics.Meta.Diffing;
-    using Siemens.Welrator.HwConfiguration.Basics.Resources;
     using Siemens.Welrator.HwConfiguration.Basics.SystemData;
     using Siemens.Welrator.HwConfiguration.Basics.SystemData.Upload;
     using Siemens.Welrator.HwConfiguration.Basics.Utilities;
@@ -140,7 +136,7 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP
         /// <param name="configObject">using this ConfigObject</param>
         /// <param name="masterSystem">The master system.</param>
         /// <returns>Laddr number, 0 in case of error</returns>
-        public static uint GetLAddress(IConfigObject configObject, IConfigObject masterSystem)
+        public static uint GetLAddress(this IConfigObject configObject, IConfigObject masterSystem)
         {
             // The shell method is called on the object's own facade. It is passed a master system
             // context only when one is given.
@@ -175,7 +171,7 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP
         /// </summary>
         /// <param name="laddr">the laddr needed for computation of the return value.</param>
         /// <returns>The AsRuntimeId</returns>
-        public static uint GetAsRuntimeId(uint laddr)
+        public static uint GetAsRuntimeId(this uint laddr)
         {
             // The result is unchecked, so the fixed offset makes large laddr values wrap. For
             // example, with laddr 1 the result is 2296446977.
@@ -187,7 +183,7 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP
         /// </summary>
         /// <param name="configObject">The object needs to be driver owned by the PN driver.</param>
         /// <returns>Returns the type name of the given driver object.</returns>
-        internal static string GetTypeName(IConfigObject configObject)
+        internal static string GetTypeName(this IConfigObject configObject)
         {
             if (configObject == null)
             {
@@ -217,7 +213,7 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP
         /// <param name="configObject">The configObject.</param>
         /// <param name="hwCompatModeFromCpu">The hardware compat mode from CPU.</param>
         /// <returns>A int.</returns>
-        internal static int GetHwCompatMode(IConfigObject configObject, int hwCompatModeFromCpu)
+        internal static int GetHwCompatMode(this IConfigObject configObject, int hwCompatModeFromCpu)
         {
             // The -1 default marks a missing attribute. Because the check below also treats 0 as
             // undefined, both fall back to the CPU mode.
@@ -384,7 +380,7 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP
         /// </summary>
         /// <param name="submodule">The submodule.</param>
         /// <returns>TextList for submodule</returns>
-        internal static byte[] GetDisplayValuesDescription(IConfigObject submodule)
+        internal static byte[] GetDisplayValuesDescription(this IConfigObject submodule)
         {
             // An empty array, never null, is returned for a null submodule or an absent or empty
             // blob.

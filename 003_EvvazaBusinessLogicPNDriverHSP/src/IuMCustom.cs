@@ -8,10 +8,8 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP
     using Siemens.Welrator.HwConfiguration.BusinessLogic.AdapterFramework;
     using Siemens.Automation.ObjectFrame;
     using Siemens.Welrator.HwConfiguration.Model;
-    using Siemens.Welrator.HwConfiguration.Basics.Constants;
     using Siemens.Welrator.HwConfiguration.BusinessLogic.Constants;
     using Siemens.Welrator.HwConfiguration.Basics.Utilities;
-    using Siemens.Welrator.HwConfiguration.Communication;
     using System.Text.RegularExpressions;
 
     internal static class IuMCustom

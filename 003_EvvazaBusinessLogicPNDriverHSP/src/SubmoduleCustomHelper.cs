@@ -6,29 +6,18 @@ using System.Linq;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.Basics;
-using Siemens.Welrator.HwConfiguration.Basics.Automation;
-using Siemens.Welrator.EvvaZa;
 using Siemens.Welrator.HwConfiguration.BusinessLogic.AdapterFramework;
-using Siemens.Welrator.HwConfiguration.BusinessLogic.Acf.Devices;
 using Siemens.Welrator.HwConfiguration.BusinessLogic.Constants;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
-using Siemens.Welrator.HwConfiguration.Basics.Basics.Exceptions;
-using Siemens.Welrator.HwConfiguration.Basics.Basics.UI;
 using Siemens.Welrator.HwConfiguration.Basics.Meta;
-using Siemens.Welrator.HwConfiguration.Basics.Meta.ParameterMemberInfos;
 using Siemens.Welrator.HwConfiguration.Basics.Utilities;
-using Siemens.Welrator.HwConfiguration.Basics.Model.CustomData;
-using Siemens.Welrator.HwConfiguration.IntItf;
 using Siemens.Welrator.HwConfiguration.Basics.Utilities.Addresses;
-using Siemens.Automation.Basics.Basics;
-using Siemens.Welrator.HwConfiguration.Basics.Model;
 using Siemens.Welrator.HwConfiguration.Model;
 using Siemens.Welrator.HwConfiguration.BusinessLogic.Constants.AttributeValues;
 using Siemens.Welrator.HwConfiguration.Basics.SystemData.Upload;
 using Evvaza.BusinessLogic.PNDriver.HSP.BusinessLogic.PNDriver;
 using Evvaza.BusinessLogic.PNDriver.HSP.BusinessLogic.PNDriver.ModelBuilder;
-using Siemens.Automation.Basics.Basics.Common.Guards;
 
 namespace Evvaza.BusinessLogic.PNDriver.HSP
 {

@@ -41,6 +41,9 @@ namespace HostStandIn
         public Dictionary<string, List<ICoreObject>> Links { get; } = new Dictionary<string, List<ICoreObject>>();
 
         public ICoreObjectCollection Children => new CoreObjectCollection(m_Children);
+        public ICoreContext Context => CoreContext.Default;
+        /// <summary>The comment, from the attribute "Comment" in the context's default language.</summary>
+        public CoreTextAttribute Comment => Attributes.TryGetValue("Comment", out object c) ? new CoreTextAttribute { [Context.DefaultLanguage] = c as string } : null;
         public ICoreObject GetParent() => Parent;
 
         public T Get<T>(string name, T defaultValue = default(T)) =>
@@ -66,12 +69,16 @@ namespace HostStandIn
             if (relation == "Children")
                 return Children;
             IEnumerable<ICoreObject> found = Links.TryGetValue(relation, out List<ICoreObject> linked) ? linked : Enumerable.Empty<ICoreObject>();
+            if (StructuralChildren.Contains(relation))
+                found = m_Children;
+            else if (StructuralParent.Contains(relation))
+                found = m_Parent != null ? new ICoreObject[] { m_Parent } : new ICoreObject[0];
             if ((flags & GetLinkedObjectsFlags.Indirect) != 0)
                 found = found.Concat(m_Children.SelectMany(c => c.GetLinkedObjects(relation, flags)));
             return new CoreObjectCollection(found.ToList());
         }
 
-        string ICoreAttributes.Subtype { get => Get<string>("Subtype"); set => Attributes["Subtype"] = value; }
+        string ICoreAttributes.Subtype { get => Get<string>("Subtype") ?? string.Empty; set => Attributes["Subtype"] = value; }
         long IDeviceItemData.DeviceItemFeatures { get => Get<long>("DeviceItemFeatures"); set => Attributes["DeviceItemFeatures"] = value; }
         long IDeviceItemData.DeviceItemType { get => Get<long>("DeviceItemType"); set => Attributes["DeviceItemType"] = value; }
         int IDeviceItemData.PositionNumber { get => Get<int>("PositionNumber"); set => Attributes["PositionNumber"] = value; }
@@ -80,5 +87,22 @@ namespace HostStandIn
         string IDeviceItemData.OrderNumber { get => Get<string>("OrderNumber"); set => Attributes["OrderNumber"] = value; }
 
         public override string ToString() => Name;
+
+        /// <summary>Relations that lead to the object's children (device items contained in it), and to its parent.</summary>
+        public static readonly HashSet<string> StructuralChildren = new HashSet<string> { "Elements", "DeviceItems", "LogicalElements" };
+        public static readonly HashSet<string> StructuralParent = new HashSet<string> { "Container", "Parent" };
+
+        /// <summary>The objects that link to this one under a relation, found in the whole project model.</summary>
+        public List<CoreObject> LinkedFrom(string relation)
+        {
+            CoreObject root = this;
+            while (root.m_Parent != null)
+                root = root.m_Parent;
+            return root.Descendants().Where(o => o.Links.TryGetValue(relation, out List<ICoreObject> l) && l.Contains(this)).ToList();
+        }
+
+        /// <summary>This object and every object below it, depth first.</summary>
+        public IEnumerable<CoreObject> Descendants() =>
+            new[] { this }.Concat(m_Children.Cast<CoreObject>().SelectMany(c => c.Descendants()));
     }
 }

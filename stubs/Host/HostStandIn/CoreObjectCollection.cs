@@ -15,5 +15,6 @@ namespace HostStandIn
         public ICoreObject this[int index] => m_Items[index];
         public IEnumerator<ICoreObject> GetEnumerator() => m_Items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        public void Dispose() { }
     }
 }

@@ -19,6 +19,8 @@ namespace HostStandIn
         {
             Path = System.IO.Path.GetFullPath(path);
             Registry = registry;
+            Context.Project = this;
+            Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "DrivesProjects", System.IO.Path.GetFileNameWithoutExtension(Path));
             XElement root = XDocument.Load(Path).Root;
             Root = new CoreObject((string)root.Attribute("name") ?? "Project", null);
             var links = new List<Tuple<CoreObject, string, string>>();
@@ -38,6 +40,20 @@ namespace HostStandIn
         public Registry Registry { get; }
         public WorkingContext Context { get; } = new WorkingContext();
         public CoreObject Root { get; }
+        /// <summary>The project's folder, where the host keeps files generated for it (compile output, logs).</summary>
+        public string Folder { get; set; }
+
+        /// <summary>The config object of a core object; one is made for objects created after the project was read.</summary>
+        public static StandInConfigObject ConfigObjectOf(Siemens.Automation.ObjectFrame.ICoreObject coreObject)
+        {
+            var core = (CoreObject)coreObject;
+            if (core.ConfigObject != null)
+                return core.ConfigObject;
+            CoreObject owner = (CoreObject)core.Parent;
+            while (owner != null && owner.ConfigObject == null)
+                owner = (CoreObject)owner.Parent;
+            return new StandInConfigObject(core, new ConfigObjectTypeInfo("Object", new DlcVersion(1, 0, 0, 0)), owner?.ConfigObject?.Context ?? new WorkingContext());
+        }
         public List<StandInConfigObject> Devices { get; } = new List<StandInConfigObject>();
 
         public StandInConfigObject Device(string name) =>

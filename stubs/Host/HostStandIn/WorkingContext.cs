@@ -9,6 +9,8 @@ namespace HostStandIn
         public WorkingContext() { DlcManager = new DlcManager(this); }
 
         public IDlcManager DlcManager { get; }
+        /// <summary>The project this context works on.</summary>
+        public Project Project { get; set; }
 
         public object GetService(Type serviceType) => null;
     }

@@ -10,5 +10,6 @@ namespace Siemens.Automation.Basics
         PreDetachResults CanUnload { get; }
         IWorkingContext WorkingContext { get; }
         string ClassName { get; }
+        IDlc Clone(IWorkingContext workingContext);
     }
 }

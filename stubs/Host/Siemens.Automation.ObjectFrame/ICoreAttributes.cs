@@ -6,5 +6,6 @@ namespace Siemens.Automation.ObjectFrame
         string Name { get; set; }
         string Subtype { get; set; }
         ICoreObject Parent { get; set; }
+        CoreTextAttribute Comment { get; }
     }
 }

@@ -9,5 +9,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Acf
         IConfigObject ConfigObject { get; }
         IAcf GetAcfByName(string name);
         object GetSingleAcfByInterface(Type interfaceType);
+        IBaseActions BaseActions { get; }
     }
 }

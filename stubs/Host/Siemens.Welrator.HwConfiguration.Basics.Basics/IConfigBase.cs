@@ -10,5 +10,10 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         ICoreObject CoreObject { get; }
         IConfigObjectTypeInfo ConfigObjectType { get; }
         IAcfManager AcfManager { get; }
+        IConfigObject ConfigObject { get; }
+        IAttributeAccess AttributeAccess { get; }
+        IEvvazaBasicsFacade EvvazaBasicsFacade { get; }
+        OperationalModes OperationalMode { get; }
+        ILinkAccess LinkAccess { get; }
     }
 }

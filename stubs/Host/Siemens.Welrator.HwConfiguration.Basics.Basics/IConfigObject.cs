@@ -4,5 +4,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
     public interface IConfigObject : IConfigBase
     {
         IConfigObject ConfigObject { get; }
+        IBaseActions BaseActions { get; }
     }
 }

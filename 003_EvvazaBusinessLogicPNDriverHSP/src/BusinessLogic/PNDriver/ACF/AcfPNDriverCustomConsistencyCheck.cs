@@ -10,7 +10,6 @@ using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.DomainModel;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Welrator.HwConfiguration.Basics.Acf;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
@@ -128,7 +127,7 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP.BusinessLogic.PNDriver.ACF
         {
             // Stack root elements are skipped entirely, so none of these checks, including the
             // customization checks, runs for them.
-            if ((this.AcfManager.ConfigObject.OperationalMode & ConfigObjectMode.StackRootElement) != 0)
+            if ((this.AcfManager.ConfigObject.OperationalMode & OperationalModes.StackRootElement) != 0)
             {
                 return;
             }

@@ -1,12 +1,10 @@
 using System;
 using Siemens.Welrator.HwConfiguration.BusinessLogic.AdapterFramework;
-using Siemens.Welrator.HwConfiguration.BusinessLogic.AdapterFramework.ModelBuilder;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.HwConfiguration.Basics.Utilities;
 using Siemens.Welrator.HwConfiguration.Model;
-using Siemens.Welrator.HwConfiguration.BusinessLogic.AdapterFramework.Utilities;
 using Siemens.Welrator.HwConfiguration.BusinessLogic.PNDriver.Common;
 using Siemens.Welrator.HwConfiguration.BusinessLogic.PNDriver.ModelBuilder;
 using DeviceItemData = Siemens.Welrator.HwConfiguration.Model.DeviceItemData;
@@ -107,7 +105,7 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP.BusinessLogic.PNDriver.ModelBuilder
                 aoModuleLean.AddChild(aoSubmodule);
                 // Set again on every loop pass because the ModuleProxy step above clears it.
                 context.processImagesDefault = true;
-                SubmoduleCustomHelper.Init_Submodule(aoSubmodule, vdSubmodule, head, context, rack: null);
+                SubmoduleCustomHelper.Init_Submodule(aoSubmodule, vdSubmodule, head, context, masterSystem: null);
                 SubmoduleCustomHelper.ProcessIOData(aoSubmodule, vdSubmodule);
                 Helper.ReadBackpackFromModule(vdSubmodule, aoSubmodule);
                 // The comment is copied only when the argument is the boolean true; a missing or

@@ -4,7 +4,6 @@ using System.Resources;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.Basics;
 using Siemens.Automation.DomainServices;
-using Siemens.Automation.DomainServices.Interfaces;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.HwConfiguration.Basics.SystemData;
 

@@ -1,0 +1,20 @@
+// Stand-in for the host framework: the data of one compile run and of the build it belongs to.
+using Siemens.Automation.DomainServices;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.OMSPlus.Managed;
+
+namespace HostStandIn
+{
+    public class CompileData : ICompileData, ICompileCommonData, ICompileGlobalData, IDomainServiceProcessState
+    {
+        public CompileData(ICoreObject compileBase) { CompileBase = compileBase; }
+
+        public ICoreObject CompileBase { get; }
+        public string CompileType => "SoftwareAndHardware";
+        public bool CancelRequested => false;
+
+        /// <summary>The object-model session of a target: the controller objects the hardware compile derives from the project model.</summary>
+        public ClientSession GetClientSession(ICoreObject target) =>
+            target is CoreObject core ? new ClientSession(AsModel.Build(core), new OMSVersion(1, 0)) : null;
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the host framework: a list of config objects.
+using System.Collections.Generic;
+using Siemens.Welrator.HwConfiguration.Basics.Basics;
+
+namespace HostStandIn
+{
+    public class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
+    {
+        public ConfigObjectCollection(IEnumerable<IConfigObject> items) : base(items) { }
+        public void Dispose() { }
+    }
+}

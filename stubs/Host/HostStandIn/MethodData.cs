@@ -1,0 +1,15 @@
+// Stand-in for the host framework: the data of one method call: name, arguments, return value and the object called.
+using Siemens.Automation.Basics;
+using Siemens.Welrator.HwConfiguration.Basics.Basics;
+using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
+
+namespace HostStandIn
+{
+    public class MethodData : IMethodData
+    {
+        public string Name { get; set; }
+        public NameObjectCollection Arguments { get; } = new NameObjectCollection();
+        public object ReturnValue { get; set; }
+        public IConfigObject ConfigObject { get; set; }
+    }
+}

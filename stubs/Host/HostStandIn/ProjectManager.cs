@@ -1,0 +1,20 @@
+// Stand-in for the host framework: the host's project manager: the open project's folder.
+using Siemens.Automation.CommonServices;
+
+namespace HostStandIn
+{
+    public class ProjectManager : HostDlc, IProjectManager
+    {
+        public const string DlcName = "Siemens.Automation.CommonServices.ProjectManager";
+
+        /// <summary>The project's folder; created when asked for, as the host's project folder always exists.</summary>
+        public string CurrentProjectPath
+        {
+            get
+            {
+                System.IO.Directory.CreateDirectory(Context.Project.Folder);
+                return Context.Project.Folder;
+            }
+        }
+    }
+}

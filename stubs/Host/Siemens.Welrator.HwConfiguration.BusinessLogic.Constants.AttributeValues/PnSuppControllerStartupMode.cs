@@ -1,0 +1,7 @@
+// Stand-in for the host framework: the startup modes a PROFINET controller supports.
+
+namespace Siemens.Welrator.HwConfiguration.BusinessLogic.Constants.AttributeValues
+{
+    [System.Flags]
+    public enum PnSuppControllerStartupMode : uint { None = 0, Legacy = 1, Advanced = 2 }
+}

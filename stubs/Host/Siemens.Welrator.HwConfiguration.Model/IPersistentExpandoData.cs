@@ -1,0 +1,8 @@
+// Stand-in for the host framework: the attribute set of freely added persistent attributes.
+
+namespace Siemens.Welrator.HwConfiguration.Model
+{
+    public interface IPersistentExpandoData
+    {
+    }
+}
