@@ -25,7 +25,7 @@ namespace HostStandIn
             foreach (XElement entry in project.Registry.Entries(Project.DeviceType(device), "ModelBuilder"))
             {
                 Type type = DlcManager.FindType((string)entry.Attribute("class")) ?? throw new TypeLoadException("No model builder " + (string)entry.Attribute("class"));
-                foreach (CoreObject source in device.Core.Descendants().Where(o => o.ConfigObject?.ConfigObjectType.Name == (string)entry.Attribute("for")))
+                foreach (CoreObject source in device.Core.Descendants().Where(o => o.ConfigObject?.ConfigObjectType.Name == (string)entry.Attribute("for")).ToList())
                 {
                     var builder = (ModelBuilderPN)Activator.CreateInstance(type, true);
                     var data = new MethodData { Name = "CreateAdapterModel", ConfigObject = source.ConfigObject };

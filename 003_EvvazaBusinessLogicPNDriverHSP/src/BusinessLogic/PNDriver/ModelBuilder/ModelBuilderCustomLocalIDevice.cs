@@ -68,9 +68,9 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP.BusinessLogic.PNDriver.ModelBuilder
 
             // (1) creation of iDevice branch
             IAdapterObject aoIDevice = AdapterObject.AdapterObjectS7Plus.CreateAdapterObject("iIODevice");
-            // Arguments are passed as (ioDevice, interfaceSubmodule), but InitIDevice declares
-            // them as (interfaceSubmodule, ioDevice). Inside it, the names therefore refer to the
-            // opposite objects.
+            // The locals are named the other way round: ioDevice holds the virtual device's parent,
+            // the interface submodule, and interfaceSubmodule its IO device, so this order matches
+            // InitIDevice's (interfaceSubmodule, ioDevice).
             InitIDevice(aoIDevice, virtualDevice, ioDevice, interfaceSubmodule, context);
             Helper.StoreRackConfigObjectTypeInAdapter(aoIDevice, rack);
 
