@@ -1,5 +1,6 @@
 // Stand-in for the host framework: the host's facade to the configuration: config objects of core objects, method data, navigation, cache, meta service.
 using System;
+// Stand-in for the host framework: the configuration basics facade: config objects of core objects, method data and the common services.
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
@@ -31,5 +32,18 @@ namespace HostStandIn
                 core.Attributes["PositionNumber"] = parameters["PositionNumber"];
             return new StandInConfigObject(core, new ConfigObjectTypeInfo(type.Name, type.Version), Context);
         }
+    public class EvvazaBasicsFacade : StandInDlc, IEvvazaBasicsFacade
+    {
+        public const string DlcName = "Siemens.Welrator.HwConfiguration.Basics.Basics.EvvazaBasicsFacade";
+
+        IWorkingContext IEvvazaBasicsFacade.WorkingContext => WorkingContext;
+
+        public IConfigBase GetConfigObject(ICoreObject coreObject) => (coreObject as CoreObject)?.ConfigObject;
+
+        public IMethodData CreateMethodData(string methodName) => new MethodData(methodName, FeedbackService?.DefaultContext);
+
+        public IFeedbackService FeedbackService => WorkingContext.DlcManager.Load(HostStandIn.FeedbackService.DlcName) as IFeedbackService;
+
+        public IEvvazaMetaService EvvazaMetaService => new MetaService((WorkingContext)WorkingContext);
     }
 }

@@ -1,5 +1,8 @@
 // Stand-in for the host framework: the data of one method call: name, arguments, return value and the object called.
 using Siemens.Automation.Basics;
+// Stand-in for the host framework: the data of one config-object method call.
+using Siemens.Automation.Basics;
+using Siemens.Automation.CommonServices;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 
@@ -11,5 +14,16 @@ namespace HostStandIn
         public NameObjectCollection Arguments { get; } = new NameObjectCollection();
         public object ReturnValue { get; set; }
         public IConfigObject ConfigObject { get; set; }
+        public MethodData(string name, IFeedbackContext feedbackContext = null)
+        {
+            Name = name;
+            FeedbackContext = feedbackContext;
+        }
+
+        public string Name { get; }
+        public NameObjectCollection Arguments { get; } = new NameObjectCollection();
+        public object ReturnValue { get; set; }
+        public IConfigObject ConfigObject { get; set; }
+        public IFeedbackContext FeedbackContext { get; }
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for the host framework: the place a message points to, and the way to go there.
+// Stand-in for the host framework: leads from a message to the place in the project it is about.
 using System;
 using Siemens.Automation.Basics;
 
@@ -10,5 +11,9 @@ namespace Siemens.Automation.CommonServices
         MultiLanguageString LocationText { get; }
         event EventHandler Changed;
         void Goto(IWorkingContext wc, IMessageCell info);
+        MultiLanguageString LocationText { get; }
+        event EventHandler Changed;
+        bool CanGoto(IWorkingContext workingContext);
+        void Goto(IWorkingContext workingContext, IMessageCell messageCell);
     }
 }

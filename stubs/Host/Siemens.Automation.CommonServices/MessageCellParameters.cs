@@ -1,5 +1,6 @@
 // Stand-in for the host framework: the parameters of one logged message: location, help id and message arguments.
 
+// Stand-in for the host framework: where a message points to and the values filled into its text.
 namespace Siemens.Automation.CommonServices
 {
     public class MessageCellParameters
@@ -19,5 +20,21 @@ namespace Siemens.Automation.CommonServices
         public string HelpContext { get; }
         public bool Counted { get; }
         public object[] Parameters { get; }
+        {
+            LocationNavigator = locationNavigator;
+            Parameters = parameters;
+        }
+
+        public MessageCellParameters(ILocationNavigator locationNavigator, string helpId, bool countsAsError, params object[] parameters)
+            : this(locationNavigator, parameters)
+        {
+            HelpId = helpId;
+            CountsAsError = countsAsError;
+        }
+
+        public ILocationNavigator LocationNavigator { get; }
+        public object[] Parameters { get; }
+        public string HelpId { get; }
+        public bool CountsAsError { get; }
     }
 }
