@@ -1,5 +1,3 @@
-// Stand-in for the host framework: the host's facade to the configuration: config objects of core objects, method data, navigation, cache, meta service.
-using System;
 // Stand-in for the host framework: the configuration basics facade: config objects of core objects, method data and the common services.
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
@@ -10,28 +8,6 @@ using Siemens.Welrator.HwConfiguration.Basics.Meta;
 
 namespace HostStandIn
 {
-    public class EvvazaBasicsFacade : HostDlc, IEvvazaBasicsFacade
-    {
-        public const string DlcName = "Siemens.Welrator.HwConfiguration.Basics.Basics.EvvazaBasicsFacade";
-
-        public IConfigObject GetConfigObject(ICoreObject coreObject) => coreObject == null ? null : Project.ConfigObjectOf(coreObject);
-        public IMethodData CreateMethodData() => new MethodData();
-        public ICacheService CacheService { get; } = new CacheService();
-        public ILinkNavigator LinkNavigator { get; } = new LinkNavigator();
-        public IEvvazaMetaService EvvazaMetaService => null;
-        public IFeedbackService FeedbackService => null;
-
-        public ILocationNavigator CreateLocationNavigator(IConfigBase configObject, object parameter, string editor) =>
-            new StandInLocationNavigator(configObject?.CoreObject, editor, null);
-
-        /// <summary>Creates a config object of the given type below the parent, named by the "Name" parameter.</summary>
-        public IConfigObject CreateObject(IConfigObjectTypeInfo type, IConfigObject parent, string reason, NameObjectCollection parameters, IFeedbackContext feedbackContext)
-        {
-            var core = new CoreObject((parameters?["Name"] as string) ?? type.Name, (CoreObject)parent.CoreObject);
-            if (parameters?["PositionNumber"] != null)
-                core.Attributes["PositionNumber"] = parameters["PositionNumber"];
-            return new StandInConfigObject(core, new ConfigObjectTypeInfo(type.Name, type.Version), Context);
-        }
     public class EvvazaBasicsFacade : StandInDlc, IEvvazaBasicsFacade
     {
         public const string DlcName = "Siemens.Welrator.HwConfiguration.Basics.Basics.EvvazaBasicsFacade";

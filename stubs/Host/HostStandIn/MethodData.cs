@@ -1,5 +1,3 @@
-// Stand-in for the host framework: the data of one method call: name, arguments, return value and the object called.
-using Siemens.Automation.Basics;
 // Stand-in for the host framework: the data of one config-object method call.
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
@@ -10,10 +8,6 @@ namespace HostStandIn
 {
     public class MethodData : IMethodData
     {
-        public string Name { get; set; }
-        public NameObjectCollection Arguments { get; } = new NameObjectCollection();
-        public object ReturnValue { get; set; }
-        public IConfigObject ConfigObject { get; set; }
         public MethodData(string name, IFeedbackContext feedbackContext = null)
         {
             Name = name;
