@@ -35,6 +35,12 @@ namespace HostStandIn
             return defaultValue;
         }
 
+        public T GetAnyAttribute<T>(string name, AttributeAccessCode accessCode) => GetAnyAttribute(name, accessCode, default(T));
+
+        /// <summary>Converts a stored value to the type asked for, as a read does.</summary>
+        public static T Convert<T>(object value) =>
+            Convert(value, typeof(T), out object converted) ? (T)converted : throw new InvalidCastException(value + " is no " + typeof(T).Name);
+
         public T GetGenericAttribute<T>(string name, AttributeAccessCode accessCode, T defaultValue) => GetAnyAttribute(name, accessCode, defaultValue);
 
         public AttributeAccessCode SetAnyAttribute<T>(string name, T value)

@@ -30,11 +30,32 @@ namespace HostStandIn
 
         public void UnregisterMethod(string methodName) => m_Methods.Remove(methodName);
 
+        public void UnregisterMulticastMethod(string methodName, int priority, MethodCallback callback)
+        {
+            if (m_Methods.TryGetValue(methodName, out var list))
+                list.RemoveAll(p => p.Key == priority && p.Value == callback);
+        }
+
+        /// <summary>The host's own methods, answered when no part registered the name: LAddressGetAddress gives the object's hardware identifier (LADDR).</summary>
+        private bool HostMethod(IMethodData methodData)
+        {
+            switch (methodData.Name)
+            {
+                case "LAddressGetAddress":
+                    if (!m_Owner.Core.Attributes.TryGetValue("LADDR", out object laddr))
+                        return false;
+                    methodData.ReturnValue = System.Convert.ToInt64(laddr);
+                    return true;
+                default:
+                    return false;
+            }
+        }
+
         /// <summary>Runs the method named in the data on this config object; false when none is registered under that name.</summary>
         public bool CallMethod(IMethodData methodData)
         {
             if (!m_Methods.TryGetValue(methodData.Name, out var list))
-                return false;
+                return HostMethod(methodData);
             if (methodData.ConfigObject == null)
                 methodData.ConfigObject = m_Owner;
             foreach (var callback in list.OrderBy(p => p.Key).ToList())

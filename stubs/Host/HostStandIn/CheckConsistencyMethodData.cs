@@ -10,7 +10,7 @@ namespace HostStandIn
 {
     public class CheckConsistencyMethodData : MethodData, ICheckConsistencyMethodData
     {
-        public CheckConsistencyMethodData() { Name = "CheckConsistency"; }
+        public CheckConsistencyMethodData() : base("CheckConsistency") { }
 
         /// <summary>The messages logged, as "object: service/message (parameters) [attribute] @location".</summary>
         public List<string> Messages { get; } = new List<string>();

@@ -11,7 +11,12 @@ namespace HostStandIn
 
         public ICoreObject CompileBase { get; }
         public string CompileType => "SoftwareAndHardware";
-        public bool CancelRequested => false;
+        public ProcessState ActualProcessState => ProcessState.Continued;
+    public string ActionInfo { get; set; }
+    public long Progress { get; private set; }
+    public long MaxProgress { get; private set; }
+    public long IncreaseProgressValue(object owner, long value) => Progress += value;
+    public void AddMaxProgressSize(object owner, long size) => MaxProgress += size;
 
         /// <summary>The object-model session of a target: the controller objects the hardware compile derives from the project model.</summary>
         public ClientSession GetClientSession(ICoreObject target) =>

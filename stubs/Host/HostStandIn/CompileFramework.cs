@@ -12,7 +12,8 @@ namespace HostStandIn
         public class Result
         {
             public CompileReturnValue ReturnValue { get; set; }
-            public FeedbackContext Feedback { get; } = new FeedbackContext();
+            /// <summary>The messages logged during the compile.</summary>
+        public List<string> Messages { get; } = new List<string>();
             /// <summary>The files the project folder holds after the compile, below AdditionalFiles.</summary>
             public List<string> Files { get; } = new List<string>();
         }
@@ -22,13 +23,15 @@ namespace HostStandIn
         {
             var result = new Result { ReturnValue = CompileReturnValue.Success };
             var data = new CompileData(device.Core);
-            var paths = new MessagePathFactory(result.Feedback);
+            var feedback = new FeedbackContext();
+        var paths = new MessagePathFactory(feedback);
+        int logged = FeedbackContext.Messages.Count;
             int id = 0;
             foreach (XElement entry in project.Registry.Entries(Project.DeviceType(device), "Compile"))
             {
                 object service = project.Context.DlcManager.Load((string)entry.Attribute("class"));
                 if (service is IPrepareCompile prepare)
-                    result.ReturnValue = Worse(result.ReturnValue, prepare.PrepareCompile(data.CompileType, null, result.Feedback, paths.DisplayStrategy, null, data, data));
+                    result.ReturnValue = Worse(result.ReturnValue, prepare.PrepareCompile(data.CompileType, null, feedback, paths.DisplayStrategy, null, data, data));
                 if (service is ICompile compile && result.ReturnValue != CompileReturnValue.Failure)
                 {
                     compile.Init(++id, null, paths, data, data, data);
@@ -36,7 +39,8 @@ namespace HostStandIn
                     compile.Dispose(id);
                 }
             }
-            string additional = Path.Combine(project.Folder, "AdditionalFiles");
+            result.Messages.AddRange(FeedbackContext.Messages.Skip(logged).Select(m => m.Text));
+        string additional = Path.Combine(project.Folder, "AdditionalFiles");
             if (Directory.Exists(additional))
                 result.Files.AddRange(Directory.GetFiles(additional, "*", SearchOption.AllDirectories).OrderBy(f => f));
             return result;

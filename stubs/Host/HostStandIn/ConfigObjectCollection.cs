@@ -1,4 +1,4 @@
-// Stand-in for the host framework: a list of config objects.
+// Stand-in for the host framework: a list of config objects a navigation found.
 using System.Collections.Generic;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 
@@ -7,6 +7,5 @@ namespace HostStandIn
     public class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
     {
         public ConfigObjectCollection(IEnumerable<IConfigObject> items) : base(items) { }
-        public void Dispose() { }
     }
 }

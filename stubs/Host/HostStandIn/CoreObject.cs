@@ -41,9 +41,8 @@ namespace HostStandIn
         public Dictionary<string, List<ICoreObject>> Links { get; } = new Dictionary<string, List<ICoreObject>>();
 
         public ICoreObjectCollection Children => new CoreObjectCollection(m_Children);
-        public ICoreContext Context => CoreContext.Default;
         /// <summary>The comment, from the attribute "Comment" in the context's default language.</summary>
-        public CoreTextAttribute Comment => Attributes.TryGetValue("Comment", out object c) ? new CoreTextAttribute { [Context.DefaultLanguage] = c as string } : null;
+        public CoreTextAttribute Comment => Attributes.TryGetValue("Comment", out object c) && Context != null ? new CoreTextAttribute { [Context.DefaultLanguage] = c as string } : null;
         public ICoreObject GetParent() => Parent;
 
         public T Get<T>(string name, T defaultValue = default(T)) =>

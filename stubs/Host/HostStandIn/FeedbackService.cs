@@ -14,7 +14,7 @@ namespace HostStandIn
         public IFeedbackContext DefaultContext { get; } = new FeedbackContext();
     }
 
-    public class FeedbackContext : IFeedbackContext
+    public partial class FeedbackContext : IFeedbackContext
     {
         /// <summary>Every message logged through any context, in order.</summary>
         public static List<MessageCell> Messages { get; } = new List<MessageCell>();
@@ -27,9 +27,22 @@ namespace HostStandIn
         {
             object[] values = parameters?.Parameters ?? new object[0];
             string text = serviceId + " " + messageId + (values.Length > 0 ? ": " + string.Join(", ", values.Select(v => Convert.ToString(v))) : "");
-            var cell = new MessageCell(text, displayStrategy);
+            var cell = new MessageCell(text, displayStrategy) { Id = new FeedbackId(serviceId, messageId), DynamicParameters = values };
             Messages.Add(cell);
             Console.WriteLine("message [" + displayStrategy + "] " + text);
+            return cell;
+        }
+    }
+
+    public partial class FeedbackContext
+    {
+        /// <summary>Logs a message under a parent cell: its text starts with the parent's.</summary>
+        public IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters, object reserved, IMessageCell parentMessageCell)
+        {
+            if (parentMessageCell != null)
+                Console.Write(parentMessageCell.Text + ": ");
+            IMessageCell cell = Log(serviceId, messageId, displayStrategy, parameters);
+            parentMessageCell?.ChildrenMessage.Add(cell);
             return cell;
         }
     }
@@ -45,6 +58,8 @@ namespace HostStandIn
         public string Text { get; }
         public DisplayStrategy DisplayStrategy { get; }
         public IList<IMessageCell> ChildrenMessage { get; } = new List<IMessageCell>();
+        public FeedbackId Id { get; set; }
+        public object DynamicParameters { get; set; }
         public override string ToString() => Text;
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for the host framework: creates the message cells a compile logs under: one per compiled object and category.
 using System.Collections.Generic;
-using Siemens.Automation.Basics.Browsing;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.DomainServices;
 
@@ -10,17 +9,18 @@ namespace HostStandIn
     {
         private readonly Dictionary<string, IMessageCell> m_Cells = new Dictionary<string, IMessageCell>();
 
-        public MessagePathFactory(FeedbackContext feedbackContext) { Feedback = feedbackContext; }
+        public MessagePathFactory(IFeedbackContext feedbackContext) { FeedbackContext = feedbackContext; }
 
-        public FeedbackContext Feedback { get; }
-        public IFeedbackContext FeedbackContext => Feedback;
-        public DisplayStrategy DisplayStrategy => DisplayStrategy.Default;
+        public IFeedbackContext FeedbackContext { get; }
+        public DisplayStrategy DisplayStrategy => default(DisplayStrategy);
 
-        public IMessageCell GetMessageCell(IBrowsable target, string category)
+        public IMessageCell GetMessageCell(object browsable) => GetMessageCell(browsable, null);
+
+        public IMessageCell GetMessageCell(object browsable, string category)
         {
-            string key = target + "/" + category;
-            if (!m_Cells.TryGetValue(key, out IMessageCell cell))
-                m_Cells[key] = cell = new MessageCell(new FeedbackId("Compile", category), null, target == null ? category : target + " " + category);
+            string text = ((browsable as CoreObject)?.Name ?? "Compile") + (category == null ? "" : " " + category);
+            if (!m_Cells.TryGetValue(text, out IMessageCell cell))
+                m_Cells[text] = cell = new MessageCell(text, DisplayStrategy) { Id = new FeedbackId("Compile", category) };
             return cell;
         }
     }

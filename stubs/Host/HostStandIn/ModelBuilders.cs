@@ -28,11 +28,11 @@ namespace HostStandIn
                 foreach (CoreObject source in device.Core.Descendants().Where(o => o.ConfigObject?.ConfigObjectType.Name == (string)entry.Attribute("for")).ToList())
                 {
                     var builder = (ModelBuilderPN)Activator.CreateInstance(type, true);
-                    var data = new MethodData { Name = "CreateAdapterModel", ConfigObject = source.ConfigObject };
+                    var data = new MethodData("CreateAdapterModel") { ConfigObject = source.ConfigObject };
                     CoreObject ioDevice = ((CoreObject)source.Parent).Children.Cast<CoreObject>().FirstOrDefault(o => o.TypeNames.Contains("IoDevice"));
                     CoreObject ioSystem = ioDevice?.GetLinkedObjects("HeadModuleToMastersystem").Cast<CoreObject>().FirstOrDefault();
                     if (ioSystem != null && ioSystem.Attributes.ContainsKey("IoSystemNumber"))
-                        data.Arguments["IoSystemNumber"] = ConfigAttributeAccess.Convert<uint>(ioSystem.Attributes["IoSystemNumber"]);
+                        data.Arguments["IoSystemNumber"] = AttributeAccess.Convert<uint>(ioSystem.Attributes["IoSystemNumber"]);
                     data.Arguments["DownloadModuleComment"] = downloadModuleComment;
                     var result = new Result { Source = source.ConfigObject, Model = builder.CreateAdapterModel(source.ConfigObject, data) };
                     data.Name = "InterpretAdapterModel";

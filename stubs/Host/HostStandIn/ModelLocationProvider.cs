@@ -4,7 +4,7 @@ using Siemens.Welrator.HwConfiguration.Basics.SystemData;
 
 namespace HostStandIn
 {
-    public class ModelLocationProvider : HostDlc, IOmsSessionConfiguration
+    public class ModelLocationProvider : StandInDlc, IOmsSessionConfiguration
     {
         public const string DlcName = "Siemens.Welrator.HwConfiguration.Basics.SystemData.ModelLocationProvider";
 

@@ -3,7 +3,7 @@ using Siemens.Automation.CommonServices;
 
 namespace HostStandIn
 {
-    public class ProjectManager : HostDlc, IProjectManager
+    public class ProjectManager : StandInDlc, IProjectManager
     {
         public const string DlcName = "Siemens.Automation.CommonServices.ProjectManager";
 
@@ -12,8 +12,8 @@ namespace HostStandIn
         {
             get
             {
-                System.IO.Directory.CreateDirectory(Context.Project.Folder);
-                return Context.Project.Folder;
+                System.IO.Directory.CreateDirectory(((WorkingContext)WorkingContext).Project.Folder);
+                return ((WorkingContext)WorkingContext).Project.Folder;
             }
         }
     }

@@ -18,6 +18,8 @@ namespace HostStandIn
         public bool IsTransactionActive => m_ActiveTransactions > 0;
         public ICorePersistence Persistence => this;
         public object EnvironmentRootObject => WorkingContext;
+        /// <summary>English is the project's default language.</summary>
+        public System.Globalization.CultureInfo DefaultLanguage => System.Globalization.CultureInfo.GetCultureInfo("en-US");
         /// <summary>The number of journaled writes; a mark to roll back to.</summary>
         public int Mark => m_Journal.Count;
 

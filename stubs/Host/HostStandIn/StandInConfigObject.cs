@@ -29,14 +29,6 @@ namespace HostStandIn
         public IConfigObject ConfigObject => this;
         public IConfigObjectTypeInfo ConfigObjectType { get; }
         public IAcfManager AcfManager => Acfs;
-        public IAttributeAccess AttributeAccess => m_AttributeAccess ?? (m_AttributeAccess = new ConfigAttributeAccess(Core));
-        public ILinkAccess LinkAccess => m_LinkAccess ?? (m_LinkAccess = new ConfigLinkAccess(Core));
-        public IBaseActions BaseActions => m_BaseActions ?? (m_BaseActions = new BaseActions(this));
-        public IEvvazaBasicsFacade EvvazaBasicsFacade => (IEvvazaBasicsFacade)Context.DlcManager.Load(HostStandIn.EvvazaBasicsFacade.DlcName);
-        public OperationalModes OperationalMode { get; set; }
-        private IAttributeAccess m_AttributeAccess;
-        private ILinkAccess m_LinkAccess;
-        private IBaseActions m_BaseActions;
         public AttributeAccess Attributes { get; }
         public ConfigObjectEvents EventsOf { get; }
         public BaseActions Actions { get; }

@@ -3,7 +3,7 @@ using Siemens.Welrator.HwConfiguration.Basics.Acf;
 
 namespace HostStandIn
 {
-    public class SyncDomainAcfFactory : HostDlc, IAcfFactory
+    public class SyncDomainAcfFactory : StandInDlc, IAcfFactory
     {
         public const string DlcName = "Siemens.Welrator.HwConfiguration.PNFunctions.SyncDomainAcfFactory";
 

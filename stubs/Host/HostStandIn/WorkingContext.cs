@@ -13,8 +13,6 @@ namespace HostStandIn
         }
 
         public IDlcManager DlcManager { get; }
-        /// <summary>The project this context works on.</summary>
-        public Project Project { get; set; }
 
         public object GetService(Type serviceType) => null;
 

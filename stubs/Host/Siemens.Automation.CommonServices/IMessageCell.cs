@@ -7,5 +7,7 @@ namespace Siemens.Automation.CommonServices
     {
         string Text { get; }
         IList<IMessageCell> ChildrenMessage { get; }
+        FeedbackId Id { get; }
+        object DynamicParameters { get; }
     }
 }

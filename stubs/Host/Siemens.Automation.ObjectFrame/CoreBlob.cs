@@ -11,6 +11,7 @@ namespace Siemens.Automation.ObjectFrame
 
         public byte[] Data { get; private set; }
         public int Length => Data.Length;
+        public byte[] ReadToArray() => (byte[])Data.Clone();
 
         /// <summary>A stream over the bytes; a writable one replaces them when it is closed.</summary>
         public Stream GetStream(BlobMode mode)

@@ -5,5 +5,6 @@ namespace Siemens.Automation.ObjectFrame
     {
         ICorePersistence Persistence { get; }
         object EnvironmentRootObject { get; }
+        System.Globalization.CultureInfo DefaultLanguage { get; }
     }
 }

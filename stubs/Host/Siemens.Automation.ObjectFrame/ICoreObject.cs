@@ -8,7 +8,6 @@ namespace Siemens.Automation.ObjectFrame
         Guid Id { get; }
         ICoreObject Parent { get; }
         ICoreObjectCollection Children { get; }
-        ICoreContext Context { get; }
         ICoreObject GetParent();
         bool IsTypeOf(Type baseType);
         object GetAttributeSet(Type attributeSetType, bool throwOnError);

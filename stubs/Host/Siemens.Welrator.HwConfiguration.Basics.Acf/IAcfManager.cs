@@ -7,10 +7,9 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Acf
 {
     public interface IAcfManager
     {
-        IConfigObject ConfigObject { get; }
+        IConfigBase ConfigObject { get; }
         IBaseActions BaseActions { get; }
         IAcf GetAcfByName(string name);
         object GetSingleAcfByInterface(Type interfaceType);
-        IBaseActions BaseActions { get; }
     }
 }

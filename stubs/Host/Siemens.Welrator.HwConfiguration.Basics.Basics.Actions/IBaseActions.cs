@@ -6,6 +6,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions
         void RegisterMethod(string methodName, MethodCallback callback);
         void RegisterMulticastMethod(string methodName, int priority, MethodCallback callback);
         void UnregisterMethod(string methodName);
+        void UnregisterMulticastMethod(string methodName, int priority, MethodCallback callback);
         bool CallMethod(IMethodData methodData);
         event ActionInitEventHandler CreateInit;
         event ActionInitEventHandler CopyInit;

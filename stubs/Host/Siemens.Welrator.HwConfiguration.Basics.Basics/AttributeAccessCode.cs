@@ -15,6 +15,8 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         public void Set(AccessCode code) => Code = code;
 
         /// <summary>Resets this code for the next access and returns it.</summary>
+        public void Reset() => Code = AccessCode.Okay;
+
         public AttributeAccessCode GetNew()
         {
             Code = AccessCode.Okay;

@@ -4,13 +4,5 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
     /// <summary>Every config base is a config object (the parts pass one where the other is asked for).</summary>
     public interface IConfigBase : IConfigObject
     {
-        ICoreObject CoreObject { get; }
-        IConfigObjectTypeInfo ConfigObjectType { get; }
-        IAcfManager AcfManager { get; }
-        IConfigObject ConfigObject { get; }
-        IAttributeAccess AttributeAccess { get; }
-        IEvvazaBasicsFacade EvvazaBasicsFacade { get; }
-        OperationalModes OperationalMode { get; }
-        ILinkAccess LinkAccess { get; }
     }
 }

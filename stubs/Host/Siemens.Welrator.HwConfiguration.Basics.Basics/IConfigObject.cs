@@ -9,7 +9,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
     public interface IConfigObject
     {
         IConfigObject ConfigObject { get; }
-        IBaseActions BaseActions { get; }
         ICoreObject CoreObject { get; }
         IConfigObjectTypeInfo ConfigObjectType { get; }
         IAcfManager AcfManager { get; }

@@ -12,6 +12,11 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         IWorkingContext WorkingContext { get; }
         IConfigBase GetConfigObject(ICoreObject coreObject);
         IMethodData CreateMethodData(string methodName);
+        IMethodData CreateMethodData();
+        ICacheService CacheService { get; }
+        ILinkNavigator LinkNavigator { get; }
+        ILocationNavigator CreateLocationNavigator(IConfigBase configObject, object parameter, string editor);
+        IConfigObject CreateObject(IConfigObjectTypeInfo type, IConfigObject parent, string reason, NameObjectCollection parameters, IFeedbackContext feedbackContext);
         IFeedbackService FeedbackService { get; }
         IEvvazaMetaService EvvazaMetaService { get; }
     }

@@ -8,5 +8,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         IConfigBase GetLinkedObject(int relationId);
         IConfigObjectCollection GetLinkedObjects(string relation);
         IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null);
+        IConfigObjectCollection GetObjectCollection(int relationId);
+        IConfigLinkCollection GetLinkCollection(int relationId, object filter);
     }
 }

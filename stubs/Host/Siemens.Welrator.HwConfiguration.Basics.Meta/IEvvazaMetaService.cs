@@ -6,5 +6,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Meta
     public interface IEvvazaMetaService
     {
         IConfigObjectTypeInfo GetConfigObjectTypeInfo(string typeName, DlcVersion version);
+        IConfigObjectTypeInfo GetConfigObjectTypeWithCompatibleVersion(string typeName, DlcVersion version);
     }
 }

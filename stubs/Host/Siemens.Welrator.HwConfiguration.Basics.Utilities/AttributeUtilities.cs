@@ -9,9 +9,9 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
 {
     public static class AttributeUtilities
     {
-        public static string GetName(IConfigBase configObject) => configObject.AttributeAccess.GetAnyAttribute<string>("Name", new AttributeAccessCode(), string.Empty);
+        public static string GetName(IConfigObject configObject) => configObject.AttributeAccess.GetAnyAttribute<string>("Name", new AttributeAccessCode(), string.Empty);
 
-        public static int GetPositionNumber(IConfigBase configObject) => configObject.AttributeAccess.GetAnyAttribute<int>("PositionNumber", new AttributeAccessCode(), 0);
+        public static int GetPositionNumber(IConfigObject configObject) => configObject.AttributeAccess.GetAnyAttribute<int>("PositionNumber", new AttributeAccessCode(), 0);
 
         /// <summary>Compares the firmware version of the CPU the object belongs to with major.minor: negative when older, 0 when equal, positive when newer.</summary>
         public static int CheckFwVersionCPU(ICoreObject deviceItem, int major, int minor)

@@ -8,22 +8,22 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
 {
     public static class ConfigObjectExtensions
     {
-        public static string GetName(this IConfigBase configObject) => AttributeUtilities.GetName(configObject);
+        public static string GetName(this IConfigObject configObject) => AttributeUtilities.GetName(configObject);
 
-        public static int GetPositionNumber(this IConfigBase configObject) => AttributeUtilities.GetPositionNumber(configObject);
+        public static int GetPositionNumber(this IConfigObject configObject) => AttributeUtilities.GetPositionNumber(configObject);
 
         /// <summary>The IO device of an interface submodule.</summary>
-        public static IConfigObject GetIODevice(this IConfigObject interfaceSubmodule)
+        public static IConfigBase GetIODevice(this IConfigObject interfaceSubmodule)
         {
             ICoreObject ioDevice = NavigationUtilities.GetIODevice(interfaceSubmodule.CoreObject, null);
             return ioDevice == null ? null : Project.ConfigObjectOf(ioDevice);
         }
 
         /// <summary>The device (topmost device item) above an item.</summary>
-        public static IConfigObject GetDevice(this IConfigObject deviceItem) => Project.ConfigObjectOf(NavigationUtilities.DeviceOf(deviceItem.CoreObject));
+        public static IConfigBase GetDevice(this IConfigObject deviceItem) => Project.ConfigObjectOf(NavigationUtilities.DeviceOf(deviceItem.CoreObject));
 
         /// <summary>The CPU above an item, or null.</summary>
-        public static IConfigObject GetCpu(this IConfigObject deviceItem)
+        public static IConfigBase GetCpu(this IConfigObject deviceItem)
         {
             ICoreObject cpu = deviceItem.CoreObject;
             while (cpu != null && !DeviceItemType.IsCpu(cpu))
@@ -31,7 +31,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
             return cpu == null ? null : Project.ConfigObjectOf(cpu);
         }
 
-        public static IConfigObject GetConfigObject(this ICoreObject coreObject) => coreObject == null ? null : Project.ConfigObjectOf(coreObject);
+        public static IConfigBase GetConfigObject(this ICoreObject coreObject) => coreObject == null ? null : Project.ConfigObjectOf(coreObject);
 
         public static ICoreObject GetLinkedObject(this ICoreObject coreObject, RelationId relation) =>
             coreObject.GetLinkedObjects(relation, GetLinkedObjectsFlags.None).FirstOrDefault();

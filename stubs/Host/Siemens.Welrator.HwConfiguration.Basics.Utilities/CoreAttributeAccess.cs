@@ -12,7 +12,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
             value = defaultValue;
             if (!(coreObject is CoreObject core) || !core.Attributes.TryGetValue(name, out object stored))
                 return false;
-            value = ConfigAttributeAccess.Convert<T>(stored);
+            value = AttributeAccess.Convert<T>(stored);
             return true;
         }
     }

@@ -13,7 +13,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
 
         private DeviceItemFeature(long features) { m_Features = features; }
 
-        public static DeviceItemFeature Get(IConfigBase deviceItem) =>
+        public static DeviceItemFeature Get(IConfigObject deviceItem) =>
             new DeviceItemFeature((deviceItem?.CoreObject?.GetAttributeSet(typeof(IDeviceItemData), false) as IDeviceItemData)?.DeviceItemFeatures ?? 0);
 
         public bool EsObjectOnly => (m_Features & EsObjectOnlyFeature) != 0;

@@ -13,7 +13,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
         private DeviceItemType(ICoreObject core) { m_Core = core; }
 
         public static DeviceItemType Get(ICoreObject deviceItem) => new DeviceItemType(deviceItem);
-        public static DeviceItemType Get(IConfigBase deviceItem) => new DeviceItemType(deviceItem?.CoreObject);
+        public static DeviceItemType Get(IConfigObject deviceItem) => new DeviceItemType(deviceItem?.CoreObject);
 
         private bool Is(string kind) => m_Core is CoreObject core && core.TypeNames.Contains(kind);
 
@@ -33,16 +33,16 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
         public bool IoSystem => Is("IoSystem");
 
         public static bool IsCp(ICoreObject o) => Get(o).Cp;
-        public static bool IsCp(IConfigBase o) => Get(o).Cp;
+        public static bool IsCp(IConfigObject o) => Get(o).Cp;
         public static bool IsCpu(ICoreObject o) => Get(o).Cpu;
         public static bool IsDevice(ICoreObject o) => Get(o).Device;
         public static bool IsHeadmodule(ICoreObject o) => Get(o).Headmodule;
         public static bool IsModule(ICoreObject o) => Get(o).Module;
-        public static bool IsModule(IConfigBase o) => Get(o).Module;
+        public static bool IsModule(IConfigObject o) => Get(o).Module;
         public static bool IsRack(ICoreObject o) => Get(o).Rack;
         public static bool IsSubModule(ICoreObject o) => Get(o).Submodule;
-        public static bool IsSubModule(IConfigBase o) => Get(o).Submodule;
+        public static bool IsSubModule(IConfigObject o) => Get(o).Submodule;
         public static bool IsVirtual(ICoreObject o) => Get(o).Virtual;
-        public static bool IsVirtual(IConfigBase o) => Get(o).Virtual;
+        public static bool IsVirtual(IConfigObject o) => Get(o).Virtual;
     }
 }

@@ -8,7 +8,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
     public static class GeneralUtilities
     {
         /// <summary>A navigator to the section of the object's editor.</summary>
-        public static ILocationNavigator GetLocationNavigator(IConfigBase configObject, string editor, string section, string subSection, object parameter) =>
+        public static ILocationNavigator GetLocationNavigator(IConfigObject configObject, string editor, string section, string subSection, object parameter) =>
             new StandInLocationNavigator(configObject?.CoreObject, editor, section);
     }
 }

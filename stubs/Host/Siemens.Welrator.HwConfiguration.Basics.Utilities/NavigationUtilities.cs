@@ -10,13 +10,13 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
 {
     public static class NavigationUtilities
     {
-        private static CoreObject Core(IConfigBase o) => o?.CoreObject as CoreObject;
-        private static IConfigObject Config(ICoreObject o) => o == null ? null : Project.ConfigObjectOf(o);
+        private static CoreObject Core(IConfigObject o) => o?.CoreObject as CoreObject;
+        private static StandInConfigObject Config(ICoreObject o) => o == null ? null : Project.ConfigObjectOf(o);
         private static IEnumerable<CoreObject> ChildrenOf(ICoreObject o) => o == null ? Enumerable.Empty<CoreObject>() : o.Children.Cast<CoreObject>();
         private static IConfigObjectCollection Configs(IEnumerable<ICoreObject> objects) => new ConfigObjectCollection(objects.Select(Config).ToList());
 
         /// <summary>The PROFINET interface submodule below a CPU (or the object itself when it is one).</summary>
-        public static IConfigObject GetPnioInterfaceSubmodule(IConfigBase cpu) =>
+        public static IConfigBase GetPnioInterfaceSubmodule(IConfigObject cpu) =>
             Config(Core(cpu)?.Descendants().FirstOrDefault(o => DeviceItemType.Get(o).InterfaceSubmodule));
 
         /// <summary>The IO controller of an interface submodule.</summary>
@@ -31,7 +31,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
                 .SelectMany(s => s.LinkedFrom(DeviceItemBaseDataNames.HeadModuleToMastersystem)).Cast<ICoreObject>().ToList();
 
         /// <summary>The interface submodules of the IO devices of a controller interface.</summary>
-        public static IEnumerable<IConfigObject> GetDevicesOfController(IConfigBase controllerInterfaceSubmodule) =>
+        public static IEnumerable<IConfigBase> GetDevicesOfController(IConfigObject controllerInterfaceSubmodule) =>
             GetIoDevicesOfIoController(GetIOController(controllerInterfaceSubmodule?.CoreObject)).Select(d => Config(d.Parent));
 
         /// <summary>The devices (topmost device items) whose IO devices are connected to a controller interface.</summary>
@@ -39,7 +39,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
             GetIoDevicesOfIoController(GetIOController(controllerInterfaceSubmodule)).Select(DeviceOf).Distinct();
 
         /// <summary>The controller interface submodule whose IO system the device interface is connected to.</summary>
-        public static IConfigObject GetControllerOfDevice(IConfigBase deviceInterfaceSubmodule)
+        public static IConfigBase GetControllerOfDevice(IConfigObject deviceInterfaceSubmodule)
         {
             ICoreObject ioDevice = GetIODevice(deviceInterfaceSubmodule?.CoreObject, null);
             ICoreObject ioSystem = (ioDevice as CoreObject)?.GetLinkedObjects(DeviceItemBaseDataNames.HeadModuleToMastersystem).FirstOrDefault();
@@ -58,7 +58,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
         public static ICoreObject GetContainer(ICoreObject deviceItem) => deviceItem?.Parent;
 
         /// <summary>The head module of the rack a module sits in.</summary>
-        public static IConfigObject GetHeadmodule(IConfigObject module)
+        public static IConfigBase GetHeadmodule(IConfigObject module)
         {
             IConfigObject rack = GetRack(module);
             return Config(ChildrenOf(rack?.CoreObject).FirstOrDefault(o => DeviceItemType.Get(o).Headmodule));
@@ -69,10 +69,10 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
             new CoreObjectCollection(((CoreObject)module).Descendants().Where(o => DeviceItemType.Get(o).InterfaceSubmodule
                 && o.Get<int>("NodeType", (int)Siemens.Welrator.HwConfiguration.Model.NodeType.PN) == nodeType).Cast<ICoreObject>().ToList());
 
-        public static IConfigObject GetInterfaceOfPort(IConfigBase port) => Config(port?.CoreObject?.Parent);
+        public static IConfigBase GetInterfaceOfPort(IConfigObject port) => Config(port?.CoreObject?.Parent);
 
         /// <summary>The rack above an item.</summary>
-        public static IConfigObject GetRack(IConfigBase deviceItem)
+        public static IConfigBase GetRack(IConfigObject deviceItem)
         {
             ICoreObject rack = deviceItem?.CoreObject;
             while (rack != null && !DeviceItemType.IsRack(rack))
@@ -80,9 +80,9 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
             return Config(rack);
         }
 
-        public static IConfigObjectCollection GetModulesOfRack(IConfigBase rack) => rack == null ? null : Configs(ChildrenOf(rack.CoreObject));
+        public static IConfigObjectCollection GetModulesOfRack(IConfigObject rack) => rack == null ? null : Configs(ChildrenOf(rack.CoreObject));
 
-        public static IConfigObjectCollection GetPortModules(IConfigBase interfaceSubmodule) =>
+        public static IConfigObjectCollection GetPortModules(IConfigObject interfaceSubmodule) =>
             Configs(ChildrenOf(interfaceSubmodule?.CoreObject).Where(o => DeviceItemType.Get(o).Port));
 
         public static ICoreObjectCollection GetSubModules(ICoreObject module) =>
@@ -92,15 +92,15 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
             ChildrenOf(module).Where(o => DeviceItemType.Get(o).Submodule).OrderBy(o => o.Get<int>("PositionNumber")).Cast<ICoreObject>().ToList();
 
         /// <summary>The sync domain an interface takes part in.</summary>
-        public static IConfigObject GetSyncDomainOfInterface(IConfigBase interfaceSubmodule) =>
+        public static IConfigBase GetSyncDomainOfInterface(IConfigObject interfaceSubmodule) =>
             Config((interfaceSubmodule?.CoreObject as CoreObject)?.GetLinkedObjects("SyncDomain").FirstOrDefault());
 
         /// <summary>The virtual IO device (I-device) of an interface submodule.</summary>
-        public static IConfigBase GetVirtualIDevice(IConfigBase interfaceSubmodule, bool isLocal) =>
+        public static IConfigBase GetVirtualIDevice(IConfigObject interfaceSubmodule, bool isLocal) =>
             Config(ChildrenOf(interfaceSubmodule?.CoreObject).FirstOrDefault(o => DeviceItemType.Get(o).Virtual && DeviceItemType.Get(o).Device));
 
         /// <summary>The virtual submodules below a virtual device.</summary>
-        public static IEnumerable<IConfigObject> GetVirtualSubmodules(IConfigBase virtualDevice) =>
+        public static IEnumerable<IConfigBase> GetVirtualSubmodules(IConfigObject virtualDevice) =>
             (Core(virtualDevice)?.Descendants() ?? Enumerable.Empty<CoreObject>())
                 .Where(o => DeviceItemType.Get(o).Virtual && DeviceItemType.Get(o).Submodule).Select(Config).ToList();
 

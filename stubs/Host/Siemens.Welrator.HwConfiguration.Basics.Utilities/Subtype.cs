@@ -14,7 +14,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
         public static Subtype Get(ICoreObject deviceItem) => new Subtype((deviceItem?.GetAttributeSet(typeof(ICoreAttributes), false) as ICoreAttributes)?.Subtype);
 
         /// <summary>Items described by a GSD file have a subtype that starts with "GSD".</summary>
-        public static bool IsGSD(IConfigBase deviceItem) => Get(deviceItem?.CoreObject).m_Subtype.StartsWith("GSD", StringComparison.OrdinalIgnoreCase);
+        public static bool IsGSD(IConfigObject deviceItem) => Get(deviceItem?.CoreObject).m_Subtype.StartsWith("GSD", StringComparison.OrdinalIgnoreCase);
 
         public bool SystemASiSlaveDigital => m_Subtype.Equals("System.ASi.SlaveDigital", StringComparison.OrdinalIgnoreCase);
 

@@ -9,13 +9,13 @@ namespace Siemens.Welrator.HwConfiguration.BusinessLogic.PNDriver.IsochronousMod
     public static class IsochronHelper
     {
         /// <summary>Isochronous mode is on when the interface's PnIsoModeEnabled is set.</summary>
-        public static bool IsIsochronousModeEnabled(IConfigBase controllerInterfaceSubmodule) =>
+        public static bool IsIsochronousModeEnabled(IConfigObject controllerInterfaceSubmodule) =>
             controllerInterfaceSubmodule != null && controllerInterfaceSubmodule.AttributeAccess.GetAnyAttribute<bool>("PnIsoModeEnabled", new AttributeAccessCode(), false);
 
         /// <summary>Whether the controller's interface works with time-sensitive networking.</summary>
         public static bool IsControllerTsnCapable(ICoreObject controllerInterfaceSubmodule) =>
             (controllerInterfaceSubmodule as CoreObject)?.Get<bool>("PnTsnCapable") ?? false;
 
-        public static IConfigObject GetCpu(IConfigObject deviceItem) => deviceItem?.GetCpu();
+        public static IConfigBase GetCpu(IConfigObject deviceItem) => deviceItem?.GetCpu();
     }
 }

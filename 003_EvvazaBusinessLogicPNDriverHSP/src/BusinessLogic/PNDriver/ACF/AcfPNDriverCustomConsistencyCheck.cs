@@ -127,7 +127,7 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP.BusinessLogic.PNDriver.ACF
         {
             // Stack root elements are skipped entirely, so none of these checks, including the
             // customization checks, runs for them.
-            if ((this.AcfManager.ConfigObject.OperationalMode & OperationalModes.StackRootElement) != 0)
+            if ((this.AcfManager.ConfigObject.OperationalMode & ConfigObjectMode.StackRootElement) != 0)
             {
                 return;
             }
