@@ -7,23 +7,25 @@ namespace Siemens.Automation.ObjectFrame
         public string Name { get; }
         public override string ToString() => Name;
 
-        /// <summary>The host's numbers of its structural relations; other relations are numbered after them as they are first used.</summary>
+        /// <summary>The host's numbers of its structural relations; other relations are numbered from 1000 on, as they are first used, so that a relation named by a small number keeps it.</summary>
         public const int ElementsId = 1, ContainerId = 2, DeviceItemsId = 3, ParentId = 4, LogicalElementsId = 5;
-        private static readonly System.Collections.Generic.List<string> s_Names = new System.Collections.Generic.List<string> { "Elements", "Container", "DeviceItems", "Parent", "LogicalElements" };
+        private static readonly System.Collections.Generic.Dictionary<int, string> s_Names = new System.Collections.Generic.Dictionary<int, string>
+            { { ElementsId, "Elements" }, { ContainerId, "Container" }, { DeviceItemsId, "DeviceItems" }, { ParentId, "Parent" }, { LogicalElementsId, "LogicalElements" } };
         private static readonly System.Collections.Generic.Dictionary<string, int> s_Ids = new System.Collections.Generic.Dictionary<string, int>
             { { "Elements", ElementsId }, { "Container", ContainerId }, { "DeviceItems", DeviceItemsId }, { "Parent", ParentId }, { "LogicalElements", LogicalElementsId } };
 
-        /// <summary>The relation's number: relations are numbered by name in the order they are first used.</summary>
+        /// <summary>The relation's number.</summary>
         public int Id
         {
             get
             {
                 lock (s_Ids)
                 {
-                    if (!s_Ids.TryGetValue(Name ?? "", out int id))
+                    string name = Name ?? "";
+                    if (!s_Ids.TryGetValue(name, out int id))
                     {
-                        s_Ids[Name ?? ""] = id = s_Names.Count + 1;
-                        s_Names.Add(Name ?? "");
+                        s_Ids[name] = id = 1000 + s_Ids.Count;
+                        s_Names[id] = name;
                     }
                     return id;
                 }
@@ -31,10 +33,12 @@ namespace Siemens.Automation.ObjectFrame
         }
 
         public static explicit operator int(RelationId relation) => relation.Id;
+
+        /// <summary>The relation of a number; a number no relation has names the relation by its digits.</summary>
         public static explicit operator RelationId(int id)
         {
             lock (s_Ids)
-                return new RelationId(id > 0 && id <= s_Names.Count ? s_Names[id - 1] : id.ToString());
+                return new RelationId(s_Names.TryGetValue(id, out string name) ? name : id.ToString(System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }
