@@ -1,7 +1,6 @@
 // The start's actions on one device; each later part adds the actions its jobs need.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;

@@ -21,7 +21,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.SystemData
 
         public static ISystemDataLogger New(IProjectManager projectManager, ICoreObject compileBase, ISystemDataLoggerSettingsWrapper settings)
         {
-            bool activated = settings?.Activated ?? ((compileBase as CoreObject)?.Get<bool>("SystemDataLogging") ?? false);
+            bool activated = settings?.Activated ?? (compileBase != null && Project.ConfigObjectOf(compileBase).AttributeAccess.GetAnyAttribute<bool>("SystemDataLogging", new AttributeAccessCode(), false));
             string folder = projectManager == null ? null : Path.Combine(projectManager.CurrentProjectPath, "Logs", (compileBase as CoreObject)?.Name ?? "Target");
             return new SystemDataLogger(folder, activated && folder != null);
         }
