@@ -136,5 +136,16 @@ namespace Drives.Tests
             Assert.Equal("Local_IDevice_UploadProxy", result.Interpreted.CoreObject.ToString());
             Assert.Equal(device.GetAdapterAttributeUInt32("AS_AsRuntimeId") & 0xFFFF, result.Interpreted.AttributeAccess.GetAnyAttribute<uint>("LADDR"));
         }
+
+        [Fact]
+        public void AdapterModel_CarriesSubmoduleCommentsOnlyWhenAskedTo()
+        {
+            Project project = Open();
+            IAdapterObject transferArea(bool comments) =>
+                ModelBuilders.Run(project, project.Device("PNDriver_1"), comments).Single().Model[0].Elements.Single().Elements.ElementAt(1);
+
+            Assert.Null(transferArea(false).GetAdapterAttribute("AsComment[1033]"));
+            Assert.Equal("Setpoints from the line controller", transferArea(true).GetAdapterAttribute("AsComment[1033]"));
+        }
     }
 }
