@@ -92,6 +92,9 @@ namespace Drives.Tests
                 "CC_CUSTOMIZED_VENDORID_OUTOFRANGE", "CC_CUSTOMIZED_DEVICEID_OUTOFRANGE", "CC_CUSTOMIZED_ORDER_NUMBER_TOO_LONG",
             }, Check(project, "PNDriver_1"));
             Assert.Equal(new[] { "CC_PNDRIVER_NO_INTERFACE" }, Check(project, "PNDriver_2"));
+
+            project.Device("PNDriver_1").OperationalMode = (int)Siemens.Welrator.HwConfiguration.Basics.Basics.OperationalModes.StackRootElement;
+            Assert.Empty(Check(project, "PNDriver_1"));
         }
 
         [Fact]
