@@ -28,6 +28,20 @@ namespace Start
             string action = args[i++];
             switch (action)
             {
+                case "compile":
+                {
+                    CompileFramework.Result compiled = CompileFramework.Compile(m_Project, m_Device);
+                    return "compile: " + compiled.ReturnValue + string.Concat(compiled.Files.Select(f => Environment.NewLine + "written: " + f));
+                }
+                case "check":
+                    return "check: " + ConsistencyCheck.Run(m_Project, m_Device).Messages.Count + " message(s)";
+                case "adaptermodel":
+                    return string.Concat(ModelBuilders.Run(m_Project, m_Device).Select(r =>
+                        "adapter model of " + r.Source + ":" + Environment.NewLine
+                        + string.Concat(r.Model.Select(o => ((Siemens.Welrator.HwConfiguration.BusinessLogic.AdapterFramework.AdapterObject)o).Dump(1)))
+                        + "interpreted: " + r.Interpreted + " (LADDR " + r.Interpreted.AttributeAccess.GetAnyAttribute<uint>("LADDR", null, 0u)
+                        + "), " + r.Source.Core.Parent + ".PnIoOperatingMode = "
+                        + r.Source.LinkAccess.ParentObject.AttributeAccess.GetAnyAttribute<uint>("PnIoOperatingMode", null, 0u) + Environment.NewLine));
                 case "set":
                     return Set(args[i++]);
                 case "method":

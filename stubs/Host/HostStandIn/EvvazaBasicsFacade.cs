@@ -16,7 +16,17 @@ namespace HostStandIn
 
         public IConfigBase GetConfigObject(ICoreObject coreObject) => (coreObject as CoreObject)?.ConfigObject;
 
-        public IMethodData CreateMethodData() => new MethodData(FeedbackService?.DefaultContext);
+        public IMethodData CreateMethodData(string methodName) => new MethodData(methodName, FeedbackService?.DefaultContext);
+
+        public IMethodData CreateMethodData() => CreateMethodData(null);
+
+        /// <summary>Data kept per object while the project is open.</summary>
+        public ICacheService CacheService { get; } = new CacheService();
+
+        public ILinkNavigator LinkNavigator { get; } = new LinkNavigator();
+
+        public ILocationNavigator CreateLocationNavigator(IConfigBase configObject, object parameter, string editor) =>
+            new StandInLocationNavigator(configObject?.CoreObject, editor, null);
 
         public IFeedbackService FeedbackService => WorkingContext.DlcManager.Load(HostStandIn.FeedbackService.DlcName) as IFeedbackService;
 
@@ -29,23 +39,11 @@ namespace HostStandIn
         {
             var context = (WorkingContext)WorkingContext;
             var core = new CoreObject(parameters?["Name"] as string ?? typeInfo.Name, parent?.CoreObject as CoreObject);
+            if (parameters?["PositionNumber"] != null)
+                core.Attributes["PositionNumber"] = parameters["PositionNumber"];
             var config = new StandInConfigObject(core, typeInfo as ConfigObjectTypeInfo ?? new ConfigObjectTypeInfo(typeInfo.Name, typeInfo.Version), context);
             context.Project?.ConfigObjects.Add(config);
             return config;
-        }
-
-        public ILocationNavigator CreateLocationNavigator(IConfigBase configObject, object argument, string locationKind) =>
-            new LocationNavigator(configObject?.CoreObject as CoreObject, locationKind);
-
-        private sealed class LocationNavigator : ILocationNavigator
-        {
-            private readonly CoreObject m_Target;
-            private readonly string m_Kind;
-            public LocationNavigator(CoreObject target, string kind) { m_Target = target; m_Kind = kind; }
-            public MultiLanguageString LocationText => new MultiLanguageString(m_Kind + " " + m_Target?.Name);
-            public event System.EventHandler Changed;
-            public bool CanGoto(IWorkingContext workingContext) => m_Target != null;
-            public void Goto(IWorkingContext workingContext, IMessageCell messageCell) => System.Console.WriteLine("goto " + LocationText);
         }
     }
 }

@@ -10,6 +10,12 @@ namespace HostStandIn
     {
         public MethodData(IFeedbackContext feedbackContext) { FeedbackContext = feedbackContext; }
 
+        public MethodData(string name, IFeedbackContext feedbackContext = null)
+        {
+            Name = name;
+            FeedbackContext = feedbackContext;
+        }
+
         public string Name { get; set; }
         public NameObjectCollection Arguments { get; } = new NameObjectCollection();
         public object ReturnValue { get; set; }

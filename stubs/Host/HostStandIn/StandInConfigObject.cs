@@ -37,6 +37,7 @@ namespace HostStandIn
         public IAttributeAccess AttributeAccess => this;
         T IAttributeAccess.GetAnyAttribute<T>(string name, AttributeAccessCode accessCode, T defaultValue) => Attributes.GetAnyAttribute(name, accessCode, defaultValue);
         T IAttributeAccess.GetAnyAttribute<T>(string name) => Attributes.GetAnyAttribute<T>(name);
+        T IAttributeAccess.GetAnyAttribute<T>(string name, AttributeAccessCode accessCode) => Attributes.GetAnyAttribute<T>(name, accessCode);
         AttributeAccessCode IAttributeAccess.SetAnyAttribute<T>(string name, T value) => Attributes.SetAnyAttribute(name, value);
         AttributeAccessCode IAttributeAccess.SetGenericAttribute<T>(string name, T value) => Attributes.SetGenericAttribute(name, value);
         IAttributeProperties IAttributeAccess.GetAttributeProperties(string name) => Attributes.GetAttributeProperties(name);

@@ -7,7 +7,10 @@ namespace Siemens.Automation.Basics
 {
     public class NameObjectCollection : IEnumerable<KeyValuePair<string, object>>
     {
-        private readonly List<KeyValuePair<string, object>> m_Items = new List<KeyValuePair<string, object>>();
+        private readonly List<KeyValuePair<string, object>> m_Items;
+
+        public NameObjectCollection() : this(0) { }
+        public NameObjectCollection(int capacity) { m_Items = new List<KeyValuePair<string, object>>(capacity); }
 
         public int Count => m_Items.Count;
         public string[] AllKeys => m_Items.Select(i => i.Key).ToArray();

@@ -5,6 +5,9 @@ namespace Siemens.Automation.CommonServices
 {
     public interface IMessageCell
     {
+        string Text { get; }
         IList<IMessageCell> ChildrenMessage { get; }
+        FeedbackId Id { get; }
+        object DynamicParameters { get; }
     }
 }

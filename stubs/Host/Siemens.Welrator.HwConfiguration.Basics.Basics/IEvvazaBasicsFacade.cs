@@ -11,11 +11,14 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
     {
         IWorkingContext WorkingContext { get; }
         IConfigBase GetConfigObject(ICoreObject coreObject);
+        IMethodData CreateMethodData(string methodName);
         IMethodData CreateMethodData();
+        ICacheService CacheService { get; }
+        ILinkNavigator LinkNavigator { get; }
+        ILocationNavigator CreateLocationNavigator(IConfigBase configObject, object parameter, string editor);
+        IConfigObject CreateObject(IConfigObjectTypeInfo type, IConfigObject parent, string reason, NameObjectCollection parameters, IFeedbackContext feedbackContext);
         IFeedbackService FeedbackService { get; }
         IEvvazaMetaService EvvazaMetaService { get; }
         bool IsAttached { get; }
-        IConfigObject CreateObject(IConfigObjectTypeInfo typeInfo, IConfigObject parent, string creationMode, NameObjectCollection parameters, IFeedbackContext feedbackContext);
-        ILocationNavigator CreateLocationNavigator(IConfigBase configObject, object argument, string locationKind);
     }
 }

@@ -7,5 +7,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         IConfigBase GetLinkedObject(string relation);
         IConfigBase GetLinkedObject(int relationId);
         IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null);
+        IConfigObjectCollection GetObjectCollection(int relationId);
+        IConfigLinkCollection GetLinkCollection(int relationId, object filter);
     }
 }
