@@ -12,7 +12,7 @@ namespace HostStandIn
     /// <summary>Read from <c>&lt;Item name="…" type="…" value="…"&gt;</c> elements nested as the tree is.</summary>
     public class CompositeAttribute : ICompositeAttribute
     {
-        public CompositeAttribute(string name, string type, object value)
+        public CompositeAttribute(string name, string type, string value)
         {
             Name = name;
             Type = type;
@@ -70,10 +70,10 @@ namespace HostStandIn
         {
             if (Value == null)
                 return false;
-            value = Convert.ToString(Value, CultureInfo.InvariantCulture);
+            value = Value;
             return true;
         }
 
-        public override string ToString() => Convert.ToString(Value, CultureInfo.InvariantCulture);
+        public override string ToString() => Value;
     }
 }

@@ -22,6 +22,8 @@ namespace HostStandIn
             { FeedbackService.DlcName, typeof(FeedbackService) },
             { OnlineService.DlcName, typeof(OnlineService) },
             { ProgressService.DlcName, typeof(ProgressService) },
+            { StandInConnectionService.DlcName, typeof(StandInConnectionService) },
+            { ThreadSynchronizer.DlcName, typeof(ThreadSynchronizer) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }
@@ -37,6 +39,9 @@ namespace HostStandIn
             dlc.PostAttach();
             return dlc;
         }
+
+        /// <summary>Shared or not, the stand-in keeps one instance per name.</summary>
+        public IDlc Load(string className, bool shared) => Load(className);
 
         public static Type FindType(string className)
         {

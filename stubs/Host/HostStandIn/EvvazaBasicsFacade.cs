@@ -18,7 +18,15 @@ namespace HostStandIn
 
         public IMethodData CreateMethodData(string methodName) => new MethodData(methodName, FeedbackService?.DefaultContext);
 
+        public IMethodData CreateMethodData() => CreateMethodData(null);
+
+        /// <summary>Data kept per object while the project is open.</summary>
+        public ICacheService CacheService { get; } = new CacheService();
+
         public ILinkNavigator LinkNavigator { get; } = new LinkNavigator();
+
+        public ILocationNavigator CreateLocationNavigator(IConfigBase configObject, object parameter, string editor) =>
+            new StandInLocationNavigator(configObject?.CoreObject, editor, null);
 
         public IActionManager CreateEditActionManager() => new ActionManager(false);
 
@@ -27,5 +35,19 @@ namespace HostStandIn
         public IFeedbackService FeedbackService => WorkingContext.DlcManager.Load(HostStandIn.FeedbackService.DlcName) as IFeedbackService;
 
         public IEvvazaMetaService EvvazaMetaService => new MetaService((WorkingContext)WorkingContext);
+
+        public bool IsAttached => WorkingContext != null;
+
+        /// <summary>Creates a config object of the type below the parent (named by the "Name" parameter, else after the type) and gives it its ACFs.</summary>
+        public IConfigObject CreateObject(IConfigObjectTypeInfo typeInfo, IConfigObject parent, string creationMode, NameObjectCollection parameters, IFeedbackContext feedbackContext)
+        {
+            var context = (WorkingContext)WorkingContext;
+            var core = new CoreObject(parameters?["Name"] as string ?? typeInfo.Name, parent?.CoreObject as CoreObject);
+            if (parameters?["PositionNumber"] != null)
+                core.Attributes["PositionNumber"] = parameters["PositionNumber"];
+            var config = new StandInConfigObject(core, typeInfo as ConfigObjectTypeInfo ?? new ConfigObjectTypeInfo(typeInfo.Name, typeInfo.Version), context);
+            context.Project?.ConfigObjects.Add(config);
+            return config;
+        }
     }
 }

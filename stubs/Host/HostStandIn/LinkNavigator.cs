@@ -1,4 +1,4 @@
-// Stand-in for the host framework: named navigations of the host: GetMasterOfHeadModule gives the objects a head module's "Master" links name.
+// Stand-in for the host framework: named navigations of the host: GetIOControllersLocalExt gives the IO controllers of a CPU's interfaces, GetMasterOfHeadModule the objects a head module's "Master" links name.
 using System.Collections.Generic;
 using System.Linq;
 using Siemens.Automation.ObjectFrame;
@@ -12,6 +12,8 @@ namespace HostStandIn
         {
             switch (navigation)
             {
+                case "GetIOControllersLocalExt":
+                    return new EvvazaCoreObjectCollection(((CoreObject)start).Descendants().Where(o => o.TypeNames.Contains("IoController")).Cast<ICoreObject>().ToList());
                 case "GetMasterOfHeadModule":
                     return new EvvazaCoreObjectCollection(start?.GetLinkedObjects("Master").ToList() ?? new List<ICoreObject>());
                 default:

@@ -12,10 +12,15 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         IWorkingContext WorkingContext { get; }
         IConfigBase GetConfigObject(ICoreObject coreObject);
         IMethodData CreateMethodData(string methodName);
+        IMethodData CreateMethodData();
+        ICacheService CacheService { get; }
         ILinkNavigator LinkNavigator { get; }
+        ILocationNavigator CreateLocationNavigator(IConfigBase configObject, object parameter, string editor);
+        IConfigObject CreateObject(IConfigObjectTypeInfo type, IConfigObject parent, string reason, NameObjectCollection parameters, IFeedbackContext feedbackContext);
         IActionManager CreateEditActionManager();
         IEditActionData CreateEditActionData();
         IFeedbackService FeedbackService { get; }
         IEvvazaMetaService EvvazaMetaService { get; }
+        bool IsAttached { get; }
     }
 }
