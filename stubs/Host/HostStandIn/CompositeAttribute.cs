@@ -16,11 +16,10 @@ namespace HostStandIn
         {
             Name = name;
             Type = type;
-            Value = value == null ? null : System.Convert.ToString(value, CultureInfo.InvariantCulture);
+            Value = value;
         }
 
         public string Name { get; }
-        /// <summary>The text of the value, as the description gives it.</summary>
         public string Value { get; set; }
         public string Type { get; }
         public IList<ICompositeAttribute> Children { get; } = new List<ICompositeAttribute>();
