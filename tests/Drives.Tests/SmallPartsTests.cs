@@ -47,7 +47,7 @@ namespace Drives.Tests
         {
             Sample.Open("GALDAVIA");
             var collector = new Collector();
-            new MotorDataReader().Read("V1.0", "MotorList", collector);
+            new MotorDataReader().Read("V5.2", "MotorList", collector);
 
             Assert.Equal(new[] { "Motor", "ARLDMotor" }, collector.Motors.Select(m => m.Key));
             IParamConstant current = collector.Motors[0].Value.Single(c => c.Number == 305);

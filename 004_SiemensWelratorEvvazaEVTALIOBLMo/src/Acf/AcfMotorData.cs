@@ -29,7 +29,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.MotorData.Acf
         public override void InitAcf(IAcfManager mgr)
         {
             base.InitAcf(mgr);
-            IConfigBase configBase = ((IConfigObject)AcfManager).ConfigObject;
+            IConfigBase configBase = AcfManager.ConfigObject;
             // An object being deleted registers no handlers, so PrepareRemove then unregisters
             // handlers that were never added.
             if (configBase.OperationalMode.HasFlag(OperationalModes.Deleting))
@@ -55,14 +55,14 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.MotorData.Acf
 
         private void UnregisterMotorCodeChange()
         {
-            IConfigBase configBase = ((IConfigObject)AcfManager).ConfigObject;
+            IConfigBase configBase = AcfManager.ConfigObject;
             ((IConfigObject)configBase).Events.UnregisterAttributeChanged(Parameter301DataSet0, OnMotorCodeNumberChanged);
             ((IConfigObject)configBase).Events.UnregisterAttributeChanged(Parameter301DataSet1, OnMotorCodeNumberChanged);
         }
 
         private void RegisterMotorCodeChange()
         {
-            IConfigBase configBase = ((IConfigObject)AcfManager).ConfigObject;
+            IConfigBase configBase = AcfManager.ConfigObject;
             ((IConfigObject)configBase).Events.RegisterAttributeChanged(Parameter301DataSet0, OnMotorCodeNumberChanged);
             ((IConfigObject)configBase).Events.RegisterAttributeChanged(Parameter301DataSet1, OnMotorCodeNumberChanged);
         }
@@ -91,7 +91,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.MotorData.Acf
         {
             // The wrapper and selector are disposed after each change, so no state carries over
             // between changes.
-            using (var configAccessWrapper = new ConfigAccessWrapper(((IConfigObject)AcfManager).ConfigObject, this.m_Fc2DriveData))
+            using (var configAccessWrapper = new ConfigAccessWrapper(AcfManager.ConfigObject, this.m_Fc2DriveData))
             {
                 using (IComponentSelector motorSelector = new MotorComponentSelector(configAccessWrapper))
                 {
