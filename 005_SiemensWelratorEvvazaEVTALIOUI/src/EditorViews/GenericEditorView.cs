@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.FrameApplication;
 using Siemens.Automation.FrameApplication.ControlCommandRouting;
-using Siemens.Automation.FrameApplication.WindowManager;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.UI.Dpi;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Attributes;

@@ -1,6 +1,5 @@
 using System;
 using Siemens.Automation.FrameApplication;
-using Siemens.Automation.FrameApplication.DlcSupport;
 using System.Windows.Forms;
 using Siemens.Automation.UI.Controls;
 

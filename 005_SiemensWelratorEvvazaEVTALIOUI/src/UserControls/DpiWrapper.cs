@@ -3,9 +3,9 @@ using Siemens.Automation.UI.Dpi;
 
 namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls
 {
-	internal class DpiWrapper
+	internal static class DpiWrapper
 	{
-		internal static Image GetScaledImagesForHDPI(Bitmap image)
+		internal static Image GetScaledImagesForHDPI(this Bitmap image)
 		{
 			// The image is sized from its own pixel size converted from logical to device units,
 			// then rescaled to that size.

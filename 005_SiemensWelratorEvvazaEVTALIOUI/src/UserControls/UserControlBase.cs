@@ -6,7 +6,6 @@ using Siemens.Automation.FrameApplication;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
-using ISynAppHost = Siemens.Welrator.HwConfiguration.Basics.Basics.ISynAppHost;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Common.Services;
 
 namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls

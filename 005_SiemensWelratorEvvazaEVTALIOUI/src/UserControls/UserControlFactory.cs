@@ -1,4 +1,3 @@
-using Siemens.Automation.ObjectFrame.Core;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Common;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.BackupRestore;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Diagnostics.Alarms;

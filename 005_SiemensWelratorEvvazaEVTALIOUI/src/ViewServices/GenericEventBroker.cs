@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Common;
-using Siemens.Welrator.Evvaza.EVTALIO.UI.Core;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Events;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Event;
 

@@ -1,7 +1,6 @@
 using System;
 using Siemens.Automation.Basics;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Common;
-using Siemens.Welrator.Evvaza.EVTALIO.UI.Core;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Events;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Event;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Services;

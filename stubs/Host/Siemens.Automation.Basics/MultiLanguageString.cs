@@ -29,6 +29,9 @@ namespace Siemens.Automation.Basics
             m_Resources = new ResourceManager(baseName, assembly);
         }
 
+        /// <summary>A key in the named resource of the assembly loaded by name.</summary>
+        public MultiLanguageString(string key, string assemblyName, string baseName) : this(key, Assembly.Load(assemblyName), baseName) { }
+
         public string Key => m_Key;
         public object[] Arguments { get; }
 

@@ -4,8 +4,9 @@ using System.Linq;
 
 namespace Siemens.Automation.UI.Controls.Grid
 {
-    public class ColumnCollection : Collection<Column>
+    public class ColumnCollection : Collection<Column>, IColumnAccess
     {
         public Column this[string identifier] => this.FirstOrDefault(c => c.Identifier == identifier);
+        public int IndexOf(string identifier) => IndexOf(this[identifier]);
     }
 }

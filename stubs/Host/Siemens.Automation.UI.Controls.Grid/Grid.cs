@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Siemens.Automation.UI.Controls.Grid
 {
-    public class Grid : Control, IGrid
+    public class Grid : Control, IGrid, IGridColumnHeader
     {
         private readonly Grid m_Owner;
         private readonly ColumnCollection m_Columns;
@@ -32,6 +32,9 @@ namespace Siemens.Automation.UI.Controls.Grid
             m_Owner = owner;
             m_Columns = owner.m_Columns;
         }
+
+        /// <summary>The designer-made setup a derived grid calls from its constructor; the stand-in grid has none.</summary>
+        protected void InitializeComponent() { }
 
         public event ColumnSortOrderEventHandler SortRequested;
         public event EventHandler<GridMouseEventArgs> GridMouseDown;

@@ -22,6 +22,15 @@ namespace Siemens.Automation.UI.Controls
         public Button OkButton { get; }
         public Button RejectButton { get; }
 
+        public bool ShowCloseButton { get => ControlBox; set => ControlBox = value; }
+
+        /// <summary>The window's caption.</summary>
+        public Siemens.Automation.Basics.MultiLanguageString MultiLanguageText
+        {
+            get => Text;
+            set => Text = value?.ToString();
+        }
+
         public bool ShowAcknowledgeArea
         {
             get => m_AcknowledgeArea.Visible;

@@ -36,7 +36,7 @@ namespace Siemens.Automation.UI.Dpi
         public static Point GetScaledPoint(Point point) => new Point(GetScaledValue(point.X), GetScaledValue(point.Y));
         public static Point[] GetScaledPointArray(Point[] points) => points.Select(GetScaledPoint).ToArray();
         /// <summary>A size at 96 DPI in pixels of the given DPI; 0 takes the screen's.</summary>
-        public static Size LogicalToDeviceSize(Size size, int deviceDpi = 0)
+        public static Size LogicalToDeviceSize(this Size size, int deviceDpi = 0)
         {
             float factor = deviceDpi > 0 ? deviceDpi / 96f : Factor;
             return new Size((int)Math.Round(size.Width * factor), (int)Math.Round(size.Height * factor));

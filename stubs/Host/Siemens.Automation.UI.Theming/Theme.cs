@@ -17,6 +17,7 @@ namespace Siemens.Automation.UI.Theming
         public Color DialogDark { get; } = System.Drawing.Color.FromArgb(230, 230, 230);
         public Color DialogLight { get; } = System.Drawing.Color.FromArgb(230, 230, 230);
         public Color Font { get; } = System.Drawing.Color.Black;
+        public Color FontColor => Font;
         public Color GridBorder { get; } = System.Drawing.Color.FromArgb(204, 204, 204);
         public Color GridCellOnline { get; } = System.Drawing.Color.FromArgb(255, 165, 0);
         public Color GridCellOnlineReadonly { get; } = System.Drawing.Color.FromArgb(255, 210, 150);

@@ -10,5 +10,6 @@ namespace Siemens.Automation.UI.Theming
 
         public Theme DefaultTheme => m_Theme;
         public Theme GetTheme() => m_Theme;
+        public ThemeColors ThemeColor => m_Theme.Color;
     }
 }

@@ -1,7 +1,6 @@
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.UI.Controls;
-using Siemens.Welrator.Evvaza.EVTALIO.UI.Configuration.DataBinding.BackupRestore;
 using System;
 
 namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.BackupRestore

@@ -6,12 +6,11 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.BackupRestore
     using System.Globalization;
     using Siemens.Automation.Basics;
     using Siemens.Automation.ObjectFrame;
-    using Siemens.Automation.ObjectFrame.Extensions;
     using Siemens.Automation.UI.Controls;
     using Siemens.Automation.UI.Dpi;
-    using Siemens.Welrator.Evvaza.EVTALIO.UI.Controls;
     using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Domain;
     using Siemens.Welrator.Evvaza.EVTALIO.UI.Resources;
+    using Resources = Siemens.Welrator.Evvaza.EVTALIO.UI.Resources;
 
     /// <summary>
     /// User Control class for Restore Factory Settings

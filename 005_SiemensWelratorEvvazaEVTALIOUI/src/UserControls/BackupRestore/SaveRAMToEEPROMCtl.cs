@@ -1,14 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Siemens.Automation.Basics.ExtUtilities.Core.ExceptionHandling;
-using Siemens.Automation.Basics.Navigation.Services;
 using Siemens.Automation.UI.Controls;
-using Siemens.Automation.Basics.Utilities;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Resources;
 using System.Drawing;
 using Siemens.Automation.UI.Dpi;
-using P = Siemens.Welrator.Evvaza.EVTALIO.BL.Resources.Resources;
 using Resource = Siemens.Welrator.Evvaza.EVTALIO.UI.Resources.Resources;
 using Siemens.Automation.Basics.FormattedText.Model;
 using Siemens.Automation.Basics;

@@ -6,6 +6,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.SafetyIntegratedCommis
     using Siemens.Automation.UI.Dpi;
     using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Domain;
     using Siemens.Welrator.Evvaza.EVTALIO.UI.Resources;
+    using Resources = Siemens.Welrator.Evvaza.EVTALIO.UI.Resources;
     using Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.Controls;
     using System;
     using System.Drawing;

@@ -10,6 +10,10 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.ModelLayer.Enumeration
         ENUMERATED,
         BIT_ENUMERATED,
         FLOAT,
-        UNSIGNED_INTEGER
+        UNSIGNED_INTEGER,
+        // The UI (005) names the same kinds thus.
+        Enumerated = ENUMERATED,
+        EnumeratedBit = BIT_ENUMERATED,
+        StatusWordBit = 5,
     }
 }

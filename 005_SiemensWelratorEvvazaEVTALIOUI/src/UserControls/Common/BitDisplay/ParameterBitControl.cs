@@ -45,7 +45,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Common.BitDisplay
         protected BitEnumeratedItem BitInfo
         {
             // Read on each access, so it always reflects the adapter's current value.
-            get { return ((IBitEnumeratedVariant)m_PropertyAdapter.PropertyValue)[m_BitIndex]; }
+            get { return (BitEnumeratedItem)((IBitEnumeratedVariant)m_PropertyAdapter.PropertyValue)[m_BitIndex]; }
         }
 
         /// <summary>

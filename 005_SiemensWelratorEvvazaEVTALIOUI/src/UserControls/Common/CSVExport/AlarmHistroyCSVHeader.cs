@@ -1,6 +1,5 @@
 using System;
 using Siemens.Automation.Basics;
-using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.UserProjectManagement.BL.PrimaryProject;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 

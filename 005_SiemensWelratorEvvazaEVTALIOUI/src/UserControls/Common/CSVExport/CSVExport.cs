@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using Siemens.Automation.UI.Controls;
-using Siemens.Automation.UI.Resources;
+using Siemens.Automation.Basics;
 
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Resources;
 

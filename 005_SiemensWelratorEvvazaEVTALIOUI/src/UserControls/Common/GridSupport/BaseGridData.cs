@@ -3,14 +3,10 @@ using System.Collections;
 using System.Windows.Forms;
 using Siemens.Automation.Basics;
 using Siemens.Automation.OnlineHelp;
-using Siemens.Automation.ProjectManager.VS;
 using Siemens.Automation.UI.Controls.Grid;
-using Siemens.Automation.UI.Resources;
 using Siemens.Automation.UI.Theming;
-using Siemens.Automation.UI.Theming.Basics;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Events;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.DataBinding;
-using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.ViewParts.Diagnostics;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Diagnostics;
 
 namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Common.GridSupport

@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using Siemens.Automation.UI.Controls.Grid;
-using Siemens.Automation.UI.Resources;
-using Siemens.Automation.UI.Theming.Basics;
 
 namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Common.GridSupport
 {

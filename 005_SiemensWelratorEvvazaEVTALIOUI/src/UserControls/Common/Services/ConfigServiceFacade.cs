@@ -4,7 +4,6 @@ using System.ComponentModel;
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices.ProgressService;
 using Siemens.Automation.FrameApplication;
-using Siemens.Automation.UI.Resources;
 using Siemens.Welrator.Evvaza.EVTALIO.BL.BusinessLogic.DomainLayer.Interfaces;
 using Siemens.Welrator.Evvaza.EVTALIO.BL.FC2Services;
 using Siemens.Welrator.Evvaza.EVTALIO.BL.ModelLayer.Interfaces;

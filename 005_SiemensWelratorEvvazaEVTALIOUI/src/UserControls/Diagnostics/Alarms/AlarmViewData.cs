@@ -6,8 +6,6 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Diagnostics.Alarms
     using Siemens.Automation.UI.Controls.Grid;
 
     using Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Common.GridSupport;
-    using Siemens.Welrator.Evvaza.EVTALIO.UI.Common.Utilities;
-    using Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Common.DataObjects;
     using System.Collections;
 
     /// <summary>

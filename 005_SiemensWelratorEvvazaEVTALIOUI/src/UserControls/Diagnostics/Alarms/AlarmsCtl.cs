@@ -10,7 +10,6 @@ using Siemens.Automation.FrameApplication;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.Evvaza.EVTALIO.BL.BusinessLogic.DomainLayer.Interfaces;
 using Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Interfaces;
-using Siemens.Welrator.Evvaza.EVTALIO.UI.Helpers;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Resources;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Common;
 

@@ -6,6 +6,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Diagnostics.SafetyDiag
   using System.Drawing;
   using System.Windows.Forms;
   using Resources;
+  using Resources = Siemens.Welrator.Evvaza.EVTALIO.UI.Resources.Resources;
   using Siemens.Welrator.Evvaza.EVTALIO.UI.DomainAdapters;
   using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Domain;
   using Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Common.Services;

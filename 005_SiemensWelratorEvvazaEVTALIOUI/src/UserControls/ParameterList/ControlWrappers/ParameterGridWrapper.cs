@@ -3,7 +3,6 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.ControlW
     using System;
     using System.Windows.Forms;
     using Siemens.Automation.Basics.Browsing;
-    using Siemens.Automation.Basics.Extensions;
     using Siemens.Automation.FrameApplication.BrowsableGridSupport;
     using Siemens.Automation.FrameApplication.BrowsableGridSupport.ViewData;
     using Siemens.Automation.OnlineHelp;

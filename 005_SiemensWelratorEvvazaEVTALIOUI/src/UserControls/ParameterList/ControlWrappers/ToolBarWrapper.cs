@@ -6,7 +6,6 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.ControlW
     using Siemens.Automation.UI.Dpi;
     using Siemens.Automation.UI.Theming;
     using Siemens.Welrator.Evvaza.EVTALIO.UI.Common;
-    using Siemens.Welrator.Evvaza.EVTALIO.UI.Frame;
     using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Services;
     using Siemens.Welrator.Evvaza.EVTALIO.UI.Resources;
     using Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.AccessLevelHandlers;

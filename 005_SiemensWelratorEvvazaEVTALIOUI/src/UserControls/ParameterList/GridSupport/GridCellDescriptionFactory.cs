@@ -4,7 +4,6 @@ using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Browsable;
 using System.Diagnostics.CodeAnalysis;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.Basics.Browsing;
-using Siemens.Automation.FrameApplication.GridView.BrowsableObjectView;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Domain;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.CellEditors;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.CellPainters;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Siemens.Automation.UI.Controls;
-using Siemens.Welrator.Evvaza.EVTALIO.Interfaces;
 using Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Domain;
 
 namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.SecondaryNavigation

@@ -1,0 +1,6 @@
+namespace Siemens.Welrator.Evvaza.EVTALIO.UI.Interfaces.Domain
+{
+    internal interface IBitEnumeratedVariant : INestedVariant, IVariableVariant
+    {
+    }
+}
