@@ -24,6 +24,8 @@ namespace HostStandIn
             { ProgressService.DlcName, typeof(ProgressService) },
             { StandInConnectionService.DlcName, typeof(StandInConnectionService) },
             { ThreadSynchronizer.DlcName, typeof(ThreadSynchronizer) },
+            { IconService.DlcName, typeof(IconService) },
+            { PrimaryProjectManager.DlcName, typeof(PrimaryProjectManager) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }
@@ -65,10 +67,9 @@ namespace HostStandIn
             foreach (string file in Directory.GetFiles(folder, "*.dll"))
             {
                 string name = Path.GetFileNameWithoutExtension(file);
-                if (AppDomain.CurrentDomain.GetAssemblies().Any(a => a.GetName().Name == name))
-                    continue;
-                Assembly assembly;
-                try { assembly = Assembly.Load(AssemblyName.GetAssemblyName(file)); }
+                // one loaded meanwhile (tests run in parallel) is looked at here
+                Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == name);
+                try { assembly = assembly ?? Assembly.Load(AssemblyName.GetAssemblyName(file)); }
                 catch (BadImageFormatException) { continue; }
                 yield return assembly;
             }
