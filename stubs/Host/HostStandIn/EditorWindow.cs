@@ -80,10 +80,11 @@ namespace HostStandIn
     }
 
     /// <summary>The host's active-editor service: the editor window shown last.</summary>
-    public class ActiveEditorService : StandInDlc, IActiveEditorService
+    public class ActiveEditorService : StandInDlc, IActiveEditorService, IActiveView
     {
         public static EditorWindow Current { get; set; }
 
         public IEditorFrame ActiveEditor => Current;
+        public IView ActiveView => Current?.View as IView;
     }
 }

@@ -2,5 +2,6 @@
 
 namespace Siemens.Automation.Basics.Browsing
 {
+    public enum SortDirection { Ascending, Descending }
     public enum BrowsableCollectionBehavior { None, AllChangesAreExternal }
 }

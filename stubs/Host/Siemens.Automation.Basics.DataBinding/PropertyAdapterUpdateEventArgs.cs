@@ -29,6 +29,14 @@ namespace Siemens.Automation.Basics.DataBinding
             PropertyChangedReason = reason;
         }
 
+        /// <summary>A change that failed: the error shown at the property.</summary>
+        public PropertyAdapterUpdateEventArgs(IErrorInfo errorInfo, PropertyChangedReason reason, bool refreshUI, bool reValidateFilters)
+            : this(reason, refreshUI, reValidateFilters)
+        {
+            ErrorInfo = errorInfo;
+        }
+
+        public IErrorInfo ErrorInfo { get; set; }
         public PropertyChangedReason PropertyChangedReason { get; set; } = PropertyChangedReason.Other;
         public bool RefreshUI { get; set; } = true;
         public bool ReValidateFilters { get; set; }

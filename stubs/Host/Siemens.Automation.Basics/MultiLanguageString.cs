@@ -32,7 +32,11 @@ namespace Siemens.Automation.Basics
         /// <summary>A key in the named resource of the assembly loaded by name.</summary>
         public MultiLanguageString(string key, string assemblyName, string baseName) : this(key, Assembly.Load(assemblyName), baseName) { }
 
+        /// <summary>A text with the id of the resource it stands for.</summary>
+        public MultiLanguageString(string text, string resourceId) { m_Text = text; m_Key = resourceId; }
+
         public string Key => m_Key;
+        public string ResourceId => m_Key;
         public object[] Arguments { get; }
 
         /// <summary>The text in the current UI culture: the resource's string for the key, else the key; formatted with the arguments.</summary>

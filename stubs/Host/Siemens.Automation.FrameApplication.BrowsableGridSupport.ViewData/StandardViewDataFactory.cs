@@ -11,7 +11,7 @@ namespace Siemens.Automation.FrameApplication.BrowsableGridSupport.ViewData
         public static IViewData Create(IColumnSupport columnSupport, IBrowsingSupport browsingSupport, IDictionary<string, ICellDescriptionFactory> cellDescriptionFactories) =>
             new BrowsableViewData(columnSupport, browsingSupport, cellDescriptionFactories);
 
-        private sealed class BrowsableViewData : UI.Controls.Grid.ViewData
+        private sealed class BrowsableViewData : global::Siemens.Automation.FrameApplication.GridView.BrowsableObjectView.BrowsableViewData
         {
             private readonly IBrowsingSupport m_BrowsingSupport;
             private readonly IDictionary<string, ICellDescriptionFactory> m_Factories;
@@ -26,6 +26,7 @@ namespace Siemens.Automation.FrameApplication.BrowsableGridSupport.ViewData
                 foreach (IBrowsable root in browsingSupport.RootObjects)
                 {
                     InsertRow(previous, true, root, null);
+                    Collection.Add(root);
                     ((ArrayList)RowCellAssoc[root]).Add(root);
                     AddChildren(root);
                     previous = root;

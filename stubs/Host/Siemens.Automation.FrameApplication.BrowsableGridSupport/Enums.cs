@@ -2,6 +2,7 @@
 
 namespace Siemens.Automation.FrameApplication.BrowsableGridSupport
 {
+    public enum ColumnDisplayStyle { Text, ComboBox, CheckBox }
     public enum ViewDataStructure { UseBuiltInStructureForMutableCollection, FlatList }
 
     [System.Flags]

@@ -2,5 +2,6 @@
 
 namespace Siemens.Automation.FrameApplication
 {
+    public enum SessionReason { Close, Save, Layout }
     public enum EditorState { Idle, Offline, OfflineWithClosedObjects, Online, Activated, ColdActivation, HotDeactivation, Enabled, ReadOnly, PreEditing, ValueDisplay, ValueEditing }
 }

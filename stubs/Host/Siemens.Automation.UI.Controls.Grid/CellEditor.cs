@@ -15,6 +15,30 @@ namespace Siemens.Automation.UI.Controls.Grid
 
         public void EnableReadOnly() => m_ReadOnly = true;
 
+        public virtual void Dispose()
+        {
+            EditorControl?.Dispose();
+            EditorControl = null;
+        }
+
+        /// <summary>The attribute (property adapter) of the cell being edited, its cell and its grid.</summary>
+        public ObjectAttribute ObjectAttribute { get; set; }
+        public Cell AssociatedCell { get; set; }
+        public Grid AssociatedGrid { get; set; }
+
+        /// <summary>Starts the edit of the associated cell: the editing control shows the attribute's value.</summary>
+        protected virtual void DoEdit(object sender, CellEditEventArgs e) => CreateEditControl(ObjectAttribute?.Value);
+
+        /// <summary>A click into the cell starts the edit.</summary>
+        protected virtual void ProcessMouseClick(System.Windows.Forms.MouseEventArgs args) => DoEdit(this, new CellEditEventArgs(null, args));
+
+        /// <summary>The cell's adapter changed: the editing control shows the new value.</summary>
+        protected virtual void PropertyAdaperPropertyChanged(object sender, PropertyAdapterUpdateEventArgs e)
+        {
+            if (EditorControl != null)
+                EditorControl.Text = ObjectAttribute?.Value?.ToString() ?? string.Empty;
+        }
+
         /// <summary>Creates the editing control showing the cell's value.</summary>
         public virtual Control CreateEditControl(object value)
         {

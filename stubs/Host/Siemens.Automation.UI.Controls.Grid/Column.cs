@@ -8,6 +8,8 @@ namespace Siemens.Automation.UI.Controls.Grid
 
         public string Identifier { get; }
         public string Caption { get; set; }
+        /// <summary>Where the column starts right of the grid's left edge.</summary>
+        public int XOffset { get; set; }
         public CellStyles CellStyle { get; set; }
         public CellPainter Painter { get; set; }
         public CellEditor Editor { get; set; }

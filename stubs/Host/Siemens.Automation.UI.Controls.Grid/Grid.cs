@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Siemens.Automation.UI.Controls.Grid
 {
-    public class Grid : Control, IGrid, IGridColumnHeader
+    public class Grid : Control, IGrid, IGridColumnHeader, IGridStockLayout, IContextMenuBase, FilterSupport.IGridFilteringSupport
     {
         private readonly Grid m_Owner;
         private readonly ColumnCollection m_Columns;
@@ -32,6 +32,14 @@ namespace Siemens.Automation.UI.Controls.Grid
             m_Owner = owner;
             m_Columns = owner.m_Columns;
         }
+
+        public void ClearSelection() => SelectionManager.ClearSelection();
+
+        /// <summary>The grid answers for the interfaces it implements (its supports), else as a component.</summary>
+        public new object GetService(Type serviceType) => serviceType.IsInstanceOfType(this) ? this : base.GetService(serviceType);
+
+        /// <summary>The adapters of the filter row, where the grid has one.</summary>
+        public System.Collections.Generic.IEnumerable<Siemens.Automation.Basics.DataBinding.IPropertyAdapter> FilterRowPropertyAdapters { get; set; }
 
         /// <summary>The designer-made setup a derived grid calls from its constructor; the stand-in grid has none.</summary>
         protected void InitializeComponent() { }

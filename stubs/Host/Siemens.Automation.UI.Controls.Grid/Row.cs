@@ -7,5 +7,8 @@ namespace Siemens.Automation.UI.Controls.Grid
         public Row(object identifier) { Identifier = identifier; }
 
         public object Identifier { get; }
+        /// <summary>Where the row starts below the grid's top, and its height.</summary>
+        public int YOffset { get; set; }
+        public int Height { get; set; } = 20;
     }
 }

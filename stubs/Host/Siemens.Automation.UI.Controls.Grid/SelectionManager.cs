@@ -3,7 +3,7 @@ using System;
 
 namespace Siemens.Automation.UI.Controls.Grid
 {
-    public class SelectionManager
+    public class SelectionManager : IGridSelection
     {
         public SelectionMode SelectionMode { get; set; }
         public bool RightMouseButtonSelect { get; set; }

@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Siemens.Automation.UI.Controls.Grid
 {
-    public class ViewData : IViewData, IDisposable
+    public class ViewData : IViewData, IDisposable, IRowHierarchyStateChangeEvents
     {
         private readonly List<object> m_Rows = new List<object>();
         private readonly Dictionary<string, string> m_ColumnFields = new Dictionary<string, string>();
@@ -110,14 +110,19 @@ namespace Siemens.Automation.UI.Controls.Grid
         public int ExpandRow(object rowIdentifier)
         {
             m_Expanded.Add(rowIdentifier);
+            Expanded?.Invoke(this, new RowHierarchyStateChangeEventArgs(rowIdentifier));
             return GetAllChildren(rowIdentifier).Count;
         }
 
         public int CollapseRow(object rowIdentifier)
         {
             m_Expanded.Remove(rowIdentifier);
+            Collapsed?.Invoke(this, new RowHierarchyStateChangeEventArgs(rowIdentifier));
             return GetAllChildren(rowIdentifier).Count;
         }
+
+        public event EventHandler<RowHierarchyStateChangeEventArgs> Expanded;
+        public event EventHandler<RowHierarchyStateChangeEventArgs> Collapsed;
 
         public void Dispose()
         {

@@ -5,7 +5,7 @@ using Siemens.Automation.Basics.DataBinding;
 
 namespace Siemens.Automation.UI.Controls
 {
-    public class RolloutInfo
+    public class RolloutInfo : IErrorInfo
     {
         private ToolTip m_Tip;
 

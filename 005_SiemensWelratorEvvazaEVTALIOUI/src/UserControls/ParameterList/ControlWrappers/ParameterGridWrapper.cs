@@ -19,6 +19,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.ControlW
     using ErrorProvider = Siemens.Automation.UI.Controls.ErrorProvider;
     using LinkClickedEventArgs = Siemens.Automation.UI.Controls.LinkClickedEventArgs;
     using Event = Interfaces.Event.IEventMessage;
+    using Common = Siemens.Welrator.Evvaza.EVTALIO.UI.Common;
 
     /// <summary>
     /// Hosts the filterable, hierarchical parameter grid and wires its services and events to the

@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 
 using Siemens.Automation.Basics.Browsing;
 using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.FrameApplication.GridView.BrowsableObjectView;
 
 namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.GridExtensions
 {

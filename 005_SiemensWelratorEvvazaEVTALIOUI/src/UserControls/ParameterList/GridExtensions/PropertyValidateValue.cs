@@ -42,14 +42,14 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.GridExte
                 return true;
             }
 
-            IVariableVariant variant = containerInfo.DomainVariant;
+            IVariableVariant variant = (IVariableVariant)containerInfo.DomainVariant;
 
             IArrayRootVariant arrayRootVariant = variant as IArrayRootVariant;
             // Arrays are checked against their first element, so every element shares that
             // element's type and limits.
             if (arrayRootVariant != null)
             {
-                variant = arrayRootVariant[0];
+                variant = (IVariableVariant)arrayRootVariant[0];
             }
 
             // Bits of a bit-enumerated parent must parse as a boolean; this path sets no error
@@ -84,11 +84,11 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.GridExte
                     errorStr = (string)new MultiLanguageString("Error_WrongDataType", typeof(Resources.Resources));
                     break;
 
-                case ValidationResult.Overflow:
-                case ValidationResult.Underflow:
-                case ValidationResult.DecimalsLimitExceeded:
-                    // Overflow, underflow and too many decimals all give the same range message,
-                    // filled with the variant's min and max.
+                case ValidationResult.OutOfRange:
+                case ValidationResult.GreaterThanMax:
+                case ValidationResult.LessThanMin:
+                    // Every range violation gives the same range message, filled with the
+                    // variant's min and max.
                     errorStr = string.Format((string)new MultiLanguageString("Error_ValueOutOfRange", typeof(Resources.Resources)), variant.MinValue, variant.MaxValue);
                     break;
 
