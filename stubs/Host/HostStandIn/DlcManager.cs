@@ -26,6 +26,7 @@ namespace HostStandIn
             { ThreadSynchronizer.DlcName, typeof(ThreadSynchronizer) },
             { IconService.DlcName, typeof(IconService) },
             { PrimaryProjectManager.DlcName, typeof(PrimaryProjectManager) },
+            { FindReplaceService.DlcName, typeof(FindReplaceService) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }

@@ -65,6 +65,8 @@ namespace HostStandIn
             {
                 hosted.ViewFrame = window;
                 hosted.SetPayload(device.CoreObject);
+                // an editor view shows the view info of its id (the root menu of the description it starts at)
+                (view as Siemens.Welrator.HwConfiguration.EditorSupport.View.IEditorView)?.Show(new Siemens.Welrator.HwConfiguration.EditorSupport.View.ViewInfo(id));
                 return hosted.Control ?? throw new InvalidOperationException("View " + id + " has no control");
             }
             var control = view as Control ?? throw new InvalidOperationException("View " + id + " is neither a view nor a control");

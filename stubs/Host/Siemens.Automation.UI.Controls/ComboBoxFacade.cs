@@ -2,6 +2,8 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Globalization;
+using Siemens.Automation.Basics;
 using System.Linq;
 using Siemens.Automation.Basics.DataBinding;
 
@@ -30,21 +32,36 @@ namespace Siemens.Automation.UI.Controls
             var context = new PETypeDescriptorContext(null, adapter);
             ICollection values = converter != null && converter.GetStandardValuesSupported(context) ? converter.GetStandardValues(context) : null;
             foreach (object value in values ?? new object[0])
-                combo.Items.Add(converter.ConvertToString(context, value));
-            combo.Text = converter != null ? converter.ConvertToString(context, adapter.PropertyValue) : Convert.ToString(adapter.PropertyValue);
+                combo.Items.Add(Display(converter, context, value));
+            object shown = Display(converter, context, adapter.PropertyValue);
+            combo.SelectedItem = combo.Items.Cast<object>().FirstOrDefault(i => Equals(i?.ToString(), shown?.ToString()));
+            if (combo.SelectedItem == null)
+                combo.Text = shown?.ToString() ?? string.Empty;
             combo.ReadOnly = adapter.ReadOnly;
             m_Updating = false;
+        }
+
+        /// <summary>A value as the combo box shows it: the converter's text (a multi-language text where it offers one).</summary>
+        private static object Display(TypeConverter converter, ITypeDescriptorContext context, object value)
+        {
+            if (converter == null)
+                return value;
+            if (converter.CanConvertTo(context, typeof(MultiLanguageString)))
+                return converter.ConvertTo(context, CultureInfo.CurrentCulture, value, typeof(MultiLanguageString));
+            return converter.ConvertToString(context, value);
         }
 
         private void OnSelectionChangeCommitted(object sender, EventArgs e)
         {
             IPropertyAdapter adapter = Adapter;
-            if (m_Updating || adapter == null || ComboBox.SelectedItem == null)
+            object item = ComboBox.SelectedItem;
+            if (m_Updating || adapter == null || item == null)
                 return;
             TypeConverter converter = adapter.TypeConverter;
             var context = new PETypeDescriptorContext(null, adapter);
-            string text = ComboBox.SelectedItem.ToString();
-            adapter.PropertyValue = converter != null && converter.CanConvertFrom(context, typeof(string)) ? converter.ConvertFromString(context, text) : text;
+            adapter.PropertyValue = converter != null && converter.CanConvertFrom(context, item.GetType())
+                ? converter.ConvertFrom(context, CultureInfo.CurrentCulture, item)
+                : item;
         }
 
         protected virtual void DetachControlEvents(ComboBox control) => control.SelectionChangeCommitted -= OnSelectionChangeCommitted;
