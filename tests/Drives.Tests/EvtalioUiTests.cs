@@ -1,8 +1,12 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using HostStandIn;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.UI.Controls;
+using Siemens.Automation.UI.Controls.Grid;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Xunit;
 
@@ -24,14 +28,79 @@ namespace Drives.Tests
         private static T Named<T>(Control page, string accessibleName) where T : Control =>
             All(page).OfType<T>().Single(c => c.AccessibleName == accessibleName);
 
+        private Control ParameterList() => EditorPages.CreateView(m_Project, Drive, "MenuParameterListView");
+
+        private static Grid Body(Control view) => All(view).OfType<Grid>().First().Body;
+
+        private static List<IPropertyContainer> Rows(Grid body) =>
+            Enumerable.Range(0, body.GridData.GetRowCount()).Select(i => (IPropertyContainer)body.GridData.RowFromIndex(i)).ToList();
+
+        private static string Cell(IPropertyContainer row, string column) => Convert.ToString(row[column].PropertyValue, CultureInfo.InvariantCulture);
+
         [Fact]
-        public void EachRegisteredPage_OpensOfflineThroughTheUserControlFactory()
+        public void EachRegisteredPageAndView_OpensOffline()
         {
             List<string> ids = Registered("UserControlFactory", "Page").ToList();
             Assert.Equal(11, ids.Count);
             foreach (string id in ids)
                 using (Control view = Page(id))
                     Assert.IsAssignableFrom<ICustomControlInitialize>(Assert.Single(view.Controls.Cast<Control>()));
+            Assert.Equal(new[] { "MenuParameterListView" }, Registered("View", null));
+            using (Control view = ParameterList())
+                Assert.NotEmpty(Rows(Body(view)));
+        }
+
+        [Fact]
+        public void ParameterList_TreeShowsTheMenus_GridTheParametersOfTheSelectedOne()
+        {
+            using (Control view = ParameterList())
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                var tree = All(view).OfType<Siemens.Automation.UI.Controls.TreeView>().Single();
+                Assert.Equal(new[] { "Drive", "Motor", "Control and status words" },
+                    ((System.Windows.Forms.TreeView)tree).Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text));
+                // the elements of an array are one row, named after the first
+                Assert.Equal(new[] { "p3", "p10", "p100", "p180", "p505", "p922", "p301[0]", "p344[0]", "r65", "r66" },
+                    Rows(Body(view)).Select(r => Cell(r, "Number")));
+
+                tree.SelectedNode = ((System.Windows.Forms.TreeView)tree).Nodes[1];
+                Application.DoEvents();
+
+                Assert.Equal("p133[0]", Cell(Rows(Body(view))[0], "Number"));
+            }
+        }
+
+        [Fact]
+        public void ParameterList_Value_IsWrittenToTheDrive_AndOutOfRangeIsReported()
+        {
+            using (Control view = ParameterList())
+            {
+                IPropertyContainer p180 = Rows(Body(view)).Single(r => Cell(r, "Number") == "p180");
+                IPropertyAdapter value = p180["Value"];
+                var validate = (IPropertyValidateValue)((IServiceProvider)value).GetService(typeof(IPropertyValidateValue));
+                var error = new RolloutInfo();
+
+                Assert.False(validate.ValidateValue("7", new PETypeDescriptorContext(p180, value), CultureInfo.InvariantCulture, error));
+                Assert.Equal("Error_ValueOutOfRange: 1 .. 4", error.ErrorDescription);
+                Assert.True(validate.ValidateValue("3", new PETypeDescriptorContext(p180, value), CultureInfo.InvariantCulture, error));
+
+                value.PropertyValue = "3";
+
+                Assert.Equal("3", Drive.AttributeAccess.GetAnyAttribute<string>("Xdd:v_p000180"));
+            }
+        }
+
+        [Fact]
+        public void ControlStatusWord_OffersTheWordsOfItsMenu_DisabledOffline()
+        {
+            using (Control page = Page("CtrlStatusWrdUserCTL"))
+            {
+                var combo = Named<System.Windows.Forms.ComboBox>(page, "ControlStatusWordSelectionCombo_0");
+                Assert.Equal(new[] { "Status word 1", "Control word 1", "Status word sequence control", "Missing enable signal" }, combo.Items.Cast<string>());
+                Assert.False(combo.Enabled);
+            }
         }
     }
 }

@@ -69,6 +69,11 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.Views
             // Shows the first child menu initially; with no children the provider gets null.
             domainVariantBrowsableProvider.DomainVariant =
                 ((INestedVariant) m_RootDomainVariant).Children.FirstOrDefault();
+            // A menu chosen in the tree becomes the grid's content.
+            serviceProvider.GetService<Interfaces.Event.IEventBroker>()
+                .Subscribe<Interfaces.Event.IEventMessage>(Common.EventTypeName.SecondaryNavigationSelectionChanged, Common.EventSourceId.SecondaryNavigation)
+                .Exec(message => domainVariantBrowsableProvider.DomainVariant =
+                    (((System.Windows.Forms.TreeView)message.Sender).SelectedNode?.Tag as INestedVariant) ?? domainVariantBrowsableProvider.DomainVariant);
 
             return m_ParameterListControl;
         }
