@@ -93,6 +93,22 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void ParameterList_FindThroughTheHostsTaskCard_SelectsTheMatchingRow()
+        {
+            using (Control view = ParameterList())
+            {
+                var editorView = (IServiceProvider)m_Project.Context.DlcManager.Load("Siemens.Welrator.Evvaza.EVTALIO.UI.EditorViews.GenericEditorView");
+                var taskCard = (Siemens.Automation.FrameApplication.FindReplace.FindReplaceDataContainerBase)editorView.GetService(typeof(Siemens.Automation.FrameApplication.FindReplace.FindReplaceDataContainerBase));
+
+                taskCard.FindText = "slip";
+                taskCard.Click(Siemens.Automation.FrameApplication.FindReplace.Actions.Find);
+
+                var row = (IPropertyContainer)Body(view).SelectionManager.Selection.FirstSelectedAreaConsideringDefaultSelection.RowIdentifiers[0];
+                Assert.Equal("r65", Cell(row, "Number"));
+            }
+        }
+
+        [Fact]
         public void ControlStatusWord_OffersTheWordsOfItsMenu_DisabledOffline()
         {
             using (Control page = Page("CtrlStatusWrdUserCTL"))

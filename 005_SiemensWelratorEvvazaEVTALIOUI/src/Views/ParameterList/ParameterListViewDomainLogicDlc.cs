@@ -30,7 +30,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.Views.ParameterList
     /// Domain logic for the parameter list view and the service locator handed to every control;
     /// each service is built lazily on first request and cached for the lifetime of this object.
     /// </summary>
-    internal class ParameterListViewDomainLogicDlc : DlcBase, IViewDomainLogic, IGenericServiceProvider
+    internal class ParameterListViewDomainLogicDlc : DlcBase, IViewDomainLogic, IGenericServiceProvider, IServiceProvider
     {
         #region private members
 
