@@ -109,6 +109,21 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void DriveEnables_ListsOneRowPerMissingEnable_ByBitNumber()
+        {
+            int i = 0;
+            new Start.Actions(m_Project, Drive).Run(new List<string> { "set", "v_r000046=2" }, ref i);
+
+            using (Control page = Page("DriveEnablesUserCTL"))
+            {
+                List<string> texts = All(page).OfType<System.Windows.Forms.Label>().Select(l => l.Text).ToList();
+                Assert.Contains("OFF2 enable missing", texts);
+                Assert.Contains("1", texts);
+                Assert.DoesNotContain("OFF1 enable missing", texts);
+            }
+        }
+
+        [Fact]
         public void ControlStatusWord_OffersTheWordsOfItsMenu_DisabledOffline()
         {
             using (Control page = Page("CtrlStatusWrdUserCTL"))
