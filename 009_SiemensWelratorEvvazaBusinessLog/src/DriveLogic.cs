@@ -15,6 +15,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311
             private Symbol p9501;
             #endregion
 
+            /// <summary>Cycle time in ms of the cyclic reads of the panels.</summary>
+            internal const uint CyclicCallTime = 500;
+
             #region static
 
             /// <summary>

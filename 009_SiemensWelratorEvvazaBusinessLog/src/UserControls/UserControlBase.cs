@@ -98,6 +98,16 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
     /// </summary>
     internal abstract class UserControlBase : UserControl // UserControl
     {
+        /// <summary>Layout of the panels in pixels: distances and standard sizes of controls.</summary>
+        internal const int nControlToControlDistance = 6;
+        internal const int nControlToLabelDistance = 3;
+        internal const int nGroupboxLeftBorderDistance = 13;
+        internal const int nSmallTextBoxWidth = 60;
+        internal const int nStandardButtonHeight = 23;
+        internal const int nStandardLabelHeight = 13;
+        internal const int nStandardTextBoxHeight = 20;
+        internal const int nStandardTextBoxWidth = 100;
+
         #region Properties
 
         /// <summary>

@@ -12,6 +12,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.He
 {
     class Utilities
     {
+        /// <summary>Bit 17 of a feature value (holding brake PI of the servo flags).</summary>
+        internal const long BIT17 = 1L << 17;
+
         /// <summary>
         /// gets the enum FeedbackType for Messages
         /// </summary>
