@@ -236,7 +236,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
             List<Symbol> paramsToRead = m_Symbols.GetSymbolList(DOType.DOENC);
             // The drive is built only when the encoder symbols were read successfully. Otherwise
             // the result is null.
-            ReadResult result = m_SymbolReader.ReadSync(paramsToRead);
+            OnlineAccessResult result = m_SymbolReader.ReadSync(paramsToRead);
             if (result.ResultCode == Automation.DomainServices.OnlineErrorState.OnlineOk)
             {
                 drv = new Drive(m_Symbols, paramsToRead, false);

@@ -1,5 +1,4 @@
 using System;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Alarm;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online

@@ -1,6 +1,5 @@
 using Siemens.Automation.Basics;
 using Siemens.Automation.DomainServices;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Client.Device;
 using Siemens.Automation.ObjectFrame;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online

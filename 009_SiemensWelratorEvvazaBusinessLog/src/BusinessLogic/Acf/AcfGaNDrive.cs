@@ -30,7 +30,6 @@ using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Interfaces;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 using IServiceProvider = System.IServiceProvider;
 

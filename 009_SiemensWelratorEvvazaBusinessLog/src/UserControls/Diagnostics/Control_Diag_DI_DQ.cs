@@ -28,7 +28,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics
 			get { return 160006; }
 		}
 
-		internal Control_Diag_DI_DQ(Siemens.Automation.FrameApplication.UserControlFactory factory)
+		internal Control_Diag_DI_DQ(UserControlFactory factory)
 			: base(factory)
 		{
 			InitializeComponent();

@@ -6,9 +6,6 @@ using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.UI.Resources;
-using Siemens.Welrator.Evvaza.EditorSupport.S7FromtechUi.UtilityComponents.MppdFields.Binding;
-using Siemens.Welrator.Evvaza.EVVAZADataAccess.Basics.DataModel;
-using Siemens.Welrator.Evvaza.Itf.HwIo;
 
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;

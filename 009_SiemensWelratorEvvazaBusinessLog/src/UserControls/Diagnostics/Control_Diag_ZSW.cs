@@ -7,7 +7,6 @@ using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.UserControls;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.USSControl;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics
 {

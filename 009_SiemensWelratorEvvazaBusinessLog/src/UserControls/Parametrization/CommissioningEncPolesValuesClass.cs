@@ -11,12 +11,7 @@ using Siemens.Automation.OnlineAccess.OnlineInterface.ParameterInformation.Subin
 using Siemens.Automation.CommonServices.UI.Dialog;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Automation.CommonServices.Logging;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.MetaObjects;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.OnlineAccess;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.EvvazaService;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogicHelper;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.EditorHelper;
 using Siemens.Automation.Basics;
 using Siemens.Automation.UI.Theming;
 

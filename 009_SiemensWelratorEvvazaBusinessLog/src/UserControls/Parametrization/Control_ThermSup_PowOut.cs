@@ -11,7 +11,6 @@ using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Utility;
 
 using Label = Siemens.Automation.UI.Controls.Label;
 using Panel = Siemens.Automation.UI.Controls.Panel;

@@ -17,6 +17,7 @@ using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Properties;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization
 {
+    using Resources = Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Properties.Resources;
     // -----------------------------------------------------------------------------------
     // CtrlIdent_EncValue :         
     //                               detected value, offline value and transfer checkbox

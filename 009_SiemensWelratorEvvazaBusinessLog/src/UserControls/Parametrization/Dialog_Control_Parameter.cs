@@ -7,7 +7,6 @@ using Siemens.Automation.UI.Controls;
 
 using Siemens.Automation.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
-using Siemens.Welrator.Evvaza.Extension;
 using Siemens.Automation.CommonServices.Transactions;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;

@@ -12,34 +12,24 @@ using Siemens.Automation.ObjectFrame.ManualMeta;
 using Siemens.Automation.ObjectFrame.ManualMeta.CodeDomMo;
 using Siemens.Welrator.Evvaza;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Description.Basic;
 using Siemens.Automation.ObjectFrame.ManualMeta.Tools;
 using Siemens.Automation.ObjectFrame.ManualMeta.Enum;
 using Siemens.Automation.UI.Controls;
 using Siemens.Automation.ObjectFrame;
 
 using Siemens.Automation.CommonServices.Data.MLFB;
-using Siemens.Welrator.Evvaza.Itf.Data.DDIAPI.MLFB;
 using Siemens.Automation.Basics.App;
-using Siemens.Welrator.Evvaza.Basics.ComponentObserver;
-using Siemens.Welrator.Evvaza.Itf.ApplObj;
-using Siemens.Welrator.Evvaza.Basics.Localization;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Automation.DomainServices.Interfaces.ObjectSpace;
 using Siemens.Automation.OnlineAccess.OnlineInterface.Device;
 using Siemens.Automation.Basics.Utilities;
-using Siemens.Welrator.Evvaza.Itf.ApplObj.Nc;
 
-using Siemens.Welrator.Evvaza.Itf;
-using Siemens.Welrator.Evvaza.Itf.ApplObj.Drive;
-using Siemens.Welrator.Evvaza.Itf.ApplObj.Nc.Cnc.Assi.DV1.HSP.Parameters;
 using Siemens.Automation.ObjectFrame.ManualMeta.Interfaces;
 
 using Button = Siemens.Automation.UI.Controls.Button;
 using GroupBox = Siemens.Automation.UI.Controls.GroupBox;
 using Label = Siemens.Automation.UI.Controls.Label;
 using TextBox = Siemens.Automation.UI.Controls.TextBox;
-using Resources = Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Properties.Resources;
 
 
 #endregion
@@ -47,6 +37,7 @@ using Resources = Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Properties.Resou
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization
 {
+    using Resources = Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Properties.Resources;
     /// <summary>
     /// Draws a graph of the sensor curves:
     ///    Sensor A/H1  ___-------

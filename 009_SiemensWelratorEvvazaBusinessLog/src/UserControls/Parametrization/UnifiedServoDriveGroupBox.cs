@@ -1,7 +1,6 @@
 using System;
 using Siemens.Automation.UI;
 using Siemens.Automation.UI.Controls;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.ModuleDomainModel;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.Basics.Resources;

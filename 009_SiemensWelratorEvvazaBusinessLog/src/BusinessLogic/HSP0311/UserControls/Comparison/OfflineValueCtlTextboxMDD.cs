@@ -10,9 +10,7 @@ using Siemens.Automation.UI.Controls;
 using Siemens.Automation.UI.Controls.Grid;
 using Siemens.Automation.UI.Theming;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.UserControls.Parametrization.MdD_Parameter;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Compare;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.UserControls.Comparison

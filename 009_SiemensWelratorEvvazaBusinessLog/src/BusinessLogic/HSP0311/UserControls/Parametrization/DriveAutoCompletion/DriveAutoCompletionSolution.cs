@@ -6,7 +6,6 @@ using Siemens.Automation.OnlineAccess.OnlineInterface;
 
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Grid;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Compare;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.UserControls.Parametrization.DriveAutoCompletion
 {
