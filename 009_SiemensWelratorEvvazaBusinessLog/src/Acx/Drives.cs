@@ -4,7 +4,6 @@ using System.Linq;
 using System.Xml;
 using System.IO;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.CommonServices.XmlHelper;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Automation.DomainServices;
+using Siemens.Welrator.HwConfiguration.Diagnostic.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
 

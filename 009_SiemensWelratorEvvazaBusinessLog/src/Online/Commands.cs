@@ -7,7 +7,6 @@ using Siemens.Automation.Basics;
 using System;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Helper;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.Extensions;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
 {

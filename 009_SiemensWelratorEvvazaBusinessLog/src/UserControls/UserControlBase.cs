@@ -3,21 +3,15 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
     #region Using directives
 
     using Siemens.Automation.Basics;
-    using Siemens.Automation.Basics.Goto;
     using Siemens.Automation.Basics.DataBinding;
 
     using Siemens.Automation.CommonServices;
     using Siemens.Automation.FrameApplication;
-    using Siemens.Automation.FrameApplication.Pipelining;
-    using Siemens.Automation.FrameApplication.ViewManager;
-    using Siemens.Automation.FrameApplication.WindowManager;
 
     using Siemens.Automation.UI.Controls;
     using Siemens.Automation.UI.Theming;
 
-    using OnlTargetFormsVB;
 
-    using Siemens.Automation.CommonServices.Status;
 
     using Siemens.Automation.DomainServices;
 
@@ -26,20 +20,15 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
 
     using Siemens.Automation.ObjectFrame;
 
-    using Siemens.Automation.Service.UI.Basics;
 
-    using Siemens.Automation.SymbolicAccess;
 
     using Siemens.Automation.UI.Controls.Grid;
 
-    using Siemens.Welrator.HwConfiguration.Basics.Actions;
     using Siemens.Welrator.HwConfiguration.Basics.Basics;
     using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 
     using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx;
-    using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Control;
     using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Interfaces;
-    using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.ManagedClasses;
     using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online;
     using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
     using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;
@@ -48,7 +37,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
     using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization;
 
     using Siemens.Welrator.HwConfiguration.EditorSupport.PVCHost;
-    using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Commissioning;
 
     using System;
     using System.Collections;
@@ -60,27 +48,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
     using System.IO;
     using System.Collections.Generic;
     
-    using Siemens.Welrator.HwConfiguration.Online.Model;
-    using Siemens.Welrator.HwConfiguration.Online.ManagedWrappers;
-    using Siemens.Welrator.HwCommon.Basics;
 
-    using PDS = PdsWrapper.PdsWrapper;
-    using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider.Symbols;
-    using Siemens.Welrator.HwConfiguration.EditorSupport.UI;
-    using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions.Commands;
-    using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions.Context;
-    using Siemens.Welrator.HwConfiguration.Basics.Basics.MasterCopy;
-    using Common;
 
-    using Siemens.Welrator.HwConfiguration.Basics.AcfLifeCycle;
 
-    using Siemens.Welrator.HwConfiguration.EditorSupport.HSP0311;
-    using Siemens.Welrator.HwConfiguration.EditorSupport.Commissioning;
-    using Siemens.Welrator.HwConfiguration.EditorSupport.HSP0311.Acx;
-    using Siemens.Welrator.HwConfiguration.EditorSupport.HSP0311.Common.Camming.Camming;
 
-    using Siemens.Automation.Common.Interfaces.Errors;
-    using Siemens.Automation.Common.Interfaces.Drawing;
 
     using UserControl = Siemens.Automation.UI.Controls.UserControl;
     using Label = Siemens.Automation.UI.Controls.Label;
@@ -107,6 +78,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
         internal const int nStandardLabelHeight = 13;
         internal const int nStandardTextBoxHeight = 20;
         internal const int nStandardTextBoxWidth = 100;
+        internal const int nMiddleWidthButtons = 180;
 
         #region Properties
 

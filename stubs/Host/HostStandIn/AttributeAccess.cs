@@ -13,7 +13,7 @@ namespace HostStandIn
 
         public AttributeAccess(StandInConfigObject owner) { m_Owner = owner; }
 
-        public IConfigObject ConfigObject => m_Owner;
+        public IConfigBase ConfigObject => m_Owner;
 
         public T GetAnyAttribute<T>(string name) => GetAnyAttribute(name, new AttributeAccessCode(), default(T));
 

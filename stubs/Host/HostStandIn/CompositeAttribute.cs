@@ -12,7 +12,7 @@ namespace HostStandIn
     /// <summary>Read from <c>&lt;Item name="…" type="…" value="…"&gt;</c> elements nested as the tree is.</summary>
     public class CompositeAttribute : ICompositeAttribute
     {
-        public CompositeAttribute(string name, string type, object value)
+        public CompositeAttribute(string name, string type, string value)
         {
             Name = name;
             Type = type;
@@ -20,7 +20,7 @@ namespace HostStandIn
         }
 
         public string Name { get; }
-        public object Value { get; set; }
+        public string Value { get; set; }
         public string Type { get; }
         public IList<ICompositeAttribute> Children { get; } = new List<ICompositeAttribute>();
 

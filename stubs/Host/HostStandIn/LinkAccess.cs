@@ -21,14 +21,14 @@ namespace HostStandIn
 
         public IConfigObjectCollection GetLinkedObjects(string relation) =>
             new ConfigObjectCollection(m_Owner.Core.GetLinkedObjects(relation).OfType<CoreObject>()
-                .Select(c => (IConfigObject)c.ConfigObject).Where(c => c != null));
+                .Select(c => (IConfigBase)c.ConfigObject).Where(c => c != null));
 
         public IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null) =>
             GetLinkedObjects(relationId.ToString(CultureInfo.InvariantCulture));
 
-        private sealed class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
+        private sealed class ConfigObjectCollection : List<IConfigBase>, IConfigObjectCollection
         {
-            public ConfigObjectCollection(IEnumerable<IConfigObject> items) : base(items) { }
+            public ConfigObjectCollection(IEnumerable<IConfigBase> items) : base(items) { }
         }
     }
 }

@@ -26,7 +26,7 @@ namespace HostStandIn
         public WorkingContext Context { get; }
         public AcfManager Acfs { get; }
         public ICoreObject CoreObject => Core;
-        public IConfigObject ConfigObject => this;
+        public IConfigBase ConfigObject => this;
         public IConfigObjectTypeInfo ConfigObjectType { get; }
         public IAcfManager AcfManager => Acfs;
         public AttributeAccess Attributes { get; }

@@ -3,7 +3,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
 {
     public interface IAttributeAccess
     {
-        IConfigObject ConfigObject { get; }
+        IConfigBase ConfigObject { get; }
         T GetAnyAttribute<T>(string name, AttributeAccessCode accessCode, T defaultValue);
         T GetAnyAttribute<T>(string name);
         AttributeAccessCode SetAnyAttribute<T>(string name, T value);

@@ -6,7 +6,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
     public interface ICompositeAttribute
     {
         string Name { get; }
-        object Value { get; }
+        string Value { get; }
         string Type { get; }
         IList<ICompositeAttribute> Children { get; }
         bool GetValueAsInt32(out int value);

@@ -4,12 +4,9 @@ using Siemens.Automation.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Acf;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
-using Siemens.Welrator.HwConfiguration.Basics.Basics.Services;
 using Siemens.Welrator.HwConfiguration.Basics.Meta;
 using Siemens.Welrator.HwConfiguration.Model;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Welrator.HwConfiguration.Basics.ADI.Xdd;
-using Siemens.Welrator.HwConfiguration.Basics.Basics.Acf;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Basics.Acf.Basics.Acf;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Basics.Acf;
 using System.Linq;
@@ -20,8 +17,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
     /// Registers this class under the ACF name "AcfGaNDriveIODeviceIsochron", so the configuration
     /// core can find it by that name.
     /// </summary>
-    [Acf("AcfGaNDriveIODeviceIsochron", 14, 0, 0, 0)]
-    public sealed class AcfGaNDriveIODeviceIsochron : AcfBase
+    [Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Basics.Acf.Acf("AcfGaNDriveIODeviceIsochron", 14, 0, 0, 0)]
+    public sealed class AcfGaNDriveIODeviceIsochron : Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Basics.Acf.Basics.Acf.AcfBase
     {
         #region Fields 
 

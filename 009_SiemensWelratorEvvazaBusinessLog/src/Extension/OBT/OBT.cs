@@ -2,7 +2,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Extension.OBT
 {
     using System;
 	using System.Collections.Generic;
-	using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Extension.OBT.Controls.Curve;
 
     public class MotionCalculator
     {

@@ -5,7 +5,6 @@ using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
-using Siemens.Welrator.HwConfiguration.Basics.Basics.UI.Resources;
 
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;

@@ -1,8 +1,8 @@
 using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
-using Siemens.Welrator.HwConfiguration.Basics.Basics.NetworkingPortImpl;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;
 using System.Windows.Forms;
 

@@ -7,7 +7,6 @@ using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.UI;
 using Siemens.Welrator.HwConfiguration;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
-using Siemens.Welrator.HwConfiguration.Basics.DataBinding;
 using Siemens.Welrator.Evvaza;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using System.Threading;

@@ -11,6 +11,7 @@ using Siemens.Automation;
 using Siemens.Automation.Basics;
 using Siemens.Automation.UI.Theming;
 
+using static Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.UserControlBase;
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization
 {
     [ExcludeFromCodeCoverage]

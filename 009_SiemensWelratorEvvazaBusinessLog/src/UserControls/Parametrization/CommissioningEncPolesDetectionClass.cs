@@ -4,6 +4,7 @@ using Siemens.Automation.Basics;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;
 using Siemens.Automation.UI.Controls;
 
+using static Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.UserControlBase;
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization
 {
     /// <summary>

@@ -1,20 +1,14 @@
 using System.Drawing;
 using System.Windows.Forms;
-using Siemens.Automation.CommonServices.UI.ValueConverter;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
-using Siemens.Automation.OnlineAccess.OnlineInterface.ParameterInformation.Interfaces;
-using Siemens.Automation.OnlineAccess.OnlineInterface.Core;
 using Siemens.Automation.UI.Controls;
-using Siemens.Automation.OnlineAccess.OnlineInterface.ParameterInformation;
-using Siemens.Automation.OnlineAccess.OnlineInterface.ParameterInformation.Subindices;
-using Siemens.Automation.CommonServices.UI.Dialog;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
-using Siemens.Automation.CommonServices.Logging;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;
 using Siemens.Automation.Basics;
 using Siemens.Automation.UI.Theming;
 
+using static Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.UserControlBase;
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization
 {
     /// <summary>

@@ -16,6 +16,7 @@ using CheckBox = Siemens.Automation.UI.Controls.CheckBox;
 using Button = Siemens.Automation.UI.Controls.Button;
 using Panel = Siemens.Automation.UI.Controls.Panel;
 
+using static Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.UserControlBase;
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization
 {
     /// <summary>

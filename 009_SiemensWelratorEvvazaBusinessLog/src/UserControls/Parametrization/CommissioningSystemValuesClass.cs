@@ -1,4 +1,3 @@
-using Siemens.Automation.ReleaseManagement;
 using System.Drawing;
 using System.Windows.Forms;
 using Siemens.Automation.Basics;
@@ -8,6 +7,7 @@ using Siemens.Automation.DomainServices;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 
+using static Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.UserControlBase;
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization
 {
 	/// <summary>

@@ -16,7 +16,6 @@ using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
-using Siemens.Welrator.HwConfiguration.Basics.Basics.DataBinding;
 using Siemens.Welrator.HwConfiguration.Basics.Meta;
 using System.Windows.Forms.ComponentModel;
 using System.Globalization;
@@ -24,7 +23,6 @@ using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.CommonServices.Transactions;
 using static Siemens.Automation.UI.Controls.MessageBoxArguments;
-using Siemens.Automation.CommonServices.SettingsService;
 using MessageBox = Siemens.Automation.UI.Controls.MessageBox;
 using MessageBoxButtons = Siemens.Automation.UI.Controls.MessageBoxButtons;
 using MessageBoxIcon = Siemens.Automation.UI.Controls.MessageBoxIcon;

@@ -7,11 +7,8 @@ using System.Globalization;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Automation.UI.Controls;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.Basics.Linguistics.Labels;
 
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Automation.Basics.Util;
-using Siemens.Automation.Basics.Scope.Internal;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 

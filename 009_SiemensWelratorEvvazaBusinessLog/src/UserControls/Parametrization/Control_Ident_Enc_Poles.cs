@@ -12,7 +12,6 @@ using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.CommonServices.Transactions;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Extension.OBT;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;

@@ -12,7 +12,6 @@ using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization;
 
-using Siemens.Automation.ReleaseManagement;
 
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization

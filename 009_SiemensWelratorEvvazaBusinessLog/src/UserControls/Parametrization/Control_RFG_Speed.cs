@@ -1,6 +1,5 @@
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Automation.Basics.Diagnostics;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Properties;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;

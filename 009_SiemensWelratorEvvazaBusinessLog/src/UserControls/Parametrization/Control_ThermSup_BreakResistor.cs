@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Automation.Basics.Basics;
 using Siemens.Automation.UI.Controls;
 
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;

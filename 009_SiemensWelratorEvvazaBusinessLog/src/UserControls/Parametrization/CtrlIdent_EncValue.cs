@@ -12,7 +12,6 @@ using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.CommonServices.Transactions;
-using Siemens.Automation.FrameApplication.PropertyEditor;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Properties;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization

@@ -8,8 +8,6 @@ using System.Windows.Forms;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.Basics.FormattedText.Model;
-using Siemens.Automation.ColumnFilter;
-using Siemens.Automation.CommonServices.SettingsService;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.UI.Controls;

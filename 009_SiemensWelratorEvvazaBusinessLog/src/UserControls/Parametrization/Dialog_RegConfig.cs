@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Siemens.Automation.Basics;
-using Siemens.Automation.Client.UI.ControlFramework.Types;
 using Siemens.Automation.UI.Controls;
 
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;

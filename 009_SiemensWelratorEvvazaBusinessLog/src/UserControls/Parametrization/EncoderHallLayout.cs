@@ -8,23 +8,13 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 
-using Siemens.Automation.ObjectFrame.ManualMeta;
-using Siemens.Automation.ObjectFrame.ManualMeta.CodeDomMo;
 using Siemens.Welrator.Evvaza;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311;
-using Siemens.Automation.ObjectFrame.ManualMeta.Tools;
-using Siemens.Automation.ObjectFrame.ManualMeta.Enum;
 using Siemens.Automation.UI.Controls;
 using Siemens.Automation.ObjectFrame;
 
-using Siemens.Automation.CommonServices.Data.MLFB;
-using Siemens.Automation.Basics.App;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
-using Siemens.Automation.DomainServices.Interfaces.ObjectSpace;
-using Siemens.Automation.OnlineAccess.OnlineInterface.Device;
-using Siemens.Automation.Basics.Utilities;
 
-using Siemens.Automation.ObjectFrame.ManualMeta.Interfaces;
 
 using Button = Siemens.Automation.UI.Controls.Button;
 using GroupBox = Siemens.Automation.UI.Controls.GroupBox;

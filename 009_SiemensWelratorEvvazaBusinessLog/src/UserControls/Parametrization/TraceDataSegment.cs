@@ -1,4 +1,3 @@
-using Siemens.Automation.ReleaseManagement;
 using System.Collections.Generic;
 
 

@@ -3,7 +3,6 @@ using Siemens.Automation.UI;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Automation.DomainServices;
-using Siemens.Automation.Basics.Resources;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization
 {

@@ -1,19 +1,13 @@
 using System;
 using System.Collections.Generic;
 using Siemens.Automation.Basics;
-using Siemens.Automation.CommonServices.PersistenceObjectModel;
-using Siemens.Automation.DomainModel;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.HwConfiguration.Application.ProductPackageInfo;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
-using Siemens.Welrator.HwConfiguration.Basics.Basics.AttributeHandling.Attributes;
-using Siemens.Welrator.HwConfiguration.Basics.Basics.Attributes;
-using Siemens.Welrator.HwConfiguration.Basics.Basics.Services;
 using Siemens.Welrator.HwConfiguration.Model;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Basics.Acf.Basics.Acf;
-using Siemens.Welrator.HwConfiguration.Basics.Basics.Acf;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Acf
 {

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.FrameApplication;
-using Siemens.Automation.ReleaseManagement.Utility;
 using Siemens.Automation.UI.Controls;
 using Siemens.Automation.UI.Controls.Grid;
 using Siemens.Automation.UI.Theming;

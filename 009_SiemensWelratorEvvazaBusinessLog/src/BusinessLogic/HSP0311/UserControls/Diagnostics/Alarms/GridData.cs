@@ -12,6 +12,8 @@ using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics.Ala
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.UserControls.Diagnostics.Alarms
 {
+    using Grid = Siemens.Automation.UI.Controls.Grid.Grid;
+    using GridItem = Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics.Alarms.GridItem;
     /// <summary>
     /// Grid view data for alarms: every row gets a number, starting at 1, in its row header, and
     /// cells with help show a help tooltip.
