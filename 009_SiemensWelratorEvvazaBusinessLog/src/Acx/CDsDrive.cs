@@ -6,6 +6,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Text;
 using System.Xml;
+using Siemens.Automation.Basics.FileService;
 using Siemens.Automation.Basics.PackagingService;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;
 

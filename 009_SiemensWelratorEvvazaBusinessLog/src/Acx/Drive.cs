@@ -10,11 +10,11 @@ using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Interfaces;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;
 using static Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online.DriveLogic;
-using Helper = Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
 {
     using Online = Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
+    using Helper = Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;
     /// <summary>
     /// Acx file representation
     /// </summary>

@@ -1,5 +1,3 @@
-using System;
-
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
 {
     /// <summary>
@@ -63,17 +61,4 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
         CSV = 4
     }
 
-    /// <summary>State flags of the drive, from the status words read by the state observer.</summary>
-    [Flags]
-    public enum DriveState
-    {
-        None = 0,
-        Offline = 0x1,
-        Online = 0x2,
-        ReadyTurnOn = 0x4,
-        ReadyToRun = 0x8,
-        Running = 0x10,
-        Fault = 0x20,
-        SafetyMsg = 0x40
-    }
 }

@@ -11,6 +11,8 @@ using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Interfaces;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
 
+using Siemens.Welrator.HwConfiguration.Diagnostic.Online;
+
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
 {
     internal class Drives

@@ -69,10 +69,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Helper
             IFeedbackService feedbackService = FeedbackService;
             if (feedbackService == null)
                 return;
-            string text = caption + ": " + deviceName + (string.IsNullOrEmpty(errorText) ? string.Empty : " " + errorText);
             try
             {
-                feedbackService.DefaultContext.Log(text, string.IsNullOrEmpty(errorText) ? DisplayStrategy.Comment : DisplayStrategy.ErrorList);
+                feedbackService.DefaultContext.Log("GaNDrive.Messages", string.IsNullOrEmpty(errorText) ? "Text_FunctionFinished" : "Text_FunctionFailed",
+                    string.IsNullOrEmpty(errorText) ? DisplayStrategy.Comment : DisplayStrategy.ErrorList,
+                    new MessageCellParameters((ILocationNavigator)null, new object[] { caption, deviceName, errorText }));
             }
             catch (ObjectDisposedException ex)
             {

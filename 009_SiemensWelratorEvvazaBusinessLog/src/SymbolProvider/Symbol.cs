@@ -1,5 +1,6 @@
 using System;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx;
+using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
@@ -13,6 +14,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
         public ushort DOId;
         public ushort ParameterNumber;
         public ushort ArrayIndex;
+        /// <summary>Number of array elements from ArrayIndex on.</summary>
+        public ushort Count;
         /// <summary>The drive object type of the DO id.</summary>
         public DOType DOType { get { return (DOType)DOId; } }
 

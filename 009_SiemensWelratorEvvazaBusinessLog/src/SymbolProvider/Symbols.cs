@@ -48,7 +48,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
             m_Buffer = buffer;
             InitSymbols(buffer, false);
 
-            ICorePersistence service = workingContext.GetService("Siemens.Automation.ObjectFrame.CorePersistence") as ICorePersistence;
+            ICorePersistence service = configBase.CoreObject.Persistence;
             if (service != null)
                 m_CorePersistanceIsReadOnly = service.IsReadOnly;
         }
@@ -424,7 +424,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
                     symbol = new Symbol(this, m_bIsOnline,
                         symbolDescription,
                         symbolIdentification.DOId, arrayindex,
-                            symbolDescription.ArrayLength == 0 ? (byte)1 : symbolDescription.ArrayLength);
+                            symbolDescription.ArrayLength == 0 ? (ushort)1 : (ushort)symbolDescription.ArrayLength);
                     this[symbolIdentification] = symbol;
                 }
                 var dataValue = new object[symbol.Count];

@@ -2,6 +2,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
 {
     #region Using directives
 
+    using Siemens.Automation.Basics.Goto;
     using Siemens.Automation.Basics;
     using Siemens.Automation.Basics.DataBinding;
 
@@ -37,6 +38,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
     using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization;
 
     using Siemens.Welrator.HwConfiguration.EditorSupport.PVCHost;
+    using Siemens.Welrator.HwConfiguration.Model;
 
     using System;
     using System.Collections;
@@ -79,6 +81,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
         internal const int nStandardTextBoxHeight = 20;
         internal const int nStandardTextBoxWidth = 100;
         internal const int nMiddleWidthButtons = 180;
+        internal const int nGroupBoxBottomBuffer = 10;
 
         #region Properties
 

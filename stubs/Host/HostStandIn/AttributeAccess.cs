@@ -17,6 +17,8 @@ namespace HostStandIn
 
         public T GetAnyAttribute<T>(string name) => GetAnyAttribute(name, new AttributeAccessCode(), default(T));
 
+        public T GetAnyAttribute<T>(string name, AttributeAccessCode accessCode) => GetAnyAttribute(name, accessCode, default(T));
+
         public T GetAnyAttribute<T>(string name, AttributeAccessCode accessCode, T defaultValue)
         {
             accessCode = accessCode ?? new AttributeAccessCode();
@@ -72,6 +74,9 @@ namespace HostStandIn
             string root = slash < 0 ? path : path.Substring(0, slash);
             if (!(core.Attributes.TryGetValue(CompositePrefix + root, out object tree) && tree is CompositeAttribute composite))
                 return null;
+            // A described variable's own value is the device's current value of the attribute of its name.
+            if (slash < 0 && core.Attributes.TryGetValue(root, out object current))
+                composite.Value = System.Convert.ToString(current, CultureInfo.InvariantCulture);
             return slash < 0 ? composite : composite.Find(path.Substring(slash + 1));
         }
 

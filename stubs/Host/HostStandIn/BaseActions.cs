@@ -65,6 +65,13 @@ namespace HostStandIn
         public void RegisterForStep(int sequenceNumber, ActionStepCallback callback) =>
             m_Steps.Add(new KeyValuePair<int, ActionStepCallback>(sequenceNumber, callback));
 
+        /// <summary>Runs an action: an edit action first hands out the property adapters its items asked for.</summary>
+        public void Execute(IActionData actionData)
+        {
+            (actionData as EditActionData)?.CreatePropertyAdapters();
+            Run(actionData);
+        }
+
         public void Run(IActionData data)
         {
             foreach (var step in m_Steps.OrderBy(s => s.Key).ToList())

@@ -10,19 +10,21 @@ using Siemens.Welrator.HwConfiguration.Basics.Basics;
 namespace HostStandIn
 {
     /// <summary>Read from <c>&lt;Item name="…" type="…" value="…"&gt;</c> elements nested as the tree is.</summary>
-    public class CompositeAttribute : ICompositeAttribute
+    public class CompositeAttribute : ICompositeAttribute, Siemens.Welrator.HwConfiguration.Basics.Meta.ITypeAttributeInfo
     {
-        public CompositeAttribute(string name, string type, string value)
+        public CompositeAttribute(string name, string type, object value)
         {
             Name = name;
             Type = type;
-            Value = value;
+            Value = value == null ? null : System.Convert.ToString(value, CultureInfo.InvariantCulture);
         }
 
         public string Name { get; }
+        /// <summary>The text of the value, as the description gives it.</summary>
         public string Value { get; set; }
         public string Type { get; }
         public IList<ICompositeAttribute> Children { get; } = new List<ICompositeAttribute>();
+        public int Count => Children.Count;
 
         public static CompositeAttribute Read(XElement item)
         {

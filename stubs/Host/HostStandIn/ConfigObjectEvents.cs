@@ -24,11 +24,13 @@ namespace HostStandIn
                 list.Remove(handler);
         }
 
-        public void RaiseAttributeChanged(string attributeName)
+        public void RaiseAttributeChanged(string attributeName) => RaiseAttributeChanged(attributeName, false);
+
+        public void RaiseAttributeChanged(string attributeName, bool createdDuringUndo)
         {
             if (!m_Handlers.TryGetValue(attributeName, out var list))
                 return;
-            var args = new ConfigObjectEventArgs(m_Owner, attributeName);
+            var args = new ObjectChangedEventArgs(m_Owner, attributeName) { CreatedDuringUndo = createdDuringUndo };
             foreach (ConfigObjectEventHandler handler in list.ToArray())
                 handler(m_Owner, args);
         }

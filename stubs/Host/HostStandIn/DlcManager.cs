@@ -22,6 +22,9 @@ namespace HostStandIn
             { FeedbackService.DlcName, typeof(FeedbackService) },
             { OnlineService.DlcName, typeof(OnlineService) },
             { ProgressService.DlcName, typeof(ProgressService) },
+            { ActiveEditorService.DlcName, typeof(ActiveEditorService) },
+            { ProductVersionService.DlcName, typeof(ProductVersionService) },
+            { SettingsService.DlcName, typeof(SettingsService) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }
@@ -37,6 +40,9 @@ namespace HostStandIn
             dlc.PostAttach();
             return dlc;
         }
+
+        /// <summary>The stand-in keeps one instance per name, so every load is a shared one.</summary>
+        public IDlc Load(string className, bool shared) => Load(className);
 
         public static Type FindType(string className)
         {

@@ -18,6 +18,17 @@ namespace HostStandIn
 
         public IMethodData CreateMethodData(string methodName) => new MethodData(methodName, FeedbackService?.DefaultContext);
 
+        /// <summary>A method call whose name is set afterwards.</summary>
+        public IMethodData CreateMethodData() => CreateMethodData(null);
+
+        public bool IsAttached => WorkingContext != null;
+
+        public ILinkNavigator LinkNavigator { get; } = new LinkNavigator();
+
+        public IActionManager CreateEditActionManager() => new ActionManager(false);
+
+        public IEditActionData CreateEditActionData() => new EditActionData();
+
         public IFeedbackService FeedbackService => WorkingContext.DlcManager.Load(HostStandIn.FeedbackService.DlcName) as IFeedbackService;
 
         public IEvvazaMetaService EvvazaMetaService => new MetaService((WorkingContext)WorkingContext);

@@ -14,7 +14,7 @@ namespace HostStandIn
         public IFeedbackContext DefaultContext { get; } = new FeedbackContext();
     }
 
-    public class FeedbackContext : IFeedbackContext
+    public partial class FeedbackContext : IFeedbackContext
     {
         /// <summary>Every message logged through any context, in order.</summary>
         public static List<MessageCell> Messages { get; } = new List<MessageCell>();
@@ -34,6 +34,19 @@ namespace HostStandIn
         }
     }
 
+    public partial class FeedbackContext
+    {
+        /// <summary>Logs a message under a parent cell: its text starts with the parent's.</summary>
+        public IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters, object reserved, IMessageCell parentMessageCell)
+        {
+            if (parentMessageCell != null)
+                Console.Write(parentMessageCell.Text + ": ");
+            IMessageCell cell = Log(serviceId, messageId, displayStrategy, parameters);
+            parentMessageCell?.ChildrenMessage.Add(cell);
+            return cell;
+        }
+    }
+
     public class MessageCell : IMessageCell
     {
         public MessageCell(string text, DisplayStrategy displayStrategy)
@@ -45,6 +58,10 @@ namespace HostStandIn
         public string Text { get; }
         public DisplayStrategy DisplayStrategy { get; }
         public IList<IMessageCell> ChildrenMessage { get; } = new List<IMessageCell>();
+        /// <summary>The start's answer (yes, no, ok, cancel); without one the message is acknowledged with Ok.</summary>
+        public Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult ConfirmationResult =>
+            Enum.TryParse(Host.Answer, true, out Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult answer)
+                ? answer : Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult.Ok;
         public override string ToString() => Text;
     }
 }

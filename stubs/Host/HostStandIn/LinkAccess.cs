@@ -17,18 +17,22 @@ namespace HostStandIn
         public IConfigBase GetLinkedObject(string relation) =>
             relation == "Parent" ? ParentObject : (IConfigBase)GetLinkedObjects(relation).FirstOrDefault();
 
-        public IConfigBase GetLinkedObject(int relationId) => GetLinkedObject(relationId.ToString(CultureInfo.InvariantCulture));
+        public IConfigBase GetLinkedObject(int relationId) => GetLinkedObject(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name);
+
+        public IConfigObjectCollection GetObjects(string navigator, string method) => GetLinkedObjects(method);
 
         public IConfigObjectCollection GetLinkedObjects(string relation) =>
             new ConfigObjectCollection(m_Owner.Core.GetLinkedObjects(relation).OfType<CoreObject>()
-                .Select(c => (IConfigBase)c.ConfigObject).Where(c => c != null));
+                .Select(c => (IConfigObject)c.ConfigObject).Where(c => c != null));
 
         public IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null) =>
-            GetLinkedObjects(relationId.ToString(CultureInfo.InvariantCulture));
+            GetLinkedObjects(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name);
 
-        private sealed class ConfigObjectCollection : List<IConfigBase>, IConfigObjectCollection
+        private sealed class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
         {
-            public ConfigObjectCollection(IEnumerable<IConfigBase> items) : base(items) { }
+            public ConfigObjectCollection(IEnumerable<IConfigObject> items) : base(items) { }
+
+            IConfigBase IConfigObjectCollection.this[int index] => (IConfigBase)this[index];
         }
     }
 }

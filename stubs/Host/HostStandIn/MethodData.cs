@@ -14,7 +14,7 @@ namespace HostStandIn
             FeedbackContext = feedbackContext;
         }
 
-        public string Name { get; }
+        public string Name { get; set; }
         public NameObjectCollection Arguments { get; } = new NameObjectCollection();
         public object ReturnValue { get; set; }
         public IConfigBase ConfigObject { get; set; }

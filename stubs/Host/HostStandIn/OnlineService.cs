@@ -62,7 +62,8 @@ namespace HostStandIn
             return true;
         }
 
-        public bool IsOnline(ICoreObject target) => GetOnlineState(target) == TargetOnlineState.OnlineTarget;
+        /// <summary>Whether any device is online.</summary>
+        public bool IsOnline => m_OnlineOf.Count > 0;
         public bool IsOnlineObject(ICoreObject coreObject) => coreObject is CoreObject core && m_OfflineOf.ContainsKey(core);
         public bool IsOfflineTarget(ICoreObject coreObject) => !IsOnlineObject(coreObject);
 
@@ -73,6 +74,9 @@ namespace HostStandIn
             IsOnlineObject(coreObject) ? coreObject : coreObject is CoreObject core && m_OnlineOf.TryGetValue(core, out CoreObject online) ? online : null;
 
         public ICoreObject GetOnlineObject(ICoreObject offlineObject) => FindOnlineObject(offlineObject);
+
+        /// <summary>The online twin of a device that is online; the stand-in creates twins only by going online.</summary>
+        public ICoreObject GetOnlineObject(ICoreObject offlineObject, bool create, OnlineCreateMode createMode) => FindOnlineObject(offlineObject);
 
         public TargetOnlineState GetOnlineState(ICoreObject target) =>
             FindOnlineObject(target) != null ? TargetOnlineState.OnlineTarget : TargetOnlineState.Offline;

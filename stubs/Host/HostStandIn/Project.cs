@@ -39,6 +39,18 @@ namespace HostStandIn
         public Registry Registry { get; }
         public WorkingContext Context { get; } = new WorkingContext();
         public CoreObject Root { get; }
+
+        /// <summary>The config object of a core object; one is made for objects created after the project was read.</summary>
+        public static StandInConfigObject ConfigObjectOf(Siemens.Automation.ObjectFrame.ICoreObject coreObject)
+        {
+            var core = (CoreObject)coreObject;
+            if (core.ConfigObject != null)
+                return core.ConfigObject;
+            CoreObject owner = (CoreObject)core.Parent;
+            while (owner != null && owner.ConfigObject == null)
+                owner = (CoreObject)owner.Parent;
+            return new StandInConfigObject(core, new ConfigObjectTypeInfo("Object", new DlcVersion(1, 0, 0, 0)), owner?.ConfigObject?.Context ?? new WorkingContext());
+        }
         public List<StandInConfigObject> Devices { get; } = new List<StandInConfigObject>();
 
         public StandInConfigObject Device(string name) =>
@@ -63,6 +75,7 @@ namespace HostStandIn
             foreach (XElement typeAttribute in element.Elements("TypeAttribute"))
                 type.TypeAttributes[(string)typeAttribute.Attribute("name")] = (string)typeAttribute.Attribute("value");
             var config = new StandInConfigObject(core, type, Context);
+            DeviceDescription.Attach(config);
             ConfigObjects.Add(config);
             string deviceType = (string)element.Attribute("deviceType");
             if (deviceType != null)

@@ -15,6 +15,8 @@ namespace HostStandIn
 
         public WorkingContext WorkingContext { get; }
         public string ProjectPath => WorkingContext.Project?.Path;
+        /// <summary>The stand-in's projects are always writable.</summary>
+        public bool IsReadOnly => false;
         public bool IsTransactionActive => m_ActiveTransactions > 0;
         public ICorePersistence Persistence => this;
         public object EnvironmentRootObject => WorkingContext;
@@ -35,7 +37,7 @@ namespace HostStandIn
                     entry.Item1.Attributes[entry.Item2] = entry.Item3;
                 else
                     entry.Item1.Attributes.Remove(entry.Item2);
-                entry.Item1.ConfigObject?.EventsOf.RaiseAttributeChanged(entry.Item2);
+                entry.Item1.ConfigObject?.EventsOf.RaiseAttributeChanged(entry.Item2, true);
             }
             m_Journal.RemoveRange(mark, m_Journal.Count - mark);
         }

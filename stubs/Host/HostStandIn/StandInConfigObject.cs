@@ -7,7 +7,7 @@ using Siemens.Welrator.HwConfiguration.Basics.Meta;
 
 namespace HostStandIn
 {
-    public class StandInConfigObject : IConfigObject, IConfigBase
+    public class StandInConfigObject : IConfigObject, IConfigBase, Siemens.Welrator.HwConfiguration.SecondLevel.ILeanConfigObject
     {
         public StandInConfigObject(CoreObject coreObject, ConfigObjectTypeInfo type, WorkingContext context)
         {
@@ -39,7 +39,7 @@ namespace HostStandIn
         public ILinkAccess LinkAccess => Links;
         public IEvvazaBasicsFacade EvvazaBasicsFacade => (IEvvazaBasicsFacade)Context.DlcManager.Load(HostStandIn.EvvazaBasicsFacade.DlcName);
         /// <summary>The host's operational mode flags of the object (OperationalModes, plus host bits the parts test).</summary>
-        public int OperationalMode { get; set; }
+        public OperationalModes OperationalMode { get; set; }
         /// <summary>The device this object belongs to: itself or the nearest parent with a device type.</summary>
         public StandInConfigObject Device
         {

@@ -13,5 +13,8 @@ namespace HostStandIn
 
         public string Name { get; }
         public string Value { get; }
+
+        public bool GetValueAsInt32(out int value) =>
+            int.TryParse(Value, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out value);
     }
 }

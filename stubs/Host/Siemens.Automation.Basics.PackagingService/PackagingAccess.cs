@@ -22,6 +22,28 @@ namespace Siemens.Automation.Basics.PackagingService
             throw new DirectoryNotFoundException("Package not found: " + packageName);
         }
 
+        /// <summary>Opens a package file (a ZIP archive) from a stream; the stream stays open.</summary>
+        public static IPackagingService Open(Stream stream) => new ZipPackage(stream);
+
+        private sealed class ZipPackage : IPackagingService
+        {
+            private readonly System.IO.Compression.ZipArchive m_Archive;
+
+            public ZipPackage(Stream stream) { m_Archive = new System.IO.Compression.ZipArchive(stream, System.IO.Compression.ZipArchiveMode.Read, true); }
+
+            public IList<string> GetFiles() => m_Archive.Entries.Where(e => e.Name.Length > 0).Select(e => e.FullName).ToList();
+
+            public Stream OpenStream(string fileName)
+            {
+                System.IO.Compression.ZipArchiveEntry entry = m_Archive.Entries.FirstOrDefault(e => string.Equals(e.FullName, fileName, StringComparison.OrdinalIgnoreCase));
+                return entry != null ? entry.Open() : Stream.Null;
+            }
+
+            public bool Exists(string fileName) => m_Archive.Entries.Any(e => string.Equals(e.FullName, fileName, StringComparison.OrdinalIgnoreCase));
+
+            public void Dispose() => m_Archive.Dispose();
+        }
+
         /// <summary>Finds a path below a folder, matching each segment without regard to case as the host's file system does.</summary>
         internal static string Resolve(string folder, string relative, Func<string, string[]> list)
         {
@@ -49,6 +71,8 @@ namespace Siemens.Automation.Basics.PackagingService
                 string path = Resolve(m_Folder, fileName, Directory.GetFiles);
                 return path != null ? File.OpenRead(path) : Stream.Null;
             }
+
+            public bool Exists(string fileName) => Resolve(m_Folder, fileName, Directory.GetFiles) != null;
 
             public void Dispose() { }
         }

@@ -5,6 +5,7 @@ namespace Siemens.Automation.Basics
     {
         IDlcManager DlcManager { get; }
         object GetService(System.Type serviceType);
+        object GetService(string serviceName);
         IDlcResolver DlcResolver { get; }
         string Scope { get; }
     }

@@ -6,8 +6,8 @@ namespace Siemens.Automation.Basics
 {
     public static class Icons
     {
-        public static Icon ICO_PE_ButtonCancel1 => Blank();
-        public static Icon ICO_PE_ButtonOK1 => Blank();
+        public static Bitmap ICO_PE_ButtonCancel1 => Blank().ToBitmap();
+        public static Bitmap ICO_PE_ButtonOK1 => Blank().ToBitmap();
         public static Icon ICO_PE_CompareOffEqual => Blank();
         public static Icon ICO_PE_CompareOnNotCompared => Blank();
         public static Icon ICO_PE_CompareOnUnEqual => Blank();

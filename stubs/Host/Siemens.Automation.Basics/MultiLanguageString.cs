@@ -16,7 +16,7 @@ namespace Siemens.Automation.Basics
 
         public MultiLanguageString(string key, Type resourceType) : this(key, resourceType, null) { }
 
-        public MultiLanguageString(string key, Type resourceType, object[] arguments)
+        public MultiLanguageString(string key, Type resourceType, params object[] arguments)
         {
             m_Key = key;
             Arguments = arguments;

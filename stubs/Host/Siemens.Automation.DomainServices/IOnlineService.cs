@@ -7,12 +7,13 @@ namespace Siemens.Automation.DomainServices
     {
         void RegisterForOnline(IOnlineNotification notification);
         void UnregisterForOnline(IOnlineNotification notification);
-        bool IsOnline(ICoreObject target);
+        bool IsOnline { get; }
         bool IsOnlineObject(ICoreObject coreObject);
         bool IsOfflineTarget(ICoreObject coreObject);
         ICoreObject FindOfflineObject(ICoreObject coreObject);
         ICoreObject FindOnlineObject(ICoreObject coreObject);
         ICoreObject GetOnlineObject(ICoreObject offlineObject);
+        ICoreObject GetOnlineObject(ICoreObject offlineObject, bool create, OnlineCreateMode createMode);
         TargetOnlineState GetOnlineState(ICoreObject target);
     }
 }

@@ -7,6 +7,8 @@ namespace Siemens.Automation.FrameApplication
     public interface IEditorFrame
     {
         EditorState EditorState { get; set; }
+        string Id { get; }
+        string InstanceName { get; }
         bool IsClosed { get; }
         bool Visible { get; }
         event EventHandler<EditorStateChangedEventArgs> EditorStateChanged;

@@ -8,7 +8,7 @@ namespace Siemens.Automation.FrameApplication
     public interface IViewFrame : IServiceProvider
     {
         string ViewId { get; }
-        object View { get; }
+        IView View { get; }
         IViewFrame ParentFrame { get; }
         IWorkingContext WorkingContext { get; }
         bool IsClosed { get; }

@@ -6,5 +6,7 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
         OamConnectionState State { get; }
         void Connect();
         void Disconnect();
+        /// <summary>The device node the connection reaches (e.g. an IEthernetDiscoverNode).</summary>
+        object Node { get; }
     }
 }

@@ -49,6 +49,15 @@ namespace Siemens.Automation.UI.Controls.Grid
             }
         }
 
+        /// <summary>Deletes the rows of an IList of row identifiers, or every row for AreaDescription.AllRows.</summary>
+        public virtual void DeleteRows(object rowIdentifiers)
+        {
+            if (ReferenceEquals(rowIdentifiers, AreaDescription.AllRows))
+                DeleteRows(m_Rows.ToArray());
+            else if (rowIdentifiers is System.Collections.IList list)
+                DeleteRows(list.Cast<object>().ToArray());
+        }
+
         /// <summary>Drops all rows.</summary>
         public virtual void Refresh()
         {

@@ -10,6 +10,8 @@ namespace Siemens.Automation.UI.Controls
         private bool m_ReadOnly;
 
         public ComboBoxDropDownListWidth ComoBoxDropDownListWidth { get; set; }
+        /// <summary>Whether the combo box highlights when the mouse is over it.</summary>
+        public new bool MouseHover { get; set; }
         public bool DisplayContextMenu { get; set; }
         public bool DropDownActivated => DroppedDown;
         public ImageList ImageList { get; set; }

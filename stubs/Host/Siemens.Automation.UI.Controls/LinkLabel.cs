@@ -4,6 +4,7 @@ namespace Siemens.Automation.UI.Controls
     public class LinkLabel : System.Windows.Forms.LinkLabel
     {
         public new event LinkEventHandler LinkClicked;
+        public LabelStyle Style { get; set; }
 
         protected override void OnLinkClicked(System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {

@@ -5,5 +5,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions
     {
         bool IsCheckOnly { get; }
         void RegisterForStep(int sequenceNumber, ActionStepCallback callback);
+        void Execute(IActionData actionData);
     }
 }

@@ -6,7 +6,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions
 {
     public interface IMethodData
     {
-        string Name { get; }
+        string Name { get; set; }
         NameObjectCollection Arguments { get; }
         object ReturnValue { get; set; }
         IConfigBase ConfigObject { get; set; }

@@ -11,6 +11,9 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
 
         public AccessCode Code { get; private set; }
         public bool IsOkay => Code == AccessCode.Okay;
+        public string ErrorDescription { get; set; }
+        /// <summary>Resets this code for the next access.</summary>
+        public void Reset() => Code = AccessCode.Okay;
 
         public void Set(AccessCode code) => Code = code;
 
@@ -20,6 +23,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
             Code = AccessCode.Okay;
             return this;
         }
+
 
         public override string ToString() => IsOkay ? "Okay" : Code.ToString();
     }

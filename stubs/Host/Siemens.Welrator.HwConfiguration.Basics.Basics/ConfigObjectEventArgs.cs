@@ -13,5 +13,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
 
         public IConfigObject ConfigObject { get; }
         public string Attribute { get; }
+        /// <summary>Whether the change is an undo (or roll-back) restoring an earlier value.</summary>
+        public bool CreatedDuringUndo { get; set; }
     }
 }

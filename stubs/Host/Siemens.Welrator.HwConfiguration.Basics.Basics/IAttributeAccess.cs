@@ -6,6 +6,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         IConfigBase ConfigObject { get; }
         T GetAnyAttribute<T>(string name, AttributeAccessCode accessCode, T defaultValue);
         T GetAnyAttribute<T>(string name);
+        T GetAnyAttribute<T>(string name, AttributeAccessCode accessCode);
         AttributeAccessCode SetAnyAttribute<T>(string name, T value);
         T GetGenericAttribute<T>(string name, AttributeAccessCode accessCode, T defaultValue);
         AttributeAccessCode SetGenericAttribute<T>(string name, T value);

@@ -9,6 +9,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         string Value { get; }
         string Type { get; }
         IList<ICompositeAttribute> Children { get; }
+        int Count { get; }
         bool GetValueAsInt32(out int value);
         bool GetValueAsDouble(ref double value);
         bool GetValueAsString(ref string value);

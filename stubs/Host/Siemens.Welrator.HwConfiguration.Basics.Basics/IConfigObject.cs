@@ -17,6 +17,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         ILinkAccess LinkAccess { get; }
         IBaseActions BaseActions { get; }
         IEvvazaBasicsFacade EvvazaBasicsFacade { get; }
-        int OperationalMode { get; }
+        OperationalModes OperationalMode { get; }
     }
 }

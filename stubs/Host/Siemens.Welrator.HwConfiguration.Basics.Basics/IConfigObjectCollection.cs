@@ -3,7 +3,9 @@ using System.Collections.Generic;
 
 namespace Siemens.Welrator.HwConfiguration.Basics.Basics
 {
-    public interface IConfigObjectCollection : IList<IConfigBase>
+    public interface IConfigObjectCollection : IList<IConfigObject>
     {
+        /// <summary>The linked objects are config bases.</summary>
+        new IConfigBase this[int index] { get; }
     }
 }

@@ -12,6 +12,11 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         IWorkingContext WorkingContext { get; }
         IConfigBase GetConfigObject(ICoreObject coreObject);
         IMethodData CreateMethodData(string methodName);
+        IMethodData CreateMethodData();
+        bool IsAttached { get; }
+        ILinkNavigator LinkNavigator { get; }
+        IActionManager CreateEditActionManager();
+        IEditActionData CreateEditActionData();
         IFeedbackService FeedbackService { get; }
         IEvvazaMetaService EvvazaMetaService { get; }
     }

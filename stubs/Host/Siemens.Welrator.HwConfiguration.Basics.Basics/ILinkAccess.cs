@@ -4,6 +4,8 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
     public interface ILinkAccess
     {
         IConfigBase ParentObject { get; }
+        /// <summary>The objects a link navigator's method reaches, e.g. ("LinkNavigator", "GetTarget"): the links of that relation.</summary>
+        IConfigObjectCollection GetObjects(string navigator, string method);
         IConfigBase GetLinkedObject(string relation);
         IConfigBase GetLinkedObject(int relationId);
         IConfigObjectCollection GetLinkedObjects(string relation);

@@ -5,5 +5,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Meta
     {
         string Name { get; }
         string Value { get; }
+        bool GetValueAsInt32(out int value);
     }
 }

@@ -10,5 +10,7 @@ namespace Siemens.Welrator.HwConfiguration.EditorSupport.PVCHost
         public PVCSectionChangedEventArgs(string newSection) { NewSection = newSection; }
 
         public string NewSection { get; }
+        /// <summary>The section shown before, where the sender names it.</summary>
+        public string OldSection { get; set; }
     }
 }

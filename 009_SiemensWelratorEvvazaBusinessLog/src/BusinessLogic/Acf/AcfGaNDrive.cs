@@ -9,6 +9,7 @@ using System.Text;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.CommonServices;
+using Siemens.Automation.CommonServices.ReleaseManagement;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.FrameApplication;
 using Siemens.Automation.FrameApplication.WindowManager;
@@ -2883,15 +2884,15 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
         {
             // Set the offline state
             if ((editorStateId & 1u) > 0 &&
-                (this.m_StateObserver.DriveState & DriveState.Offline) != DriveState.Offline)
+                (m_StateObserver.DriveState & DriveState.Offline) != DriveState.Offline)
             {
-                this.m_StateObserver.ForceDriveState(DriveState.Offline);
+                m_StateObserver.ForceDriveState(DriveState.Offline);
             }
             // Set the online state
             if ((editorStateId & 4u) > 0 &&
-                (this.m_StateObserver.DriveState & DriveState.Online) != DriveState.Online)
+                (m_StateObserver.DriveState & DriveState.Online) != DriveState.Online)
             {
-                this.m_StateObserver.ForceDriveState(DriveState.Online);
+                m_StateObserver.ForceDriveState(DriveState.Online);
             }
         }
 

@@ -60,9 +60,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics
 				// Each binding ties one bit of Id_p722_State_Bits to a label and LED pair, bit 0
 				// to the first row and bit 1 to the second.
 				PropertyBindingsMDD[i++] = PropertyBindingMDD.CreatePropertyBinding(true, this,
-									getPropertyAdapter("Id_p722_State_Bits[0]"), title_722_0, led_722_0, true);
+									getPropertyAdapter("Id_p722_State_Bits[0]"), title_722_0, led_722_0, true, -1);
 				PropertyBindingsMDD[i++] = PropertyBindingMDD.CreatePropertyBinding(true, this,
-									getPropertyAdapter("Id_p722_State_Bits[1]"), title_722_1, led_722_1, true);
+									getPropertyAdapter("Id_p722_State_Bits[1]"), title_722_1, led_722_1, true, -1);
 
 				// Runs only after the bindings exist, so the vertical layout sees the bound
 				// controls.

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.UI;
 using Siemens.Welrator.HwConfiguration;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;

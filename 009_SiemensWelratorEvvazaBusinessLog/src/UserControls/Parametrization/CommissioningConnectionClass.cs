@@ -217,7 +217,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
             this.Text = new MultiLanguageString("Text_EncoderPolesConnection_Box", typeof(GaNResources)).ToString();
             this.BackColor = ThemeManager.Instance.GetTheme().Color.GroupboxBackgroundSublevel;
 
-            this.Location = new System.Drawing.Point(CommissioningConnectionClass.nGroupBoxLeftPos,
+            this.Location = new System.Drawing.Point(nGroupBoxLeftPos,
                                                      a_nYpos);
             this.Size = new System.Drawing.Size(1100, 300);
 

@@ -22,6 +22,7 @@ using System.Globalization;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.CommonServices.Transactions;
+using Siemens.Automation.CommonServices.SettingsService;
 using static Siemens.Automation.UI.Controls.MessageBoxArguments;
 using MessageBox = Siemens.Automation.UI.Controls.MessageBox;
 using MessageBoxButtons = Siemens.Automation.UI.Controls.MessageBoxButtons;

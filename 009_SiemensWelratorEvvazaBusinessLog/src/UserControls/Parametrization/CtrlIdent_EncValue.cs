@@ -563,21 +563,21 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
             m_PropAdapter = getPropertyAdapter(m_propertyContainer, m_PropName);
             m_PropType    = m_PropAdapter.PropertyType;
             a_refPropBindingOffVal = PropertyBindingMDD.CreatePropertyBinding(
-                                isOnline           : false,
-                                a_control          : a_Control,
-                                parameter          : getPropertyAdapter(m_propertyContainer, m_OfflinePropName),
-                                valueControlOnline: null,
-                                valueControl       : m_textboxOfflineValue,
-                                a_nUnitReferenceType : -1
+                                bCyclicRead        : false,
+                                control            : a_Control,
+                                PropAdapt          : getPropertyAdapter(m_propertyContainer, m_OfflinePropName),
+                                titleControl      : null,
+                                editControl        : m_textboxOfflineValue,
+                                BitIndex             : -1
                                 );
 
             return PropertyBindingMDD.CreatePropertyBinding(
-                                isOnline             : true,
-                                a_control            : a_Control,
-                                parameter            : getPropertyAdapter(m_propertyContainer, m_PropName),
-                                valueControlOnline   : m_labelDetectedValue,
-                                valueControl         : m_textboxDetectedValue,
-                                a_nUnitReferenceType : -1
+                                bCyclicRead             : true,
+                                control            : a_Control,
+                                PropAdapt            : getPropertyAdapter(m_propertyContainer, m_PropName),
+                                titleControl   : m_labelDetectedValue,
+                                editControl         : m_textboxDetectedValue,
+                                BitIndex             : -1
                                 );
 
         }

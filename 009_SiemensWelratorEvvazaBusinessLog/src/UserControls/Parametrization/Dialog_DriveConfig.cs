@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.Basics.FormattedText.Model;
+using Siemens.Automation.CommonServices.SettingsService;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.UI.Controls;

@@ -34,7 +34,13 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
         eEncType_HallEnc = 2,
         eEncType_IncEncAB = 3,
         eEncType_iQEnc = 5,
-        eEncType_AbsEnc = 6
+        eEncType_AbsEnc = 6,
+        eEncType_EndatAnalog = 7,
+        eEncType_Endat21_22 = 8,
+        eEncType_EndatSSIHiperface = 9,
+        eEncType_IncEnc_A_B = 10,
+        eEncType_IncEnc_Trk0_A_B = 11,
+        eEncType_IncEnc_Trk0_Trk1_A_B = 12
     };
 
     /// <summary>

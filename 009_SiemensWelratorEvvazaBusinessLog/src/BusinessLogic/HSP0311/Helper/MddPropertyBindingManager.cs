@@ -97,7 +97,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.He
                                     this,                                           //Control
                                     getPropertyAdapter(a_MddVarName),               //PropertyAdapter
                                     a_titleControl,                                 //title control (just a legacy no more important)
-                                    a_editControl                                   //edit box
+                                    a_editControl,                                  //edit box
+                                    -1                                              //bit index: the whole parameter
                                     );
 
             // Copy back
@@ -140,7 +141,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.He
                                     this,                                           //Control
                                     a_propertyBindingMDD.PropAdapt,                 //PropertyAdapter
                                     a_propertyBindingMDD.TitleControl,              //title control (just a legacy no more important)
-                                    a_propertyBindingMDD.EditControl                //edit box
+                                    a_propertyBindingMDD.EditControl,               //edit box
+                                    -1                                              //bit index: the whole parameter
                                     );
 
             // Copy back

@@ -1,5 +1,21 @@
+using System;
+
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online
 {
+    /// <summary>State flags of the drive, from the status words read by the state observer.</summary>
+    [Flags]
+    public enum DriveState
+    {
+        None = 0,
+        Offline = 0x1,
+        Online = 0x2,
+        ReadyTurnOn = 0x4,
+        ReadyToRun = 0x8,
+        Running = 0x10,
+        Fault = 0x20,
+        SafetyMsg = 0x40
+    }
+
     /// <summary>Brake type of the motor (p1215); 0 is no brake.</summary>
     public enum E_BRAKE_TYPE : short
     {

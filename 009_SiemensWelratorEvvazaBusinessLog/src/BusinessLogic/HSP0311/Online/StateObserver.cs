@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.DomainModel;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.ObjectFrame;
 

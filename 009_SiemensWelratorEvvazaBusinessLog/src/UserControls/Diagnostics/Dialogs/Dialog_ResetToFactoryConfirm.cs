@@ -9,6 +9,7 @@ using System.Windows.Forms;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics.Dialogs
 {
+    using Resources = Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Properties.Resources;
     /// <summary>
     /// This dialog is shown if you reset to factory.
     /// </summary>
@@ -127,7 +128,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics
             this.panelWarning = new Siemens.Automation.UI.Controls.Panel();
 
             this.SuspendLayout();
-            this.checkBoxRamToRom.LabelLines = 2;
+            this.checkBoxRamToRom.LabelLines = (LabelLine)2;
             this.checkBoxRamToRom.Location = new System.Drawing.Point(72, 163);
             this.checkBoxRamToRom.Size = new System.Drawing.Size(410, 18);
             this.checkBoxRamToRom.UseVisualStyleBackColor = true;

@@ -1,6 +1,7 @@
 using System;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
 {
@@ -15,6 +16,14 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
         void IOnlineFunctionProvider.EndOperation(IAsyncResult asyncResult)
         {
             throw new NotSupportedException();
+        }
+
+        /// <summary>
+        /// Defines the paste (copy) handling of the drives: the copy takes the parameters with its
+        /// attributes, like a created drive.
+        /// </summary>
+        private void OnPaste(object sender, ActionInitEventArgs eventArgs)
+        {
         }
     }
 }

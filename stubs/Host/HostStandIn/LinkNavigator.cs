@@ -1,0 +1,22 @@
+// Stand-in for the host framework: named navigations of the host: GetMasterOfHeadModule gives the objects a head module's "Master" links name.
+using System.Collections.Generic;
+using System.Linq;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.HwConfiguration.Basics.Basics;
+
+namespace HostStandIn
+{
+    public class LinkNavigator : ILinkNavigator
+    {
+        public IEvvazaCoreObjectCollection GetObjects(ICoreObject start, string navigatorName, string navigation)
+        {
+            switch (navigation)
+            {
+                case "GetMasterOfHeadModule":
+                    return new EvvazaCoreObjectCollection(start?.GetLinkedObjects("Master").ToList() ?? new List<ICoreObject>());
+                default:
+                    return new EvvazaCoreObjectCollection(new ICoreObject[0]);
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the host framework: the content of a row header cell.
+namespace Siemens.Automation.UI.Controls.Grid
+{
+    public partial class RowHeaderObject
+    {
+        public RowHeaderObject(object header) { Header = header; }
+
+        public object Header { get; }
+        public override string ToString() => Header?.ToString() ?? string.Empty;
+    }
+}
