@@ -10,17 +10,16 @@ using Siemens.Welrator.HwConfiguration.Basics.Basics;
 namespace HostStandIn
 {
     /// <summary>Read from <c>&lt;Item name="…" type="…" value="…"&gt;</c> elements nested as the tree is.</summary>
-    public class CompositeAttribute : ICompositeAttribute, Siemens.Welrator.HwConfiguration.Basics.Meta.ITypeAttributeInfo
+    public class CompositeAttribute : ICompositeAttribute
     {
-        public CompositeAttribute(string name, string type, object value)
+        public CompositeAttribute(string name, string type, string value)
         {
             Name = name;
             Type = type;
-            Value = value == null ? null : System.Convert.ToString(value, CultureInfo.InvariantCulture);
+            Value = value;
         }
 
         public string Name { get; }
-        /// <summary>The text of the value, as the description gives it.</summary>
         public string Value { get; set; }
         public string Type { get; }
         public IList<ICompositeAttribute> Children { get; } = new List<ICompositeAttribute>();
@@ -71,10 +70,10 @@ namespace HostStandIn
         {
             if (Value == null)
                 return false;
-            value = Convert.ToString(Value, CultureInfo.InvariantCulture);
+            value = Value;
             return true;
         }
 
-        public override string ToString() => Convert.ToString(Value, CultureInfo.InvariantCulture);
+        public override string ToString() => Value;
     }
 }

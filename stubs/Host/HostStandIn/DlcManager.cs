@@ -22,7 +22,8 @@ namespace HostStandIn
             { FeedbackService.DlcName, typeof(FeedbackService) },
             { OnlineService.DlcName, typeof(OnlineService) },
             { ProgressService.DlcName, typeof(ProgressService) },
-            { ActiveEditorService.DlcName, typeof(ActiveEditorService) },
+            { StandInConnectionService.DlcName, typeof(StandInConnectionService) },
+            { ThreadSynchronizer.DlcName, typeof(ThreadSynchronizer) },
             { ProductVersionService.DlcName, typeof(ProductVersionService) },
             { SettingsService.DlcName, typeof(SettingsService) },
         };
@@ -41,7 +42,7 @@ namespace HostStandIn
             return dlc;
         }
 
-        /// <summary>The stand-in keeps one instance per name, so every load is a shared one.</summary>
+        /// <summary>Shared or not, the stand-in keeps one instance per name.</summary>
         public IDlc Load(string className, bool shared) => Load(className);
 
         public static Type FindType(string className)

@@ -27,7 +27,7 @@ namespace HostStandIn
         {
             object[] values = parameters?.Parameters ?? new object[0];
             string text = serviceId + " " + messageId + (values.Length > 0 ? ": " + string.Join(", ", values.Select(v => Convert.ToString(v))) : "");
-            var cell = new MessageCell(text, displayStrategy);
+            var cell = new MessageCell(text, displayStrategy) { Id = new FeedbackId(serviceId, messageId), DynamicParameters = values };
             Messages.Add(cell);
             Console.WriteLine("message [" + displayStrategy + "] " + text);
             return cell;
@@ -58,6 +58,8 @@ namespace HostStandIn
         public string Text { get; }
         public DisplayStrategy DisplayStrategy { get; }
         public IList<IMessageCell> ChildrenMessage { get; } = new List<IMessageCell>();
+        public FeedbackId Id { get; set; }
+        public object DynamicParameters { get; set; }
         /// <summary>The start's answer (yes, no, ok, cancel); without one the message is acknowledged with Ok.</summary>
         public Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult ConfirmationResult =>
             Enum.TryParse(Host.Answer, true, out Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult answer)

@@ -19,14 +19,21 @@ namespace HostStandIn
 
         public IConfigBase GetLinkedObject(int relationId) => GetLinkedObject(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name);
 
-        public IConfigObjectCollection GetObjects(string navigator, string method) => GetLinkedObjects(method);
-
         public IConfigObjectCollection GetLinkedObjects(string relation) =>
             new ConfigObjectCollection(m_Owner.Core.GetLinkedObjects(relation).OfType<CoreObject>()
                 .Select(c => (IConfigObject)c.ConfigObject).Where(c => c != null));
 
         public IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null) =>
             GetLinkedObjects(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name);
+
+        public IConfigObjectCollection GetObjectCollection(int relationId) => GetLinkedObjects(relationId);
+
+        /// <summary>The links of a relation, as the objects they lead to.</summary>
+        public IConfigLinkCollection GetLinkCollection(int relationId, object filter) =>
+            new ConfigLinkCollection(m_Owner.Core.GetLinkedObjects(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name).ToList());
+
+        /// <summary>The objects a link navigator's method reaches, e.g. ("LinkNavigator", "GetTarget"): the links of that relation.</summary>
+        public IConfigObjectCollection GetObjects(string navigator, string method) => GetLinkedObjects(method);
 
         private sealed class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
         {

@@ -8,6 +8,8 @@ namespace HostStandIn
 {
     public class MethodData : IMethodData
     {
+        public MethodData(IFeedbackContext feedbackContext) { FeedbackContext = feedbackContext; }
+
         public MethodData(string name, IFeedbackContext feedbackContext = null)
         {
             Name = name;

@@ -4,7 +4,7 @@ using Siemens.Automation.Basics;
 
 namespace HostStandIn
 {
-    public class WorkingContext : IWorkingContext, IPlatformServiceContainer, IServiceProvider
+    public class WorkingContext : IWorkingContext, IServiceProvider
     {
         public WorkingContext()
         {
@@ -14,11 +14,9 @@ namespace HostStandIn
 
         public IDlcManager DlcManager { get; }
 
-        public object GetService(Type serviceType) => serviceType == typeof(ICultureManager) ? m_CultureManager : null;
+        public object GetService(Type serviceType) => null;
 
-        private readonly CultureManager m_CultureManager = new CultureManager();
-
-        /// <summary>The platform services by name: the project's persistence.</summary>
+        /// <summary>A platform service by name: the project's persistence ("Siemens.Automation.ObjectFrame.CorePersistence").</summary>
         public object GetService(string serviceName) => serviceName == "Siemens.Automation.ObjectFrame.CorePersistence" ? Persistence : null;
 
         /// <summary>The project this context was opened for.</summary>

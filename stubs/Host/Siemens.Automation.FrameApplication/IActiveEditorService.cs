@@ -1,4 +1,5 @@
-// Stand-in for the host framework: tells the editor that is active in the host's window.
+// Stand-in for the host framework: tells which editor is active.
+
 namespace Siemens.Automation.FrameApplication
 {
     public interface IActiveEditorService

@@ -6,9 +6,9 @@ namespace Siemens.Automation.FrameApplication
 {
     public interface IEditorFrame
     {
-        EditorState EditorState { get; set; }
         string Id { get; }
         string InstanceName { get; }
+        EditorState EditorState { get; set; }
         bool IsClosed { get; }
         bool Visible { get; }
         event EventHandler<EditorStateChangedEventArgs> EditorStateChanged;

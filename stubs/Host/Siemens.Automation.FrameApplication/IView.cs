@@ -1,10 +1,13 @@
-// Stand-in for the host framework: a view of the host's frame, shown in a view frame.
+// Stand-in for the host framework: a view shown in a view frame: its control, payload and domain logic.
+using System.Windows.Forms;
+
 namespace Siemens.Automation.FrameApplication
 {
     public interface IView
     {
-        IViewFrame ViewFrame { get; }
-        /// <summary>The view's services, e.g. its IViewSessionState.</summary>
-        object GetService(System.Type serviceType);
+        IViewFrame ViewFrame { get; set; }
+        Control Control { get; }
+        void SetDomainLogic(IViewDomainLogic domainLogic);
+        void SetPayload(object payload);
     }
 }

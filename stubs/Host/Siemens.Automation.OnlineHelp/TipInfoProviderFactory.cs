@@ -1,16 +1,18 @@
-// Stand-in for the host framework: creates the provider that resolves help references into tool tip contents.
+// Stand-in for the host framework: creates the tip-info provider of the online help.
+using System;
 using Siemens.Automation.Basics.FormattedText.Model;
 
 namespace Siemens.Automation.OnlineHelp
 {
-    public static partial class TipInfoProviderFactory
+    public static class TipInfoProviderFactory
     {
-        public static ITipInfoProvider Create() => new HelpTipInfoProvider();
+        public static ITipInfoProvider Create() => new TipInfoProvider();
 
-        /// <summary>The help of the stand-in is its help references themselves: a reference resolves to a tip showing it.</summary>
-        private sealed class HelpTipInfoProvider : ITipInfoProvider
+        /// <summary>Resolves help references to tips with the reference as text; opening a help link prints it.</summary>
+        private sealed class TipInfoProvider : ITipInfoProvider
         {
-            public string IdHelpReference => "help:";
+            public string IdHelpReference => "help://";
+
             public void Register(object toolTipSource) { }
 
             public void Resolve(string text, object context, out string resolvedText, out TipInfo tipInfo)
@@ -25,7 +27,12 @@ namespace Siemens.Automation.OnlineHelp
                 return tipInfo != null;
             }
 
-            public bool ShowLinkInHelpViewer(string linkText) => false;
+            public bool ShowLinkInHelpViewer(string linkText)
+            {
+                Console.WriteLine("[help] " + linkText);
+                return true;
+            }
+
             public void Dispose() { }
         }
     }

@@ -1,7 +1,8 @@
-// Stand-in for the host framework: the content of a row header cell.
+// Stand-in for the host framework: the content of a grid row's header cell.
+
 namespace Siemens.Automation.UI.Controls.Grid
 {
-    public partial class RowHeaderObject
+    public class RowHeaderObject
     {
         public RowHeaderObject(object header) { Header = header; }
 

@@ -1,7 +1,8 @@
-// Stand-in for the host framework: the painter of a cell showing its content as text.
+// Stand-in for the host framework: paints a grid cell's value as text.
+
 namespace Siemens.Automation.UI.Controls.Grid
 {
-    public partial class StringCellPainter : CellPainter
+    public class StringCellPainter : CellPainter
     {
     }
 }

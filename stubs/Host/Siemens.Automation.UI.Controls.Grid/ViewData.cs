@@ -39,6 +39,10 @@ namespace Siemens.Automation.UI.Controls.Grid
             return RetrieveAreaData(new AreaDescription(AreaDescription.AllColumns, new[] { newRowIdentifier }));
         }
 
+        /// <summary>Deletes the given rows (an object[]) or, for AreaDescription.AllRows, all rows.</summary>
+        public void DeleteRows(object rowIdentifiers) =>
+            DeleteRows(rowIdentifiers == AreaDescription.AllRows ? m_Rows.ToArray() : (object[])rowIdentifiers);
+
         public virtual void DeleteRows(object[] rowIdentifiers)
         {
             foreach (object row in rowIdentifiers)
@@ -47,15 +51,6 @@ namespace Siemens.Automation.UI.Controls.Grid
                 RowCellAssoc.Remove(row);
                 HierarchyAssociation.Remove(row);
             }
-        }
-
-        /// <summary>Deletes the rows of an IList of row identifiers, or every row for AreaDescription.AllRows.</summary>
-        public virtual void DeleteRows(object rowIdentifiers)
-        {
-            if (ReferenceEquals(rowIdentifiers, AreaDescription.AllRows))
-                DeleteRows(m_Rows.ToArray());
-            else if (rowIdentifiers is System.Collections.IList list)
-                DeleteRows(list.Cast<object>().ToArray());
         }
 
         /// <summary>Drops all rows.</summary>

@@ -1,6 +1,5 @@
 // Stand-in for the host framework: the call of one config-object method: its name, arguments and return value.
 using Siemens.Automation.Basics;
-using Siemens.Automation.CommonServices;
 
 namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions
 {
@@ -10,6 +9,5 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions
         NameObjectCollection Arguments { get; }
         object ReturnValue { get; set; }
         IConfigBase ConfigObject { get; set; }
-        IFeedbackContext FeedbackContext { get; }
     }
 }

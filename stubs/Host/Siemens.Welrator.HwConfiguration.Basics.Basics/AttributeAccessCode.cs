@@ -5,25 +5,25 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
     {
         public enum AccessCode
         {
-            Okay = 0, Success = 0, AccessSucceeded = 0, PropertyGetOk = 0,
+            // The runtime prints 0 by the fourth name: Okay, the name 006 maps to its own result codes.
+            Success = 0, AccessSucceeded = 0, PropertyGetOk = 0, Okay = 0,
             NotFound = 1, InvalidValue = 2, NotWritable = 3, InvalidType = 4
         }
 
         public AccessCode Code { get; private set; }
         public bool IsOkay => Code == AccessCode.Okay;
         public string ErrorDescription { get; set; }
-        /// <summary>Resets this code for the next access.</summary>
-        public void Reset() => Code = AccessCode.Okay;
 
         public void Set(AccessCode code) => Code = code;
 
         /// <summary>Resets this code for the next access and returns it.</summary>
+        public void Reset() => Code = AccessCode.Okay;
+
         public AttributeAccessCode GetNew()
         {
             Code = AccessCode.Okay;
             return this;
         }
-
 
         public override string ToString() => IsOkay ? "Okay" : Code.ToString();
     }

@@ -1,4 +1,4 @@
-// Stand-in for the host framework: an error of the configuration, e.g. a config object the facade cannot deliver.
+// Stand-in for the host framework: a failure in the configuration logic.
 using System;
 
 namespace Siemens.Welrator.HwConfiguration.Basics.Basics

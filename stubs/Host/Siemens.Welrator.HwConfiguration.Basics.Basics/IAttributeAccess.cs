@@ -8,7 +8,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         T GetAnyAttribute<T>(string name);
         T GetAnyAttribute<T>(string name, AttributeAccessCode accessCode);
         AttributeAccessCode SetAnyAttribute<T>(string name, T value);
-        T GetGenericAttribute<T>(string name, AttributeAccessCode accessCode, T defaultValue);
         AttributeAccessCode SetGenericAttribute<T>(string name, T value);
         IAttributeProperties GetAttributeProperties(string name);
     }

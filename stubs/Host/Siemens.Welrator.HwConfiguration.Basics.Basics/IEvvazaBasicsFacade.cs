@@ -13,11 +13,14 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         IConfigBase GetConfigObject(ICoreObject coreObject);
         IMethodData CreateMethodData(string methodName);
         IMethodData CreateMethodData();
-        bool IsAttached { get; }
+        ICacheService CacheService { get; }
         ILinkNavigator LinkNavigator { get; }
+        ILocationNavigator CreateLocationNavigator(IConfigBase configObject, object parameter, string editor);
+        IConfigObject CreateObject(IConfigObjectTypeInfo type, IConfigObject parent, string reason, NameObjectCollection parameters, IFeedbackContext feedbackContext);
         IActionManager CreateEditActionManager();
         IEditActionData CreateEditActionData();
         IFeedbackService FeedbackService { get; }
         IEvvazaMetaService EvvazaMetaService { get; }
+        bool IsAttached { get; }
     }
 }

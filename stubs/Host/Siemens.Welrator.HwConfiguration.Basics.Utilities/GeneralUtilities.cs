@@ -1,28 +1,29 @@
-// Stand-in for the host framework: general helpers of the configuration: the tag service of a controller.
-using System.Collections;
-using System.Collections.Generic;
-using System.Linq;
-using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.Meta;
+// Stand-in for the host framework: general helpers: navigators to an object's editor section.
+using HostStandIn;
+using Siemens.Automation.CommonServices;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 
 namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
 {
-    public static partial class GeneralUtilities
+    public static class GeneralUtilities
     {
+        /// <summary>A navigator to the section of the object's editor.</summary>
+        public static ILocationNavigator GetLocationNavigator(IConfigObject configObject, string editor, string section, string subSection, object parameter) =>
+            new StandInLocationNavigator(configObject?.CoreObject, editor, section);
+
         private static readonly TagService s_TagService = new TagService();
 
+        /// <summary>The PLC tags of the controllers, kept for the run.</summary>
         public static ITagService GetTagService(IConfigBase configObject) => s_TagService;
 
-        /// <summary>The tags of the controllers, kept for the run.</summary>
         private sealed class TagService : ITagService
         {
-            private readonly List<Tag> m_Tags = new List<Tag>();
+            private readonly System.Collections.Generic.List<Tag> m_Tags = new System.Collections.Generic.List<Tag>();
 
-            public IList FindControllerTargetTagsByName(string name, ICoreObject controller) =>
-                m_Tags.Where(t => t.Controller == controller && t.Name == name).ToList();
+            public System.Collections.IList FindControllerTargetTagsByName(string name, Siemens.Automation.ObjectFrame.ICoreObject controller) =>
+                System.Linq.Enumerable.ToList(System.Linq.Enumerable.Where(m_Tags, t => t.Controller == controller && t.Name == name));
 
-            public IBLTag CreateRootTag(ICoreObject controller, IObjectTypeInfo tagType)
+            public IBLTag CreateRootTag(Siemens.Automation.ObjectFrame.ICoreObject controller, Siemens.Automation.ObjectFrame.Meta.IObjectTypeInfo tagType)
             {
                 var tag = new Tag(this, controller);
                 m_Tags.Add(tag);
@@ -33,13 +34,13 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
             {
                 private readonly TagService m_Service;
 
-                public Tag(TagService service, ICoreObject controller)
+                public Tag(TagService service, Siemens.Automation.ObjectFrame.ICoreObject controller)
                 {
                     m_Service = service;
                     Controller = controller;
                 }
 
-                public ICoreObject Controller { get; }
+                public Siemens.Automation.ObjectFrame.ICoreObject Controller { get; }
                 public string Name { get; set; }
                 public string LogicalAddress { get; set; }
                 public string DataTypeName { get; set; }

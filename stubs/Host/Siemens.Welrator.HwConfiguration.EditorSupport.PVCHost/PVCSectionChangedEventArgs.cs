@@ -7,10 +7,14 @@ namespace Siemens.Welrator.HwConfiguration.EditorSupport.PVCHost
 
     public class PVCSectionChangedEventArgs : EventArgs
     {
-        public PVCSectionChangedEventArgs(string newSection) { NewSection = newSection; }
+        public PVCSectionChangedEventArgs(string oldSection, string newSection)
+        {
+            OldSection = oldSection;
+            NewSection = newSection;
+        }
+
+        public string OldSection { get; }
 
         public string NewSection { get; }
-        /// <summary>The section shown before, where the sender names it.</summary>
-        public string OldSection { get; set; }
     }
 }

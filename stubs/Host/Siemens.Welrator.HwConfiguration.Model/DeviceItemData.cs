@@ -11,8 +11,5 @@ namespace Siemens.Welrator.HwConfiguration.Model
         public static readonly RelationId LogicalElements = new RelationId("LogicalElements");
         public const int Container = RelationId.ContainerId;
         public static readonly RelationId Parent = new RelationId("Parent");
-        public static readonly RelationId LogicallyDependentItems = new RelationId("LogicallyDependentItems");
-        public static readonly RelationId DeviceItemNodes = new RelationId("DeviceItemNodes");
-        public static readonly RelationId Controller = new RelationId("Controller");
     }
 }
