@@ -53,6 +53,9 @@ namespace HostStandIn
             }
             CoreObject core = m_Owner.Core;
             core.Attributes.TryGetValue(name, out object old);
+            // Writing the value an attribute already has changes nothing and tells no one.
+            if (core.Attributes.ContainsKey(name) && Equals(old, value))
+                return code;
             m_Owner.Context.Persistence.Journal(core, name, old, core.Attributes.ContainsKey(name));
             core.Attributes[name] = value;
             m_Owner.EventsOf.RaiseAttributeChanged(name);

@@ -26,6 +26,7 @@ namespace HostStandIn
             { ThreadSynchronizer.DlcName, typeof(ThreadSynchronizer) },
             { ProductVersionService.DlcName, typeof(ProductVersionService) },
             { SettingsService.DlcName, typeof(SettingsService) },
+            { StarterObjectCommandTarget.DlcName, typeof(StarterObjectCommandTarget) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }

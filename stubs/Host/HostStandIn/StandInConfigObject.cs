@@ -7,8 +7,18 @@ using Siemens.Welrator.HwConfiguration.Basics.Meta;
 
 namespace HostStandIn
 {
-    public class StandInConfigObject : IConfigObject, IConfigBase, IAttributeAccess
+    public class StandInConfigObject : IConfigObject, IConfigBase, IAttributeAccess, Siemens.Automation.Basics.DataBinding.IPropertyContainer
     {
+        /// <summary>As the property container an editor page is initialized with: a property adapter per attribute (described "Xdd:" ones by their name).</summary>
+        Siemens.Automation.Basics.DataBinding.IPropertyAdapter Siemens.Automation.Basics.DataBinding.IPropertyContainer.this[string name] =>
+            Core.Attributes.ContainsKey(name) || Core.Attributes.ContainsKey(HostStandIn.AttributeAccess.CompositePrefix + name) ? new AttributePropertyAdapter(this, name, name) : null;
+
+        System.Collections.Generic.IList<string> Siemens.Automation.Basics.DataBinding.IPropertyContainer.Properties =>
+            System.Linq.Enumerable.ToList(System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(Core.Attributes.Keys,
+                k => k.StartsWith(HostStandIn.AttributeAccess.CompositePrefix, System.StringComparison.Ordinal) ? k.Substring(HostStandIn.AttributeAccess.CompositePrefix.Length) : k)));
+
+        event System.EventHandler Siemens.Automation.Basics.DataBinding.IPropertyContainer.ObjectChanged { add { } remove { } }
+
         public StandInConfigObject(CoreObject coreObject, ConfigObjectTypeInfo type, WorkingContext context)
         {
             Core = coreObject;

@@ -4,8 +4,12 @@ using System.Globalization;
 
 namespace Siemens.Automation.UI.Controls
 {
-    public class TextBox : System.Windows.Forms.TextBox
+    public class TextBox : System.Windows.Forms.TextBox, System.ComponentModel.ISupportInitialize
     {
+        /// <summary>The designer brackets its settings with these; the text box needs no deferred initialization.</summary>
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public int DecimalPlaces { get; set; }
         public bool Hexadecimal { get; set; }
         public InputMode InputMode { get; set; }

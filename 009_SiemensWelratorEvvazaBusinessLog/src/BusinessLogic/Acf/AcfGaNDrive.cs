@@ -2867,7 +2867,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
                 // ReturnValue is overwritten on each pass, so with several keys only the value of
                 // the last one is returned. Argument values are ignored, and only the keys select
                 // parameters.
-                methodData.ReturnValue = m_Symbols.getSymbol(paramNumber, (ushort)2).CurrentValue;
+                methodData.ReturnValue = (this as Interfaces.ISymbols).GetSymbol(paramNumber, (ushort)2).CurrentValue;
             }
         }
 
