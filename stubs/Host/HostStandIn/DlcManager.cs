@@ -27,6 +27,7 @@ namespace HostStandIn
             { ProductVersionService.DlcName, typeof(ProductVersionService) },
             { SettingsService.DlcName, typeof(SettingsService) },
             { StarterObjectCommandTarget.DlcName, typeof(StarterObjectCommandTarget) },
+            { IconService.DlcName, typeof(IconService) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }

@@ -12,6 +12,17 @@ namespace Siemens.Automation.UI.Controls
         public ComboBoxDropDownListWidth ComoBoxDropDownListWidth { get; set; }
         /// <summary>Whether the combo box highlights when the mouse is over it.</summary>
         public new bool MouseHover { get; set; }
+
+        /// <summary>The selected entry; selecting an entry the list does not have (yet) keeps the selection as it is.</summary>
+        public new int SelectedIndex
+        {
+            get => base.SelectedIndex;
+            set
+            {
+                if (value < Items.Count)
+                    base.SelectedIndex = value;
+            }
+        }
         public bool DisplayContextMenu { get; set; }
         public bool DropDownActivated => DroppedDown;
         public ImageList ImageList { get; set; }

@@ -33,7 +33,8 @@ namespace Siemens.Automation.UI.Controls
                 string text = Text.Trim();
                 if (Hexadecimal)
                     return long.TryParse(text.StartsWith("16#") ? text.Substring(3) : text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out long hex) ? hex : 0m;
-                return decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out decimal value) ? value : 0m;
+                decimal parsed = decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out decimal value) ? value : 0m;
+                return Math.Max(Minimum, Math.Min(Maximum, parsed));
             }
             set
             {
