@@ -3,6 +3,7 @@ using System.Threading;
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices.ProgressService;
 using Siemens.Automation.DomainServices;
+using Siemens.Welrator.HwConfiguration.Diagnostic.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Interfaces;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
@@ -62,7 +63,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online.Functions
             SymbolDescription description = m_Symbols.GetSymbolDescriptions()[DOType.DOSERVO][ParameterNumber];
             Symbol symbol = new Symbol(null, true, description, (ushort)DOType.DOSERVO, 0, 1);
             symbol.CurrentValue = Symbol.ConvertTo(symbol.DataType, CommandValue);
-            if (m_Writer.WriteSync(symbol).ResultCode != OnlineErrorState.Done)
+            if (!Done(m_Writer.WriteSync(symbol)))
             {
                 Finish(CmdStatus.ERROR, symbol);
                 return;
@@ -91,7 +92,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online.Functions
             {
                 for (int step = 0; step * PollTime < Timeout; step++)
                 {
-                    if (m_Reader.ReadSync(symbol).ResultCode != OnlineErrorState.Done)
+                    if (!Done(m_Reader.ReadSync(symbol)))
                     {
                         Finish(CmdStatus.ERROR, symbol);
                         return;
@@ -112,6 +113,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online.Functions
                 if (progress != null)
                     progress.Dispose();
             }
+        }
+
+        /// <summary>An access is done when it has a result that says so; without an online access there is none.</summary>
+        private static bool Done(OnlineAccessResult result)
+        {
+            return result != null && result.ResultCode == OnlineErrorState.Done;
         }
 
         private void Finish(CmdStatus status, Symbol symbol)
