@@ -222,6 +222,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider
     /// </summary>
     internal class Symbol : IComparable
     {
+        /// <summary>Values of <see cref="LastAccessResult"/>: 255 is a successful access.</summary>
+        internal static class SymbolAccessResult
+        {
+            internal const byte Success = 255;
+        }
+
         private SymbolDescription m_SD;
         private ushort m_ArrayIndex;
         private ushort m_DOId;

@@ -11,6 +11,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
     /// </summary>
     internal class MlfbPair
     {
+        /// <summary>Results of <see cref="Compare"/> by name.</summary>
+        internal static class CompareResult
+        {
+            internal const OnlineOfflineResult Compatible = OnlineOfflineResult.OnlineEqualOffline;
+        }
+
         /// <summary>
         /// online mlfb
         /// </summary>
