@@ -126,7 +126,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
         }
         public string ClassName {
             get {
-                return ClassName;
+                return GetType().FullName;
             }
         }
 

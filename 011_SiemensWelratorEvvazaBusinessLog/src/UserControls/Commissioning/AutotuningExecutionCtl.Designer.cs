@@ -621,7 +621,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
 			{
 				EditField2533Old.Value = (decimal)SettingsProvider.getSetting(((System.Windows.Forms.Control)(object)EditField2533Old).Name);
 			}
-			if (SettingsProvider.getSetting(((System.Windows.Forms.Control)(object)EditField2533Old).Name) != null)
+			if (SettingsProvider.getSetting(((System.Windows.Forms.Control)(object)EditField29111Old).Name) != null)
 			{
 				EditField29111Old.Value = (decimal)SettingsProvider.getSetting(((System.Windows.Forms.Control)(object)EditField29111Old).Name);
 			}

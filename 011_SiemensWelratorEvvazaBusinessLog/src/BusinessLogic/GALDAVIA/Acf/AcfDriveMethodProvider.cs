@@ -7,7 +7,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
     using Siemens.Automation.ObjectFrame.Meta;
     using Siemens.Welrator.Evvaza.Basics;
     using Siemens.Welrator.Evvaza.Model;
-    using Siemens.Welrator.Evvaza.TiaAdapterService.Evvaza;
     using Siemens.Welrator.HwConfiguration.Application.ProductPackageInfo;
     using Siemens.Welrator.HwConfiguration.Basics.Basics;
     using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
@@ -354,7 +353,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
             }
 
             // A missing attribute set passes a null Subtype to the helper.
-            if (!Helper.Utilities.IsSupportedMasterDevice(cbService.CoreObjectService.GetAttributeSet<Siemens.Welrator.Evvaza.V90.TiaAdapterService.PE.AttributeSet.ICoreAttributesService>()?.Subtype))
+            if (!global::Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper.Utilities.IsSupportedMasterDevice(cbService.CoreObjectService.GetAttributeSet<Siemens.Welrator.Evvaza.V90.TiaAdapterService.PE.AttributeSet.ICoreAttributesService>()?.Subtype))
             {
                 return true;
             }

@@ -266,7 +266,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
 					string mainText;
 					string additionalText;
 
-					SymbolDescription description = Symbols.getSymbolDescriptions()[Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx.DOType.DOSERVO];
+					DOTypeDescription description = Symbols.getSymbolDescriptions()[Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx.DOType.DOSERVO];
 					
 					description.AlarmDescriptions.getText(Convert.ToUInt16(codes[i]), Convert.ToInt32(times[i]), Convert.ToSingle(values[i]), out mainText, out additionalText);
 
@@ -344,7 +344,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
 				}	
 				string mainText;
 				string additionalText;
-				SymbolDescription description = Symbols.getSymbolDescriptions()[Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx.DOType.DOSERVO];
+				DOTypeDescription description = Symbols.getSymbolDescriptions()[Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx.DOType.DOSERVO];
 				description.AlarmDescriptions.getText(Convert.ToUInt16(codes[i]), Convert.ToInt32(times[i]), Convert.ToSingle(values[i]), out mainText, out additionalText);
 				string code = ((UInt16)Convert.ToUInt16(codes[i])).ToString();
 				string time = FormatTime(Convert.ToUInt32(msCounters[i]), Convert.ToUInt32(dayCounters[i]));
@@ -800,7 +800,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
 		private void InitializeComponent()
 		{
             components = new System.ComponentModel.Container();
-			System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(AlarmsCtl));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AlarmsCtl));
             Siemens.Automation.UI.Controls.Grid.CellPainter cellPainter1 = new Siemens.Automation.UI.Controls.Grid.CellPainter();
             Siemens.Automation.UI.Controls.Grid.BorderAttribute borderAttribute1 = new Siemens.Automation.UI.Controls.Grid.BorderAttribute();
             Siemens.Automation.UI.Controls.Grid.BorderAttribute borderAttribute2 = new Siemens.Automation.UI.Controls.Grid.BorderAttribute();

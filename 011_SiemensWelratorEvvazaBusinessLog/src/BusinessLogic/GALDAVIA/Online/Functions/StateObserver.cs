@@ -68,9 +68,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
 			this.m_OperatingModeSymbol = m_Symbols.getSymbol(2, 899);
 			this.m_ErrorSymbol = m_Symbols.getSymbol(2, 2139);
 			
-			// A standalone INT16 symbol built from the description of the control-unit parameter,
-			// not taken from the symbol list.
-			this.m_SignalToRecord = new Symbol(null, true, m_Symbols.getSymbolDescriptions()[DOType.DOCONTROLUNIT][4730], Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx.DataType.INT16, 0, 1);
+			// A standalone symbol of the control unit (DO 1) built from the description of its
+			// parameter 4730, not taken from the symbol list.
+			this.m_SignalToRecord = new Symbol(null, true, m_Symbols.getSymbolDescriptions()[DOType.DOCONTROLUNIT][4730], 1, 0, 1);
 			
 			// Cleared so the state does not use stale values from before this connection.
 			m_OperatingModeSymbol.CurrentValue = null;
@@ -95,7 +95,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
 
 			// Polls every 1000 ms. On failure Cancel unsubscribes everything and leaves the state
 			// Offline.
-			Siemens.Automation.DomainServices.OnlineError err = m_SymbolReader.readCyclic(m_SymbolsToRead,1000);
+			Siemens.Welrator.HwConfiguration.Diagnostic.Online.OnlineAccessResult err = m_SymbolReader.readCyclic(m_SymbolsToRead,1000);
 			if(err.ResultCode != OnlineErrorState.OnlineOk)
 			{
 				this.Cancel();
