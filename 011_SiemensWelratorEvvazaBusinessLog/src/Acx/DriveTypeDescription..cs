@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 using Siemens.Automation.DomainServices.Interfaces;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Common.Util.StatisticsApi;
 using Siemens.Automation.Basics.PackagingService;
 using Siemens.Automation.Basics.FileService;
 

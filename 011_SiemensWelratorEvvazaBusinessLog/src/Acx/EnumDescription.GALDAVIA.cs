@@ -3,7 +3,6 @@ using System.Xml;
 using System.Collections.Generic;
 using System.Text;
 
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Common.Util.StatisticsApi;
 
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx

@@ -3,7 +3,6 @@ using System.Xml;
 using System.Collections.Generic;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 using System.IO;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Common.Util.StatisticsApi;
 using System.Text;
 using Siemens.Automation.Basics.PackagingService;
 

@@ -1,6 +1,5 @@
 using System;
 using Siemens.Automation.Basics;
-using Siemens.Welrator.Evvaza.Sdal.Strings;
 using System.Collections.Generic;
 using System.Threading;
 using Siemens.Automation.OnlineAccess.OnlineInterface;

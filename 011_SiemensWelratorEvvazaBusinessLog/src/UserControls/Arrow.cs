@@ -1,13 +1,8 @@
 using Siemens.Automation.Basics;
 using Siemens.Automation.DomainServices.Interfaces;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Definitions;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Editor;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Elements;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Interfaces;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Objects;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls;
-using Siemens.Welrator.Evvaza.Itf;
 using Siemens.Welrator.Evvaza.V90.TiaAdapterService;
 using System.Windows.Forms;
 

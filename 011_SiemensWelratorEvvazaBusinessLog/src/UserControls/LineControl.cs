@@ -5,12 +5,10 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Siemens.Automation.Basics;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Welrator.EvvaZa.Symbol;
 using Siemens.Automation.UI.Dpi;
 using Siemens.Automation.UI.Win32;
 using Siemens.Automation.UI.Controls;
 
-using Siemens.Welrator.EvvaZa;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Automation.UserInterfaceLogic;
 using System.Diagnostics.CodeAnalysis;

@@ -7,9 +7,6 @@ using Siemens.Automation.ObjectFrame.ORM;
 using Siemens.Automation.Basics;
 using Siemens.Automation.UI.Dpi;
 
-using Siemens.Welrator.Evvaza.Itf;
-using Siemens.Welrator.EvvaZa.ORM;
-using Siemens.Welrator.EvvaZa.Symbol;
 using System.Diagnostics.CodeAnalysis;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;

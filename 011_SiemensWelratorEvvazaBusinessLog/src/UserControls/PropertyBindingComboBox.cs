@@ -9,9 +9,6 @@ using Siemens.Automation.ObjectFrame.ORM;
 using Siemens.Automation.Basics;
 using Siemens.Automation.UI.Theming;
 
-using Siemens.Welrator.Evvaza.Itf;
-using Siemens.Welrator.EvvaZa.ORM;
-using Siemens.Welrator.EvvaZa.Symbol;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 

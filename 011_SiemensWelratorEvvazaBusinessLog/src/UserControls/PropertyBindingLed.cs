@@ -2,9 +2,6 @@ using System.Windows.Forms;
 
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.ORM;
-using Siemens.Welrator.Evvaza.Itf;
-using Siemens.Welrator.EvvaZa.ORM;
-using Siemens.Welrator.EvvaZa.Symbol;
 using System.Diagnostics.CodeAnalysis;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;

@@ -13,7 +13,6 @@ using Siemens.Automation.UI.Dpi;
 using Siemens.Automation.UI.Theming;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.UserControls.Comparison;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.UserControls.ErrorTuning;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Online.Functions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Resources;

@@ -12,13 +12,10 @@ using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.ParameterProvider;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Online.Functions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.DialogBase;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.DialogBase.Validation;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.UserControls;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commissioning

@@ -13,7 +13,6 @@ using Siemens.Automation.CommonServices.Activator;
 using Siemens.Automation.FrameApplication;
 using Siemens.Automation.Basics;
 using Siemens.Automation.ObjectFrame.Core;
-using Siemens.Welrator.Evvaza.DomainModel.V90.Container;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Welrator.HwConfiguration.Hardware.DomainModel.Evvaza.DomainModel;
 using Siemens;

@@ -8,7 +8,6 @@ using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commissioning.Alarms;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
 using System.Globalization;
-using Siemens.Welrator.Evvaza.Itf;
 using Siemens.Automation.UI.Theming;
 using Siemens.Automation.UI.Controls.Grid;
 using Siemens.Automation.UI.Controls;
