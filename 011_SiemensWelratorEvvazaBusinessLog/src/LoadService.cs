@@ -2,7 +2,6 @@ using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Extensions;
 using Siemens.Automation.Basics.Goto;
 using Siemens.Automation.CommonServices;
-using Siemens.Automation.DomainModel;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.UI.Controls;

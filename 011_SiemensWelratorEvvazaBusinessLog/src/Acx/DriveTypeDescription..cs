@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
-using Siemens.Automation.DomainServices.Interfaces;
 using Siemens.Automation.Basics.PackagingService;
 using Siemens.Automation.Basics.FileService;
 

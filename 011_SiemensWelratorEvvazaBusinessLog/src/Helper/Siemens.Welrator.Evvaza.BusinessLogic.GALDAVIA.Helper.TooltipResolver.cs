@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Siemens.TechTrace.Editor.Interfaces.Editor;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Resources;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Interfaces;
@@ -10,10 +9,8 @@ using Siemens.Automation.UI.Controls.Grid;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.HwConfiguration.Basics;
 using Siemens.Automation.DomainServices;
-using Siemens.TechTrace.Editor.Interfaces.Exceptions;
 using Siemens.Automation.Basics.FormattedText.Model;
 using System.IO;
-using XmlSerializable = Siemens.Automation.Basics.FormattedText.Model.XmlSerializableExtensions;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper
 {

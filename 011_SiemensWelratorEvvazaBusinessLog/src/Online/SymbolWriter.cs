@@ -5,7 +5,6 @@ using System.Threading;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
 using System.ComponentModel;
-using Siemens.Welrator.HwConfiguration.Datatypes;
 using Siemens.Welrator.HwConfiguration.Diagnostic.Online;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.OnlineAccess;

@@ -4,7 +4,6 @@ using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Interfaces;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Welrator.HwConfiguration.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Automation.CommonServices;
@@ -27,13 +26,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider
 
         private const ushort ControlUnitDOId = 1;
         private const ushort DOServo = 2;
-        /// <summary>The servo parameters the technology object's data rest on (r2000, p2003, r1082, p418, p419, p404, p408, p421).</summary>
-        internal static readonly IList<SymbolIdentification> TodoParameters = new List<SymbolIdentification>
-        {
-            new SymbolIdentification(DOServo, 2000), new SymbolIdentification(DOServo, 2003), new SymbolIdentification(DOServo, 1082),
-            new SymbolIdentification(DOServo, 418), new SymbolIdentification(DOServo, 419), new SymbolIdentification(DOServo, 404),
-            new SymbolIdentification(DOServo, 408), new SymbolIdentification(DOServo, 421)
-        };
 
         private readonly Acx.DriveTypeDescription m_SymbolDescriptions;
 

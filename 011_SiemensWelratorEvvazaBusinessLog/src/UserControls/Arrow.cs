@@ -1,7 +1,5 @@
 using Siemens.Automation.Basics;
-using Siemens.Automation.DomainServices.Interfaces;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Interfaces;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls;
 using Siemens.Welrator.Evvaza.V90.TiaAdapterService;
 using System.Windows.Forms;

@@ -10,7 +10,6 @@ using Siemens.Automation.UI.Win32;
 using Siemens.Automation.UI.Controls;
 
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
-using Siemens.Automation.UserInterfaceLogic;
 using System.Diagnostics.CodeAnalysis;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls

@@ -9,7 +9,6 @@ using System.ComponentModel;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
-using BaseResources = Siemens.Automation.Basics.Resources;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Resources;

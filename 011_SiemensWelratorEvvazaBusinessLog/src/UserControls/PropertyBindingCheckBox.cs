@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.ORM;
 using Siemens.Automation.Basics;
 using Siemens.Automation.UI.Dpi;
 

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Drawing;
 
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.ORM;
 using Siemens.Automation.Basics;
 using Siemens.Automation.UI.Theming;
 

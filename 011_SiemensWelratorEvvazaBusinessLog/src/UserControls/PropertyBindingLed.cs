@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.ORM;
 using System.Diagnostics.CodeAnalysis;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;

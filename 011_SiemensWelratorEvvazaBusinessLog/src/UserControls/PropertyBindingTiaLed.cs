@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.ORM;
 using Siemens.Automation.UI.Theming;
 using System.Diagnostics.CodeAnalysis;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;

@@ -45,6 +45,10 @@ namespace HostStandIn
         public string Text { get; }
         public DisplayStrategy DisplayStrategy { get; }
         public IList<IMessageCell> ChildrenMessage { get; } = new List<IMessageCell>();
+        /// <summary>The start's answer (yes, no, ok, cancel); without one the message is acknowledged with Ok.</summary>
+        public Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult ConfirmationResult =>
+            Enum.TryParse(Host.Answer, true, out Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult answer)
+                ? answer : Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult.Ok;
         public override string ToString() => Text;
     }
 }

@@ -7,7 +7,7 @@ using Siemens.Welrator.HwConfiguration.Basics.Meta;
 
 namespace HostStandIn
 {
-    public class StandInConfigObject : IConfigObject, IConfigBase
+    public class StandInConfigObject : IConfigObject, IConfigBase, Siemens.Welrator.HwConfiguration.SecondLevel.ILeanConfigObject
     {
         public StandInConfigObject(CoreObject coreObject, ConfigObjectTypeInfo type, WorkingContext context)
         {

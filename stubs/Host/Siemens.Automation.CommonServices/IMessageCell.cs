@@ -7,5 +7,7 @@ namespace Siemens.Automation.CommonServices
     {
         string Text { get; }
         IList<IMessageCell> ChildrenMessage { get; }
+        /// <summary>The button the message was answered with, when it asked for a confirmation.</summary>
+        Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult ConfirmationResult { get; }
     }
 }

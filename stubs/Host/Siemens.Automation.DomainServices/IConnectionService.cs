@@ -10,5 +10,8 @@ namespace Siemens.Automation.DomainServices
         IConnection ConnectToOnline(ICoreObject target, string protocol, OnlineConnectionModes mode, object connectionData, object specificData);
         void CloseConnection(IConnection connection);
         void DisposeConnection(IConnection connection);
+        IConnection Connect(ICoreObject target, string protocol, OnlineConnectionModes mode, object connectionData);
+        void RegisterForConnectionState(ICoreObject target, string protocol, ConnectionStateCallback callback);
+        void UnRegisterForConnectionState(ICoreObject target, string protocol, ConnectionStateCallback callback);
     }
 }

@@ -3,10 +3,8 @@ using System;
 
 namespace Siemens.Automation.UI.Controls.Grid
 {
-    public class ColumnSortOrderEventArgs : EventArgs
+    public class ColumnSortOrderEventArgs : SortEventArgs
     {
-        public ColumnSortOrderEventArgs(Column sortColumn) { SortColumn = sortColumn; }
-
-        public Column SortColumn { get; }
+        public ColumnSortOrderEventArgs(Column sortColumn) : base(sortColumn) { }
     }
 }

@@ -5,6 +5,8 @@ using Siemens.Automation.CommonServices.Transactions;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Basics.Acf;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Basics.Acf.Basics.Acf;
+using AcfAttribute = Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Basics.Acf.AcfAttribute;
+using AcfBase = Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Basics.Acf.Basics.Acf.AcfBase;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Interfaces;
 using Siemens.Welrator.HwConfiguration.Basics.Acf;

@@ -6,8 +6,6 @@ using Siemens.Automation.CommonTrace;
 using Siemens.Automation.UI.Controls;
 using Siemens.Automation.UI.Controls.Grid;
 using Siemens.Automation.CommonServices;
-using Siemens.Automation.CommonServices.ComInterop;
-using Siemens.Automation.ObjectFrame.ComponentSupport.RolloutHelp;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;

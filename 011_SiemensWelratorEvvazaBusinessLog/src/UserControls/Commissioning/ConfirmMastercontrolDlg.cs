@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
 using Siemens.Automation.Basics;
-using Siemens.Automation.Basics.Presentation;
 using Siemens.Automation.UI.Controls;
 using Siemens.Automation.UI.Theming;
 using Siemens.Automation.UI.Dpi;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.CommonTrace;
-using Siemens.Automation.UI.Core;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Resources;
 using System.Diagnostics.CodeAnalysis;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;

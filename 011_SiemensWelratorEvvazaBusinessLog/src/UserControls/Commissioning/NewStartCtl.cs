@@ -2,19 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Siemens.Automation.FrameApplication.GlobalCommandManager;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Online.Functions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online;
 using Siemens.Automation.UI.Controls;
 using Siemens.Automation.CommonServices;
-using Siemens.Automation.CommonServices.Activator;
 using Siemens.Automation.FrameApplication;
 using Siemens.Automation.Basics;
-using Siemens.Automation.ObjectFrame.Core;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
-using Siemens.Welrator.HwConfiguration.Hardware.DomainModel.Evvaza.DomainModel;
 using System.Threading;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commissioning

@@ -1,6 +1,6 @@
 using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.Basics.Goto;
-using Siemens.Automation.Basics.Symbol;
 using Siemens.Automation.UI;
 using Siemens.Automation.UI.Controls;
 using Siemens.Automation.UI.Dpi;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Automation.FrameApplication.Util;
 using Siemens.Automation.UI.Controls;
 using Siemens.Automation.UI.Dpi;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;

@@ -4,7 +4,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
     using System.Collections.Generic;
     using System.Globalization;
     using Siemens.Automation.Basics;
-    using Siemens.Automation.ObjectFrame.Meta;
     using Siemens.Welrator.HwConfiguration.Application.ProductPackageInfo;
     using Siemens.Welrator.HwConfiguration.Basics.Basics;
     using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;

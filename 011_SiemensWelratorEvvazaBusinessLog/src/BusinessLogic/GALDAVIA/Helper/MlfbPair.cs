@@ -1,7 +1,6 @@
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.Workbench;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Resources;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Helper

@@ -1,5 +1,5 @@
 using Siemens.Welrator.HwConfiguration.Basics.Meta;
-using Siemens.Welrator.HwConfiguration.Basics.Meta.MetaModel;
+using Siemens.Welrator.HwConfiguration.Basics.Acf;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Basics.Acf.Basics.Acf
 {

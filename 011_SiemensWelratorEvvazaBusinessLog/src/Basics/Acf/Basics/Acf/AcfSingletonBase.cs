@@ -2,7 +2,6 @@ using System;
 using Siemens.Automation.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Acf;
 using Siemens.Welrator.HwConfiguration.Basics.Meta;
-using Siemens.Welrator.HwConfiguration.Basics.Meta.MetaModel;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Basics.Acf.Basics.Acf
