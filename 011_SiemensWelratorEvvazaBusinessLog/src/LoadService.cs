@@ -3,6 +3,7 @@ using Siemens.Automation.Basics.Extensions;
 using Siemens.Automation.Basics.Goto;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.DomainServices;
+using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;

@@ -14,7 +14,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx
 		/// <summary>
 		/// SymbolDescriptionIdentification of the symbol description.
 		/// </summary>
-		SymbolDescriptionIdentification m_Identification = null;
+		SymbolDescriptionIdentification m_Identification;
 
 		/// <summary>
 		/// Symbol description.

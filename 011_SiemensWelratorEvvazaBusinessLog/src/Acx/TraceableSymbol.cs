@@ -13,7 +13,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx
 		/// <summary>
 		/// TraceableSymbolIdentification of the trace.
 		/// </summary>
-		TraceableSymbolIdentification m_Identification = null;
+		TraceableSymbolIdentification m_Identification;
 
 		/// <summary>
 		/// Symbol description.
@@ -141,7 +141,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx
 				// the data type of the whole parameter.
 				if (this.TraceableSymbolIdentification.BitIndex > -1)
 				{
-					DataTypeName = (new Basics.MultiLanguageString("Text_BOOL", typeof(V90Resources))).ToString();
+					DataTypeName = (new Siemens.Automation.Basics.MultiLanguageString("Text_BOOL", typeof(V90Resources))).ToString();
 				}
 				return DataTypeName;
 			}

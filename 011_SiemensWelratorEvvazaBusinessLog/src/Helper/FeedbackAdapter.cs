@@ -143,8 +143,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper
         /// Returns the default ConfirmationResult when no service is available, logging fails, or
         /// no message cell comes back.
         /// </summary>
-        public ConfirmationResult ShowMessagebox(string service, string captionID, string messageID, string[] messageTexts,
-                                                 DisplayStrategy strategy, bool doNotDisplayAgain = false)
+        public ConfirmationResult ShowMessagebox(string service, string captionID, string messageID, string[] messageTexts = null,
+                                                 DisplayStrategy strategy = DisplayStrategy.MessageBox, bool doNotDisplayAgain = false)
         {
             IFeedbackService feedbackService = FeedbackService;
             if (feedbackService == null)

@@ -9,6 +9,7 @@ using Siemens.Automation.UI.Controls.Grid;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.HwConfiguration.Basics;
 using Siemens.Automation.DomainServices;
+using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.FormattedText.Model;
 using System.IO;
 

@@ -34,6 +34,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Interfaces
         IPropertyAdapter MToDoPropertyAdapter { get; set; }
         StateObserver StateObserver { get; }
         void UpdateDoMissingParameters();
+        void ClearChangedDoParameters();
         ITraversingProfileLimitHandler TraversingProfileLimitationHandler { get; }
         ISymbolValueHandler SymbolValueHandler { get; }
         MastercontrolController MastercontrolController { get; }

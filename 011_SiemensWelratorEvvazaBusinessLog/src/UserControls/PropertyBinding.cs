@@ -276,9 +276,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
 
 		internal static PropertyBinding CreatePropertyBinding(UserControlBase control, 
 			Symbol symbol, System.Windows.Forms.Control titleControl, System.Windows.Forms.Control editControl, 
-			bool bFixed, int BitIndex = -1)
+			bool htmlSupport, int BitIndex = -1)
 		{
-			return Initialize(control, symbol, titleControl, editControl, -1, BitIndex, false, true, bFixed, null);
+			return Initialize(control, symbol, titleControl, editControl, -1, BitIndex, false, true, htmlSupport, null);
 		}
 
 		internal static PropertyBinding CreatePropertyBinding(UserControlBase control, 

@@ -16,7 +16,7 @@ namespace HostStandIn
         public AcfManager(StandInConfigObject configObject) { m_ConfigObject = configObject; }
 
         public List<IAcf> Acfs { get; } = new List<IAcf>();
-        public IConfigObject ConfigObject => m_ConfigObject;
+        public IConfigBase ConfigObject => m_ConfigObject;
         public IBaseActions BaseActions => m_ConfigObject.BaseActions;
 
         /// <summary>Creates the ACFs of the given keys through the factory, then runs InitAcf and PostInitAcf on each.</summary>

@@ -7,7 +7,7 @@ using Siemens.Welrator.HwConfiguration.Model;
 
 namespace HostStandIn
 {
-    public class CoreObject : ICoreObject, ICoreAttributes, IDeviceItemData
+    public class CoreObject : ICoreObject, ICoreAttributes, IDeviceItemData, Siemens.Automation.Basics.IWorkingContextProvider
     {
         private readonly List<ICoreObject> m_Children = new List<ICoreObject>();
 
@@ -49,6 +49,15 @@ namespace HostStandIn
         public bool IsTypeOf(Type baseType) =>
             baseType.IsInstanceOfType(this) || TypeNames.Contains(baseType.FullName) || TypeNames.Contains(baseType.Name);
 
+        /// <summary>A type given by its full or short name.</summary>
+        public bool IsTypeOf(string typeName) =>
+            TypeNames.Contains(typeName) || TypeNames.Contains(typeName.Substring(typeName.LastIndexOf('.') + 1));
+
+        public object GetAttributeSet(Type attributeSetType) => GetAttributeSet(attributeSetType, true);
+
+        public ICoreObjectCollection GetLinkedObjects(int relationId, GetLinkedObjectsFlags flags) =>
+            GetLinkedObjects(((RelationId)relationId).Name, flags);
+
         public object GetAttributeSet(Type attributeSetType, bool throwOnError)
         {
             if (attributeSetType.IsInstanceOfType(this))
@@ -84,6 +93,7 @@ namespace HostStandIn
         public bool IsTransient => !(ConfigObject?.Context.Project?.Contains(this) ?? false);
         public ICorePersistence Persistence => ConfigObject?.Context.Persistence;
         public ICoreContext Context => ConfigObject?.Context.Persistence;
+        public Siemens.Automation.Basics.IWorkingContext WorkingContext => ConfigObject?.Context;
 
         public override string ToString() => Name;
     }

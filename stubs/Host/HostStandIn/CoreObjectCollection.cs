@@ -12,6 +12,7 @@ namespace HostStandIn
         public CoreObjectCollection(IList<ICoreObject> items) { m_Items = items; }
 
         public int Count => m_Items.Count;
+        public void Dispose() { }
         public ICoreObject this[int index] => m_Items[index];
         public IEnumerator<ICoreObject> GetEnumerator() => m_Items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();

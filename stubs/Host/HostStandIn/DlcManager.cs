@@ -38,6 +38,9 @@ namespace HostStandIn
             return dlc;
         }
 
+        /// <summary>The stand-in keeps one instance per name, so every load is a shared one.</summary>
+        public IDlc Load(string className, bool shared) => Load(className);
+
         public static Type FindType(string className)
         {
             if (HostServices.TryGetValue(className, out Type service))

@@ -17,14 +17,14 @@ namespace HostStandIn
         public IConfigBase GetLinkedObject(string relation) =>
             relation == "Parent" ? ParentObject : (IConfigBase)GetLinkedObjects(relation).FirstOrDefault();
 
-        public IConfigBase GetLinkedObject(int relationId) => GetLinkedObject(relationId.ToString(CultureInfo.InvariantCulture));
+        public IConfigBase GetLinkedObject(int relationId) => GetLinkedObject(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name);
 
         public IConfigObjectCollection GetLinkedObjects(string relation) =>
             new ConfigObjectCollection(m_Owner.Core.GetLinkedObjects(relation).OfType<CoreObject>()
                 .Select(c => (IConfigObject)c.ConfigObject).Where(c => c != null));
 
         public IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null) =>
-            GetLinkedObjects(relationId.ToString(CultureInfo.InvariantCulture));
+            GetLinkedObjects(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name);
 
         private sealed class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
         {

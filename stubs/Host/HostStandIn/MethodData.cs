@@ -17,7 +17,7 @@ namespace HostStandIn
         public string Name { get; }
         public NameObjectCollection Arguments { get; } = new NameObjectCollection();
         public object ReturnValue { get; set; }
-        public IConfigObject ConfigObject { get; set; }
+        public IConfigBase ConfigObject { get; set; }
         public IFeedbackContext FeedbackContext { get; }
     }
 }

@@ -15,6 +15,8 @@ namespace HostStandIn
 
         public WorkingContext WorkingContext { get; }
         public string ProjectPath => WorkingContext.Project?.Path;
+        /// <summary>The stand-in's projects are always writable.</summary>
+        public bool IsReadOnly => false;
         public bool IsTransactionActive => m_ActiveTransactions > 0;
         public ICorePersistence Persistence => this;
         public object EnvironmentRootObject => WorkingContext;

@@ -26,7 +26,7 @@ namespace HostStandIn
         public WorkingContext Context { get; }
         public AcfManager Acfs { get; }
         public ICoreObject CoreObject => Core;
-        public IConfigObject ConfigObject => this;
+        public IConfigBase ConfigObject => this;
         public IConfigObjectTypeInfo ConfigObjectType { get; }
         public IAcfManager AcfManager => Acfs;
         public AttributeAccess Attributes { get; }
@@ -39,7 +39,7 @@ namespace HostStandIn
         public ILinkAccess LinkAccess => Links;
         public IEvvazaBasicsFacade EvvazaBasicsFacade => (IEvvazaBasicsFacade)Context.DlcManager.Load(HostStandIn.EvvazaBasicsFacade.DlcName);
         /// <summary>The host's operational mode flags of the object (OperationalModes, plus host bits the parts test).</summary>
-        public int OperationalMode { get; set; }
+        public OperationalModes OperationalMode { get; set; }
         /// <summary>The device this object belongs to: itself or the nearest parent with a device type.</summary>
         public StandInConfigObject Device
         {

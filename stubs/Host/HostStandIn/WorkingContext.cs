@@ -4,7 +4,7 @@ using Siemens.Automation.Basics;
 
 namespace HostStandIn
 {
-    public class WorkingContext : IWorkingContext
+    public class WorkingContext : IWorkingContext, IPlatformServiceContainer, IServiceProvider
     {
         public WorkingContext()
         {
@@ -14,7 +14,12 @@ namespace HostStandIn
 
         public IDlcManager DlcManager { get; }
 
-        public object GetService(Type serviceType) => null;
+        public object GetService(Type serviceType) => serviceType == typeof(ICultureManager) ? m_CultureManager : null;
+
+        private readonly CultureManager m_CultureManager = new CultureManager();
+
+        /// <summary>The platform services by name: the project's persistence.</summary>
+        public object GetService(string serviceName) => serviceName == "Siemens.Automation.ObjectFrame.CorePersistence" ? Persistence : null;
 
         /// <summary>The project this context was opened for.</summary>
         public Project Project { get; set; }

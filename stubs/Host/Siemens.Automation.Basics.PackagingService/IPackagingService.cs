@@ -9,5 +9,6 @@ namespace Siemens.Automation.Basics.PackagingService
     {
         IList<string> GetFiles();
         Stream OpenStream(string fileName);
+        bool Exists(string fileName);
     }
 }

@@ -50,6 +50,8 @@ namespace Siemens.Automation.Basics.PackagingService
                 return path != null ? File.OpenRead(path) : Stream.Null;
             }
 
+            public bool Exists(string fileName) => Resolve(m_Folder, fileName, Directory.GetFiles) != null;
+
             public void Dispose() { }
         }
     }

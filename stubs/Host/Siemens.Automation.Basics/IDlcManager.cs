@@ -4,5 +4,7 @@ namespace Siemens.Automation.Basics
     public interface IDlcManager
     {
         IDlc Load(string className);
+        /// <summary>Loads the named class; with shared, the one instance all callers share.</summary>
+        IDlc Load(string className, bool shared);
     }
 }

@@ -3,10 +3,12 @@ namespace Siemens.Automation.DomainServices
 {
     public enum TargetConnectionState
     {
-        Inactive = 0,
-        Active = 1,
-        Aborted = 2,
-        AccessDenied = 3,
-        Reset = 4
+        Unknown = 0,
+        Offline = 1, Inactive = 1,
+        Online = 2, Active = 2,
+        Connecting = 3,
+        Aborted = 4,
+        AccessDenied = 5,
+        Reset = 6
     }
 }

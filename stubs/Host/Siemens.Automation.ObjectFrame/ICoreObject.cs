@@ -10,6 +10,9 @@ namespace Siemens.Automation.ObjectFrame
         ICoreObjectCollection Children { get; }
         ICoreObject GetParent();
         bool IsTypeOf(Type baseType);
+        bool IsTypeOf(string typeName);
+        object GetAttributeSet(Type attributeSetType);
+        ICoreObjectCollection GetLinkedObjects(int relationId, GetLinkedObjectsFlags flags);
         object GetAttributeSet(Type attributeSetType, bool throwOnError);
         ICoreObjectCollection GetLinkedObjects(RelationId relationId, GetLinkedObjectsFlags flags);
         ICoreObjectCollection GetLinkedObjects(string relation, GetLinkedObjectsFlags flags = GetLinkedObjectsFlags.None);

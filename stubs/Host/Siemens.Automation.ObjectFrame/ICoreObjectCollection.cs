@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame
 {
-    public interface ICoreObjectCollection : IEnumerable<ICoreObject>
+    public interface ICoreObjectCollection : IEnumerable<ICoreObject>, System.IDisposable
     {
         int Count { get; }
         ICoreObject this[int index] { get; }

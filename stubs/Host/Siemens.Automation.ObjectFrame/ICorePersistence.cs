@@ -4,6 +4,7 @@ namespace Siemens.Automation.ObjectFrame
     public interface ICorePersistence
     {
         string ProjectPath { get; }
+        bool IsReadOnly { get; }
         Transaction BeginTransaction();
     }
 }

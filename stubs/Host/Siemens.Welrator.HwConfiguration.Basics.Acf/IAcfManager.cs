@@ -7,7 +7,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Acf
 {
     public interface IAcfManager
     {
-        IConfigObject ConfigObject { get; }
+        IConfigBase ConfigObject { get; }
         IBaseActions BaseActions { get; }
         IAcf GetAcfByName(string name);
         object GetSingleAcfByInterface(Type interfaceType);

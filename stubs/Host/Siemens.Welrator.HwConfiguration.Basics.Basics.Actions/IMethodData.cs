@@ -9,7 +9,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions
         string Name { get; }
         NameObjectCollection Arguments { get; }
         object ReturnValue { get; set; }
-        IConfigObject ConfigObject { get; set; }
+        IConfigBase ConfigObject { get; set; }
         IFeedbackContext FeedbackContext { get; }
     }
 }

@@ -21,6 +21,9 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
             return this;
         }
 
+        /// <summary>Resets this code for the next access.</summary>
+        public void Reset() => Code = AccessCode.Okay;
+
         public override string ToString() => IsOkay ? "Okay" : Code.ToString();
     }
 }

@@ -4,7 +4,8 @@ using System;
 namespace Siemens.Welrator.HwConfiguration.Basics.Basics
 {
     [Flags]
-    public enum OperationalModes { None = 0, Creating = 1, Loading = 2, Deleting = 4, Copying = 8, Undo = 16, StackRootElement = 32 }
+    public enum OperationalModes { None = 0, Creating = 1, Loading = 2, Deleting = 4, Copying = 8, Undo = 16, StackRootElement = 32,
+        Online = 64, Offline = 128, Operative = 256, Simulation = 512, ConfigRoutingOnlineOffline = 1024 }
 
     public delegate void ConfigObjectEventHandler(object sender, ConfigObjectEventArgs e);
 }

@@ -8,7 +8,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
 {
     public interface IConfigObject
     {
-        IConfigObject ConfigObject { get; }
+        IConfigBase ConfigObject { get; }
         ICoreObject CoreObject { get; }
         IConfigObjectTypeInfo ConfigObjectType { get; }
         IAcfManager AcfManager { get; }
@@ -17,6 +17,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         ILinkAccess LinkAccess { get; }
         IBaseActions BaseActions { get; }
         IEvvazaBasicsFacade EvvazaBasicsFacade { get; }
-        int OperationalMode { get; }
+        OperationalModes OperationalMode { get; }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Siemens.Automation.DomainServices;
+using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Interfaces;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online;
