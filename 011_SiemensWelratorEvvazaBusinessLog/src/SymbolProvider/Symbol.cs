@@ -554,11 +554,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider
         /// <param name="doId">The DO ID.</param>
         /// <param name="arrayIndex">The array index.</param>
         /// <param name="count">The symbols count.</param>
-        internal Symbol(Symbols symbols, bool bIsOnline, SymbolDescription sD, ushort doId, ushort arrayIndex, ushort count)
+        internal Symbol(Symbols symbols, bool bIsOnline, SymbolDescription sD, ushort doId, ushort arrayIndex, int count)
         {
             m_Symbols = symbols;
             m_DOId = doId;
-            m_Count = count;
+            m_Count = (ushort)count;
             m_bOnline = bIsOnline;
             m_ArrayIndex = arrayIndex;
             m_SD = sD;

@@ -304,7 +304,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
 
 		internal static PropertyBinding CreatePropertyBinding(bool bCyclicRead, UserControlBase control, 
 			Symbol symbol, System.Windows.Forms.Control titleControl, System.Windows.Forms.Control editControl, 
-			bool bFixed, int arrayIndex, int BitIndex = -1)
+			bool bFixed, int arrayIndex = -1, int BitIndex = -1)
 		{
 			return Initialize(control, symbol, titleControl, editControl, arrayIndex, BitIndex, bCyclicRead, true, bFixed, null);
 		}
@@ -866,6 +866,26 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
 				}
 
 				m_CompareIconControl.Location = location;
+			}
+		}
+
+		/// <summary>
+		/// Creates the icon that compares the online with the offline value, once, for bindings
+		/// created with createCompareControl; it sits next to the edit control, in its parent.
+		/// </summary>
+		internal void AddOnOffIconicButton()
+		{
+			if (m_bCreateCompareControl && m_CompareIconControl == null && m_EditControl?.Parent != null)
+			{
+				m_CompareIconControl = new BusinessLogic.GALDAVIA.UserControls.Comparison.ComparisonCtl(this);
+				m_CompareIconControl.SetTabIndex(m_EditControl.TabIndex + 1);
+				m_EditControl.Parent.Controls.Add(m_CompareIconControl);
+				m_CompareIconControl.Visible = m_EditControl.Visible;
+				m_CompareIconControl.BringToFront();
+				// Right after the edit control; left of it for check boxes and radio buttons.
+				m_CompareIconControl.Location = (m_EditControl is Siemens.Automation.UI.Controls.CheckBox || m_EditControl is Siemens.Automation.UI.Controls.RadioButton)
+					? new Point(m_EditControl.Location.X - m_CompareIconControl.Size.Width, m_EditControl.Location.Y)
+					: new Point(m_EditControl.Location.X + m_EditControl.Width, m_EditControl.Location.Y);
 			}
 		}
 

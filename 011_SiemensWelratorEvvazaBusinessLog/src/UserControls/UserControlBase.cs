@@ -18,6 +18,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
     using Siemens.Welrator.HwConfiguration.Basics.Basics;
     using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
     using Siemens.Welrator.HwConfiguration.EditorSupport.PVCHost;
+    using Siemens.Welrator.HwConfiguration.Model;
     using global::Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA;
     using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Interfaces;
     using global::Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Interfaces;

@@ -19,7 +19,7 @@ namespace HostStandIn
         public IList CommandObjects { get; set; }
         public NameObjectCollection Arguments { get; set; }
         public ICommandTarget CommandTarget { get; set; }
-        public IWorkingContext WorkingContext { get; }
+        public IWorkingContext WorkingContext { get; set; }
         public CommandResult CommandResult { get; set; }
         public override string ToString() => CommandID;
     }

@@ -22,6 +22,7 @@ namespace HostStandIn
             { FeedbackService.DlcName, typeof(FeedbackService) },
             { OnlineService.DlcName, typeof(OnlineService) },
             { ProgressService.DlcName, typeof(ProgressService) },
+            { ActiveEditorService.DlcName, typeof(ActiveEditorService) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }

@@ -16,6 +16,12 @@ namespace HostStandIn
 
         public IConfigBase GetConfigObject(ICoreObject coreObject) => (coreObject as CoreObject)?.ConfigObject;
 
+        public IConfigObject CreateObject(IConfigObjectTypeInfo type, IConfigObject parent, string name, NameObjectCollection arguments, IFeedbackContext feedbackContext)
+        {
+            var core = new CoreObject(name, parent?.CoreObject as CoreObject);
+            return new StandInConfigObject(core, new ConfigObjectTypeInfo(type.Name, type.Version), (WorkingContext)WorkingContext);
+        }
+
         public IMethodData CreateMethodData(string methodName) => new MethodData(methodName, FeedbackService?.DefaultContext);
 
         public IFeedbackService FeedbackService => WorkingContext.DlcManager.Load(HostStandIn.FeedbackService.DlcName) as IFeedbackService;

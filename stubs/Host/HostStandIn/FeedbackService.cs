@@ -23,6 +23,10 @@ namespace HostStandIn
 
         public void SetTitle(string titleId, Type resourceType, object[] parameters) => Title = new MultiLanguageString(titleId, resourceType, parameters);
 
+        /// <summary>Logs the message under a parent message; the stand-in prints it like any other.</summary>
+        public IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters, IMessageCell parentMessage, object context) =>
+            Log(serviceId, messageId, displayStrategy, parameters);
+
         public IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters = null)
         {
             object[] values = parameters?.Parameters ?? new object[0];

@@ -21,14 +21,17 @@ namespace HostStandIn
 
         public IConfigObjectCollection GetLinkedObjects(string relation) =>
             new ConfigObjectCollection(m_Owner.Core.GetLinkedObjects(relation).OfType<CoreObject>()
-                .Select(c => (IConfigObject)c.ConfigObject).Where(c => c != null));
+                .Select(c => (IConfigBase)c.ConfigObject).Where(c => c != null));
 
         public IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null) =>
             GetLinkedObjects(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name);
 
-        private sealed class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
+        /// <summary>The stand-in keeps a navigator function's result as links of the relation named after the function.</summary>
+        public IConfigObjectCollection GetObjects(string navigator, string function) => GetLinkedObjects(function);
+
+        private sealed class ConfigObjectCollection : List<IConfigBase>, IConfigObjectCollection
         {
-            public ConfigObjectCollection(IEnumerable<IConfigObject> items) : base(items) { }
+            public ConfigObjectCollection(IEnumerable<IConfigBase> items) : base(items) { }
         }
     }
 }

@@ -62,7 +62,7 @@ namespace HostStandIn
             return true;
         }
 
-        public bool IsOnline(ICoreObject target) => GetOnlineState(target) == TargetOnlineState.OnlineTarget;
+        public bool IsOnline => m_OfflineOf.Count > 0;
         public bool IsOnlineObject(ICoreObject coreObject) => coreObject is CoreObject core && m_OfflineOf.ContainsKey(core);
         public bool IsOfflineTarget(ICoreObject coreObject) => !IsOnlineObject(coreObject);
 
@@ -73,6 +73,7 @@ namespace HostStandIn
             IsOnlineObject(coreObject) ? coreObject : coreObject is CoreObject core && m_OnlineOf.TryGetValue(core, out CoreObject online) ? online : null;
 
         public ICoreObject GetOnlineObject(ICoreObject offlineObject) => FindOnlineObject(offlineObject);
+        public ICoreObject GetOnlineObject(ICoreObject offlineObject, bool createIfMissing, OnlineCreateMode createMode) => FindOnlineObject(offlineObject);
 
         public TargetOnlineState GetOnlineState(ICoreObject target) =>
             FindOnlineObject(target) != null ? TargetOnlineState.OnlineTarget : TargetOnlineState.Offline;

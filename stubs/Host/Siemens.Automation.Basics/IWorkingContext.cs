@@ -5,6 +5,8 @@ namespace Siemens.Automation.Basics
     {
         IDlcManager DlcManager { get; }
         object GetService(System.Type serviceType);
+        /// <summary>A platform service by name.</summary>
+        object GetService(string serviceName);
         IDlcResolver DlcResolver { get; }
         string Scope { get; }
     }

@@ -6,6 +6,7 @@ namespace Siemens.Automation.Basics
     public class NameObjectCollection : NameObjectCollectionBase
     {
         public NameObjectCollection() : base(System.StringComparer.Ordinal) { }
+        public NameObjectCollection(int capacity) : base(capacity, System.StringComparer.Ordinal) { }
 
         public void Add(string name, object value) => BaseAdd(name, value);
         public void Remove(string name) => BaseRemove(name);

@@ -10,7 +10,7 @@ namespace Siemens.Automation.CommonServices
         IList CommandObjects { get; set; }
         NameObjectCollection Arguments { get; set; }
         ICommandTarget CommandTarget { get; set; }
-        IWorkingContext WorkingContext { get; }
+        IWorkingContext WorkingContext { get; set; }
         CommandResult CommandResult { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace Siemens.Automation.CommonServices
     {
         void SetTitle(string titleId, System.Type resourceType, object[] parameters);
         IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters = null);
+        IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters, IMessageCell parentMessage, object context);
     }
 }

@@ -5,5 +5,6 @@ namespace Siemens.Automation.DomainServices
     {
         ProgressAnimationType AnimationType { get; set; }
         void AddMaxProgressSize(object owner, long size);
+        void IncreaseProgressValue(object owner, long value);
     }
 }

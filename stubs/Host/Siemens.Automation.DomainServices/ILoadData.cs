@@ -3,6 +3,7 @@ namespace Siemens.Automation.DomainServices
 {
     public interface ILoadData
     {
-        LoadType LoadType { get; }
+        /// <summary>The kind of load by name, e.g. "Download".</summary>
+        string LoadType { get; }
     }
 }

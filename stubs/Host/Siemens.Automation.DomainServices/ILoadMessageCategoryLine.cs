@@ -7,6 +7,7 @@ namespace Siemens.Automation.DomainServices
     {
         string Name { get; }
         ILoadMessageFeedBack AddMessage(ICoreObject target, string serviceId, string messageId, string[] messageParameters, CheckAgain checkAgain);
+        ILoadMessageFeedBack AddMessage(ICoreObject target, string serviceId, string messageId, string[] messageParameters);
         ILoadMessage LookForMessage(ICoreObject target, string serviceId, string messageId);
     }
 }

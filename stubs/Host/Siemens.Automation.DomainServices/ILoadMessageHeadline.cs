@@ -6,5 +6,7 @@ namespace Siemens.Automation.DomainServices
         ILoadMessageCategoryLine LookForCategoryLine(string categoryName);
         ILoadMessageCategoryLine AddCategoryLine(string categoryName, string serviceId, string messageId);
         void RemoveCategoryLine(ILoadMessageCategoryLine categoryLine);
+        /// <summary>The category line of that name.</summary>
+        ILoadMessageCategoryLine this[string categoryName] { get; }
     }
 }

@@ -7,12 +7,14 @@ namespace Siemens.Automation.DomainServices
     {
         void RegisterForOnline(IOnlineNotification notification);
         void UnregisterForOnline(IOnlineNotification notification);
-        bool IsOnline(ICoreObject target);
+        /// <summary>True while any device is online.</summary>
+        bool IsOnline { get; }
         bool IsOnlineObject(ICoreObject coreObject);
         bool IsOfflineTarget(ICoreObject coreObject);
         ICoreObject FindOfflineObject(ICoreObject coreObject);
         ICoreObject FindOnlineObject(ICoreObject coreObject);
         ICoreObject GetOnlineObject(ICoreObject offlineObject);
+        ICoreObject GetOnlineObject(ICoreObject offlineObject, bool createIfMissing, OnlineCreateMode createMode);
         TargetOnlineState GetOnlineState(ICoreObject target);
     }
 }

@@ -6,5 +6,7 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
         OamConnectionState State { get; }
         void Connect();
         void Disconnect();
+        /// <summary>The node of the network the connection reaches the device on.</summary>
+        object Node { get; }
     }
 }

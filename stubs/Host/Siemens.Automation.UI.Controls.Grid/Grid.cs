@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Siemens.Automation.UI.Controls.Grid
 {
-    public class Grid : Control, IGrid
+    public class Grid : Control, IGrid, IGridElementAccess
     {
         private readonly Grid m_Owner;
         private readonly List<Column> m_Columns;

@@ -49,6 +49,15 @@ namespace Siemens.Automation.UI.Controls.Grid
             }
         }
 
+        /// <summary>Deletes the rows of an area: AreaDescription.AllRows or a list of row identifiers.</summary>
+        public virtual void DeleteRows(object rowIdentifiers)
+        {
+            if (rowIdentifiers == AreaDescription.AllRows)
+                DeleteRows(m_Rows.ToArray());
+            else
+                DeleteRows(((IEnumerable)rowIdentifiers).Cast<object>().ToArray());
+        }
+
         /// <summary>Drops all rows.</summary>
         public virtual void Refresh()
         {

@@ -11,6 +11,8 @@ namespace Siemens.Automation.UI.Controls
 
         public ComboBoxDropDownListWidth ComoBoxDropDownListWidth { get; set; }
         public bool DisplayContextMenu { get; set; }
+        /// <summary>Whether the box highlights while the mouse hovers over it.</summary>
+        public new bool MouseHover { get; set; }
         public bool DropDownActivated => DroppedDown;
         public ImageList ImageList { get; set; }
         public MultiLanguageString MultiLanguageText { get; set; }

@@ -11,5 +11,18 @@ namespace Siemens.Automation.UI.Controls
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.Manual;
         }
+
+        /// <summary>The form closes when it loses the focus.</summary>
+        public bool CloseOnLosesFocus { get; set; }
+        /// <summary>Whether the form shows OK and Cancel buttons, and an area to acknowledge it.</summary>
+        public bool ShowOKCancelButton { get; set; }
+        public bool ShowAcknowledgeArea { get; set; }
+
+        protected override void OnDeactivate(System.EventArgs e)
+        {
+            base.OnDeactivate(e);
+            if (CloseOnLosesFocus)
+                Close();
+        }
     }
 }

@@ -60,5 +60,6 @@ namespace Siemens.Automation.UI.Dpi
         public static void ApplyAutoScaleMode(ContainerControl control, AutoScaleMode mode = AutoScaleMode.Dpi) => control.AutoScaleMode = mode;
 
         public static void ApplyAutoScaleDimension(ContainerControl control) => control.AutoScaleDimensions = new SizeF(96f, 96f);
+        public static void ApplyAutoScaleDimension(ContainerControl control, SizeF designDimensions) => control.AutoScaleDimensions = designDimensions;
     }
 }

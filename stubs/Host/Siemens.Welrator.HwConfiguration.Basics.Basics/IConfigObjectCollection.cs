@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Siemens.Welrator.HwConfiguration.Basics.Basics
 {
-    public interface IConfigObjectCollection : IList<IConfigObject>
+    public interface IConfigObjectCollection : IList<IConfigBase>
     {
     }
 }

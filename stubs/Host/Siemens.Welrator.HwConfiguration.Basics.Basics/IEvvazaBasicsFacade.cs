@@ -11,6 +11,8 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
     {
         IWorkingContext WorkingContext { get; }
         IConfigBase GetConfigObject(ICoreObject coreObject);
+        /// <summary>Creates a config object of the type under the parent, named after name.</summary>
+        IConfigObject CreateObject(IConfigObjectTypeInfo type, IConfigObject parent, string name, NameObjectCollection arguments, IFeedbackContext feedbackContext);
         IMethodData CreateMethodData(string methodName);
         IFeedbackService FeedbackService { get; }
         IEvvazaMetaService EvvazaMetaService { get; }

@@ -8,5 +8,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         IConfigBase GetLinkedObject(int relationId);
         IConfigObjectCollection GetLinkedObjects(string relation);
         IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null);
+        /// <summary>The objects a link navigator's function leads to.</summary>
+        IConfigObjectCollection GetObjects(string navigator, string function);
     }
 }

@@ -5,6 +5,10 @@ namespace Siemens.Welrator.HwConfiguration.Model
 {
     public class ProjectData
     {
-        public static readonly RelationId Folders = new RelationId("Folders");
+        /// <summary>The relation from the project to its folders.</summary>
+        public static class Folders
+        {
+            public static readonly RelationId Id = new RelationId("Folders");
+        }
     }
 }

@@ -358,7 +358,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.Acf
 				foreach (ICompositeAttribute _suppSyncProtocol in suppSyncProtocols.Children)
 				{
 					PnIrtSupportedSyncProtocols protocol =
-						(PnIrtSupportedSyncProtocols)Enum.Parse(typeof(PnIrtSupportedSyncProtocols), _suppSyncProtocol.Value, true);
+						(PnIrtSupportedSyncProtocols)Enum.Parse(typeof(PnIrtSupportedSyncProtocols), _suppSyncProtocol.Value.ToString(), true);
 					supportedSyncProtocolsList.Add(protocol);
 				}
 			}

@@ -372,7 +372,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
 			{
 				// When 29023 bit 2 is checked, the 29022 field becomes read-only. Bindings in the
 				// BAD state are not touched.
-				if ((PropertyBindings[13] != null) && (PropertyBindings[13].State != TableControlState.BAD))
+				if ((PropertyBindings[13] != null) && (PropertyBindings[13].State != PropertyBinding.state.undeterminated))
 				{
 					PropertyBindings[13].UIReadOnly = this.EditField29023_2.Checked;
 				}
@@ -387,7 +387,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
 		{
 			try
 			{
-				if ((PropertyBindings[14] != null) && (PropertyBindings[14].State != TableControlState.BAD))
+				if ((PropertyBindings[14] != null) && (PropertyBindings[14].State != PropertyBinding.state.undeterminated))
 				{
 					// The logic is inverted compared with bit 2: the 29028 field is editable only
 					// while 29023 bit 7 is checked.

@@ -491,7 +491,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
 						m_SetMonitoringTime = Convert.ToInt32(confirmMastercontrolDlg.MonitoringTime.Text);
 						MastercontrolController.StartCode startCode = MastercontrolController.Start(m_SetMonitoringTime);
 						// Get stays enabled for any result other than Ok, so the user can retry.
-						buttonGet.Enabled = (startCode != MastercontrolController.StartCode.Ok);
+						buttonGet.Enabled = (startCode != MastercontrolController.StartCode.Success);
 						if (startCode == MastercontrolController.StartCode.Failed)
 						{
 							OnError("Text_ActivateMasterControl", "Text_MasterControl_NotEnabled", "Text_MasterControl_NotEnabledDetailed", "Text_ErrorTuningBtnWarnings", IconsProvider.GetScaledIconForHDPI(Icons.ICO_PE_InfoError, "Icons.ICO_PE_InfoError").ToBitmap());
@@ -590,7 +590,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
 			// it cleared.
 			StateObserver.OwnMasterControl = false;
 			FeedbackAdapter feedbackAdapter = new FeedbackAdapter(WorkingContext);
-			if (feedbackAdapter.ShowMessagebox("CyvetraV90.Messages", "Text_DeActivateMasterControl", "Text_AxisControlRelease", null, DisplayStrategy.Dialog, false) == FeedbackService.ConfirmationResult.Ok)
+			if (feedbackAdapter.ShowMessagebox("CyvetraV90.Messages", "Text_DeActivateMasterControl", "Text_AxisControlRelease", null, DisplayStrategy.Dialog, false) == Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult.Ok)
 			{
 				MastercontrolController.ControlWord1 = 0;
 				// Stop returns whether it succeeded, and that result enables Get. If it fails, Get

@@ -114,7 +114,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
             else
             {
 
-                DialogResult result = alert.ShowMessagebox("CyvetraV90.Messages", "Text_ProgCaptRestart", "Text_ProgCaptRestart",
+                DialogResult result = (DialogResult)alert.ShowMessagebox("CyvetraV90.Messages", "Text_ProgCaptRestart", "Text_ProgCaptRestart",
                     null,
                     Siemens.Automation.CommonServices.DisplayStrategy.AsNeeded, false);
 

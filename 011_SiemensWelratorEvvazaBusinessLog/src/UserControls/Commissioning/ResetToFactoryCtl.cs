@@ -181,7 +181,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
             {
                 // getPropertyAdapter is assumed to return an adapter for this setting; its result
                 // is not checked for null.
-                PropertyAdapter PA = getPropertyAdapter("CyvetraV90_ControlModeSetting");
+                IPropertyAdapter PA = getPropertyAdapter("CyvetraV90_ControlModeSetting");
                 PA.PropertyValue = false;
                 ((IPropertyViewUpdate)PropertyViewControlWrapper).UpdatePropertyView();
             }

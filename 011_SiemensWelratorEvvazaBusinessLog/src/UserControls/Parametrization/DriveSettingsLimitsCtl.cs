@@ -95,7 +95,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Parametriz
 		{
 			FeedbackAdapter feedbackAdapter = new FeedbackAdapter(base.WorkingContext);
 			decimal value = ((TextBox)base.PropertyBindings[2].EditControl).Value;
-			if (value < 0m && !Utilities.EqualValue(base.PropertyBindings[2].Symbol.CurrentValue, Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider.Symbol.ConvertTo(base.PropertyBindings[2].Symbol.DataType, value)) && feedbackAdapter.ShowMessagebox("CyvetraV90.Messages", "Text_OverTorqueCaption", "Text_OverTorque", null, DisplayStrategy.DisplayItemOrText, false) == FeedbackService.ConfirmationResult.Yes)
+			if (value < 0m && !Utilities.EqualValue(base.PropertyBindings[2].Symbol.CurrentValue, Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider.Symbol.ConvertTo(base.PropertyBindings[2].Symbol.DataType, value)) && feedbackAdapter.ShowMessagebox("CyvetraV90.Messages", "Text_OverTorqueCaption", "Text_OverTorque", null, DisplayStrategy.DisplayItemOrText, false) == Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult.Yes)
 			{
 				e.Cancel = true;
 				base.PropertyBindings[2].EditControl.Focus();
@@ -109,7 +109,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Parametriz
 			decimal value = ((TextBox)base.PropertyBindings[3].EditControl).Value;
 			// Mirror of CheckSign2 for binding 3 with the opposite sign: only a positive value
 			// that differs from the current value triggers the prompt.
-			if (value > 0m && !Utilities.EqualValue(base.PropertyBindings[3].Symbol.CurrentValue, Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider.Symbol.ConvertTo(base.PropertyBindings[3].Symbol.DataType, value)) && feedbackAdapter.ShowMessagebox("CyvetraV90.Messages", "Text_UnderTorqueCaption", "Text_UnderTorque", null, DisplayStrategy.DisplayItemOrText, false) == FeedbackService.ConfirmationResult.Yes)
+			if (value > 0m && !Utilities.EqualValue(base.PropertyBindings[3].Symbol.CurrentValue, Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider.Symbol.ConvertTo(base.PropertyBindings[3].Symbol.DataType, value)) && feedbackAdapter.ShowMessagebox("CyvetraV90.Messages", "Text_UnderTorqueCaption", "Text_UnderTorque", null, DisplayStrategy.DisplayItemOrText, false) == Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult.Yes)
 			{
 				e.Cancel = true;
 				base.PropertyBindings[3].EditControl.Focus();

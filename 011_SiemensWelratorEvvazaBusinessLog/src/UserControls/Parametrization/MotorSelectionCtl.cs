@@ -632,8 +632,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Parametriz
                 FeedbackAdapter feedbackAdapter = new FeedbackAdapter(WorkingContext);
                 // Only CANCEL rejects the change. Any other dialog result counts as a
                 // confirmation.
-                DialogButtonTypeMA result = feedbackAdapter.ShowMessagebox("CyvetraV90.Messages", "Text_MotorCaption", "Text_MotorIDDependentText", new string[] { s.ToString() }, DisplayStrategy.DisplayAsDialog, false);
-                if (result == DialogButtonTypeMA.CANCEL)
+                Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult result = feedbackAdapter.ShowMessagebox("CyvetraV90.Messages", "Text_MotorCaption", "Text_MotorIDDependentText", new string[] { s.ToString() }, DisplayStrategy.DisplayAsDialog, false);
+                if (result == Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult.Cancel)
                 {
                     return false;
                 }

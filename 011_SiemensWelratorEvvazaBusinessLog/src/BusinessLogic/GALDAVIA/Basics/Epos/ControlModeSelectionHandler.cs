@@ -88,7 +88,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
         private void UpdateTelegramDefaultValue()
         {
             // Does nothing if either the config object or the ACF is missing.
-            var symbols = this.m_ConfigBase.ConfigObject?.AcfManager.GetSingleAcfByInterface(typeof(Acf.AcfCyvetraV90)) as ISymbols;
+            var symbols = this.m_ConfigBase.ConfigObject?.AcfManager.GetSingleAcfByInterface(typeof(Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.Acf.AcfCyvetraV90)) as ISymbols;
             symbols?.UpdateDefaultValue(TelegramId, "TelegrammType");
             // Order matters: the default value is updated first, then the parameter is reset, then
             // the current value is set, so 922 ends up holding TelegramId.

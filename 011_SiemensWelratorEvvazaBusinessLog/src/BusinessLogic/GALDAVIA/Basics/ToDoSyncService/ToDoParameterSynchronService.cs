@@ -93,7 +93,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
         {
             // The first argument 2 is the drive-object type used for every lookup in this service.
             // A missing symbol yields null rather than an exception.
-            SymbolProvider.Symbol symbol = Symbols.getSymbol(2, parameterNumber);
+            Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider.Symbol symbol = Symbols.getSymbol(2, parameterNumber);
             if (symbol != null)
             {
                 return symbol.CurrentValue;
