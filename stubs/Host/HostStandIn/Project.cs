@@ -165,6 +165,7 @@ namespace HostStandIn
                 case "float": return float.Parse(text, c);
                 case "bool": return bool.Parse(text);
                 case "bytes": return Convert.FromBase64String(text.Trim());
+                case "blob": return new Siemens.Automation.ObjectFrame.CoreBlob(Convert.FromBase64String(text.Trim()));
                 default: return text;
             }
         }
