@@ -16,5 +16,12 @@ namespace Siemens.Automation.Basics
 
         public object this[string name] { get => BaseGet(name); set => BaseSet(name, value); }
         public object this[int index] { get => BaseGet(index); set => BaseSet(index, value); }
+
+        /// <summary>Enumerates the entries as name and value pairs (KeyValuePair of string and object).</summary>
+        public override System.Collections.IEnumerator GetEnumerator()
+        {
+            for (int i = 0; i < Count; i++)
+                yield return new System.Collections.Generic.KeyValuePair<string, object>(BaseGetKey(i), BaseGet(i));
+        }
     }
 }
