@@ -23,6 +23,7 @@ namespace HostStandIn
             { OnlineService.DlcName, typeof(OnlineService) },
             { ProgressService.DlcName, typeof(ProgressService) },
             { ActiveEditorService.DlcName, typeof(ActiveEditorService) },
+            { ThreadSynchronizer.DlcName, typeof(ThreadSynchronizer) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }

@@ -7,7 +7,8 @@ using Siemens.Welrator.HwConfiguration.Basics.Meta;
 
 namespace HostStandIn
 {
-    public class StandInConfigObject : IConfigObject, IConfigBase, Siemens.Welrator.HwConfiguration.SecondLevel.ILeanConfigObject
+    public class StandInConfigObject : IConfigObject, IConfigBase, Siemens.Welrator.HwConfiguration.SecondLevel.ILeanConfigObject,
+        Siemens.Automation.Basics.DataBinding.IPropertyContainer
     {
         public StandInConfigObject(CoreObject coreObject, ConfigObjectTypeInfo type, WorkingContext context)
         {
@@ -35,6 +36,13 @@ namespace HostStandIn
         public LinkAccess Links { get; }
         public IAttributeAccess AttributeAccess => Attributes;
         public IConfigObjectEvents Events => EventsOf;
+
+        /// <summary>The object's attributes as bindable properties, as the property view hands them to its pages.</summary>
+        private AttributePropertyContainer m_Properties;
+        private AttributePropertyContainer PropertiesOf => m_Properties ?? (m_Properties = new AttributePropertyContainer(this));
+        Siemens.Automation.Basics.DataBinding.IPropertyAdapter Siemens.Automation.Basics.DataBinding.IPropertyContainer.this[string name] => PropertiesOf[name];
+        System.Collections.Generic.IList<string> Siemens.Automation.Basics.DataBinding.IPropertyContainer.Properties => PropertiesOf.Properties;
+        event System.EventHandler Siemens.Automation.Basics.DataBinding.IPropertyContainer.ObjectChanged { add { PropertiesOf.ObjectChanged += value; } remove { PropertiesOf.ObjectChanged -= value; } }
         public IBaseActions BaseActions => Actions;
         public ILinkAccess LinkAccess => Links;
         public IEvvazaBasicsFacade EvvazaBasicsFacade => (IEvvazaBasicsFacade)Context.DlcManager.Load(HostStandIn.EvvazaBasicsFacade.DlcName);

@@ -4,8 +4,12 @@ using System.Globalization;
 
 namespace Siemens.Automation.UI.Controls
 {
-    public class TextBox : System.Windows.Forms.TextBox
+    public class TextBox : System.Windows.Forms.TextBox, System.ComponentModel.ISupportInitialize
     {
+        /// <summary>The designer's initialization brackets; the box needs no deferred setup.</summary>
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         public int DecimalPlaces { get; set; }
         public bool Hexadecimal { get; set; }
         public InputMode InputMode { get; set; }
