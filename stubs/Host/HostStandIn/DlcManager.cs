@@ -24,6 +24,7 @@ namespace HostStandIn
             { ProgressService.DlcName, typeof(ProgressService) },
             { ActiveEditorService.DlcName, typeof(ActiveEditorService) },
             { ThreadSynchronizer.DlcName, typeof(ThreadSynchronizer) },
+            { IconService.DlcName, typeof(IconService) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }

@@ -9,7 +9,7 @@ namespace Siemens.Automation.UI.Controls.Grid
         public string Identifier { get; }
         public string Caption { get; set; }
         public CellStyles CellStyle { get; set; }
-        public CellPainter Painter { get; set; }
+        public CellPainter Painter { get; set; } = new CellPainter();
         public CellEditor Editor { get; set; }
         public bool AllowAutoFillout { get; set; }
         public bool ReadOnly { get; set; }
