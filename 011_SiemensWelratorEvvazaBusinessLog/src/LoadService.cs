@@ -996,7 +996,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA
                 var nodes = ((IConfigObject)config).LinkAccess.GetLinkedObjects(
                     DeviceItemData.DeviceItemNodes.Id, null);
                 if (nodes != null && nodes.Count == 1)
-                    ethernetInterface = nodes[0];
+                    ethernetInterface = (IConfigBase)nodes[0];
             }
 
             // Parameters 8931, 8933 and 8932 fill the IP address, subnet mask and default router

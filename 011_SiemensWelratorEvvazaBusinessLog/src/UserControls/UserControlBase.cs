@@ -827,10 +827,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
             m_Symbols.getSymbolDescriptions().initTexts();
 
             m_DeviceName = m_ConfigObject.AttributeAccess.GetAnyAttribute<String>("Name", info, "");
-            m_Text_UndoTextBox = new MultiLanguageString("Text_UndoTextBox", typeof(Resources.V90Resources)).ToString();
-            m_Text_UndoCheckBoxOn = new MultiLanguageString("Text_UndoCheckBoxOn", typeof(Resources.V90Resources)).ToString();
-            m_Text_UndoCheckBoxOff = new MultiLanguageString("Text_UndoCheckBoxOff", typeof(Resources.V90Resources)).ToString();
-            m_Text_UndoComboBox = new MultiLanguageString("Text_UndoComboBox", typeof(Resources.V90Resources)).ToString();
+            m_Text_UndoTextBox = new MultiLanguageString("Text_UndoTextBox", typeof(V90Resources)).ToString();
+            m_Text_UndoCheckBoxOn = new MultiLanguageString("Text_UndoCheckBoxOn", typeof(V90Resources)).ToString();
+            m_Text_UndoCheckBoxOff = new MultiLanguageString("Text_UndoCheckBoxOff", typeof(V90Resources)).ToString();
+            m_Text_UndoComboBox = new MultiLanguageString("Text_UndoComboBox", typeof(V90Resources)).ToString();
 
             // Read-only persistence is taken from the facade's working context. If the service is
             // not found, the flag stays false.

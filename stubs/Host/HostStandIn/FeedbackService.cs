@@ -14,7 +14,7 @@ namespace HostStandIn
         public IFeedbackContext DefaultContext { get; } = new FeedbackContext();
     }
 
-    public class FeedbackContext : IFeedbackContext
+    public partial class FeedbackContext : IFeedbackContext
     {
         /// <summary>Every message logged through any context, in order.</summary>
         public static List<MessageCell> Messages { get; } = new List<MessageCell>();
@@ -23,17 +23,26 @@ namespace HostStandIn
 
         public void SetTitle(string titleId, Type resourceType, object[] parameters) => Title = new MultiLanguageString(titleId, resourceType, parameters);
 
-        /// <summary>Logs the message under a parent message; the stand-in prints it like any other.</summary>
-        public IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters, IMessageCell parentMessage, object context) =>
-            Log(serviceId, messageId, displayStrategy, parameters);
-
         public IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters = null)
         {
             object[] values = parameters?.Parameters ?? new object[0];
             string text = serviceId + " " + messageId + (values.Length > 0 ? ": " + string.Join(", ", values.Select(v => Convert.ToString(v))) : "");
-            var cell = new MessageCell(text, displayStrategy);
+            var cell = new MessageCell(text, displayStrategy) { Id = new FeedbackId(serviceId, messageId), DynamicParameters = values };
             Messages.Add(cell);
             Console.WriteLine("message [" + displayStrategy + "] " + text);
+            return cell;
+        }
+    }
+
+    public partial class FeedbackContext
+    {
+        /// <summary>Logs a message under a parent cell: its text starts with the parent's.</summary>
+        public IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters, object reserved, IMessageCell parentMessageCell)
+        {
+            if (parentMessageCell != null)
+                Console.Write(parentMessageCell.Text + ": ");
+            IMessageCell cell = Log(serviceId, messageId, displayStrategy, parameters);
+            parentMessageCell?.ChildrenMessage.Add(cell);
             return cell;
         }
     }
@@ -53,6 +62,8 @@ namespace HostStandIn
         public Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult ConfirmationResult =>
             Enum.TryParse(Host.Answer, true, out Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult answer)
                 ? answer : Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult.Ok;
+        public FeedbackId Id { get; set; }
+        public object DynamicParameters { get; set; }
         public override string ToString() => Text;
     }
 }

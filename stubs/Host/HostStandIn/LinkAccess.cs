@@ -21,17 +21,23 @@ namespace HostStandIn
 
         public IConfigObjectCollection GetLinkedObjects(string relation) =>
             new ConfigObjectCollection(m_Owner.Core.GetLinkedObjects(relation).OfType<CoreObject>()
-                .Select(c => (IConfigBase)c.ConfigObject).Where(c => c != null));
+                .Select(c => (IConfigObject)c.ConfigObject).Where(c => c != null));
 
         public IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null) =>
             GetLinkedObjects(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name);
 
+        public IConfigObjectCollection GetObjectCollection(int relationId) => GetLinkedObjects(relationId);
+
+        /// <summary>The links of a relation, as the objects they lead to.</summary>
+        public IConfigLinkCollection GetLinkCollection(int relationId, object filter) =>
+            new ConfigLinkCollection(m_Owner.Core.GetLinkedObjects(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name).ToList());
+
         /// <summary>The stand-in keeps a navigator function's result as links of the relation named after the function.</summary>
         public IConfigObjectCollection GetObjects(string navigator, string function) => GetLinkedObjects(function);
 
-        private sealed class ConfigObjectCollection : List<IConfigBase>, IConfigObjectCollection
+        private sealed class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
         {
-            public ConfigObjectCollection(IEnumerable<IConfigBase> items) : base(items) { }
+            public ConfigObjectCollection(IEnumerable<IConfigObject> items) : base(items) { }
         }
     }
 }

@@ -38,7 +38,10 @@ namespace HostStandIn
             foreach (KeyValuePair<string, object> attribute in offline.Attributes)
                 online.Attributes[attribute.Key] = attribute.Value;
             online.TypeNames.AddRange(offline.TypeNames);
-            var config = new StandInConfigObject(online, (ConfigObjectTypeInfo)offline.ConfigObject.ConfigObjectType, context);
+            var config = new StandInConfigObject(online, (ConfigObjectTypeInfo)offline.ConfigObject.ConfigObjectType, context)
+            {
+                OperationalMode = Siemens.Welrator.HwConfiguration.Basics.Basics.OperationalModes.Online
+            };
             m_OnlineOf[offline] = online;
             m_OfflineOf[online] = offline;
             context.Project?.CreateAcfs(config);
@@ -62,7 +65,8 @@ namespace HostStandIn
             return true;
         }
 
-        public bool IsOnline => m_OfflineOf.Count > 0;
+        /// <summary>Whether any device is online.</summary>
+        public bool IsOnline => m_OnlineOf.Count > 0;
         public bool IsOnlineObject(ICoreObject coreObject) => coreObject is CoreObject core && m_OfflineOf.ContainsKey(core);
         public bool IsOfflineTarget(ICoreObject coreObject) => !IsOnlineObject(coreObject);
 

@@ -7,7 +7,7 @@ using Siemens.Welrator.HwConfiguration.Basics.Meta;
 
 namespace HostStandIn
 {
-    public class StandInConfigObject : IConfigObject, IConfigBase, Siemens.Welrator.HwConfiguration.SecondLevel.ILeanConfigObject,
+    public class StandInConfigObject : IConfigObject, IConfigBase, IAttributeAccess, Siemens.Welrator.HwConfiguration.SecondLevel.ILeanConfigObject,
         Siemens.Automation.Basics.DataBinding.IPropertyContainer
     {
         public StandInConfigObject(CoreObject coreObject, ConfigObjectTypeInfo type, WorkingContext context)
@@ -34,7 +34,14 @@ namespace HostStandIn
         public ConfigObjectEvents EventsOf { get; }
         public BaseActions Actions { get; }
         public LinkAccess Links { get; }
-        public IAttributeAccess AttributeAccess => Attributes;
+        /// <summary>The config object is its own attribute access (the parts cast one to the other).</summary>
+        public IAttributeAccess AttributeAccess => this;
+        T IAttributeAccess.GetAnyAttribute<T>(string name, AttributeAccessCode accessCode, T defaultValue) => Attributes.GetAnyAttribute(name, accessCode, defaultValue);
+        T IAttributeAccess.GetAnyAttribute<T>(string name) => Attributes.GetAnyAttribute<T>(name);
+        T IAttributeAccess.GetAnyAttribute<T>(string name, AttributeAccessCode accessCode) => Attributes.GetAnyAttribute<T>(name, accessCode);
+        AttributeAccessCode IAttributeAccess.SetAnyAttribute<T>(string name, T value) => Attributes.SetAnyAttribute(name, value);
+        AttributeAccessCode IAttributeAccess.SetGenericAttribute<T>(string name, T value) => Attributes.SetGenericAttribute(name, value);
+        IAttributeProperties IAttributeAccess.GetAttributeProperties(string name) => Attributes.GetAttributeProperties(name);
         public IConfigObjectEvents Events => EventsOf;
 
         /// <summary>The object's attributes as bindable properties, as the property view hands them to its pages.</summary>
@@ -46,8 +53,8 @@ namespace HostStandIn
         public IBaseActions BaseActions => Actions;
         public ILinkAccess LinkAccess => Links;
         public IEvvazaBasicsFacade EvvazaBasicsFacade => (IEvvazaBasicsFacade)Context.DlcManager.Load(HostStandIn.EvvazaBasicsFacade.DlcName);
-        /// <summary>The host's operational mode flags of the object (OperationalModes, plus host bits the parts test).</summary>
-        public OperationalModes OperationalMode { get; set; }
+        /// <summary>The host's operational mode flags of the object; an online twin is Online, else Offline.</summary>
+        public OperationalModes OperationalMode { get; set; } = OperationalModes.Offline;
         /// <summary>The device this object belongs to: itself or the nearest parent with a device type.</summary>
         public StandInConfigObject Device
         {

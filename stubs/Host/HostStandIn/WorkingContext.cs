@@ -4,7 +4,7 @@ using Siemens.Automation.Basics;
 
 namespace HostStandIn
 {
-    public class WorkingContext : IWorkingContext, IPlatformServiceContainer, IServiceProvider
+    public class WorkingContext : IWorkingContext, IServiceProvider, IPlatformServiceContainer
     {
         public WorkingContext()
         {

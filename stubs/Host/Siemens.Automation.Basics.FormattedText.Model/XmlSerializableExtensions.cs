@@ -1,16 +1,26 @@
-// Stand-in for the host framework: reads formatted-text objects from their XML.
-using System.Xml.Linq;
+// Stand-in for the host framework: reads XML-serializable objects from XML text.
+using System.IO;
+using System.Xml;
+using System.Xml.Serialization;
 
 namespace Siemens.Automation.Basics.FormattedText.Model
 {
     public static class XmlSerializableExtensions
     {
-        /// <summary>Reads the tool tip's text: the text of its body, paragraphs separated by line breaks.</summary>
-        public static void ReadXml(this CascadingToolTip toolTip, string xml)
+        public static T CreateFromXml<T>(this string xml) where T : IXmlSerializable, new()
         {
-            XElement root = XElement.Parse(xml);
-            XElement body = root.Element("body") ?? root;
-            toolTip.Text = string.Join("\n", System.Linq.Enumerable.Select(body.Elements("p"), p => p.Value));
+            var result = new T();
+            ReadXml(result, xml);
+            return result;
+        }
+
+        public static void ReadXml(IXmlSerializable target, string xml)
+        {
+            using (XmlReader reader = XmlReader.Create(new StringReader(xml)))
+            {
+                reader.MoveToContent();
+                target.ReadXml(reader);
+            }
         }
     }
 }

@@ -9,5 +9,7 @@ namespace Siemens.Automation.CommonServices
         IList<IMessageCell> ChildrenMessage { get; }
         /// <summary>The button the message was answered with, when it asked for a confirmation.</summary>
         Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult ConfirmationResult { get; }
+        FeedbackId Id { get; }
+        object DynamicParameters { get; }
     }
 }

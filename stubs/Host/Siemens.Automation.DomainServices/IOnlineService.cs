@@ -7,7 +7,6 @@ namespace Siemens.Automation.DomainServices
     {
         void RegisterForOnline(IOnlineNotification notification);
         void UnregisterForOnline(IOnlineNotification notification);
-        /// <summary>True while any device is online.</summary>
         bool IsOnline { get; }
         bool IsOnlineObject(ICoreObject coreObject);
         bool IsOfflineTarget(ICoreObject coreObject);

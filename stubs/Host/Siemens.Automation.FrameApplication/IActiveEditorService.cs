@@ -1,4 +1,5 @@
 // Stand-in for the host framework: tells which editor is active.
+
 namespace Siemens.Automation.FrameApplication
 {
     public interface IActiveEditorService

@@ -14,10 +14,4 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     {
         public AddressNotFoundException(string message) : base(message) { }
     }
-
-    /// <summary>The connection to the device could not be established.</summary>
-    public class ConnectException : Exception
-    {
-        public ConnectException(string message) : base(message) { }
-    }
 }

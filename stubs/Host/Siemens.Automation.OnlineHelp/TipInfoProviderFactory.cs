@@ -1,4 +1,5 @@
-// Stand-in for the host framework: creates the tip-info provider that resolves help references of tool tips.
+// Stand-in for the host framework: creates the tip-info provider of the online help.
+using System;
 using Siemens.Automation.Basics.FormattedText.Model;
 
 namespace Siemens.Automation.OnlineHelp
@@ -7,10 +8,11 @@ namespace Siemens.Automation.OnlineHelp
     {
         public static ITipInfoProvider Create() => new TipInfoProvider();
 
-        /// <summary>The stand-in has no help system: a reference resolves to itself as plain text, and no help viewer opens.</summary>
+        /// <summary>Resolves help references to tips with the reference as text; opening a help link prints it.</summary>
         private sealed class TipInfoProvider : ITipInfoProvider
         {
-            public string IdHelpReference => "HelpReference";
+            public string IdHelpReference => "help://";
+
             public void Register(object toolTipSource) { }
 
             public void Resolve(string text, object context, out string resolvedText, out TipInfo tipInfo)
@@ -21,11 +23,16 @@ namespace Siemens.Automation.OnlineHelp
 
             public bool TryResolve(string helpReference, object context, out TipInfo tipInfo)
             {
-                tipInfo = null;
-                return false;
+                tipInfo = string.IsNullOrEmpty(helpReference) ? null : new TipInfo(helpReference);
+                return tipInfo != null;
             }
 
-            public bool ShowLinkInHelpViewer(string linkText) => false;
+            public bool ShowLinkInHelpViewer(string linkText)
+            {
+                Console.WriteLine("[help] " + linkText);
+                return true;
+            }
+
             public void Dispose() { }
         }
     }

@@ -1,11 +1,12 @@
-// Stand-in for the host framework: the header of a grid row, kept with the row's cells.
+// Stand-in for the host framework: the content of a grid row's header cell.
+
 namespace Siemens.Automation.UI.Controls.Grid
 {
     public class RowHeaderObject
     {
-        public RowHeaderObject(object rowHeader) { RowHeader = rowHeader; }
+        public RowHeaderObject(object header) { Header = header; }
 
-        public object RowHeader { get; }
-        public override string ToString() => RowHeader?.ToString() ?? string.Empty;
+        public object Header { get; }
+        public override string ToString() => Header?.ToString() ?? string.Empty;
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the host framework: a cell painter for cells that show a text.
+// Stand-in for the host framework: paints a grid cell's value as text.
+
 namespace Siemens.Automation.UI.Controls.Grid
 {
     public class StringCellPainter : CellPainter

@@ -1,19 +1,37 @@
-// Stand-in for the host framework: the host's dialog to choose a file to save to, over the WinForms one.
+// Stand-in for the host framework: the save-file dialog: printed and answered by the start's --answer (cancel/no cancels), else a file in the initial (or temp) folder.
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Siemens.Automation.UI.Controls
 {
     public class PlatformSaveFileDialog : IDisposable
     {
-        private readonly SaveFileDialog m_Dialog = new SaveFileDialog();
+        public string Filter { get; set; }
+        public int FilterIndex { get; set; } = 1;
+        public string DefaultExt { get; set; }
+        public bool AddExtension { get; set; } = true;
+        public string FileName { get; set; }
+        public string InitialDirectory { get; set; }
 
-        public string Filter { get => m_Dialog.Filter; set => m_Dialog.Filter = value; }
-        public int FilterIndex { get => m_Dialog.FilterIndex; set => m_Dialog.FilterIndex = value; }
-        public string FileName { get => m_Dialog.FileName; set => m_Dialog.FileName = value; }
+        public DialogResult ShowDialog() => ShowDialog(null);
 
-        public DialogResult ShowDialog() => m_Dialog.ShowDialog();
+        public DialogResult ShowDialog(IWin32Window owner)
+        {
+            string answer = HostStandIn.Host.Answer;
+            if (string.Equals(answer, "cancel", StringComparison.OrdinalIgnoreCase) || string.Equals(answer, "no", StringComparison.OrdinalIgnoreCase))
+            {
+                Console.WriteLine("[save file] cancelled");
+                return DialogResult.Cancel;
+            }
+            string name = string.IsNullOrEmpty(FileName) ? "export" : FileName;
+            if (AddExtension && !string.IsNullOrEmpty(DefaultExt) && !Path.HasExtension(name))
+                name += "." + DefaultExt.TrimStart('.');
+            FileName = Path.IsPathRooted(name) ? name : Path.Combine(string.IsNullOrEmpty(InitialDirectory) ? Path.GetTempPath() : InitialDirectory, name);
+            Console.WriteLine("[save file] " + FileName);
+            return DialogResult.OK;
+        }
 
-        public void Dispose() => m_Dialog.Dispose();
+        public void Dispose() { }
     }
 }

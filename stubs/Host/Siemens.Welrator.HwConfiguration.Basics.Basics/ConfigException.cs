@@ -1,4 +1,4 @@
-// Stand-in for the host framework: an error of the configuration.
+// Stand-in for the host framework: a failure in the configuration logic.
 using System;
 
 namespace Siemens.Welrator.HwConfiguration.Basics.Basics

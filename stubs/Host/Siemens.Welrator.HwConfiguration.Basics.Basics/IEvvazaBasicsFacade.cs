@@ -11,10 +11,16 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
     {
         IWorkingContext WorkingContext { get; }
         IConfigBase GetConfigObject(ICoreObject coreObject);
-        /// <summary>Creates a config object of the type under the parent, named after name.</summary>
-        IConfigObject CreateObject(IConfigObjectTypeInfo type, IConfigObject parent, string name, NameObjectCollection arguments, IFeedbackContext feedbackContext);
         IMethodData CreateMethodData(string methodName);
+        IMethodData CreateMethodData();
+        ICacheService CacheService { get; }
+        ILinkNavigator LinkNavigator { get; }
+        ILocationNavigator CreateLocationNavigator(IConfigBase configObject, object parameter, string editor);
+        IConfigObject CreateObject(IConfigObjectTypeInfo type, IConfigObject parent, string reason, NameObjectCollection parameters, IFeedbackContext feedbackContext);
+        IActionManager CreateEditActionManager();
+        IEditActionData CreateEditActionData();
         IFeedbackService FeedbackService { get; }
         IEvvazaMetaService EvvazaMetaService { get; }
+        bool IsAttached { get; }
     }
 }

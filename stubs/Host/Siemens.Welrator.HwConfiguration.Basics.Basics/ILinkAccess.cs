@@ -6,9 +6,10 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
         IConfigBase ParentObject { get; }
         IConfigBase GetLinkedObject(string relation);
         IConfigBase GetLinkedObject(int relationId);
-        IConfigObjectCollection GetLinkedObjects(string relation);
         IConfigObjectCollection GetLinkedObjects(int relationId, object filter = null);
         /// <summary>The objects a link navigator's function leads to.</summary>
         IConfigObjectCollection GetObjects(string navigator, string function);
+        IConfigObjectCollection GetObjectCollection(int relationId);
+        IConfigLinkCollection GetLinkCollection(int relationId, object filter);
     }
 }

@@ -169,13 +169,13 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.Acf
 					// Only the first connector is used when several are returned.
 					if (iodeviceConnectors.Count >= 1)
 					{
-						currentDevice = iodeviceConnectors[0];
+						currentDevice = (IConfigBase)iodeviceConnectors[0];
 					}
 					// The master is used only when exactly one is found; otherwise nothing is
 					// changed.
 					if (CntMasterInterfaceSub.Count==1)
                     {
-						masterInterfaceSubmodule = CntMasterInterfaceSub[0];
+						masterInterfaceSubmodule = (IConfigBase)CntMasterInterfaceSub[0];
                     }
 
 					if (currentDevice != null && masterInterfaceSubmodule !=null)

@@ -13,7 +13,7 @@ namespace HostStandIn
     public class AttributePropertyContainer : IPropertyContainer
     {
         private readonly StandInConfigObject m_Owner;
-        private readonly Dictionary<string, AttributePropertyAdapter> m_Adapters = new Dictionary<string, AttributePropertyAdapter>();
+        private readonly Dictionary<string, DevicePropertyAdapter> m_Adapters = new Dictionary<string, DevicePropertyAdapter>();
 
         public AttributePropertyContainer(StandInConfigObject owner) { m_Owner = owner; }
 
@@ -21,8 +21,8 @@ namespace HostStandIn
         {
             get
             {
-                if (!m_Adapters.TryGetValue(name, out AttributePropertyAdapter adapter))
-                    m_Adapters[name] = adapter = new AttributePropertyAdapter(m_Owner, name);
+                if (!m_Adapters.TryGetValue(name, out DevicePropertyAdapter adapter))
+                    m_Adapters[name] = adapter = new DevicePropertyAdapter(m_Owner, name);
                 return adapter;
             }
         }
@@ -36,11 +36,11 @@ namespace HostStandIn
     /// One attribute as a property. A blob attribute reads as its bytes and takes a blob or bytes;
     /// every change of the attribute, through the adapter or otherwise (undo), raises PropertyChanged.
     /// </summary>
-    public class AttributePropertyAdapter : IPropertyAdapter
+    public class DevicePropertyAdapter : IPropertyAdapter
     {
         private readonly StandInConfigObject m_Owner;
 
-        public AttributePropertyAdapter(StandInConfigObject owner, string name)
+        public DevicePropertyAdapter(StandInConfigObject owner, string name)
         {
             m_Owner = owner;
             PropertyName = name;
