@@ -1,12 +1,10 @@
 using System;
 using Siemens.Automation.Basics;
-using Siemens.Welrator.Evvaza.Sdal.Strings;
 using System.Collections.Generic;
 using System.Threading;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
 using System.ComponentModel;
-using Siemens.Welrator.HwConfiguration.Datatypes;
 using Siemens.Welrator.HwConfiguration.Diagnostic.Online;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.OnlineAccess;

@@ -4,7 +4,6 @@ using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Interfaces;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Welrator.HwConfiguration.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Automation.CommonServices;

@@ -58,6 +58,10 @@ namespace HostStandIn
 
         public object GetAttributeSet(Type attributeSetType) => GetAttributeSet(attributeSetType, false);
 
+
+        public ICoreObjectCollection GetLinkedObjects(int relationId, GetLinkedObjectsFlags flags) =>
+            GetLinkedObjects(((RelationId)relationId).Name, flags);
+
         public object GetAttributeSet(Type attributeSetType, bool throwOnError)
         {
             if (attributeSetType.IsInstanceOfType(this))

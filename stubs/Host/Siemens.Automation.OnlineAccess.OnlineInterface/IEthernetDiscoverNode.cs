@@ -6,7 +6,7 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
         void ResetToFactory(ResetToFactorySuboptions suboptions, ResetToFactoryBlockQualifier blockQualifier);
     }
 
-    public enum ResetToFactorySuboptions { RetainIMData = 0, ResetIMData = 1 }
+    public enum ResetToFactorySuboptions { RetainIMData = 0, ResetIMData = 1, DevFuncReset = 2 }
 
-    public enum ResetToFactoryBlockQualifier { ResetCommunicationParameter = 0 }
+    public enum ResetToFactoryBlockQualifier { ResetCommunicationParameter = 0, Data = 2 }
 }

@@ -5,9 +5,10 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions
 {
     public interface IExchangeActionData : IActionData
     {
-        /// <summary>The first exchange item (an IActionDataExchangeItem).</summary>
+        /// <summary>The first item of the exchange: the object with its new type.</summary>
         object FirstItem { get; }
         IFeedbackContext FeedbackContext { get; }
-        RoleFlags GetRoles(IConfigObject configObject);
+        ActionReturnCode ReturnCode { get; set; }
+        ActionRoles GetRoles(IConfigObject configObject);
     }
 }
