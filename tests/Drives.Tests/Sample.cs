@@ -1,5 +1,9 @@
 using System.IO;
 using HostStandIn;
+using Xunit;
+
+// The host stand-in keeps process-wide state (package roots, the start's answer), as the host does: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Drives.Tests
 {

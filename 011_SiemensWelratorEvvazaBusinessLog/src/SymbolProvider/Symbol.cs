@@ -222,6 +222,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider
     /// </summary>
     internal class Symbol : IComparable
     {
+        /// <summary>Values of <see cref="LastAccessResult"/>: 255 is a successful access.</summary>
+        internal static class SymbolAccessResult
+        {
+            internal const byte Success = 255;
+        }
+
         private SymbolDescription m_SD;
         private ushort m_ArrayIndex;
         private ushort m_DOId;
@@ -548,11 +554,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider
         /// <param name="doId">The DO ID.</param>
         /// <param name="arrayIndex">The array index.</param>
         /// <param name="count">The symbols count.</param>
-        internal Symbol(Symbols symbols, bool bIsOnline, SymbolDescription sD, ushort doId, ushort arrayIndex, ushort count)
+        internal Symbol(Symbols symbols, bool bIsOnline, SymbolDescription sD, ushort doId, ushort arrayIndex, int count)
         {
             m_Symbols = symbols;
             m_DOId = doId;
-            m_Count = count;
+            m_Count = (ushort)count;
             m_bOnline = bIsOnline;
             m_ArrayIndex = arrayIndex;
             m_SD = sD;

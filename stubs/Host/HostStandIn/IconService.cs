@@ -1,4 +1,4 @@
-// Stand-in for the host framework: the icon service: gray copies of icons for disabled buttons.
+// Stand-in for the host framework: the icon service: derived images such as the gray look of disabled buttons.
 using Siemens.Automation.Basics;
 using Siemens.Automation.UI.Controls;
 

@@ -77,9 +77,8 @@ namespace HostStandIn
             IsOnlineObject(coreObject) ? coreObject : coreObject is CoreObject core && m_OnlineOf.TryGetValue(core, out CoreObject online) ? online : null;
 
         public ICoreObject GetOnlineObject(ICoreObject offlineObject) => FindOnlineObject(offlineObject);
+        public ICoreObject GetOnlineObject(ICoreObject offlineObject, bool createIfMissing, OnlineCreateMode createMode) => FindOnlineObject(offlineObject);
 
-        /// <summary>The online twin of a device that is online; the stand-in creates twins only by going online.</summary>
-        public ICoreObject GetOnlineObject(ICoreObject offlineObject, bool create, OnlineCreateMode createMode) => FindOnlineObject(offlineObject);
 
         public TargetOnlineState GetOnlineState(ICoreObject target) =>
             FindOnlineObject(target) != null ? TargetOnlineState.OnlineTarget : TargetOnlineState.Offline;

@@ -31,6 +31,23 @@ namespace HostStandIn
         }
 
         public void DisposeConnection(IConnection connection) => CloseConnection(connection);
+
+        /// <summary>A connection object to the target, not yet connected (its Connect opens it).</summary>
+        public IConnection Connect(ICoreObject target, string protocol, OnlineConnectionModes mode, object connectionData)
+        {
+            var connection = new StandInConnection(target, protocol, mode, null);
+            Open.Add(connection);
+            return connection;
+        }
+
+        /// <summary>Who is told of state changes of a target's connections, by target and protocol.</summary>
+        public List<System.Tuple<ICoreObject, string, ConnectionStateCallback>> StateCallbacks { get; } = new List<System.Tuple<ICoreObject, string, ConnectionStateCallback>>();
+
+        public void RegisterForConnectionState(ICoreObject target, string protocol, ConnectionStateCallback callback) =>
+            StateCallbacks.Add(System.Tuple.Create(target, protocol, callback));
+
+        public void UnRegisterForConnectionState(ICoreObject target, string protocol, ConnectionStateCallback callback) =>
+            StateCallbacks.RemoveAll(c => c.Item1 == target && c.Item2 == protocol && c.Item3 == callback);
     }
 
     /// <summary>A connection to the device stand-in of a target.</summary>

@@ -4,7 +4,7 @@ using Siemens.Automation.Basics;
 
 namespace HostStandIn
 {
-    public class WorkingContext : IWorkingContext, IServiceProvider
+    public class WorkingContext : IWorkingContext, IServiceProvider, IPlatformServiceContainer
     {
         public WorkingContext()
         {
@@ -14,10 +14,13 @@ namespace HostStandIn
 
         public IDlcManager DlcManager { get; }
 
-        public object GetService(Type serviceType) => null;
+        public object GetService(Type serviceType) => serviceType == typeof(ICultureManager) ? m_CultureManager : null;
 
-        /// <summary>A platform service by name: the project's persistence ("Siemens.Automation.ObjectFrame.CorePersistence").</summary>
+        private readonly CultureManager m_CultureManager = new CultureManager();
+
+        /// <summary>The platform services by name: the project's persistence.</summary>
         public object GetService(string serviceName) => serviceName == "Siemens.Automation.ObjectFrame.CorePersistence" ? Persistence : null;
+
 
         /// <summary>The project this context was opened for.</summary>
         public Project Project { get; set; }

@@ -14,6 +14,7 @@ namespace Siemens.Automation.ObjectFrame
         bool IsTypeOf(string typeName);
         object GetAttributeSet(Type attributeSetType, bool throwOnError);
         object GetAttributeSet(Type attributeSetType);
+        ICoreObjectCollection GetLinkedObjects(int relationId, GetLinkedObjectsFlags flags);
         ICoreObjectCollection GetLinkedObjects(RelationId relationId, GetLinkedObjectsFlags flags);
         ICoreObjectCollection GetLinkedObjects(string relation, GetLinkedObjectsFlags flags = GetLinkedObjectsFlags.None);
         string GetName();

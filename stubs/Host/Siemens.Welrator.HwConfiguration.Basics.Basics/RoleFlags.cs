@@ -1,8 +1,12 @@
-// Stand-in for the host framework: the role of an object in an action: the source it comes from or the target it goes to.
-using System;
+// Stand-in for the host framework: the role of an object in an action under its other name: the source it comes from or the target it goes to.
+using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 
 namespace Siemens.Welrator.HwConfiguration.Basics.Basics
 {
-    [Flags]
-    public enum RoleFlags { None = 0, Source = 1, Target = 2 }
+    public static class RoleFlags
+    {
+        public const ActionRoles None = ActionRoles.None;
+        public const ActionRoles Source = ActionRoles.Source;
+        public const ActionRoles Target = ActionRoles.Target;
+    }
 }

@@ -5,6 +5,8 @@ using Siemens.Automation.CommonServices.Transactions;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Basics.Acf;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Basics.Acf.Basics.Acf;
+using AcfAttribute = Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Basics.Acf.AcfAttribute;
+using AcfBase = Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Basics.Acf.Basics.Acf.AcfBase;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Interfaces;
 using Siemens.Welrator.HwConfiguration.Basics.Acf;
@@ -167,13 +169,13 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.Acf
 					// Only the first connector is used when several are returned.
 					if (iodeviceConnectors.Count >= 1)
 					{
-						currentDevice = iodeviceConnectors[0];
+						currentDevice = (IConfigBase)iodeviceConnectors[0];
 					}
 					// The master is used only when exactly one is found; otherwise nothing is
 					// changed.
 					if (CntMasterInterfaceSub.Count==1)
                     {
-						masterInterfaceSubmodule = CntMasterInterfaceSub[0];
+						masterInterfaceSubmodule = (IConfigBase)CntMasterInterfaceSub[0];
                     }
 
 					if (currentDevice != null && masterInterfaceSubmodule !=null)
@@ -356,7 +358,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.Acf
 				foreach (ICompositeAttribute _suppSyncProtocol in suppSyncProtocols.Children)
 				{
 					PnIrtSupportedSyncProtocols protocol =
-						(PnIrtSupportedSyncProtocols)Enum.Parse(typeof(PnIrtSupportedSyncProtocols), _suppSyncProtocol.Value, true);
+						(PnIrtSupportedSyncProtocols)Enum.Parse(typeof(PnIrtSupportedSyncProtocols), _suppSyncProtocol.Value.ToString(), true);
 					supportedSyncProtocolsList.Add(protocol);
 				}
 			}

@@ -13,7 +13,6 @@ using Siemens.Automation.UI.Dpi;
 using Siemens.Automation.UI.Theming;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.UserControls.Comparison;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.UserControls.ErrorTuning;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Online.Functions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Resources;
@@ -621,7 +620,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
 			{
 				EditField2533Old.Value = (decimal)SettingsProvider.getSetting(((System.Windows.Forms.Control)(object)EditField2533Old).Name);
 			}
-			if (SettingsProvider.getSetting(((System.Windows.Forms.Control)(object)EditField2533Old).Name) != null)
+			if (SettingsProvider.getSetting(((System.Windows.Forms.Control)(object)EditField29111Old).Name) != null)
 			{
 				EditField29111Old.Value = (decimal)SettingsProvider.getSetting(((System.Windows.Forms.Control)(object)EditField29111Old).Name);
 			}
