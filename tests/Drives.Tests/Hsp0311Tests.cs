@@ -165,6 +165,46 @@ namespace Drives.Tests
             throw new KeyNotFoundException(name);
         }
 
+        /// <summary>Clicks the handler of the page (or a control on it) and closes the modal dialog it opens: the dialog's type.</summary>
+        private static string OpenDialog(Control page, string handler)
+        {
+            var pending = new Queue<Control>(new[] { page });
+            MethodInfo click = null;
+            Control owner = null;
+            while (click == null && pending.Count > 0)
+            {
+                owner = pending.Dequeue();
+                click = owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                foreach (Control child in owner.Controls)
+                    pending.Enqueue(child);
+            }
+            string shown = null;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (dialog == null)
+                        return;
+                    shown = dialog.GetType().Name;
+                    timer.Stop();
+                    dialog.Close();
+                };
+                timer.Start();
+                click.Invoke(owner, new object[] { owner, System.EventArgs.Empty });
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void PanelDialogs_OpenOffline()
+        {
+            using (Control page = EditorPages.CreatePage(m_Project, Drive, "HSP311Control_Reg_BasicSetup"))
+                Assert.Equal("Dialog_Control_Parameter", OpenDialog(page, "regelparam_calc_Click"));
+            using (Control page = EditorPages.CreatePage(m_Project, Drive, "HSP311Control_DrvSetup_Selection"))
+                Assert.Equal("Dialog_DriveConfig", OpenDialog(page, "ButtonDriveImport_Click"));
+        }
+
         [Fact]
         public void AllPanels_OpenOffline_WithTheProjectsValues()
         {
