@@ -25,6 +25,7 @@ namespace HostStandIn
             { StandInConnectionService.DlcName, typeof(StandInConnectionService) },
             { ThreadSynchronizer.DlcName, typeof(ThreadSynchronizer) },
             { IconService.DlcName, typeof(IconService) },
+            { StarterObjectCommandTarget.DlcName, typeof(StarterObjectCommandTarget) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }
@@ -66,10 +67,9 @@ namespace HostStandIn
             foreach (string file in Directory.GetFiles(folder, "*.dll"))
             {
                 string name = Path.GetFileNameWithoutExtension(file);
-                if (AppDomain.CurrentDomain.GetAssemblies().Any(a => a.GetName().Name == name))
-                    continue;
-                Assembly assembly;
-                try { assembly = Assembly.Load(AssemblyName.GetAssemblyName(file)); }
+                // Another thread may have loaded it since the first list was taken: it is looked at then too.
+                Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == name);
+                try { assembly = assembly ?? Assembly.Load(AssemblyName.GetAssemblyName(file)); }
                 catch (BadImageFormatException) { continue; }
                 yield return assembly;
             }

@@ -1,0 +1,209 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using HostStandIn;
+using Siemens.Automation.Basics;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.HwConfiguration.Application.ProductPackageInfo;
+using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
+using Siemens.Welrator.HwConfiguration.SecondLevel;
+using Siemens.Welrator.Tech.Base.ESDataAdaption.Interfaces;
+using Xunit;
+
+// The host stand-in keeps process-wide state (the data roots of the opened project, the registry, host answers),
+// so the test classes run one after the other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Drives.Tests
+{
+    /// <summary>The GALDAVIA drive (011) offline: parameter model, commands, isochronous mode, method provider, TO data, pages.</summary>
+    public class GaldaviaTests
+    {
+        private const string G = "Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.";
+
+        private static IMethodData Call(StandInConfigObject device, string method, params (string Key, object Value)[] arguments)
+        {
+            IMethodData data = device.EvvazaBasicsFacade.CreateMethodData(method);
+            foreach (var argument in arguments)
+                data.Arguments.Add(argument.Key, argument.Value);
+            Assert.True(device.BaseActions.CallMethod(data), method + " is registered");
+            return data;
+        }
+
+        private static object Parameter(StandInConfigObject drive, int number) =>
+            Call(drive, "V90GetParameters", (number.ToString(), null)).ReturnValue;
+
+        private static ICommand Execute(Project project, string commandId, object commandObject)
+        {
+            var processor = (ICommandProcessor)project.Context.DlcManager.Load(CommandProcessor.DlcName);
+            return processor.Execute(processor.CreateCommand(commandId, new List<object> { commandObject }));
+        }
+
+        [Fact]
+        public void ParameterModel_TakesStoredValuesFromTheBlobAndTheRestFromTheDescription()
+        {
+            StandInConfigObject drive = Sample.Open("GALDAVIA").Device("DriveUnit");
+
+            Assert.Equal((ushort)10021, Parameter(drive, 29000));
+            Assert.Equal(3000f, Parameter(drive, 1082));
+            Assert.Equal((ushort)1, Parameter(drive, 1215));
+            Assert.Equal(20f, Parameter(drive, 1226));
+        }
+
+        [Fact]
+        public void SetParameters_StoresTheBlobThroughAnUndoableSaveParameter()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            StandInConfigObject drive = project.Device("DriveUnit");
+            byte[] before = ((CoreBlob)drive.Core.Attributes["CyvetraV90_P_Parameters"]).Data;
+
+            Call(drive, "V90SetParameters", ("1082", 2500f));
+            byte[] first = ((CoreBlob)drive.Core.Attributes["CyvetraV90_P_Parameters"]).Data;
+            Call(drive, "V90SetParameters", ("1082", 2000f));
+            Assert.Equal(2000f, Parameter(drive, 1082));
+            Assert.NotEqual(before, first);
+
+            var undo = (UndoManager)project.Context.DlcManager.Load(UndoManager.DlcName);
+            Assert.Equal("Siemens.Welrator.Evvaza.GALDAVIA.SaveParameter", undo.NextUndo);
+            undo.Undo();
+            Assert.Equal(first, ((CoreBlob)drive.Core.Attributes["CyvetraV90_P_Parameters"]).Data);
+            undo.Undo();
+            Assert.Equal(before, ((CoreBlob)drive.Core.Attributes["CyvetraV90_P_Parameters"]).Data);
+        }
+
+        [Fact]
+        public void CompareStates_WithoutOnlineData_OrderNumberNotAvailableAndFirmwareDifferent()
+        {
+            StandInConfigObject drive = Sample.Open("GALDAVIA").Device("DriveUnit");
+
+            var offline = (string[])Call(drive, "getDownloadCompareState").ReturnValue;
+            var extended = (string[])Call(drive, "getExtendedDownloadCompareState", ("OnlineTarget", drive)).ReturnValue;
+
+            Assert.Equal(new[] { "Text_order_number,\t,\t6SL3210-5FE10-4UF0,\t-1", "Text_Firmware_version,\t,\tV1.0,\t-4" }, offline);
+            Assert.Equal(offline, extended.Take(2));
+        }
+
+        [Fact]
+        public void IOSystemConnectionChanged_InSpeedControl_SetsTelegram111AndLeavesIsochronousMode()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            StandInConfigObject drive = project.Device("DriveUnit");
+            Call(drive, "V90SetParameters", ("29003", 1));
+
+            Call(project.Device("PROFINET_interface"), "IOSystemConnectionChanged", ("State", 0));
+
+            Assert.Equal((ushort)111, Parameter(drive, 922));
+            Assert.False(drive.Core.Get<bool>("PnIsochron"));
+            Assert.Equal((byte)0, project.Find("Drive_1/DriveUnit/IO_device_1").Attributes["PnIrtSyncRole"]);
+        }
+
+        [Fact]
+        public void IODeviceCalculateTiTo_FromTheTelegramsIsochronousTimes()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            StandInConfigObject port = project.Device("PROFINET_interface");
+
+            IMethodData data = Call(port, "IODeviceCalculateTiTo", ("MasterInterfaceSubmodule", project.Find("PLC_1/CPU/PROFINET_interface").ConfigObject));
+
+            Assert.Equal(true, data.ReturnValue);
+            Assert.Equal(250L, port.Core.Attributes["PnIsoTi"]);
+            Assert.Equal(375L, port.Core.Attributes["PnIsoTo"]);
+            Assert.Equal(2000000L, port.Core.Attributes["PnIsoTiRanges"]);
+            Assert.Equal(125L, port.Core.Attributes["PnIsoT_IO_BASE"]);
+        }
+
+        [Fact]
+        public void ConnectToMastersystem_RefusesAControllerWithFirmwareBelowV2()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            var provider = (ILeanMethodProvider)project.Context.DlcManager.Load(G + "BusinessLogic.GALDAVIA.Acf.AcfDriveMethodProvider");
+            StandInConfigObject port = project.Device("PROFINET_interface");
+            StandInConfigObject master = project.Find("PLC_1/CPU/PROFINET_interface").ConfigObject;
+
+            bool Connect(string method)
+            {
+                IMethodData data = port.EvvazaBasicsFacade.CreateMethodData(method);
+                data.ConfigObject = port;
+                data.Arguments.Add("Check", true);
+                data.Arguments.Add("Source", master);
+                provider.TryExecute(null, data);
+                return (bool)data.ReturnValue;
+            }
+
+            Assert.True(Connect("ConnectToMastersystem"));
+            project.Find("PLC_1/CPU").ConfigObject.AttributeAccess.SetAnyAttribute("FwVersion", "V1.8");
+            Assert.False(Connect("ConnectToMastersystem"));
+            Assert.False(Connect("ConnectToSubnet"));
+        }
+
+        [Fact]
+        public void MethodProvider_NamesTheDrivesProductPackageAndViews()
+        {
+            object provider = Sample.Open("GALDAVIA").Context.DlcManager.Load(G + "BusinessLogic.GALDAVIA.Acf.AcfDriveMethodProvider");
+
+            Assert.Equal(new[] { "Siemens.Welrator.HSP.HW.HSP_V15_0185_001_V90_PN:01.00.00.00" }, ((IProductPackageCatalogInfo)provider).GetSupportedProductIds());
+            Assert.Equal(3, ((IProductPackageViewsInfo)provider).GetInlcudedViews().Count);
+        }
+
+        [Fact]
+        public void StarterEditorCommand_OnTheDrive_OpensTheEditorOfItsHeadModule()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            StarterObjectCommandTarget.Opened.Clear();
+
+            Execute(project, "BasicsBrowsing.PnvStarterObjectParameterizationEditor", project.Find("Drive_1"));
+
+            var opened = StarterObjectCommandTarget.Opened.Single();
+            Assert.Equal("BasicsBrowsing.PnvStarterObjectParameterizationEditor", opened.Item1);
+            Assert.Same(project.Find("Drive_1/DriveUnit"), opened.Item2);
+        }
+
+        [Fact]
+        public void TechnologyObjectData_ChangesWhenItsDriveParameterChanges()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            var provider = (IToDoSynchronServiceProvider)project.Context.DlcManager.Load(G + "BusinessLogic.GALDAVIA.Basics.ToDoSyncService.ToDoSynchronServiceProvider");
+            ICoreObject telegram = project.Find("Drive_1/DriveUnit/Telegram_1");
+            Assert.True(provider.IsResponsibleForDriveObject(telegram));
+            IToDoParameterSynchronService service = provider.GetServiceForDo(telegram).GetSynchronServiceForDDS(0);
+            var changed = new List<DOParameter>();
+            service.ParameterChanged += (sender, e) => changed.AddRange(e.ChangedParameters);
+
+            Call(project.Device("DriveUnit"), "V90SetParameters", ("2003", 2.5f));
+
+            Assert.Contains(DOParameter.PositioningMode, changed);
+            service.GetDoParamValues(out _, out IDictionary<DOParameter, IDoParameter> values);
+            Assert.Equal(2.5f, values[DOParameter.PositioningMode].Value);
+        }
+
+        [Fact]
+        public void CanCloseCheck_LeavesUnloadUndecidedWhileNoMasterControlRuns()
+        {
+            var check = (IDlc)Sample.Open("GALDAVIA").Context.DlcManager.Load(G + "BusinessLogic.GALDAVIA.Online.CanCloseCheck");
+
+            Assert.Equal(PreDetachResults.Undefined, check.CanUnload);
+        }
+
+        [Fact]
+        public void Pages_AllNineteenOpenOfflineWithTheDrivesValues()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            StandInConfigObject drive = project.Device("DriveUnit");
+            string[] ids = { "MotorSelection", "MotorBrake", "DriveSettings", "DriveSettingsLimits", "ActualValues", "Status_ZSW1",
+                "Autotuning", "AutotuningExecution", "Alarms", "RamToRom", "NewStart", "ResetToFactory", "DriveToCard", "CardToDrive",
+                "GetControl", "AlarmsHistory", "Clock", "MasterControl", "DriveControl" };
+
+            foreach (string id in ids)
+            {
+                using (Control page = EditorPages.CreatePage(project, drive, "CyvetraV90" + id + "UserCTL"))
+                    Assert.NotNull(page);
+            }
+            using (Control brake = EditorPages.CreatePage(project, drive, "CyvetraV90MotorBrakeUserCTL"))
+                Assert.Contains(Descendants(brake), c => c.Text == "Motor holding brake like sequence control");
+        }
+
+        private static IEnumerable<Control> Descendants(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+    }
+}
