@@ -99,6 +99,20 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void IOSystemConnectionChanged_OnAnS71200_TurnsTelegram105Into3()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            StandInConfigObject drive = project.Device("DriveUnit");
+            project.Find("PLC_1/CPU").ConfigObject.AttributeAccess.SetAnyAttribute("Subtype", "S71200.CPU");
+            Call(drive, "V90SetParameters", ("922", 105));
+
+            Call(project.Device("PROFINET_interface"), "IOSystemConnectionChanged", ("State", 0));
+
+            Assert.Equal((ushort)3, Parameter(drive, 922));
+            Assert.False(drive.Core.Get<bool>("PnIsochron"));
+        }
+
+        [Fact]
         public void IODeviceCalculateTiTo_FromTheTelegramsIsochronousTimes()
         {
             Project project = Sample.Open("GALDAVIA");
