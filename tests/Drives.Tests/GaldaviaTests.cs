@@ -11,10 +11,6 @@ using Siemens.Welrator.HwConfiguration.SecondLevel;
 using Siemens.Welrator.Tech.Base.ESDataAdaption.Interfaces;
 using Xunit;
 
-// The host stand-in keeps process-wide state (the data roots of the opened project, the registry, host answers),
-// so the test classes run one after the other.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace Drives.Tests
 {
     /// <summary>The GALDAVIA drive (011) offline: parameter model, commands, isochronous mode, method provider, TO data, pages.</summary>
@@ -164,13 +160,13 @@ namespace Drives.Tests
         public void StarterEditorCommand_OnTheDrive_OpensTheEditorOfItsHeadModule()
         {
             Project project = Sample.Open("GALDAVIA");
-            StarterObjectCommandTarget.Opened.Clear();
+            StarterObjectCommandTarget.OpenedEditors.Clear();
 
             Execute(project, "BasicsBrowsing.PnvStarterObjectParameterizationEditor", project.Find("Drive_1"));
 
-            var opened = StarterObjectCommandTarget.Opened.Single();
-            Assert.Equal("BasicsBrowsing.PnvStarterObjectParameterizationEditor", opened.Item1);
-            Assert.Same(project.Find("Drive_1/DriveUnit"), opened.Item2);
+            var opened = StarterObjectCommandTarget.OpenedEditors.Single();
+            Assert.Equal("BasicsBrowsing.PnvStarterObjectParameterizationEditor", opened.Key);
+            Assert.Same(project.Find("Drive_1/DriveUnit"), opened.Value);
         }
 
         [Fact]

@@ -23,6 +23,7 @@ namespace HostStandIn
         public string Value { get; set; }
         public string Type { get; }
         public IList<ICompositeAttribute> Children { get; } = new List<ICompositeAttribute>();
+        public int Count => Children.Count;
 
         public static CompositeAttribute Read(XElement item)
         {

@@ -24,8 +24,10 @@ namespace HostStandIn
             { ProgressService.DlcName, typeof(ProgressService) },
             { StandInConnectionService.DlcName, typeof(StandInConnectionService) },
             { ThreadSynchronizer.DlcName, typeof(ThreadSynchronizer) },
-            { IconService.DlcName, typeof(IconService) },
+            { ProductVersionService.DlcName, typeof(ProductVersionService) },
+            { SettingsService.DlcName, typeof(SettingsService) },
             { StarterObjectCommandTarget.DlcName, typeof(StarterObjectCommandTarget) },
+            { IconService.DlcName, typeof(IconService) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }

@@ -79,6 +79,7 @@ namespace HostStandIn
         public ICoreObject GetOnlineObject(ICoreObject offlineObject) => FindOnlineObject(offlineObject);
         public ICoreObject GetOnlineObject(ICoreObject offlineObject, bool createIfMissing, OnlineCreateMode createMode) => FindOnlineObject(offlineObject);
 
+
         public TargetOnlineState GetOnlineState(ICoreObject target) =>
             FindOnlineObject(target) != null ? TargetOnlineState.OnlineTarget : TargetOnlineState.Offline;
 

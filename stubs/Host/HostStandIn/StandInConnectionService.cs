@@ -62,6 +62,8 @@ namespace HostStandIn
         }
 
         public ICoreObject Target { get; }
+        /// <summary>The device node of the connection; the stand-in's devices offer none.</summary>
+        public object Node => null;
         public string Protocol { get; }
         public OnlineConnectionModes Mode { get; }
         public object SpecificData { get; }
@@ -69,8 +71,6 @@ namespace HostStandIn
 
         public void Connect() => State = OamConnectionState.Connected;
         public void Disconnect() => State = OamConnectionState.NotConnected;
-        /// <summary>The device stand-in has no discovery node (DCP).</summary>
-        public object Node => null;
         public override string ToString() => Protocol + " " + Target + " " + State;
     }
 }

@@ -1,9 +1,9 @@
-// Stand-in for the host framework: the browsing command target that opens a drive's starter editors (commissioning, parameterization, diagnostics).
-using System;
+// Stand-in for the host framework: the browsing's command target that opens the parameterization, diagnostics and commissioning editors of a starter object.
 using System.Collections.Generic;
 using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
+using Siemens.Automation.ObjectFrame;
 
 namespace HostStandIn
 {
@@ -11,25 +11,28 @@ namespace HostStandIn
     {
         public const string DlcName = "Siemens.Welrator.HwConfiguration.Basics.Browsing.StarterObjectCommandTarget";
 
-        /// <summary>The editors opened: the command id and the object it was opened for.</summary>
-        public static List<Tuple<string, object>> Opened { get; } = new List<Tuple<string, object>>();
+        /// <summary>The editors opened in this run: the command (editor) and the object it was opened for.</summary>
+        public static List<KeyValuePair<string, ICoreObject>> OpenedEditors { get; } = new List<KeyValuePair<string, ICoreObject>>();
 
-        public bool IsResponsible(ICommand command) => command.CommandID.StartsWith("BasicsBrowsing.PnvStarterObject", StringComparison.Ordinal);
+        public bool IsResponsible(ICommand command) => command.CommandID.StartsWith("BasicsBrowsing.PnvStarterObject");
 
-        /// <summary>The stand-in has no editors of its own: it notes and prints which editor opened for which object.</summary>
         public CommandResult Execute(ICommand command)
         {
-            object target = command.CommandObjects?.Cast<object>().FirstOrDefault();
-            Opened.Add(Tuple.Create(command.CommandID, target));
-            Console.WriteLine("editor " + command.CommandID + " opened for " + target);
-            return new CommandResult(CommandReturnCodes.Normal);
+            ICoreObject target = command.CommandObjects.OfType<ICoreObject>().FirstOrDefault();
+            if (target == null)
+                return new CommandResult(CommandReturnCodes.NotExecuted);
+            OpenedEditors.Add(new KeyValuePair<string, ICoreObject>(command.CommandID, target));
+            System.Console.WriteLine("editor " + command.CommandID + " opened for " + target);
+            return new CommandResult(CommandReturnCodes.Success);
         }
 
         public bool UpdateCommandUI(ICommand command, ICommandUIUpdate updateUi) => true;
-        public TargetUndoBehavior GetUndoBehavior(ICommand command) => default(TargetUndoBehavior);
+        public TargetUndoBehavior GetUndoBehavior(ICommand command) => TargetUndoBehavior.NotUndoable;
         public string CreateMacro(ICommand command) => null;
 
-        public void GetDescription(ICommand command, out MultiLanguageString simpleDescription, out MultiLanguageString detailedDescription, out MultiLanguageString tooltipText) =>
+        public void GetDescription(ICommand command, out MultiLanguageString simpleDescription, out MultiLanguageString detailedDescription, out MultiLanguageString tooltipText)
+        {
             simpleDescription = detailedDescription = tooltipText = new MultiLanguageString(command.CommandID);
+        }
     }
 }

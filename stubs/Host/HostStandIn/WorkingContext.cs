@@ -21,6 +21,7 @@ namespace HostStandIn
         /// <summary>The platform services by name: the project's persistence.</summary>
         public object GetService(string serviceName) => serviceName == "Siemens.Automation.ObjectFrame.CorePersistence" ? Persistence : null;
 
+
         /// <summary>The project this context was opened for.</summary>
         public Project Project { get; set; }
         public ProjectPersistence Persistence { get; }

@@ -13,7 +13,7 @@ namespace Siemens.Automation.DomainServices
         ICoreObject FindOfflineObject(ICoreObject coreObject);
         ICoreObject FindOnlineObject(ICoreObject coreObject);
         ICoreObject GetOnlineObject(ICoreObject offlineObject);
-        ICoreObject GetOnlineObject(ICoreObject offlineObject, bool createIfMissing, OnlineCreateMode createMode);
+        ICoreObject GetOnlineObject(ICoreObject offlineObject, bool create, OnlineCreateMode createMode);
         TargetOnlineState GetOnlineState(ICoreObject target);
     }
 }

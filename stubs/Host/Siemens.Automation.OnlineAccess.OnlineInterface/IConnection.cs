@@ -6,7 +6,7 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
         OamConnectionState State { get; }
         void Connect();
         void Disconnect();
-        /// <summary>The node of the network the connection reaches the device on.</summary>
+        /// <summary>The device node the connection reaches (e.g. an IEthernetDiscoverNode).</summary>
         object Node { get; }
     }
 }

@@ -1,20 +1,12 @@
-// Stand-in for the host framework: a device found on Ethernet, reached over the discovery protocol (DCP).
+// Stand-in for the host framework: a device node found on the Ethernet (DCP): it can be reset to factory settings.
 namespace Siemens.Automation.OnlineAccess.OnlineInterface
 {
     public interface IEthernetDiscoverNode
     {
-        void ResetToFactory(ResetToFactorySuboptions suboptions, ResetToFactoryBlockQualifier qualifier);
+        void ResetToFactory(ResetToFactorySuboptions suboptions, ResetToFactoryBlockQualifier blockQualifier);
     }
 
-    /// <summary>What a factory reset over DCP resets.</summary>
-    public enum ResetToFactorySuboptions
-    {
-        DevFuncReset = 1
-    }
+    public enum ResetToFactorySuboptions { RetainIMData = 0, ResetIMData = 1, DevFuncReset = 2 }
 
-    /// <summary>The block qualifier of a factory reset over DCP.</summary>
-    public enum ResetToFactoryBlockQualifier
-    {
-        Data = 2
-    }
+    public enum ResetToFactoryBlockQualifier { ResetCommunicationParameter = 0, Data = 2 }
 }

@@ -14,7 +14,7 @@ namespace Siemens.Automation.UI.Controls
 
         /// <summary>The form closes when it loses the focus.</summary>
         public bool CloseOnLosesFocus { get; set; }
-        /// <summary>Whether the form shows OK and Cancel buttons, and an area to acknowledge it.</summary>
+        /// <summary>Whether the form shows OK and Cancel buttons and an acknowledge area under its content.</summary>
         public bool ShowOKCancelButton { get; set; }
         public bool ShowAcknowledgeArea { get; set; }
 

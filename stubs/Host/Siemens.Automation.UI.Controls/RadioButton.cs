@@ -1,4 +1,4 @@
-// Stand-in for the host framework: a radio button, over the WinForms one.
+// Stand-in for the host framework: the host's radio button, a WinForms RadioButton.
 namespace Siemens.Automation.UI.Controls
 {
     public class RadioButton : System.Windows.Forms.RadioButton

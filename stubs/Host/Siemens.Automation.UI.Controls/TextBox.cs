@@ -6,9 +6,9 @@ namespace Siemens.Automation.UI.Controls
 {
     public class TextBox : System.Windows.Forms.TextBox, System.ComponentModel.ISupportInitialize
     {
-        /// <summary>The designer's initialization brackets; the box needs no deferred setup.</summary>
-        void System.ComponentModel.ISupportInitialize.BeginInit() { }
-        void System.ComponentModel.ISupportInitialize.EndInit() { }
+        /// <summary>The designer brackets its settings with these; the text box needs no deferred initialization.</summary>
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public int DecimalPlaces { get; set; }
         public bool Hexadecimal { get; set; }

@@ -9,7 +9,9 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions
     {
         None = 0,
         Requestor = 1,
-        Affected = 2
+        Affected = 2,
+        Source = 4,
+        Target = 8
     }
 
     /// <summary>The result an action's participants report.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the host framework: one item of an exchange action: the type the object is exchanged to.
+// Stand-in for the host framework: one item of a module exchange: the type the object is exchanged for.
 using Siemens.Welrator.HwConfiguration.Basics.Meta;
 
 namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions

@@ -1,4 +1,4 @@
-// Stand-in for the host framework: the data of an exchange action: the object exchanged, the new type and who takes part.
+// Stand-in for the host framework: the data of a module exchange: the exchanged object, the new type and the roles of the objects taking part.
 using Siemens.Automation.CommonServices;
 
 namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions

@@ -5,13 +5,11 @@ using System.Windows.Forms;
 
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Automation.Basics.Basics;
 using Siemens.Automation.UI.Controls;
 
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Utility;
 
 using Label = Siemens.Automation.UI.Controls.Label;
 using Panel = Siemens.Automation.UI.Controls.Panel;
