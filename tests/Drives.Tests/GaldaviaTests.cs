@@ -7,7 +7,6 @@ using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.HwConfiguration.Application.ProductPackageInfo;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
-using Siemens.Welrator.HwConfiguration.SecondLevel;
 using Siemens.Welrator.Tech.Base.ESDataAdaption.Interfaces;
 using Xunit;
 
@@ -127,19 +126,9 @@ namespace Drives.Tests
         public void ConnectToMastersystem_RefusesAControllerWithFirmwareBelowV2()
         {
             Project project = Sample.Open("GALDAVIA");
-            var provider = (ILeanMethodProvider)project.Context.DlcManager.Load(G + "BusinessLogic.GALDAVIA.Acf.AcfDriveMethodProvider");
             StandInConfigObject port = project.Device("PROFINET_interface");
             StandInConfigObject master = project.Find("PLC_1/CPU/PROFINET_interface").ConfigObject;
-
-            bool Connect(string method)
-            {
-                IMethodData data = port.EvvazaBasicsFacade.CreateMethodData(method);
-                data.ConfigObject = port;
-                data.Arguments.Add("Check", true);
-                data.Arguments.Add("Source", master);
-                provider.TryExecute(null, data);
-                return (bool)data.ReturnValue;
-            }
+            bool Connect(string method) => (bool)Call(port, method, ("Check", true), ("Source", master)).ReturnValue;
 
             Assert.True(Connect("ConnectToMastersystem"));
             project.Find("PLC_1/CPU").ConfigObject.AttributeAccess.SetAnyAttribute("FwVersion", "V1.8");

@@ -37,6 +37,25 @@ namespace HostStandIn
         }
 
         /// <summary>The host's own methods, answered when no part registered the name: LAddressGetAddress gives the object's hardware identifier (LADDR).</summary>
+        /// <summary>A method nothing registered goes to the lean method providers registered for the object's device type (MethodProvider).</summary>
+        private bool LeanMethod(IMethodData methodData)
+        {
+            Project project = m_Owner.Context.Project;
+            if (project == null)
+                return false;
+            foreach (System.Xml.Linq.XElement entry in project.Registry.Entries(Project.DeviceType(m_Owner.Device), "MethodProvider"))
+            {
+                if (!(m_Owner.Context.DlcManager.Load((string)entry.Attribute("class")) is Siemens.Welrator.HwConfiguration.SecondLevel.ILeanMethodProvider provider))
+                    continue;
+                if (methodData.ConfigObject == null)
+                    methodData.ConfigObject = m_Owner;
+                // A provider that executed the method, or answered it (a check), handled it.
+                if (provider.TryExecute(null, methodData) || methodData.ReturnValue != null)
+                    return true;
+            }
+            return false;
+        }
+
         private bool HostMethod(IMethodData methodData)
         {
             switch (methodData.Name)
@@ -55,7 +74,7 @@ namespace HostStandIn
         public bool CallMethod(IMethodData methodData)
         {
             if (!m_Methods.TryGetValue(methodData.Name, out var list))
-                return HostMethod(methodData);
+                return LeanMethod(methodData) || HostMethod(methodData);
             if (methodData.ConfigObject == null)
                 methodData.ConfigObject = m_Owner;
             foreach (var callback in list.OrderBy(p => p.Key).ToList())
