@@ -202,6 +202,25 @@ namespace Drives.Tests
                 Assert.Contains(Descendants(brake), c => c.Text == "Motor holding brake like sequence control");
         }
 
+        [Fact]
+        public void PageEdit_WritesTheParameterWithItsUndoDescription()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            StandInConfigObject drive = project.Device("DriveUnit");
+            using (Control page = EditorPages.CreatePage(project, drive, "CyvetraV90MotorBrakeUserCTL"))
+            {
+                Control openingTime = Descendants(page).Single(c => c.Name == "EditField1216");
+                openingTime.Text = "150";
+                // Leaving the field validates it (undo text), then takes the value, as focus changes do.
+                foreach (string step in new[] { "OnLeave", "OnValidated" })
+                    typeof(Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(openingTime, new object[] { System.EventArgs.Empty });
+            }
+
+            Assert.Equal(150f, Parameter(drive, 1216));
+            Assert.Contains("p1216 Motor holding brake opening", (string)Call(drive, "GetUndoDescription").ReturnValue);
+        }
+
         private static IEnumerable<Control> Descendants(Control control) =>
             control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
     }
