@@ -5,8 +5,8 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     {
         None = 0,
         Normal = 1, NormalMode = 1, eNormalConnectionMode = 1, OReadWrite = 1,
-        BACKGROUND = 2, BackgroundMode = 2, eBackgroundConnectionMode = 2, BackgroundMonitoring = 2,
-        PeriodicReadWrite = 3, SynchronousAccess = 4, ONLINE_INTERFACE_MODE = 5,
+        BACKGROUND = 2, BackgroundMode = 2, eBackgroundConnectionMode = 2, BackgroundMonitoring = 2, PeriodicReadWrite = 2,
+        SynchronousAccess = 4, ONLINE_INTERFACE_MODE = 5,
         PG = 6, PGViaEVVAZA = 7, DE = 8, DEViaEVVAZA = 9
     }
 
