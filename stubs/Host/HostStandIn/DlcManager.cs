@@ -28,6 +28,7 @@ namespace HostStandIn
             { SettingsService.DlcName, typeof(SettingsService) },
             { StarterObjectCommandTarget.DlcName, typeof(StarterObjectCommandTarget) },
             { IconService.DlcName, typeof(IconService) },
+            { PrimaryProjectManager.DlcName, typeof(PrimaryProjectManager) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }

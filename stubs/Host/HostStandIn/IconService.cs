@@ -1,4 +1,4 @@
-// Stand-in for the host framework: the icon service: derived images such as the gray look of disabled buttons.
+// Stand-in for the host framework: the icon service: gray copies of icons for disabled buttons.
 using Siemens.Automation.Basics;
 using Siemens.Automation.UI.Controls;
 
@@ -8,6 +8,6 @@ namespace HostStandIn
     {
         public const string DlcName = "Siemens.Automation.CommonServices.IconService";
 
-        public ImageResource GrayScale(ImageResource image) => image.GrayScale();
+        public ImageResource GrayScale(ImageResource image) => image?.GrayScale();
     }
 }
