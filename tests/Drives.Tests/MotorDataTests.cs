@@ -40,12 +40,14 @@ namespace Drives.Tests
         [Fact]
         public void MotorCode_FrequencyAndUnits_FollowP100()
         {
+            // An unchanged value raises no change: code 0 (no motor) stands between two selections of motor 10.
             // SI, 50 Hz: the efficiency p309 is zeroed, the power factor p308 kept
             Set("v_p000301_0000=10");
             Assert.Equal(0, P(309));
 
             // US units (p100 = 1): 60 Hz data, power in hp, p308 zeroed, p309 kept
             Set("v_p000100=1");
+            Set("v_p000301_0000=0");
             Set("v_p000301_0000=10");
             Assert.Equal(0.63 * 1.3410219, P(307), 4);
             Assert.Equal(0, P(308));
@@ -54,6 +56,7 @@ namespace Drives.Tests
 
             // p100 = 2: 60 Hz data in SI units
             Set("v_p000100=2");
+            Set("v_p000301_0000=0");
             Set("v_p000301_0000=10");
             Assert.Equal(0.63, P(307), 4);
             Assert.Equal(0.78, P(308), 4);

@@ -4,13 +4,14 @@ using System.Linq;
 using System.Xml;
 using System.IO;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.CommonServices.XmlHelper;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Interfaces;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
+
+using Siemens.Welrator.HwConfiguration.Diagnostic.Online;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
 {
@@ -236,7 +237,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
             List<Symbol> paramsToRead = m_Symbols.GetSymbolList(DOType.DOENC);
             // The drive is built only when the encoder symbols were read successfully. Otherwise
             // the result is null.
-            ReadResult result = m_SymbolReader.ReadSync(paramsToRead);
+            OnlineAccessResult result = m_SymbolReader.ReadSync(paramsToRead);
             if (result.ResultCode == Automation.DomainServices.OnlineErrorState.OnlineOk)
             {
                 drv = new Drive(m_Symbols, paramsToRead, false);

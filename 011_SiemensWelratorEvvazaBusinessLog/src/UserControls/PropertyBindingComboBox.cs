@@ -5,13 +5,9 @@ using System.Collections;
 using System.Drawing;
 
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.ORM;
 using Siemens.Automation.Basics;
 using Siemens.Automation.UI.Theming;
 
-using Siemens.Welrator.Evvaza.Itf;
-using Siemens.Welrator.EvvaZa.ORM;
-using Siemens.Welrator.EvvaZa.Symbol;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 

@@ -7,5 +7,7 @@ namespace HostStandIn
     public class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
     {
         public ConfigObjectCollection(IEnumerable<IConfigObject> items) : base(items) { }
+
+        IConfigBase IConfigObjectCollection.this[int index] => (IConfigBase)this[index];
     }
 }

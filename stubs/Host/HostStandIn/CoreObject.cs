@@ -49,10 +49,18 @@ namespace HostStandIn
         public T Get<T>(string name, T defaultValue = default(T)) =>
             Attributes.TryGetValue(name, out object value) && value is T typed ? typed : defaultValue;
 
+        /// <summary>A type given by its full or short name.</summary>
+        public bool IsTypeOf(string typeName) =>
+            TypeNames.Contains(typeName) || TypeNames.Contains(typeName.Substring(typeName.LastIndexOf('.') + 1));
+
         public bool IsTypeOf(Type baseType) =>
             baseType.IsInstanceOfType(this) || TypeNames.Contains(baseType.FullName) || TypeNames.Contains(baseType.Name);
 
         public object GetAttributeSet(Type attributeSetType) => GetAttributeSet(attributeSetType, false);
+
+
+        public ICoreObjectCollection GetLinkedObjects(int relationId, GetLinkedObjectsFlags flags) =>
+            GetLinkedObjects(((RelationId)relationId).Name, flags);
 
         public object GetAttributeSet(Type attributeSetType, bool throwOnError)
         {

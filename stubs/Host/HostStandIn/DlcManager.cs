@@ -24,6 +24,9 @@ namespace HostStandIn
             { ProgressService.DlcName, typeof(ProgressService) },
             { StandInConnectionService.DlcName, typeof(StandInConnectionService) },
             { ThreadSynchronizer.DlcName, typeof(ThreadSynchronizer) },
+            { ProductVersionService.DlcName, typeof(ProductVersionService) },
+            { SettingsService.DlcName, typeof(SettingsService) },
+            { StarterObjectCommandTarget.DlcName, typeof(StarterObjectCommandTarget) },
             { IconService.DlcName, typeof(IconService) },
             { PrimaryProjectManager.DlcName, typeof(PrimaryProjectManager) },
             { FindReplaceService.DlcName, typeof(FindReplaceService) },
@@ -68,7 +71,7 @@ namespace HostStandIn
             foreach (string file in Directory.GetFiles(folder, "*.dll"))
             {
                 string name = Path.GetFileNameWithoutExtension(file);
-                // one loaded meanwhile (tests run in parallel) is looked at here
+                // Another thread may have loaded it since the first list was taken: it is looked at then too.
                 Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == name);
                 try { assembly = assembly ?? Assembly.Load(AssemblyName.GetAssemblyName(file)); }
                 catch (BadImageFormatException) { continue; }

@@ -32,9 +32,14 @@ namespace HostStandIn
         public IConfigLinkCollection GetLinkCollection(int relationId, object filter) =>
             new ConfigLinkCollection(m_Owner.Core.GetLinkedObjects(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name).ToList());
 
+        /// <summary>The objects a link navigator's method reaches, e.g. ("LinkNavigator", "GetTarget"): the links of that relation.</summary>
+        public IConfigObjectCollection GetObjects(string navigator, string method) => GetLinkedObjects(method);
+
         private sealed class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
         {
             public ConfigObjectCollection(IEnumerable<IConfigObject> items) : base(items) { }
+
+            IConfigBase IConfigObjectCollection.this[int index] => (IConfigBase)this[index];
         }
     }
 }

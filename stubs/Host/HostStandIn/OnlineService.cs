@@ -77,6 +77,8 @@ namespace HostStandIn
             IsOnlineObject(coreObject) ? coreObject : coreObject is CoreObject core && m_OnlineOf.TryGetValue(core, out CoreObject online) ? online : null;
 
         public ICoreObject GetOnlineObject(ICoreObject offlineObject) => FindOnlineObject(offlineObject);
+        public ICoreObject GetOnlineObject(ICoreObject offlineObject, bool createIfMissing, OnlineCreateMode createMode) => FindOnlineObject(offlineObject);
+
 
         public TargetOnlineState GetOnlineState(ICoreObject target) =>
             FindOnlineObject(target) != null ? TargetOnlineState.OnlineTarget : TargetOnlineState.Offline;

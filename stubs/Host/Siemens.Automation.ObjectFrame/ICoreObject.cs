@@ -10,8 +10,11 @@ namespace Siemens.Automation.ObjectFrame
         ICoreObjectCollection Children { get; }
         ICoreObject GetParent();
         bool IsTypeOf(Type baseType);
+        /// <summary>A type given by its full or short name.</summary>
+        bool IsTypeOf(string typeName);
         object GetAttributeSet(Type attributeSetType, bool throwOnError);
         object GetAttributeSet(Type attributeSetType);
+        ICoreObjectCollection GetLinkedObjects(int relationId, GetLinkedObjectsFlags flags);
         ICoreObjectCollection GetLinkedObjects(RelationId relationId, GetLinkedObjectsFlags flags);
         ICoreObjectCollection GetLinkedObjects(string relation, GetLinkedObjectsFlags flags = GetLinkedObjectsFlags.None);
         string GetName();

@@ -11,7 +11,7 @@ namespace Siemens.Automation.UI.Controls.Grid
         /// <summary>Where the column starts right of the grid's left edge.</summary>
         public int XOffset { get; set; }
         public CellStyles CellStyle { get; set; }
-        public CellPainter Painter { get; set; }
+        public CellPainter Painter { get; set; } = new CellPainter();
         public CellEditor Editor { get; set; }
         public bool AllowAutoFillout { get; set; }
         public bool ReadOnly { get; set; }

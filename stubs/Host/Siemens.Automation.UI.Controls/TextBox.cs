@@ -4,8 +4,12 @@ using System.Globalization;
 
 namespace Siemens.Automation.UI.Controls
 {
-    public class TextBox : System.Windows.Forms.TextBox
+    public class TextBox : System.Windows.Forms.TextBox, System.ComponentModel.ISupportInitialize
     {
+        /// <summary>The designer brackets its settings with these; the text box needs no deferred initialization.</summary>
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public int DecimalPlaces { get; set; }
         public bool Hexadecimal { get; set; }
         public InputMode InputMode { get; set; }
@@ -29,7 +33,8 @@ namespace Siemens.Automation.UI.Controls
                 string text = Text.Trim();
                 if (Hexadecimal)
                     return long.TryParse(text.StartsWith("16#") ? text.Substring(3) : text, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out long hex) ? hex : 0m;
-                return decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out decimal value) ? value : 0m;
+                decimal parsed = decimal.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out decimal value) ? value : 0m;
+                return Math.Max(Minimum, Math.Min(Maximum, parsed));
             }
             set
             {

@@ -5,5 +5,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics
 {
     public interface IConfigObjectCollection : IList<IConfigObject>
     {
+        /// <summary>The linked objects are config bases.</summary>
+        new IConfigBase this[int index] { get; }
     }
 }

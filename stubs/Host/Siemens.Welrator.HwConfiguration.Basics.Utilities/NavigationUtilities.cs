@@ -47,6 +47,17 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
         }
 
         /// <summary>The topmost device item above an object: the device.</summary>
+        /// <summary>The first parent whose config object type names a CPU; null when the module's station has none.</summary>
+        public static IConfigBase GetCpuOfModule(IConfigBase module)
+        {
+            for (IConfigBase parent = module?.LinkAccess.ParentObject; parent != null; parent = parent.LinkAccess.ParentObject)
+            {
+                if (parent.ConfigObjectType?.Name != null && parent.ConfigObjectType.Name.ToUpperInvariant().Contains("CPU"))
+                    return parent;
+            }
+            return null;
+        }
+
         public static ICoreObject DeviceOf(ICoreObject item)
         {
             ICoreObject device = item;

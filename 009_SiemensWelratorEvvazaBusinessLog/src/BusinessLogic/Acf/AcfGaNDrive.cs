@@ -23,14 +23,12 @@ using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Welrator.HwConfiguration.Basics.Meta;
 using Siemens.Welrator.HwConfiguration.Diagnostic.Online;
-using Siemens.Welrator.HwConfiguration.EditorSupport.EditorSupport.View;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Interfaces;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Interfaces;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 using IServiceProvider = System.IServiceProvider;
 
@@ -2869,7 +2867,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
                 // ReturnValue is overwritten on each pass, so with several keys only the value of
                 // the last one is returned. Argument values are ignored, and only the keys select
                 // parameters.
-                methodData.ReturnValue = m_Symbols.getSymbol(paramNumber, (ushort)2).CurrentValue;
+                methodData.ReturnValue = (this as Interfaces.ISymbols).GetSymbol(paramNumber, (ushort)2).CurrentValue;
             }
         }
 
@@ -2886,15 +2884,15 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
         {
             // Set the offline state
             if ((editorStateId & 1u) > 0 &&
-                (this.m_StateObserver.DriveState & DriveState.Offline) != DriveState.Offline)
+                (m_StateObserver.DriveState & DriveState.Offline) != DriveState.Offline)
             {
-                this.m_StateObserver.ForceDriveState(DriveState.Offline);
+                m_StateObserver.ForceDriveState(DriveState.Offline);
             }
             // Set the online state
             if ((editorStateId & 4u) > 0 &&
-                (this.m_StateObserver.DriveState & DriveState.Online) != DriveState.Online)
+                (m_StateObserver.DriveState & DriveState.Online) != DriveState.Online)
             {
-                this.m_StateObserver.ForceDriveState(DriveState.Online);
+                m_StateObserver.ForceDriveState(DriveState.Online);
             }
         }
 

@@ -1,10 +1,8 @@
 using System;
 using Siemens.Automation.UI;
 using Siemens.Automation.UI.Controls;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.ModuleDomainModel;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Automation.DomainServices;
-using Siemens.Automation.Basics.Resources;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametrization
 {

@@ -2,23 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Siemens.Automation.FrameApplication.GlobalCommandManager;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.UI.Controls;
 
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Online.Functions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Common;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commissioning.Dialogs;
 using Siemens.Automation.CommonServices;
-using Siemens.Automation.CommonServices.Activator;
 using Siemens.Automation.FrameApplication;
 using Siemens.Automation.Basics;
-using Siemens.Automation.ObjectFrame.Core;
-using Siemens.Welrator.Evvaza.DomainModel.V90.Container;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
-using Siemens.Welrator.HwConfiguration.Hardware.DomainModel.Evvaza.DomainModel;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commissioning
@@ -187,7 +181,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
             {
                 // getPropertyAdapter is assumed to return an adapter for this setting; its result
                 // is not checked for null.
-                PropertyAdapter PA = getPropertyAdapter("CyvetraV90_ControlModeSetting");
+                IPropertyAdapter PA = getPropertyAdapter("CyvetraV90_ControlModeSetting");
                 PA.PropertyValue = false;
                 ((IPropertyViewUpdate)PropertyViewControlWrapper).UpdatePropertyView();
             }

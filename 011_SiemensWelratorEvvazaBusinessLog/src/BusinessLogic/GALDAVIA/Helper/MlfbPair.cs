@@ -1,7 +1,6 @@
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.Workbench;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Resources;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Helper
@@ -11,6 +10,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
     /// </summary>
     internal class MlfbPair
     {
+        /// <summary>Results of <see cref="Compare"/> by name.</summary>
+        internal static class CompareResult
+        {
+            internal const OnlineOfflineResult Compatible = OnlineOfflineResult.OnlineEqualOffline;
+        }
+
         /// <summary>
         /// online mlfb
         /// </summary>
