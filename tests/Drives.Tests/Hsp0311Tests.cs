@@ -223,5 +223,41 @@ namespace Drives.Tests
                 Assert.Equal("38.250", Field(temperatures, "edit_p0037_4").Text);
             }
         }
+
+        [Fact]
+        public void ModuleExchange_ToAnotherModuleOfEqualFirmware_StartsTheNewModuleFromItsDefaults()
+        {
+            Call(Drive, "DCSetParameters", Arg("1460", 0.5));
+            Assert.NotEmpty(((CoreBlob)Drive.Core.Attributes["GaNDrive_Parameters"]).Data);
+            var newType = new ConfigObjectTypeInfo("GaNDrive_STO", new Siemens.Automation.Basics.DlcVersion(1, 0, 0, 0));
+            newType.TypeAttributes["FwVersion"] = "V1.0";
+            newType.TypeAttributes["OrderNumber"] = "6BK1 138-6AB00-0BU0";
+            var exchange = new Exchange(Drive, newType, ActionRoles.Target);
+
+            Drive.Actions.RaiseInit("Exchange", exchange, checkOnly: true);
+            Assert.NotEmpty(((CoreBlob)Drive.Core.Attributes["GaNDrive_Parameters"]).Data);
+
+            Drive.Actions.RaiseInit("Exchange", exchange);
+            Assert.Equal(0.3f, Call(Drive, "DCGetParameters", Arg("1460", null)).ReturnValue);
+        }
+
+        private class Exchange : IExchangeActionData, IActionDataExchangeItem
+        {
+            private readonly ActionRoles m_Roles;
+
+            public Exchange(StandInConfigObject current, Siemens.Welrator.HwConfiguration.Basics.Meta.IConfigObjectTypeInfo newType, ActionRoles roles)
+            {
+                CurrentObject = current;
+                ConfigObjectType = newType;
+                m_Roles = roles;
+            }
+
+            public Siemens.Welrator.HwConfiguration.Basics.Basics.IConfigBase CurrentObject { get; }
+            public Siemens.Welrator.HwConfiguration.Basics.Meta.IConfigObjectTypeInfo ConfigObjectType { get; }
+            public object FirstItem => this;
+            public IFeedbackContext FeedbackContext { get; } = new FeedbackContext();
+            public ActionReturnCode ReturnCode { get; set; }
+            public ActionRoles GetRoles(Siemens.Welrator.HwConfiguration.Basics.Basics.IConfigObject configObject) => m_Roles;
+        }
     }
 }

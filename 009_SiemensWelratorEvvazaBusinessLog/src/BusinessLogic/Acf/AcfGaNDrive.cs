@@ -2656,14 +2656,15 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
                         exchangeData.FeedbackContext.Log("GaNDrive.Messages", "Text_STONoSupportedOnNewModule", DisplayStrategy.Comment | DisplayStrategy.ErrorList | DisplayStrategy.ReturnString, messageParameter);
                     }
 
-                    if (!e.ActionManager.IsCheckOnly &&
-                        (exchangeData.GetRoles(AcfManager.ConfigObject) & Siemens.Welrator.HwConfiguration.Basics.Basics.RoleFlags.Target) != 0 &&
-                        string.Compare(currentFw, newFw) <= 0 && 
-                        string.Compare(currentMlfb, newMlfb) != 0)
-                    {
-                        // register the exchange procedures
-                        e.ActionManager.RegisterForStep(6000, this.PostExchange);
-                    }                
+                }
+                if (!e.ActionManager.IsCheckOnly &&
+                    exchangeData.FeedbackContext != null &&
+                    (exchangeData.GetRoles(AcfManager.ConfigObject) & Siemens.Welrator.HwConfiguration.Basics.Basics.RoleFlags.Target) != 0 &&
+                    string.Compare(currentFw, newFw) <= 0 && 
+                    string.Compare(currentMlfb, newMlfb) != 0)
+                {
+                    // register the exchange procedures
+                    e.ActionManager.RegisterForStep(6000, this.PostExchange);
                 }
                 // The changes below happen in the executing pass, not the check-only pass, and
                 // only for the source role.
