@@ -10,22 +10,18 @@ namespace Siemens.Automation.Basics.DataBinding
         public PropertyAdapterUpdateEventArgs(PropertyChangedReason reason, bool refreshUI = true, bool reValidateFilters = false)
         {
             PropertyChangedReason = reason;
-            RefreshUI = refreshUI;
-            ReValidateFilters = reValidateFilters;
+            UpdateControlState = refreshUI;
+            UpdateControlStateExclusive = reValidateFilters;
         }
 
         public PropertyAdapterUpdateEventArgs(bool refreshUI, bool reValidateFilters)
         {
-            RefreshUI = refreshUI;
-            ReValidateFilters = reValidateFilters;
             UpdateControlState = refreshUI;
             UpdateControlStateExclusive = reValidateFilters;
         }
 
         public PropertyAdapterUpdateEventArgs(bool postpone, bool forceUpdate, PropertyChangedReason reason = PropertyChangedReason.Other)
         {
-            Postpone = postpone;
-            ForceUpdate = forceUpdate;
             PropertyChangedReason = reason;
         }
 
@@ -38,10 +34,6 @@ namespace Siemens.Automation.Basics.DataBinding
 
         public IErrorInfo ErrorInfo { get; set; }
         public PropertyChangedReason PropertyChangedReason { get; set; } = PropertyChangedReason.Other;
-        public bool RefreshUI { get; set; } = true;
-        public bool ReValidateFilters { get; set; }
-        public bool Postpone { get; set; }
-        public bool ForceUpdate { get; set; }
         public bool UpdateControlState { get; set; }
         public bool UpdateControlStateExclusive { get; set; }
     }
