@@ -28,7 +28,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
         /// <summary>The IO devices connected to the IO systems of an IO controller.</summary>
         public static List<ICoreObject> GetIoDevicesOfIoController(ICoreObject ioController) =>
             ChildrenOf(ioController).Where(s => DeviceItemType.Get(s).IoSystem)
-                .SelectMany(s => s.LinkedFrom(DeviceItemBaseDataNames.HeadModuleToMastersystem)).Cast<ICoreObject>().ToList();
+                .SelectMany(s => s.LinkedFrom(Siemens.Welrator.HwConfiguration.Model.DeviceItemBaseData.HeadModuleToMastersystem.Name)).Cast<ICoreObject>().ToList();
 
         /// <summary>The interface submodules of the IO devices of a controller interface.</summary>
         public static IEnumerable<IConfigBase> GetDevicesOfController(IConfigObject controllerInterfaceSubmodule) =>
@@ -42,11 +42,10 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
         public static IConfigBase GetControllerOfDevice(IConfigObject deviceInterfaceSubmodule)
         {
             ICoreObject ioDevice = GetIODevice(deviceInterfaceSubmodule?.CoreObject, null);
-            ICoreObject ioSystem = (ioDevice as CoreObject)?.GetLinkedObjects(DeviceItemBaseDataNames.HeadModuleToMastersystem).FirstOrDefault();
+            ICoreObject ioSystem = (ioDevice as CoreObject)?.GetLinkedObjects(Siemens.Welrator.HwConfiguration.Model.DeviceItemBaseData.HeadModuleToMastersystem.Name).FirstOrDefault();
             return Config(ioSystem?.Parent?.Parent);
         }
 
-        /// <summary>The topmost device item above an object: the device.</summary>
         /// <summary>The first parent whose config object type names a CPU; null when the module's station has none.</summary>
         public static IConfigBase GetCpuOfModule(IConfigBase module)
         {
@@ -58,6 +57,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
             return null;
         }
 
+        /// <summary>The topmost device item above an object: the device.</summary>
         public static ICoreObject DeviceOf(ICoreObject item)
         {
             ICoreObject device = item;
@@ -114,10 +114,5 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
         public static IEnumerable<IConfigBase> GetVirtualSubmodules(IConfigObject virtualDevice) =>
             (Core(virtualDevice)?.Descendants() ?? Enumerable.Empty<CoreObject>())
                 .Where(o => DeviceItemType.Get(o).Virtual && DeviceItemType.Get(o).Submodule).Select(Config).ToList();
-
-        private static class DeviceItemBaseDataNames
-        {
-            public const string HeadModuleToMastersystem = "HeadModuleToMastersystem";
-        }
     }
 }
