@@ -4,7 +4,7 @@ namespace Siemens.Automation.DomainServices
     public enum TargetConnectionState
     {
         Unknown = 0,
-        Offline = 1, Inactive = 1,
+        Offline = 1,
         Online = 2, Active = 2,
         Connecting = 3,
         Aborted = 4,

@@ -9,7 +9,6 @@ namespace Siemens.Automation.FrameApplication.FindReplace
         private readonly Dictionary<FindReplaceOption, bool> m_Options = new Dictionary<FindReplaceOption, bool>();
 
         public string FindText { get; set; } = string.Empty;
-        public string ReplaceText { get; set; } = string.Empty;
         public SearchDirection SearchDirection { get; set; }
         public bool MatchCase { get; set; }
         public bool WholeWordsOnly { get; set; }

@@ -19,7 +19,6 @@ namespace Siemens.Automation.OMSPlus.Managed
         public Object() : this(new XElement("Object")) { }
 
         public int Id => (int)m_Element.Element("RID");
-        public int ClassRid => (int)m_Element.Element("ClassRID");
         public XElement Element => m_Element;
 
         /// <summary>Finds this object or one below it by its RID.</summary>

@@ -9,7 +9,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Basics.Actions
     {
         None = 0,
         Requestor = 1,
-        Affected = 2,
         Source = 4,
         Target = 8
     }
