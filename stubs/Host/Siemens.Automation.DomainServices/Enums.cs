@@ -14,7 +14,7 @@ namespace Siemens.Automation.DomainServices
         WriteFailed = 6, WrongParameterError = 7, ProfileError = 8, AxisModuleWrong = 9
     }
 
-    public enum ProcessState { Continued = 0, Canceled = 1, Finished = 2 }
+    public enum ProcessState { Continued = 0 }
 
     public enum ProgressAnimationType { Progress = 0, NoProgress = 1 }
 

@@ -5,5 +5,5 @@ namespace Siemens.Automation.FrameApplication.FindReplace
 
     public enum SearchDirection { Down, Up }
 
-    public enum Actions { Find, Replace, ReplaceAll }
+    public enum Actions { Find, Replace }
 }

@@ -32,7 +32,6 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     /// <summary>Result codes of the variable access.</summary>
     public enum ERROR_CODES
     {
-        S_OK = 0,
-        E_FAIL = unchecked((int)0x80004005)
+        S_OK = 0
     }
 }

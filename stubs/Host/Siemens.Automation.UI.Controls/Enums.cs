@@ -11,7 +11,7 @@ namespace Siemens.Automation.UI.Controls
     public enum ShowIcon { Never, ShowNormal, ShowDefault = ShowNormal, Always = ShowNormal, ShowIcon = ShowNormal, True = ShowNormal, Bitmap = ShowNormal, Before = ShowNormal, Top = ShowNormal, IfAvailable, OnlyEnabled }
     public enum ComboBoxDropDownListWidth { Ctrl, WidthEqualControlWidth = Ctrl, Aligned = Ctrl, DefaultPlus2 = Ctrl, Percent150 = Ctrl, AutoWidth, Auto = AutoWidth, AutoSize = AutoWidth, AutoDropDownListWidth = AutoWidth, Content = AutoWidth, WindowContent = AutoWidth, ItemWidth = AutoWidth, FitDropDownScreenWidth = AutoWidth, DropDownListWidth = AutoWidth, SetDropDownListSize = AutoWidth }
     public enum InputMode { Simple, Int, Integer = Int, Decimal, Floating }
-    public enum LED_Types { Standard, Green = Standard, Yellow, ROUND = Standard, Rotating = Standard, Text = Standard, Type4 = Standard, ROUND_LED = Standard, Text_Transparent = Yellow }
-    public enum ProgressBoxProgressType { Endless, Percent }
+    public enum LED_Types { Standard, Green = Standard, Yellow, Rotating = Standard, Text = Standard, Type4 = Standard, ROUND_LED = Standard, Text_Transparent = Yellow }
+    public enum ProgressBoxProgressType { Endless }
     public enum TreeViewNodeType { StaticNode, ReadOnly, Other }
 }

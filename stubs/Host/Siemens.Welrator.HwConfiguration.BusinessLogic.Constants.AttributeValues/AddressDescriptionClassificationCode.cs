@@ -2,5 +2,5 @@
 
 namespace Siemens.Welrator.HwConfiguration.BusinessLogic.Constants.AttributeValues
 {
-    public enum AddressDescriptionClassificationCode { NotIo = 0, Io = 1 }
+    public enum AddressDescriptionClassificationCode { NotIo = 0 }
 }

@@ -3,5 +3,5 @@
 namespace Siemens.Welrator.HwConfiguration.BusinessLogic.Constants.AttributeValues
 {
     [System.Flags]
-    public enum IoType { None = 0, Input = 1, Output = 2, InputOutput = 3, TransferArea = 4 }
+    public enum IoType { None = 0, Input = 1, Output = 2, TransferArea = 4 }
 }

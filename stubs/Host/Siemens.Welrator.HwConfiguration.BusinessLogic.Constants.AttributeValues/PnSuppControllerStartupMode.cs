@@ -3,5 +3,5 @@
 namespace Siemens.Welrator.HwConfiguration.BusinessLogic.Constants.AttributeValues
 {
     [System.Flags]
-    public enum PnSuppControllerStartupMode : uint { None = 0, Legacy = 1, Advanced = 2 }
+    public enum PnSuppControllerStartupMode : uint { None = 0, Advanced = 2 }
 }

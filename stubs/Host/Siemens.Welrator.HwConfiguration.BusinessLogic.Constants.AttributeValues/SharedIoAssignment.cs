@@ -2,5 +2,5 @@
 
 namespace Siemens.Welrator.HwConfiguration.BusinessLogic.Constants.AttributeValues
 {
-    public enum SharedIoAssignment : uint { None = 0, NotAssigned = 1 }
+    public enum SharedIoAssignment : uint { None = 0 }
 }
