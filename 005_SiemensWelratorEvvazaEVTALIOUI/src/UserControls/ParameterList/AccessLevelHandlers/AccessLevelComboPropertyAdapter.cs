@@ -9,7 +9,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.AccessLe
 {
     /// <summary>
     /// The access level picker of the tool bar: shows the current access level of the sync service and
-    /// sets a chosen one; a level above Standard asks for the access-level password first.
+    /// sets a chosen one; the privileged levels (Service, Factory) ask for the access-level password first.
     /// </summary>
     internal class AccessLevelComboPropertyAdapter : PropertyAdapterBaseImpl, IDisposable
     {
@@ -34,7 +34,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.AccessLe
                 return;
 
             uint password = 0;
-            if (newLevel > AccessLevel.L1Standard)
+            if (newLevel >= AccessLevel.L4Service)
             {
                 using (var dialog = new PasswordDialogProvider())
                 {
