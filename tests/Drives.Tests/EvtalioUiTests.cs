@@ -93,6 +93,41 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void ParameterList_AccessLevelPicker_SetsExpertWithoutAskingForThePassword()
+        {
+            bool asked = false;
+            EventHandler closeDialogs = (s, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                {
+                    asked = true;
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+            };
+            Application.Idle += closeDialogs;
+            try
+            {
+                using (Control view = ParameterList())
+                using (var form = new Form())
+                {
+                    form.Controls.Add(view);
+                    form.Show();
+                    var picker = All(view).OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripControlHost>()).Select(h => h.Control).OfType<System.Windows.Forms.ComboBox>().Single(c => c.AccessibleName == "ParameterList_AccessLevelSelector");
+                    picker.SelectedIndex = 1;
+                    typeof(System.Windows.Forms.ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(picker, new object[] { EventArgs.Empty });
+                }
+            }
+            finally
+            {
+                Application.Idle -= closeDialogs;
+            }
+
+            Assert.False(asked);
+            Assert.Equal("3", Drive.AttributeAccess.GetAnyAttribute<string>("Xdd:v_if_p000003"));
+        }
+
+        [Fact]
         public void ParameterList_FindThroughTheHostsTaskCard_SelectsTheMatchingRow()
         {
             using (Control view = ParameterList())
