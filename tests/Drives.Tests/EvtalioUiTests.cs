@@ -124,6 +124,21 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void AlarmsPage_TextOfACode_IsItsResourceText_WithTheValueWhereTheCodeHasAnInfoText()
+        {
+            using (Control page = Page("AlarmsUserCTL"))
+            {
+                Control alarms = Assert.Single(page.Controls.Cast<Control>());
+                string Message(string code) => (string)alarms.GetType().GetMethod("GetMessage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(alarms, new object[] { code, "5" });
+
+                Assert.Equal("lbl_01001(5)", Message("1001"));
+                Assert.Equal("lbl_01009", Message("1009"));
+                Assert.Equal("No description found", Message("9999"));
+            }
+        }
+
+        [Fact]
         public void ControlStatusWord_OffersTheWordsOfItsMenu_DisabledOffline()
         {
             using (Control page = Page("CtrlStatusWrdUserCTL"))

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Resources;
 using Siemens.Welrator.Evvaza.EVTALIO.DL.MotorData.Acx;
 using Siemens.Welrator.Evvaza.EVTALIO.DL.MotorData.Interfaces;
 using Siemens.Welrator.Evvaza.V90.TiaAdapterService;
@@ -13,16 +11,6 @@ namespace Drives.Tests
 {
     public class SmallPartsTests
     {
-        [Fact]
-        public void AlarmText_IsFoundByAssemblyNameAndBaseName_As005FindsIt()
-        {
-            var manager = new ResourceManager("Siemens.Welrator.Evvaza.EVTALIO.AlarmsAndFaults.Resources.AlarmsAndFaults",
-                Assembly.Load("Siemens.Welrator.Evvaza.EVTALIO.AlarmsAndFaults"));
-            Assert.Equal("lbl_01001", manager.GetString("lbl_01001"));
-            Assert.NotNull(manager.GetString("lbl_01001_infotext"));
-            Assert.Null(manager.GetString("lbl_00000"));
-        }
-
         [Fact]
         public void TiaServices_WrapCoreObjectOfTheProject()
         {
