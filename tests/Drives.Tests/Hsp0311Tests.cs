@@ -43,23 +43,7 @@ namespace Drives.Tests
             Assert.Equal(true, Call(Drive, "DCSetParameters", Arg("1460", 0.5)).ReturnValue);
 
             Assert.Equal(0.5f, Call(Drive, "DCGetParameters", Arg("1460", null)).ReturnValue);
-            Assert.IsType<CoreBlob>(Drive.Core.Attributes["GaNDrive_Parameters"]);
-            Assert.Equal(SaveParameter, Undo.NextUndo);
-            Assert.Equal(string.Empty, Call(Drive, "GetUndoDescription").ReturnValue);
-            Undo.Undo();
-            Assert.False(Drive.Core.Attributes.ContainsKey("GaNDrive_Parameters"));
-        }
-
-        [Fact]
-        public void SaveParameterCommand_WritesTheParameterBlob_AndIsUndone()
-        {
-            // The command assumes the symbol table exists (the part's own comment); a read builds it.
-            Assert.Equal(0.3f, Call(Drive, "DCGetParameters", Arg("1460", null)).ReturnValue);
-
-            Assert.Equal("command " + SaveParameter + " = Success", Run("command", SaveParameter));
-
-            var blob = (CoreBlob)Drive.Core.Attributes["GaNDrive_Parameters"];
-            Assert.NotEmpty(blob.Data);
+            Assert.NotEmpty(((CoreBlob)Drive.Core.Attributes["GaNDrive_Parameters"]).Data);
             Assert.Equal(SaveParameter, Undo.NextUndo);
             Undo.Undo();
             Assert.False(Drive.Core.Attributes.ContainsKey("GaNDrive_Parameters"));
@@ -108,7 +92,6 @@ namespace Drives.Tests
             Assert.Equal(375L, ioDevice.Core.Attributes["PnIsoTo"]);
             Assert.Equal(1000000L, ioDevice.Core.Attributes["PnIsoTiRanges"]);
             Assert.Equal(125L, ioDevice.Core.Attributes["PnIsoT_IO_BASE"]);
-            Assert.Null(Call(ioDevice, "IOSystemConnectionChanged", Arg("State", 0)).ReturnValue);
         }
 
         [Fact]

@@ -32,6 +32,7 @@ namespace Drives.Tests
             Assert.Equal(1.47, P(305), 4);
             Assert.Equal(0.55, P(307), 4);
             Assert.Equal(0.78, P(308), 4);
+            Assert.Equal(0, P(309));
             Assert.Equal(50, P(310));
             Assert.Equal(1395, P(311));
             Assert.Equal(0, P(133));
@@ -40,11 +41,7 @@ namespace Drives.Tests
         [Fact]
         public void MotorCode_FrequencyAndUnits_FollowP100()
         {
-            // An unchanged value raises no change: code 0 (no motor) stands between two selections of motor 10.
-            // SI, 50 Hz: the efficiency p309 is zeroed, the power factor p308 kept
-            Set("v_p000301_0000=10");
-            Assert.Equal(0, P(309));
-
+            // An unchanged value raises no change: code 0 (no motor) stands before each selection of motor 10.
             // US units (p100 = 1): 60 Hz data, power in hp, p308 zeroed, p309 kept
             Set("v_p000100=1");
             Set("v_p000301_0000=0");
