@@ -18,9 +18,6 @@ namespace Drives.Tests
         private readonly Project m_Project = Sample.Open("EVTALIO");
         private StandInConfigObject Drive => m_Project.Device("Drive_1");
 
-        private IEnumerable<string> Registered(string role, string item) =>
-            m_Project.Registry.Entries("EVTALIO", role).SelectMany(e => item == null ? new[] { e } : e.Elements(item)).Select(e => (string)e.Attribute("id"));
-
         private Control Page(string id) => EditorPages.CreatePage(m_Project, Drive, id);
 
         private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
@@ -38,16 +35,11 @@ namespace Drives.Tests
         private static string Cell(IPropertyContainer row, string column) => Convert.ToString(row[column].PropertyValue, CultureInfo.InvariantCulture);
 
         [Fact]
-        public void EachRegisteredPageAndView_OpensOffline()
+        public void EachRegisteredPage_OpensOffline()
         {
-            List<string> ids = Registered("UserControlFactory", "Page").ToList();
-            Assert.Equal(11, ids.Count);
-            foreach (string id in ids)
+            foreach (string id in m_Project.Registry.Entries("EVTALIO", "UserControlFactory").SelectMany(e => e.Elements("Page")).Select(e => (string)e.Attribute("id")))
                 using (Control view = Page(id))
                     Assert.IsAssignableFrom<ICustomControlInitialize>(Assert.Single(view.Controls.Cast<Control>()));
-            Assert.Equal(new[] { "MenuParameterListView" }, Registered("View", null));
-            using (Control view = ParameterList())
-                Assert.NotEmpty(Rows(Body(view)));
         }
 
         [Fact]

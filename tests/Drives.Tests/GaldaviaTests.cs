@@ -176,8 +176,8 @@ namespace Drives.Tests
 
             foreach (string id in ids)
             {
-                using (Control page = EditorPages.CreatePage(project, drive, "CyvetraV90" + id + "UserCTL"))
-                    Assert.NotNull(page);
+                using (Control view = EditorPages.CreatePage(project, drive, "CyvetraV90" + id + "UserCTL"))
+                    Assert.IsAssignableFrom<ICustomControlInitialize>(Assert.Single(view.Controls.Cast<Control>()));
             }
             using (Control brake = EditorPages.CreatePage(project, drive, "CyvetraV90MotorBrakeUserCTL"))
                 Assert.Contains(Descendants(brake), c => c.Text == "Motor holding brake like sequence control");

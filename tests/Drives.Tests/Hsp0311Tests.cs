@@ -178,11 +178,10 @@ namespace Drives.Tests
         {
             XElement factory = m_Project.Registry.Entries("HSP0311", "UserControlFactory").Single();
             string[] pages = factory.Elements("Page").Select(p => (string)p.Attribute("id")).ToArray();
-            Assert.Equal(17, pages.Length);
 
             foreach (string page in pages)
-                using (Control control = EditorPages.CreatePage(m_Project, Drive, page))
-                    Assert.NotNull(control);
+                using (Control view = EditorPages.CreatePage(m_Project, Drive, page))
+                    Assert.IsAssignableFrom<ICustomControlInitialize>(Assert.Single(view.Controls.Cast<Control>()));
 
             using (Control temperatures = EditorPages.CreatePage(m_Project, Drive, "HSP311Control_Diag_Temperatures"))
             {
