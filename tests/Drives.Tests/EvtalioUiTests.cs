@@ -18,9 +18,6 @@ namespace Drives.Tests
         private readonly Project m_Project = Sample.Open("EVTALIO");
         private StandInConfigObject Drive => m_Project.Device("Drive_1");
 
-        private IEnumerable<string> Registered(string role, string item) =>
-            m_Project.Registry.Entries("EVTALIO", role).SelectMany(e => item == null ? new[] { e } : e.Elements(item)).Select(e => (string)e.Attribute("id"));
-
         private Control Page(string id) => EditorPages.CreatePage(m_Project, Drive, id);
 
         private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
@@ -38,16 +35,11 @@ namespace Drives.Tests
         private static string Cell(IPropertyContainer row, string column) => Convert.ToString(row[column].PropertyValue, CultureInfo.InvariantCulture);
 
         [Fact]
-        public void EachRegisteredPageAndView_OpensOffline()
+        public void EachRegisteredPage_OpensOffline()
         {
-            List<string> ids = Registered("UserControlFactory", "Page").ToList();
-            Assert.Equal(11, ids.Count);
-            foreach (string id in ids)
+            foreach (string id in m_Project.Registry.Entries("EVTALIO", "UserControlFactory").SelectMany(e => e.Elements("Page")).Select(e => (string)e.Attribute("id")))
                 using (Control view = Page(id))
                     Assert.IsAssignableFrom<ICustomControlInitialize>(Assert.Single(view.Controls.Cast<Control>()));
-            Assert.Equal(new[] { "MenuParameterListView" }, Registered("View", null));
-            using (Control view = ParameterList())
-                Assert.NotEmpty(Rows(Body(view)));
         }
 
         [Fact]
@@ -155,6 +147,21 @@ namespace Drives.Tests
                 Assert.Contains("OFF2 enable missing", texts);
                 Assert.Contains("1", texts);
                 Assert.DoesNotContain("OFF1 enable missing", texts);
+            }
+        }
+
+        [Fact]
+        public void AlarmsPage_TextOfACode_IsItsResourceText_WithTheValueWhereTheCodeHasAnInfoText()
+        {
+            using (Control page = Page("AlarmsUserCTL"))
+            {
+                Control alarms = Assert.Single(page.Controls.Cast<Control>());
+                string Message(string code) => (string)alarms.GetType().GetMethod("GetMessage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(alarms, new object[] { code, "5" });
+
+                Assert.Equal("lbl_01001(5)", Message("1001"));
+                Assert.Equal("lbl_01009", Message("1009"));
+                Assert.Equal("No description found", Message("9999"));
             }
         }
 

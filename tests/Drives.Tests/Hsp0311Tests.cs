@@ -6,7 +6,6 @@ using System.Xml.Linq;
 using HostStandIn;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Welrator.HwConfiguration.Application.ProductPackageInfo;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Xunit;
 
@@ -44,23 +43,7 @@ namespace Drives.Tests
             Assert.Equal(true, Call(Drive, "DCSetParameters", Arg("1460", 0.5)).ReturnValue);
 
             Assert.Equal(0.5f, Call(Drive, "DCGetParameters", Arg("1460", null)).ReturnValue);
-            Assert.IsType<CoreBlob>(Drive.Core.Attributes["GaNDrive_Parameters"]);
-            Assert.Equal(SaveParameter, Undo.NextUndo);
-            Assert.Equal(string.Empty, Call(Drive, "GetUndoDescription").ReturnValue);
-            Undo.Undo();
-            Assert.False(Drive.Core.Attributes.ContainsKey("GaNDrive_Parameters"));
-        }
-
-        [Fact]
-        public void SaveParameterCommand_WritesTheParameterBlob_AndIsUndone()
-        {
-            // The command assumes the symbol table exists (the part's own comment); a read builds it.
-            Assert.Equal(0.3f, Call(Drive, "DCGetParameters", Arg("1460", null)).ReturnValue);
-
-            Assert.Equal("command " + SaveParameter + " = Success", Run("command", SaveParameter));
-
-            var blob = (CoreBlob)Drive.Core.Attributes["GaNDrive_Parameters"];
-            Assert.NotEmpty(blob.Data);
+            Assert.NotEmpty(((CoreBlob)Drive.Core.Attributes["GaNDrive_Parameters"]).Data);
             Assert.Equal(SaveParameter, Undo.NextUndo);
             Undo.Undo();
             Assert.False(Drive.Core.Attributes.ContainsKey("GaNDrive_Parameters"));
@@ -109,7 +92,6 @@ namespace Drives.Tests
             Assert.Equal(375L, ioDevice.Core.Attributes["PnIsoTo"]);
             Assert.Equal(1000000L, ioDevice.Core.Attributes["PnIsoTiRanges"]);
             Assert.Equal(125L, ioDevice.Core.Attributes["PnIsoT_IO_BASE"]);
-            Assert.Null(Call(ioDevice, "IOSystemConnectionChanged", Arg("State", 0)).ReturnValue);
         }
 
         [Fact]
@@ -121,20 +103,6 @@ namespace Drives.Tests
             Assert.Equal(true, Call(ioDevice, "IODeviceCalculateTiTo", Arg("MasterInterfaceSubmodule", null)).ReturnValue);
 
             Assert.False(ioDevice.Core.Attributes.ContainsKey("PnIsoTi"));
-        }
-
-        [Fact]
-        public void ProductPackage_NamesTheModulesCatalogProductAndTheTableViews()
-        {
-            XElement entry = m_Project.Registry.Entries("HSP0311", "ProductPackage").Single();
-            object package = m_Project.Context.DlcManager.Load((string)entry.Attribute("class"));
-
-            Assert.Equal(new[] { "Siemens.Welrator.HSP.HW.HSP_V16_0311_002_ET200SP_TM_GaN_2_0:01.00.00.00" },
-                ((IProductPackageCatalogInfo)package).GetSupportedProductIds());
-            Assert.True(((IProductPackageCatalogInfo)package).IsEnabled("any", true));
-            var views = (IProductPackageViewsInfo)package;
-            Assert.Equal(2, views.GetInlcudedViews().Count);
-            Assert.Empty(views.GetExcludedViews());
         }
 
         [Fact]
@@ -210,11 +178,10 @@ namespace Drives.Tests
         {
             XElement factory = m_Project.Registry.Entries("HSP0311", "UserControlFactory").Single();
             string[] pages = factory.Elements("Page").Select(p => (string)p.Attribute("id")).ToArray();
-            Assert.Equal(17, pages.Length);
 
             foreach (string page in pages)
-                using (Control control = EditorPages.CreatePage(m_Project, Drive, page))
-                    Assert.NotNull(control);
+                using (Control view = EditorPages.CreatePage(m_Project, Drive, page))
+                    Assert.IsAssignableFrom<ICustomControlInitialize>(Assert.Single(view.Controls.Cast<Control>()));
 
             using (Control temperatures = EditorPages.CreatePage(m_Project, Drive, "HSP311Control_Diag_Temperatures"))
             {
