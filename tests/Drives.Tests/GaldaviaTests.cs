@@ -2,15 +2,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using HostStandIn;
+using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.HwConfiguration.Application.ProductPackageInfo;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Welrator.Tech.Base.ESDataAdaption.Interfaces;
 using Xunit;
 
 namespace Drives.Tests
 {
-    /// <summary>The GALDAVIA drive (011) offline: parameter model, commands, isochronous mode, TO data, pages.</summary>
+    /// <summary>The GALDAVIA drive (011) offline: parameter model, commands, isochronous mode, method provider, TO data, pages.</summary>
     public class GaldaviaTests
     {
         private const string G = "Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.";
@@ -135,6 +137,15 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void MethodProvider_NamesTheDrivesProductPackageAndViews()
+        {
+            object provider = Sample.Open("GALDAVIA").Context.DlcManager.Load(G + "BusinessLogic.GALDAVIA.Acf.AcfDriveMethodProvider");
+
+            Assert.Equal(new[] { "Siemens.Welrator.HSP.HW.HSP_V15_0185_001_V90_PN:01.00.00.00" }, ((IProductPackageCatalogInfo)provider).GetSupportedProductIds());
+            Assert.Equal(3, ((IProductPackageViewsInfo)provider).GetInlcudedViews().Count);
+        }
+
+        [Fact]
         public void StarterEditorCommand_OnTheDrive_OpensTheEditorOfItsHeadModule()
         {
             Project project = Sample.Open("GALDAVIA");
@@ -163,6 +174,14 @@ namespace Drives.Tests
             Assert.Contains(DOParameter.PositioningMode, changed);
             service.GetDoParamValues(out _, out IDictionary<DOParameter, IDoParameter> values);
             Assert.Equal(2.5f, values[DOParameter.PositioningMode].Value);
+        }
+
+        [Fact]
+        public void CanCloseCheck_LeavesUnloadUndecidedWhileNoMasterControlRuns()
+        {
+            var check = (IDlc)Sample.Open("GALDAVIA").Context.DlcManager.Load(G + "BusinessLogic.GALDAVIA.Online.CanCloseCheck");
+
+            Assert.Equal(PreDetachResults.Undefined, check.CanUnload);
         }
 
         [Fact]

@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using HostStandIn;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.HwConfiguration.Application.ProductPackageInfo;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Xunit;
 
@@ -103,6 +104,20 @@ namespace Drives.Tests
             Assert.Equal(true, Call(ioDevice, "IODeviceCalculateTiTo", Arg("MasterInterfaceSubmodule", null)).ReturnValue);
 
             Assert.False(ioDevice.Core.Attributes.ContainsKey("PnIsoTi"));
+        }
+
+        [Fact]
+        public void ProductPackage_NamesTheModulesCatalogProductAndTheTableViews()
+        {
+            XElement entry = m_Project.Registry.Entries("HSP0311", "ProductPackage").Single();
+            object package = m_Project.Context.DlcManager.Load((string)entry.Attribute("class"));
+
+            Assert.Equal(new[] { "Siemens.Welrator.HSP.HW.HSP_V16_0311_002_ET200SP_TM_GaN_2_0:01.00.00.00" },
+                ((IProductPackageCatalogInfo)package).GetSupportedProductIds());
+            Assert.True(((IProductPackageCatalogInfo)package).IsEnabled("any", true));
+            var views = (IProductPackageViewsInfo)package;
+            Assert.Equal(2, views.GetInlcudedViews().Count);
+            Assert.Empty(views.GetExcludedViews());
         }
 
         [Fact]
