@@ -65,7 +65,10 @@ namespace HostStandIn
         }
     }
 
-    /// <summary>A property adapter over one attribute of a config object: reads and writes it, and tells when it changed.</summary>
+    /// <summary>
+    /// A property adapter over one attribute of a config object: reads and writes it, and tells when it changed (through
+    /// the adapter or otherwise, e.g. undo). A blob attribute reads as its bytes and takes a blob or bytes.
+    /// </summary>
     public class AttributePropertyAdapter : IPropertyAdapter
     {
         private readonly IConfigObject m_Owner;
@@ -82,8 +85,13 @@ namespace HostStandIn
         public string PropertyName { get; }
         public object PropertyValue
         {
-            get => m_Owner.AttributeAccess.GetAnyAttribute<object>(m_Attribute, new AttributeAccessCode(), null);
-            set => m_Owner.AttributeAccess.SetAnyAttribute(m_Attribute, value);
+            get
+            {
+                object value = m_Owner.AttributeAccess.GetAnyAttribute<object>(m_Attribute, new AttributeAccessCode(), null);
+                return value is Siemens.Automation.ObjectFrame.CoreBlob blob ? blob.Data : value;
+            }
+            set => m_Owner.AttributeAccess.SetAnyAttribute(m_Attribute,
+                value is byte[] bytes && m_Owner.AttributeAccess.GetAnyAttribute<object>(m_Attribute) is Siemens.Automation.ObjectFrame.CoreBlob ? new Siemens.Automation.ObjectFrame.CoreBlob(bytes) : value);
         }
         public Type PropertyType => PropertyValue?.GetType() ?? typeof(object);
         public object PropertyOwner => m_Owner;

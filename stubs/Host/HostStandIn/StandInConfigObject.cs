@@ -47,12 +47,8 @@ namespace HostStandIn
         /// <summary>The object's attributes as bindable properties, as the property view hands them to its pages.</summary>
         private AttributePropertyContainer m_Properties;
         private AttributePropertyContainer PropertiesOf => m_Properties ?? (m_Properties = new AttributePropertyContainer(this));
-        /// <summary>A property adapter per attribute; a described "Xdd:" attribute by its name.</summary>
-        Siemens.Automation.Basics.DataBinding.IPropertyAdapter Siemens.Automation.Basics.DataBinding.IPropertyContainer.this[string name] =>
-            !Core.Attributes.ContainsKey(name) && Core.Attributes.ContainsKey(HostStandIn.AttributeAccess.CompositePrefix + name) ? new AttributePropertyAdapter(this, name, name) : PropertiesOf[name];
-        System.Collections.Generic.IList<string> Siemens.Automation.Basics.DataBinding.IPropertyContainer.Properties =>
-            System.Linq.Enumerable.ToList(System.Linq.Enumerable.Distinct(System.Linq.Enumerable.Select(Core.Attributes.Keys,
-                k => k.StartsWith(HostStandIn.AttributeAccess.CompositePrefix, System.StringComparison.Ordinal) ? k.Substring(HostStandIn.AttributeAccess.CompositePrefix.Length) : k)));
+        Siemens.Automation.Basics.DataBinding.IPropertyAdapter Siemens.Automation.Basics.DataBinding.IPropertyContainer.this[string name] => PropertiesOf[name];
+        System.Collections.Generic.IList<string> Siemens.Automation.Basics.DataBinding.IPropertyContainer.Properties => PropertiesOf.Properties;
         event System.EventHandler Siemens.Automation.Basics.DataBinding.IPropertyContainer.ObjectChanged { add { PropertiesOf.ObjectChanged += value; } remove { PropertiesOf.ObjectChanged -= value; } }
         public IBaseActions BaseActions => Actions;
         public ILinkAccess LinkAccess => Links;

@@ -9,7 +9,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities.Addresses
     public static class AddressDataExtension
     {
         private static T Get<T>(IPropertyContainer address, string name, T defaultValue) =>
-            address is AddressObject a && a.Core.Attributes.TryGetValue(name, out object value) ? AttributeAccess.Convert<T>(value) : defaultValue;
+            address is StandInConfigObject a && a.Core.Attributes.TryGetValue(name, out object value) ? AttributeAccess.Convert<T>(value) : defaultValue;
 
         public static IoType GetIoType(this IPropertyContainer address, IoType? defaultValue) => (IoType)Get(address, "IoType", (int)(defaultValue ?? IoType.None));
         public static int GetStartAddress(this IPropertyContainer address) => Get(address, "StartAddress", 0);

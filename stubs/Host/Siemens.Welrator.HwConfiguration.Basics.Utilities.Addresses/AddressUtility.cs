@@ -12,7 +12,7 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities.Addresses
     {
         /// <summary>The address objects directly below a module or submodule.</summary>
         public static IEnumerable<IPropertyContainer> GetAllAddresses(ICoreObject module) =>
-            (module as CoreObject)?.Children.Cast<CoreObject>().Where(o => o.TypeNames.Contains("Address")).Select(o => (IPropertyContainer)new AddressObject(o)).ToList();
+            (module as CoreObject)?.Children.Cast<CoreObject>().Where(o => o.TypeNames.Contains("Address")).Select(o => (IPropertyContainer)Project.ConfigObjectOf(o)).ToList();
 
         /// <summary>The input and the output address of a module; consistency over the whole length is the default.</summary>
         public static void GetAddressObjectsOfModule(ICoreObject module, out IPropertyContainer inAddress, out IPropertyContainer outAddress, out bool hasIoConsistency)
