@@ -36,7 +36,6 @@ namespace HostStandIn
                 list.RemoveAll(p => p.Key == priority && p.Value == callback);
         }
 
-        /// <summary>The host's own methods, answered when no part registered the name: LAddressGetAddress gives the object's hardware identifier (LADDR).</summary>
         /// <summary>A method nothing registered goes to the lean method providers registered for the object's device type (MethodProvider).</summary>
         private bool LeanMethod(IMethodData methodData)
         {
@@ -56,6 +55,7 @@ namespace HostStandIn
             return false;
         }
 
+        /// <summary>The host's own methods, answered when no part registered the name: LAddressGetAddress gives the object's hardware identifier (LADDR).</summary>
         private bool HostMethod(IMethodData methodData)
         {
             switch (methodData.Name)

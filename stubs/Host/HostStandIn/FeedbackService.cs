@@ -14,7 +14,7 @@ namespace HostStandIn
         public IFeedbackContext DefaultContext { get; } = new FeedbackContext();
     }
 
-    public partial class FeedbackContext : IFeedbackContext
+    public class FeedbackContext : IFeedbackContext
     {
         /// <summary>Every message logged through any context, in order.</summary>
         public static List<MessageCell> Messages { get; } = new List<MessageCell>();
@@ -32,10 +32,7 @@ namespace HostStandIn
             Console.WriteLine("message [" + displayStrategy + "] " + text);
             return cell;
         }
-    }
 
-    public partial class FeedbackContext
-    {
         /// <summary>Logs a message under a parent cell: its text starts with the parent's.</summary>
         public IMessageCell Log(string serviceId, string messageId, DisplayStrategy displayStrategy, MessageCellParameters parameters, object reserved, IMessageCell parentMessageCell)
         {

@@ -1,5 +1,4 @@
 // Stand-in for the host framework: the links of a config object, as config objects; a relation id names the relation by its number.
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
@@ -34,12 +33,5 @@ namespace HostStandIn
 
         /// <summary>The objects a link navigator's method reaches, e.g. ("LinkNavigator", "GetTarget"): the links of that relation.</summary>
         public IConfigObjectCollection GetObjects(string navigator, string method) => GetLinkedObjects(method);
-
-        private sealed class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
-        {
-            public ConfigObjectCollection(IEnumerable<IConfigObject> items) : base(items) { }
-
-            IConfigBase IConfigObjectCollection.this[int index] => (IConfigBase)this[index];
-        }
     }
 }

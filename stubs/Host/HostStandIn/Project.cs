@@ -18,7 +18,6 @@ namespace HostStandIn
         public Project(string path, Registry registry)
         {
             Path = System.IO.Path.GetFullPath(path);
-            Context.Project = this;
             Registry = registry;
             Context.Project = this;
             Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "DrivesProjects", System.IO.Path.GetFileNameWithoutExtension(Path));
