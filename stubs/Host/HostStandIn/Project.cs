@@ -141,7 +141,7 @@ namespace HostStandIn
                 case float _: return "float";
                 case bool _: return "bool";
                 case byte[] _: return "bytes";
-                case Siemens.Automation.ObjectFrame.CoreBlob _: return "bytes";
+                case Siemens.Automation.ObjectFrame.CoreBlob _: return "blob";
                 default: return null;
             }
         }
