@@ -52,13 +52,7 @@ namespace HostStandIn
             return node;
         }
 
-        public bool GetValueAsInt32(out int value)
-        {
-            value = 0;
-            try { value = Convert.ToInt32(Value, CultureInfo.InvariantCulture); return Value != null; }
-            catch (FormatException) { return false; }
-            catch (OverflowException) { return false; }
-        }
+        public bool GetValueAsInt32(out int value) => int.TryParse(Value, NumberStyles.Integer, CultureInfo.InvariantCulture, out value);
 
         public bool GetValueAsDouble(ref double value)
         {
