@@ -13,8 +13,8 @@ namespace HostStandIn
 
         public IConfigBase ParentObject => (m_Owner.Core.Parent as CoreObject)?.ConfigObject;
 
-        public IConfigBase GetLinkedObject(string relation) =>
-            relation == "Parent" ? ParentObject : (IConfigBase)GetLinkedObjects(relation).FirstOrDefault();
+        /// <summary>The first object linked under the relation ("Parent" and "Container" lead to the parent).</summary>
+        public IConfigBase GetLinkedObject(string relation) => (IConfigBase)GetLinkedObjects(relation).FirstOrDefault();
 
         public IConfigBase GetLinkedObject(int relationId) => GetLinkedObject(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name);
 
