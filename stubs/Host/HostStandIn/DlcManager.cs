@@ -30,6 +30,10 @@ namespace HostStandIn
             { IconService.DlcName, typeof(IconService) },
             { PrimaryProjectManager.DlcName, typeof(PrimaryProjectManager) },
             { FindReplaceService.DlcName, typeof(FindReplaceService) },
+            { ProjectManager.DlcName, typeof(ProjectManager) },
+            { ModelLocationProvider.DlcName, typeof(ModelLocationProvider) },
+            { SyncDomainAcfFactory.DlcName, typeof(SyncDomainAcfFactory) },
+            { "Siemens.Automation.FrameApplication.ActiveEditorService", typeof(ActiveEditorService) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }

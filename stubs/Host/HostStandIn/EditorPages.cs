@@ -19,11 +19,6 @@ namespace HostStandIn
         /// <summary>The editor the host shows device pages in.</summary>
         public const string CommissioningEditor = "Siemens.Welrator.HwConfiguration.EditorSupport.Commissioning";
 
-        static EditorPages()
-        {
-            DlcManager.HostServices["Siemens.Automation.FrameApplication.ActiveEditorService"] = typeof(ActiveEditorService);
-        }
-
         /// <summary>
         /// Creates page ID through the device type's registered user-control factory, places it in a view of the
         /// commissioning editor's window and initializes it with the device's property container and the host's

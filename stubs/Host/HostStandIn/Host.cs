@@ -26,10 +26,6 @@ namespace HostStandIn
         public static Project Open(string projectPath)
         {
             string root = RepositoryRoot;
-            DlcManager.HostServices[EvvazaBasicsFacade.DlcName] = typeof(EvvazaBasicsFacade);
-            DlcManager.HostServices[ProjectManager.DlcName] = typeof(ProjectManager);
-            DlcManager.HostServices[ModelLocationProvider.DlcName] = typeof(ModelLocationProvider);
-            DlcManager.HostServices[SyncDomainAcfFactory.DlcName] = typeof(SyncDomainAcfFactory);
             PackagingAccess.DataRoots.Clear();
             foreach (string part in Directory.GetDirectories(root, "0*"))
                 PackagingAccess.DataRoots.Add(part);
