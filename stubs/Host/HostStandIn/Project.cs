@@ -135,6 +135,7 @@ namespace HostStandIn
             {
                 case int _: return "int";
                 case uint _: return "uint";
+                case ushort _: return "ushort";
                 case long _: return "long";
                 case ulong _: return "ulong";
                 case double _: return "double";
@@ -175,6 +176,7 @@ namespace HostStandIn
             {
                 case "int": return int.Parse(text, c);
                 case "uint": return uint.Parse(text, c);
+                case "ushort": return ushort.Parse(text, c);
                 case "long": return long.Parse(text, c);
                 case "ulong": return ulong.Parse(text, c);
                 case "double": return double.Parse(text, c);
