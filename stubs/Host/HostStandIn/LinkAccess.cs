@@ -1,5 +1,4 @@
 // Stand-in for the host framework: the links of a config object, as config objects; a relation id names the relation by its number.
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
@@ -14,8 +13,8 @@ namespace HostStandIn
 
         public IConfigBase ParentObject => (m_Owner.Core.Parent as CoreObject)?.ConfigObject;
 
-        public IConfigBase GetLinkedObject(string relation) =>
-            relation == "Parent" ? ParentObject : (IConfigBase)GetLinkedObjects(relation).FirstOrDefault();
+        /// <summary>The first object linked under the relation ("Parent" and "Container" lead to the parent).</summary>
+        public IConfigBase GetLinkedObject(string relation) => (IConfigBase)GetLinkedObjects(relation).FirstOrDefault();
 
         public IConfigBase GetLinkedObject(int relationId) => GetLinkedObject(((Siemens.Automation.ObjectFrame.RelationId)relationId).Name);
 
@@ -34,12 +33,5 @@ namespace HostStandIn
 
         /// <summary>The objects a link navigator's method reaches, e.g. ("LinkNavigator", "GetTarget"): the links of that relation.</summary>
         public IConfigObjectCollection GetObjects(string navigator, string method) => GetLinkedObjects(method);
-
-        private sealed class ConfigObjectCollection : List<IConfigObject>, IConfigObjectCollection
-        {
-            public ConfigObjectCollection(IEnumerable<IConfigObject> items) : base(items) { }
-
-            IConfigBase IConfigObjectCollection.this[int index] => (IConfigBase)this[index];
-        }
     }
 }

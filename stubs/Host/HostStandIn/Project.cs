@@ -18,7 +18,6 @@ namespace HostStandIn
         public Project(string path, Registry registry)
         {
             Path = System.IO.Path.GetFullPath(path);
-            Context.Project = this;
             Registry = registry;
             Context.Project = this;
             Folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "DrivesProjects", System.IO.Path.GetFileNameWithoutExtension(Path));
@@ -136,13 +135,14 @@ namespace HostStandIn
             {
                 case int _: return "int";
                 case uint _: return "uint";
+                case ushort _: return "ushort";
                 case long _: return "long";
                 case ulong _: return "ulong";
                 case double _: return "double";
                 case float _: return "float";
                 case bool _: return "bool";
                 case byte[] _: return "bytes";
-                case Siemens.Automation.ObjectFrame.CoreBlob _: return "bytes";
+                case Siemens.Automation.ObjectFrame.CoreBlob _: return "blob";
                 default: return null;
             }
         }
@@ -176,6 +176,7 @@ namespace HostStandIn
             {
                 case "int": return int.Parse(text, c);
                 case "uint": return uint.Parse(text, c);
+                case "ushort": return ushort.Parse(text, c);
                 case "long": return long.Parse(text, c);
                 case "ulong": return ulong.Parse(text, c);
                 case "double": return double.Parse(text, c);
