@@ -172,40 +172,46 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
                 }
                 // The enum DefaultValue overwrites any default already taken from the bit mask or
                 // range.
-                if (m_ArrayLength <= 1)
+                ReadDefaultValue(node);
+            }
+        }
+
+        /// <summary>
+        /// Reads the DefaultValue of a BitMask, Range or Enum node. For an array it reads
+        /// consecutive DefaultValue siblings; when they run out, the first default fills the
+        /// remaining slots, e.g. defaults 1 and 2 with length 4 give 1, 2, 1, 1.
+        /// </summary>
+        private void ReadDefaultValue(XmlNode validValues)
+        {
+            XmlNode defaultValueNode = validValues.SelectSingleNode("DefaultValue");
+            if (m_ArrayLength <= 1)
+            {
+                if (defaultValueNode != null)
                 {
-                    node = node.SelectSingleNode("DefaultValue");
+                    m_DefaultValue = ConvertWithInvariantCultureTo(m_internalType, defaultValueNode.InnerText);
+                }
+            }
+            else
+            {
+                object[] defaultValue = new object[m_ArrayLength];
+                XmlNode node = defaultValueNode;
+                for (int i = 0; i < m_ArrayLength; i++)
+                {
                     if (node != null)
                     {
-                        m_DefaultValue = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
+                        defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
+                        // NextSibling does not check the element name, so any sibling that
+                        // follows is also read as a default.
+                        node = node.NextSibling;
                     }
-                }
-                else
-                {
-                    // Reads consecutive DefaultValue siblings; when they run out, the first
-                    // default fills the remaining slots, e.g. defaults 1 and 2 with length 4 give
-                    // 1, 2, 1, 1.
-                    object[] defaultValue = new object[m_ArrayLength];
-                    XmlNode defaultValueNode = node.SelectSingleNode("DefaultValue");
-                    node = defaultValueNode;
-                    for (int i = 0; i < m_ArrayLength; i++)
+                    else
                     {
-                        if (node != null)
-                        {
-                            defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
-                            // NextSibling does not check the element name, so any sibling that
-                            // follows is also read as a default.
-                            node = node.NextSibling;
-                        }
-                        else
-                        {
-                            // Throws a NullReferenceException when no DefaultValue element exists
-                            // at all, since defaultValueNode is then null.
-                            defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, defaultValueNode.InnerText);
-                        }
+                        // Throws a NullReferenceException when no DefaultValue element exists
+                        // at all, since defaultValueNode is then null.
+                        defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, defaultValueNode.InnerText);
                     }
-                    m_DefaultValue = defaultValue;
                 }
+                m_DefaultValue = defaultValue;
             }
         }
 
@@ -215,34 +221,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
             // set bit field property
             m_IsBitField = true;
 
-            if (m_ArrayLength <= 1)
-            {
-                pd = pd.SelectSingleNode("DefaultValue");
-                if (pd != null)
-                {
-                    m_DefaultValue = ConvertWithInvariantCultureTo(m_internalType, pd.InnerText);
-                }
-            }
-            else
-            {
-                // Same array default rule as in fill: missing entries repeat the first default.
-                object[] defaultValue = new object[m_ArrayLength];
-                XmlNode defaultValueNode = pd.SelectSingleNode("DefaultValue");
-                pd = defaultValueNode;
-                for (int i = 0; i < m_ArrayLength; i++)
-                {
-                    if (pd != null)
-                    {
-                        defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, pd.InnerText);
-                        pd = pd.NextSibling;
-                    }
-                    else
-                    {
-                        defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, defaultValueNode.InnerText);
-                    }
-                }
-                m_DefaultValue = defaultValue;
-            }
+            ReadDefaultValue(pd);
         }
 
         /// <summary>
@@ -391,33 +370,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
             {
                 m_MaxValue = getMaxValue(m_internalType);
             }
-            if (m_ArrayLength <= 1)
-            {
-                node = PDnode.SelectSingleNode("DefaultValue");
-                if (node != null)
-                {
-                    m_DefaultValue = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
-                }
-            }
-            else
-            {
-                object[] defaultValue = new object[m_ArrayLength];
-                XmlNode defaultValueNode = PDnode.SelectSingleNode("DefaultValue");
-                node = defaultValueNode;
-                for (int i = 0; i < m_ArrayLength; i++)
-                {
-                    if (node != null)
-                    {
-                        defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
-                        node = node.NextSibling;
-                    }
-                    else
-                    {
-                        defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, defaultValueNode.InnerText);
-                    }
-                }
-                m_DefaultValue = defaultValue;
-            }
+            ReadDefaultValue(PDnode);
         }
 
         /// <summary>
