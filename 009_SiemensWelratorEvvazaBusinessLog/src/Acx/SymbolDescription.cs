@@ -90,7 +90,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
         internal DriveSpecificType DataType { get { return m_internalType; } }
 
         internal bool ReadOnly { get { return (m_Attributes1 & 0x1) == 0x1; } }
-        internal bool WriteInRun { get { return (m_Attributes2 & 0x40000000) == 0x40000000; } }
 
         internal EnumDescriptions EnumDescriptions { get { return m_EnumDescriptions; } }
         internal int ArrayLength { get { return m_ArrayLength; } }

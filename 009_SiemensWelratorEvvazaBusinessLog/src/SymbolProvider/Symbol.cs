@@ -1,6 +1,5 @@
 using System;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Helper;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
@@ -84,7 +83,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
         private ushort m_DOId;
         private ushort m_Count;
         private byte m_LastAccessResult;
-        private int m_ReadRef;
         private Symbols m_Symbols;
         private object m_value;
         private bool m_bOnline;
@@ -139,22 +137,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
         internal object DefaultValue
         {
             get { return m_SD.DefaultValue; }
-        }
-
-        /// <summary>
-        /// Gets the minimum value of the symbol.
-        /// </summary>
-        public object MinValue
-        {
-            get { return m_SD.MinValue; }
-        }
-
-        /// <summary>
-        /// Gets the maximum value of the symbol.
-        /// </summary>
-        public object MaxValue
-        {
-            get { return m_SD.MaxValue; }
         }
 
         /// <summary>
@@ -431,14 +413,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
             return SymbolDescription.getBit(m_value, index);
         }
         /// <summary>
-        /// The bit is set on the stored value only, not the default, and the result goes through
-        /// CurrentValue so conversion and change events apply.
-        /// </summary>
-        internal void setBitValue(int index, bool value)
-        {
-            CurrentValue = SymbolDescription.setBit(m_value, index, value);
-        }
-        /// <summary>
         /// The text of the current value of an enumeration parameter, e.g. "[1] Text"; null without a value.
         /// </summary>
         internal string CurrentEnumValue()
@@ -469,19 +443,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
             CurrentValue = o;
         }
 
-        /// <summary>
-        /// Reference count of active reads; no bounds are enforced, so unbalanced releases go
-        /// negative.
-        /// </summary>
-        internal int AddRead ()
-        {
-          return ++m_ReadRef;
-        }
-
-        internal int ReleaseRead()
-        {
-          return --m_ReadRef;
-        }
 
       
 
@@ -560,39 +521,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
                 }
             }
             return arr;
-        }
-
-        /// <summary>
-        /// Returns true if this symbol is in read only mode.
-        /// </summary>
-        /// <returns></returns>
-        internal bool IsReadOnly(DriveState DriveState)
-        {
-            // Read-only in the description wins over every state, online or offline.
-            if (m_SD.ReadOnly == true)
-            {
-                return true;
-            }
-            // Offline, any writable symbol may be edited regardless of drive state.
-            if (m_bOnline == false)
-            {
-                return false;
-            }
-            bool bReadOnly = false;
-            if (m_SD.WriteInRun == false)
-            {
-                // Only parameters not writable in run are locked, and only while the Running flag
-                // is set.
-                if ((DriveState.Running & DriveState) == DriveState.Running)
-                {
-                    bReadOnly = true;
-                }
-                else
-                {
-                    bReadOnly = false;
-                }
-            }
-            return bReadOnly;
         }
     }
 }

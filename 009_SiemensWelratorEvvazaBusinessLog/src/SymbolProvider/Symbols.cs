@@ -64,7 +64,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
             {
                 return m_PropertyAdapter;
             }
-            // The reference counter is shared with MTodoPropertyAdapter. Only the assignment that
+            // The reference counter counts the panels that attach the adapter. Only the assignment that
             // finds the count at zero installs the adapter and subscribes. Later non-null
             // assignments only count up. Assigning null counts down and unsubscribes when zero is
             // reached, so every non-null assignment needs a matching null.
@@ -414,8 +414,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
                 ushort arrayindex = binaryReader.ReadUInt16();
                 symbolIdentification.ArrayIndex = arrayindex;
 
-                // The description is looked up before the symbol exists. A DOId other than the
-                // control unit or servo, or an unknown parameter number, throws here.
+                // The description is looked up before the symbol exists. A DOId the package does
+                // not describe, or an unknown parameter number, throws here.
                 var symbolDescription = m_SymbolDescriptions[(DOType)symbolIdentification.DOId][symbolIdentification.ParameterNumber];
                 Symbol symbol;
                 TryGetValue(symbolIdentification, out symbol);
