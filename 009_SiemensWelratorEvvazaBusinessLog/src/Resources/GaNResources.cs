@@ -1,7 +1,7 @@
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources
 {
     /// <summary>
-    /// The part's texts (keys of MultiLanguageString) and icons, from GaNResources.resx.
+    /// The part's texts (keys of MultiLanguageString), from GaNResources.resx.
     /// </summary>
     internal class GaNResources
     {
@@ -22,16 +22,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Resources
         {
             get { return resourceCulture; }
             set { resourceCulture = value; }
-        }
-
-        internal static System.Drawing.Icon ICO_TEC_AutoControl
-        {
-            get { return (System.Drawing.Icon)ResourceManager.GetObject("ICO_TEC_AutoControl", resourceCulture); }
-        }
-
-        internal static System.Drawing.Icon ICO_TEC_ManControl
-        {
-            get { return (System.Drawing.Icon)ResourceManager.GetObject("ICO_TEC_ManControl", resourceCulture); }
         }
 
         internal static string Text_AutoCalcControl

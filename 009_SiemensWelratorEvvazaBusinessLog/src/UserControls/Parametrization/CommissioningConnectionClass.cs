@@ -231,7 +231,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
 
             //buttonStartModuleConnection            
             InitializeButton(buttonStartModuleConnection, nButtonLeftAlignment, nGroupBoxTopPosControls,
-                new System.Drawing.Icon(GaNResources.ICO_TEC_ManControl, 16, 16).ToBitmap(), nSmallButtonWidth, nStandardButtonHeight);            
+                new System.Drawing.Icon(Properties.Resources.ICO_TEC_ManControl, 16, 16).ToBitmap(), nSmallButtonWidth, nStandardButtonHeight);            
             this.buttonStartModuleConnection.TextAlign = ContentAlignment.MiddleCenter;
             this.buttonStartModuleConnection.TabIndex = a_nTabIndexStart++;
             this.buttonStartModuleConnection.TabStop = true;
@@ -242,7 +242,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
             int nOpenButtonLeftPos = buttonStartModuleConnection.Right + nButtonDistance;
             // buttonCloseModuleConnection            
             InitializeButton(buttonCloseModuleConnection, nOpenButtonLeftPos, nGroupBoxTopPosControls,
-                new System.Drawing.Icon(GaNResources.ICO_TEC_AutoControl, 16, 16).ToBitmap(), nSmallButtonWidth, nStandardButtonHeight);
+                new System.Drawing.Icon(Properties.Resources.ICO_TEC_AutoControl, 16, 16).ToBitmap(), nSmallButtonWidth, nStandardButtonHeight);
             this.buttonCloseModuleConnection.TextAlign = ContentAlignment.MiddleCenter;
             this.buttonCloseModuleConnection.TabIndex = a_nTabIndexStart++;
             this.buttonCloseModuleConnection.TabStop = true;
