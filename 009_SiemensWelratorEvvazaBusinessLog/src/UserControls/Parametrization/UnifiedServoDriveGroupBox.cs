@@ -18,14 +18,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
         protected int nArrowXpos = 650;
         protected int m_SubGrpHorizontalPos = 20;
         protected int m_SubGrpWidth = 420;
-        protected const int nControlToControlDistance = UserControlBase.nControlToControlDistance;
-        protected const int nControlToLabelDistance = UserControlBase.nControlToLabelDistance;
-        protected const int nGroupboxLeftBorderDistance = UserControlBase.nGroupboxLeftBorderDistance;
-        protected const int nSmallTextBoxWidth = UserControlBase.nSmallTextBoxWidth;
-        protected const int nStandardButtonHeight = UserControlBase.nStandardButtonHeight;
-        protected const int nStandardLabelHeight = UserControlBase.nStandardLabelHeight;
-        protected const int nStandardTextBoxHeight = UserControlBase.nStandardTextBoxHeight;
-        protected const int nStandardTextBoxWidth = UserControlBase.nStandardTextBoxWidth;
 
         /// <summary>
         /// Derived boxes decide how enabling affects their own rows.
