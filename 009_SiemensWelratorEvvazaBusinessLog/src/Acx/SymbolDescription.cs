@@ -24,8 +24,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
         private DisplayType m_DisplayType;
         private DriveAccessLevel m_AccessLevel;
 
-        private object m_MinValue;
-        private object m_MaxValue;
         private object m_DefaultValue;
         private BitFieldDescriptions m_BitFieldDescriptions;
         private ArrayElementDescriptions m_ArrayElementDescriptions;
@@ -96,8 +94,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
         internal object DefaultValue { get { return m_DefaultValue; } }
         internal BitFieldDescriptions Bits { get { return m_BitFieldDescriptions; } }
         internal ArrayElementDescriptions ArrayElements { get { return m_ArrayElementDescriptions; } }
-        public object MinValue { get { return m_MinValue; } }
-        public object MaxValue { get { return m_MaxValue; } }
 
         /// <summary>
         /// The parameter's number as the drive shows it, e.g. "p2200", "r947[3]" or "p722.1":
@@ -133,8 +129,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
         {
             XmlNode node = EvalutePd(PDnode);
 
-            // A bit mask takes precedence, so ranges are only read for parameters without one, and
-            // bit-field parameters keep null min and max values.
+            // A bit mask takes precedence, so a range default is only read for parameters without
+            // one. The panels take the limits from the property adapters, not from here.
             if (node != null)
             {
                 SetDefaultValue(node);
@@ -145,15 +141,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
                 node = PDnode.SelectSingleNode("ValidValues//Range");
                 if (node != null)
                 {
-                    InitRangeMask(node);
-                }
-                else
-                {
-                    // no range defined -> use typical range
-                    m_MinValue = getMinValue(m_internalType);
-                    // getMinValue and getMaxValue return null for types outside their switch, e.g.
-                    // NONE.
-                    m_MaxValue = getMaxValue(m_internalType);
+                    ReadDefaultValue(node);
                 }
             }
 
@@ -346,33 +334,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
         }
 
         /// <summary>
-        /// Each missing bound falls back to the full range of the data type, e.g. a WORD with only
-        /// MinValue 10 gets maximum 65535.
-        /// </summary>
-        private void InitRangeMask(XmlNode PDnode)
-        {
-            XmlNode node = PDnode.SelectSingleNode("MinValue");
-            if (node != null)
-            {
-                m_MinValue = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
-            }
-            else
-            {
-                m_MinValue = getMinValue(m_internalType);
-            }
-            node = PDnode.SelectSingleNode("MaxValue");
-            if (node != null)
-            {
-                m_MaxValue = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
-            }
-            else
-            {
-                m_MaxValue = getMaxValue(m_internalType);
-            }
-            ReadDefaultValue(PDnode);
-        }
-
-        /// <summary>
         /// Reads a text from a shared byte buffer: each Reference element is followed by its start
         /// offset, and the text ends at the next offset that is not -1, or at the buffer end.
         /// </summary>
@@ -469,36 +430,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
 
 
 
-        public static object getMinValue(DriveSpecificType type)
-        {
-            switch (type)
-            {
-                case DriveSpecificType.CHAR: return Convert.ToByte((byte)0);
-                case DriveSpecificType.WORD: return Convert.ToUInt16((ushort)0);
-                case DriveSpecificType.INT: return Convert.ToInt16((short)System.Int16.MinValue);
-                case DriveSpecificType.DWORD: return Convert.ToUInt32((uint)0);
-                case DriveSpecificType.DINT: return Convert.ToInt32((int)System.Int32.MinValue);
-                // REAL bounds are given as decimal while the parsed REAL values are float, so
-                // comparisons need a conversion.
-                case DriveSpecificType.REAL: return Convert.ToDecimal(decimal.MinValue);
-
-            }
-            return null;
-        }
-        public static object getMaxValue(DriveSpecificType type)
-        {
-            switch (type)
-            {
-                case DriveSpecificType.CHAR: return Convert.ToByte((byte)0xFF);
-                case DriveSpecificType.WORD: return Convert.ToUInt16((ushort)0xFFFF);
-                case DriveSpecificType.INT: return Convert.ToInt16((short)0x7FFF);
-                case DriveSpecificType.DWORD: return Convert.ToUInt32((uint)UInt32.MaxValue);
-                case DriveSpecificType.DINT: return Convert.ToInt32((int)System.Int32.MaxValue);
-                case DriveSpecificType.REAL: return Convert.ToDecimal(decimal.MaxValue);
-
-            }
-            return null;
-        }
         internal static bool getBit(object o, int bitIndex)
         {
             UInt32 mask;
@@ -525,34 +456,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
             }
         }
 
-        /// <summary>
-        /// Uses the current culture; FormatException and OverflowException are reported and give
-        /// null.
-        /// </summary>
-        internal static object ConvertTo(DriveSpecificType type, string text)
-        {
-            try
-            {
-                switch (type)
-                {
-                    case DriveSpecificType.CHAR: return Convert.ToByte(text);
-                    case DriveSpecificType.WORD: return Convert.ToUInt16(text);
-                    case DriveSpecificType.INT: return Convert.ToInt16(text);
-                    case DriveSpecificType.DWORD: return Convert.ToUInt32(text);
-                    case DriveSpecificType.DINT: return Convert.ToInt32(text);
-                    case DriveSpecificType.REAL: return Convert.ToSingle(text);
-                }
-                return null;
-            }
-            catch (FormatException e)
-            {
-                                return null;
-            }
-            catch (OverflowException e)
-            {
-                                return null;
-            }
-        }
         /// <summary>
         /// Only REAL uses a fixed "." decimal separator; integers use the current culture. Only
         /// overflow is caught, so malformed text throws FormatException to the caller.
