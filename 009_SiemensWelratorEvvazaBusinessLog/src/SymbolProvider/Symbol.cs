@@ -250,30 +250,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
             }
             set
             {
-                
-                // Clearing always raises ValueChangedEvent, even if the value was already null.
-                if (value == null)
-                {
-                    m_value = null;
-                    if (ValueChangedEvent != null)
-                    {
-                        ValueChangedEvent(this, null);
-                    }
-                }
-                else
-                {
-                    object newValue = ConvertTo(m_SD.DataType, value);
-                    // An equal value is still pushed while online with access result 0, so
-                    // listeners are refreshed after each successful read.
-                    if (!Utilities.EqualValue(m_value, newValue) || ((m_LastAccessResult == 0) && IsOnline))
-                    {
-                        m_value = newValue;
-                        if (ValueChangedEvent != null)
-                        {
-                            ValueChangedEvent(this, null);
-                        }
-                    }
-                }
+                // The same store as CurrentValue: the array is converted element by element.
+                CurrentValue = value;
             }
         }
 
@@ -315,6 +293,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
             }
             set
             {
+                // Clearing always raises ValueChangedEvent, even if the value was already null.
                 if (value == null)
                 {
                     m_value = null;
@@ -326,6 +305,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider
                 else
                 {
                     object newValue = ConvertTo(m_SD.DataType, value);
+                    // An equal value is still pushed while online with access result 0, so
+                    // listeners are refreshed after each successful read.
                     if (!Utilities.EqualValue(m_value, newValue) || ((m_LastAccessResult == 0) && IsOnline))
                     {
                         m_value = newValue;
