@@ -24,8 +24,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
         private DisplayType m_DisplayType;
         private DriveAccessLevel m_AccessLevel;
 
-        private object m_MinValue;
-        private object m_MaxValue;
         private object m_DefaultValue;
         private BitFieldDescriptions m_BitFieldDescriptions;
         private ArrayElementDescriptions m_ArrayElementDescriptions;
@@ -90,15 +88,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
         internal DriveSpecificType DataType { get { return m_internalType; } }
 
         internal bool ReadOnly { get { return (m_Attributes1 & 0x1) == 0x1; } }
-        internal bool WriteInRun { get { return (m_Attributes2 & 0x40000000) == 0x40000000; } }
 
         internal EnumDescriptions EnumDescriptions { get { return m_EnumDescriptions; } }
         internal int ArrayLength { get { return m_ArrayLength; } }
         internal object DefaultValue { get { return m_DefaultValue; } }
         internal BitFieldDescriptions Bits { get { return m_BitFieldDescriptions; } }
         internal ArrayElementDescriptions ArrayElements { get { return m_ArrayElementDescriptions; } }
-        public object MinValue { get { return m_MinValue; } }
-        public object MaxValue { get { return m_MaxValue; } }
 
         /// <summary>
         /// The parameter's number as the drive shows it, e.g. "p2200", "r947[3]" or "p722.1":
@@ -134,8 +129,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
         {
             XmlNode node = EvalutePd(PDnode);
 
-            // A bit mask takes precedence, so ranges are only read for parameters without one, and
-            // bit-field parameters keep null min and max values.
+            // A bit mask takes precedence, so a range default is only read for parameters without
+            // one. The panels take the limits from the property adapters, not from here.
             if (node != null)
             {
                 SetDefaultValue(node);
@@ -146,15 +141,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
                 node = PDnode.SelectSingleNode("ValidValues//Range");
                 if (node != null)
                 {
-                    InitRangeMask(node);
-                }
-                else
-                {
-                    // no range defined -> use typical range
-                    m_MinValue = getMinValue(m_internalType);
-                    // getMinValue and getMaxValue return null for types outside their switch, e.g.
-                    // NONE.
-                    m_MaxValue = getMaxValue(m_internalType);
+                    ReadDefaultValue(node);
                 }
             }
 
@@ -172,40 +159,46 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
                 }
                 // The enum DefaultValue overwrites any default already taken from the bit mask or
                 // range.
-                if (m_ArrayLength <= 1)
+                ReadDefaultValue(node);
+            }
+        }
+
+        /// <summary>
+        /// Reads the DefaultValue of a BitMask, Range or Enum node. For an array it reads
+        /// consecutive DefaultValue siblings; when they run out, the first default fills the
+        /// remaining slots, e.g. defaults 1 and 2 with length 4 give 1, 2, 1, 1.
+        /// </summary>
+        private void ReadDefaultValue(XmlNode validValues)
+        {
+            XmlNode defaultValueNode = validValues.SelectSingleNode("DefaultValue");
+            if (m_ArrayLength <= 1)
+            {
+                if (defaultValueNode != null)
                 {
-                    node = node.SelectSingleNode("DefaultValue");
+                    m_DefaultValue = ConvertWithInvariantCultureTo(m_internalType, defaultValueNode.InnerText);
+                }
+            }
+            else
+            {
+                object[] defaultValue = new object[m_ArrayLength];
+                XmlNode node = defaultValueNode;
+                for (int i = 0; i < m_ArrayLength; i++)
+                {
                     if (node != null)
                     {
-                        m_DefaultValue = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
+                        defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
+                        // NextSibling does not check the element name, so any sibling that
+                        // follows is also read as a default.
+                        node = node.NextSibling;
                     }
-                }
-                else
-                {
-                    // Reads consecutive DefaultValue siblings; when they run out, the first
-                    // default fills the remaining slots, e.g. defaults 1 and 2 with length 4 give
-                    // 1, 2, 1, 1.
-                    object[] defaultValue = new object[m_ArrayLength];
-                    XmlNode defaultValueNode = node.SelectSingleNode("DefaultValue");
-                    node = defaultValueNode;
-                    for (int i = 0; i < m_ArrayLength; i++)
+                    else
                     {
-                        if (node != null)
-                        {
-                            defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
-                            // NextSibling does not check the element name, so any sibling that
-                            // follows is also read as a default.
-                            node = node.NextSibling;
-                        }
-                        else
-                        {
-                            // Throws a NullReferenceException when no DefaultValue element exists
-                            // at all, since defaultValueNode is then null.
-                            defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, defaultValueNode.InnerText);
-                        }
+                        // Throws a NullReferenceException when no DefaultValue element exists
+                        // at all, since defaultValueNode is then null.
+                        defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, defaultValueNode.InnerText);
                     }
-                    m_DefaultValue = defaultValue;
                 }
+                m_DefaultValue = defaultValue;
             }
         }
 
@@ -215,34 +208,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
             // set bit field property
             m_IsBitField = true;
 
-            if (m_ArrayLength <= 1)
-            {
-                pd = pd.SelectSingleNode("DefaultValue");
-                if (pd != null)
-                {
-                    m_DefaultValue = ConvertWithInvariantCultureTo(m_internalType, pd.InnerText);
-                }
-            }
-            else
-            {
-                // Same array default rule as in fill: missing entries repeat the first default.
-                object[] defaultValue = new object[m_ArrayLength];
-                XmlNode defaultValueNode = pd.SelectSingleNode("DefaultValue");
-                pd = defaultValueNode;
-                for (int i = 0; i < m_ArrayLength; i++)
-                {
-                    if (pd != null)
-                    {
-                        defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, pd.InnerText);
-                        pd = pd.NextSibling;
-                    }
-                    else
-                    {
-                        defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, defaultValueNode.InnerText);
-                    }
-                }
-                m_DefaultValue = defaultValue;
-            }
+            ReadDefaultValue(pd);
         }
 
         /// <summary>
@@ -368,59 +334,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
         }
 
         /// <summary>
-        /// Each missing bound falls back to the full range of the data type, e.g. a WORD with only
-        /// MinValue 10 gets maximum 65535.
-        /// </summary>
-        private void InitRangeMask(XmlNode PDnode)
-        {
-            XmlNode node = PDnode.SelectSingleNode("MinValue");
-            if (node != null)
-            {
-                m_MinValue = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
-            }
-            else
-            {
-                m_MinValue = getMinValue(m_internalType);
-            }
-            node = PDnode.SelectSingleNode("MaxValue");
-            if (node != null)
-            {
-                m_MaxValue = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
-            }
-            else
-            {
-                m_MaxValue = getMaxValue(m_internalType);
-            }
-            if (m_ArrayLength <= 1)
-            {
-                node = PDnode.SelectSingleNode("DefaultValue");
-                if (node != null)
-                {
-                    m_DefaultValue = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
-                }
-            }
-            else
-            {
-                object[] defaultValue = new object[m_ArrayLength];
-                XmlNode defaultValueNode = PDnode.SelectSingleNode("DefaultValue");
-                node = defaultValueNode;
-                for (int i = 0; i < m_ArrayLength; i++)
-                {
-                    if (node != null)
-                    {
-                        defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, node.InnerText);
-                        node = node.NextSibling;
-                    }
-                    else
-                    {
-                        defaultValue[i] = ConvertWithInvariantCultureTo(m_internalType, defaultValueNode.InnerText);
-                    }
-                }
-                m_DefaultValue = defaultValue;
-            }
-        }
-
-        /// <summary>
         /// Reads a text from a shared byte buffer: each Reference element is followed by its start
         /// offset, and the text ends at the next offset that is not -1, or at the buffer end.
         /// </summary>
@@ -517,36 +430,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
 
 
 
-        public static object getMinValue(DriveSpecificType type)
-        {
-            switch (type)
-            {
-                case DriveSpecificType.CHAR: return Convert.ToByte((byte)0);
-                case DriveSpecificType.WORD: return Convert.ToUInt16((ushort)0);
-                case DriveSpecificType.INT: return Convert.ToInt16((short)System.Int16.MinValue);
-                case DriveSpecificType.DWORD: return Convert.ToUInt32((uint)0);
-                case DriveSpecificType.DINT: return Convert.ToInt32((int)System.Int32.MinValue);
-                // REAL bounds are given as decimal while the parsed REAL values are float, so
-                // comparisons need a conversion.
-                case DriveSpecificType.REAL: return Convert.ToDecimal(decimal.MinValue);
-
-            }
-            return null;
-        }
-        public static object getMaxValue(DriveSpecificType type)
-        {
-            switch (type)
-            {
-                case DriveSpecificType.CHAR: return Convert.ToByte((byte)0xFF);
-                case DriveSpecificType.WORD: return Convert.ToUInt16((ushort)0xFFFF);
-                case DriveSpecificType.INT: return Convert.ToInt16((short)0x7FFF);
-                case DriveSpecificType.DWORD: return Convert.ToUInt32((uint)UInt32.MaxValue);
-                case DriveSpecificType.DINT: return Convert.ToInt32((int)System.Int32.MaxValue);
-                case DriveSpecificType.REAL: return Convert.ToDecimal(decimal.MaxValue);
-
-            }
-            return null;
-        }
         internal static bool getBit(object o, int bitIndex)
         {
             UInt32 mask;
@@ -573,34 +456,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
             }
         }
 
-        /// <summary>
-        /// Uses the current culture; FormatException and OverflowException are reported and give
-        /// null.
-        /// </summary>
-        internal static object ConvertTo(DriveSpecificType type, string text)
-        {
-            try
-            {
-                switch (type)
-                {
-                    case DriveSpecificType.CHAR: return Convert.ToByte(text);
-                    case DriveSpecificType.WORD: return Convert.ToUInt16(text);
-                    case DriveSpecificType.INT: return Convert.ToInt16(text);
-                    case DriveSpecificType.DWORD: return Convert.ToUInt32(text);
-                    case DriveSpecificType.DINT: return Convert.ToInt32(text);
-                    case DriveSpecificType.REAL: return Convert.ToSingle(text);
-                }
-                return null;
-            }
-            catch (FormatException e)
-            {
-                                return null;
-            }
-            catch (OverflowException e)
-            {
-                                return null;
-            }
-        }
         /// <summary>
         /// Only REAL uses a fixed "." decimal separator; integers use the current culture. Only
         /// overflow is caught, so malformed text throws FormatException to the caller.
