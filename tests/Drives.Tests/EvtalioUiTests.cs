@@ -54,7 +54,7 @@ namespace Drives.Tests
                 Assert.Equal(new[] { "Drive", "Motor", "Control and status words" },
                     ((System.Windows.Forms.TreeView)tree).Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text));
                 // the elements of an array are one row, named after the first
-                Assert.Equal(new[] { "p3", "p10", "p100", "p180", "p505", "p922", "p301[0]", "p344[0]", "r65", "r66" },
+                Assert.Equal(new[] { "p3", "p10", "p100", "p180", "p505", "p840", "p922", "p1070", "p301[0]", "p344[0]", "r65", "r66" },
                     Rows(Body(view)).Select(r => Cell(r, "Number")));
 
                 tree.SelectedNode = ((System.Windows.Forms.TreeView)tree).Nodes[1];
@@ -132,6 +132,106 @@ namespace Drives.Tests
 
                 var row = (IPropertyContainer)Body(view).SelectionManager.Selection.FirstSelectedAreaConsideringDefaultSelection.RowIdentifiers[0];
                 Assert.Equal("r65", Cell(row, "Number"));
+            }
+        }
+
+        private static void Raise(Control control, string method, EventArgs args) =>
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { args });
+
+        /// <summary>Clicks a cell of the grid where it is painted, as a user would.</summary>
+        private static void Click(Grid body, string column, object row)
+        {
+            int x = (body.RowHeader.RowHeaderVisible ? 30 : 0) + body.Columns.Where(c => c.Visible).TakeWhile(c => c.Identifier != column).Sum(c => c.Width) + 2;
+            Raise(body, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, x, (body.Rows.IndexOf(row) + 1) * body.RowHeight + 2, 0));
+        }
+
+        [Fact]
+        public void ParameterList_OpenedAgainFromTheStart_WorksAsTheFirstTime()
+        {
+            string first = System.IO.Path.GetTempFileName(), second = System.IO.Path.GetTempFileName();
+            var actions = new Start.Actions(m_Project, Drive);
+            var args = new List<string> { "view", "MenuParameterListView", "png", first, "view", "MenuParameterListView", "png", second };
+
+            for (int i = 0; i < args.Count;)
+                Assert.StartsWith("view MenuParameterListView saved", actions.Run(args, ref i));
+        }
+
+        [Fact]
+        public void ParameterList_GoTo_TypedParameterNumberSelectsItsRow()
+        {
+            using (Control view = ParameterList())
+            using (var form = new Form())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                Grid body = Body(view);
+                Click(body, "Number", Rows(body)[0]);
+                foreach (char key in "p505")
+                    Raise(body, "OnKeyPress", new KeyPressEventArgs(key));
+
+                string Selected() => Cell((IPropertyContainer)body.SelectionManager.Selection.FirstSelectedAreaConsideringDefaultSelection.RowIdentifiers[0], "Number");
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (Selected() != "p505" && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                Assert.Equal("p505", Selected());
+            }
+        }
+
+        [Fact]
+        public void ParameterList_BicoInputCell_OffersTheConnectableSourcesOf006()
+        {
+            var offered = new List<List<string>>();
+            IEnumerable<string> Texts(System.Windows.Forms.TreeNodeCollection nodes) =>
+                nodes.Cast<System.Windows.Forms.TreeNode>().SelectMany(n => new[] { n.Text }.Concat(Texts(n.Nodes)));
+            EventHandler readDialog = (s, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.AccessibleName == "BicoInputForm").ToList())
+                {
+                    offered.Add(Texts(All(dialog).OfType<System.Windows.Forms.TreeView>().Single().Nodes).ToList());
+                    dialog.DialogResult = DialogResult.Cancel;
+                }
+            };
+            Application.Idle += readDialog;
+            try
+            {
+                using (Control view = ParameterList())
+                using (var form = new Form())
+                {
+                    form.Controls.Add(view);
+                    form.Show();
+                    Grid body = Body(view);
+                    foreach (string number in new[] { "p840", "p1070" })
+                        Click(body, "Value", Rows(body).Single(r => Cell(r, "Number") == number));
+                }
+            }
+            finally
+            {
+                Application.Idle -= readDialog;
+            }
+
+            Assert.Equal(2, offered.Count);
+            Assert.Contains(offered[0], t => t.StartsWith("r52.0"));
+            Assert.Contains(offered[0], t => t.StartsWith("r52.2"));
+            Assert.DoesNotContain(offered[0], t => t.StartsWith("r21"));
+            Assert.Contains(offered[1], t => t.StartsWith("r21"));
+        }
+
+        [Fact]
+        public void ParameterList_ValueOutsideTheEnumeration_IsRefusedAsOutOfRange()
+        {
+            using (Control view = ParameterList())
+            {
+                IPropertyContainer p10 = Rows(Body(view)).Single(r => Cell(r, "Number") == "p10");
+                IPropertyAdapter value = p10["Value"];
+                var validate = (IPropertyValidateValue)((IServiceProvider)value).GetService(typeof(IPropertyValidateValue));
+                var error = new RolloutInfo();
+
+                Assert.False(validate.ValidateValue("31", new PETypeDescriptorContext(p10, value), CultureInfo.InvariantCulture, error));
+                Assert.Equal("Error_ValueOutOfRange: 0 .. 95", error.ErrorDescription);
+                Assert.True(validate.ValidateValue("29", new PETypeDescriptorContext(p10, value), CultureInfo.InvariantCulture, error));
             }
         }
 

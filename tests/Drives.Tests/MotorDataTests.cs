@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using HostStandIn;
@@ -36,6 +37,18 @@ namespace Drives.Tests
             Assert.Equal(50, P(310));
             Assert.Equal(1395, P(311));
             Assert.Equal(0, P(133));
+        }
+
+        [Fact]
+        public void MotorCode_OfDataSet1_WritesItsRatedData()
+        {
+            Set("v_p000301_0001=10");
+
+            double P1(int number) => Convert.ToDouble(DriveData.GetSymbol(string.Format("v_p{0:D6}_0001", number)).CurrentValue, CultureInfo.InvariantCulture);
+            Assert.Equal(1.47, P1(305), 4);
+            Assert.Equal(1395, P1(311));
+            // data set 0 keeps its own
+            Assert.Equal(1.0, P(305));
         }
 
         [Fact]

@@ -40,7 +40,8 @@ namespace HostStandIn
 
         public IDlc Load(string className)
         {
-            if (m_Loaded.TryGetValue(className, out IDlc loaded))
+            // A view's domain logic lives as long as its view: the host makes one for each view it opens.
+            if (m_Loaded.TryGetValue(className, out IDlc loaded) && !(loaded is Siemens.Automation.FrameApplication.IViewDomainLogic))
                 return loaded;
             Type type = FindType(className) ?? throw new TypeLoadException("No DLC class " + className);
             var dlc = (IDlc)Activator.CreateInstance(type, true);
@@ -50,7 +51,7 @@ namespace HostStandIn
             return dlc;
         }
 
-        /// <summary>Shared or not, the stand-in keeps one instance per name.</summary>
+        /// <summary>Shared or not, the stand-in keeps one instance per name (a view's domain logic aside).</summary>
         public IDlc Load(string className, bool shared) => Load(className);
 
         public static Type FindType(string className)

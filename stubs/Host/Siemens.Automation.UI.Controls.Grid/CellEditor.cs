@@ -30,7 +30,7 @@ namespace Siemens.Automation.UI.Controls.Grid
         protected virtual void DoEdit(object sender, CellEditEventArgs e) => CreateEditControl(ObjectAttribute?.Value);
 
         /// <summary>A click into the cell starts the edit.</summary>
-        protected virtual void ProcessMouseClick(System.Windows.Forms.MouseEventArgs args) => DoEdit(this, new CellEditEventArgs(null, args));
+        protected internal virtual void ProcessMouseClick(System.Windows.Forms.MouseEventArgs args) => DoEdit(this, new CellEditEventArgs(null, args));
 
         /// <summary>The cell's adapter changed: the editing control shows the new value.</summary>
         protected virtual void PropertyAdaperPropertyChanged(object sender, PropertyAdapterUpdateEventArgs e)

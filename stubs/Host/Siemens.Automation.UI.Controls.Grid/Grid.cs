@@ -24,6 +24,8 @@ namespace Siemens.Automation.UI.Controls.Grid
             BackColor = Color.White;
             ScrollManager = new ScrollManager(this);
             Cells = new Cells(this);
+            // A selection, made by a click or by the parts, moves the current cell to its first cell.
+            SelectionManager.Select += (s, e) => ReferenceCell = FirstCell(e.SelectedAreas) ?? ReferenceCell;
         }
 
         /// <summary>A header part (column or row header) of a grid: shares the owner's columns and data.</summary>
@@ -68,6 +70,7 @@ namespace Siemens.Automation.UI.Controls.Grid
 
         public ColumnCollection Columns => m_Columns;
         public Cells Cells { get; }
+        /// <summary>The current cell.</summary>
         public Cell ReferenceCell { get; set; }
         public GridLayout GridLayout { get; } = new GridLayout();
         public ToolTipManager ToolTipManager { get; } = new ToolTipManager();
@@ -197,7 +200,19 @@ namespace Siemens.Automation.UI.Controls.Grid
             if (column == null || data == null)
                 return null;
             CellDescription description = data.RetrieveAreaData(new AreaDescription(new[] { columnIdentifier }, new[] { rowIdentifier }))[columnIdentifier, rowIdentifier];
+            // The grid adds its own restrictions to the cell's: a cell of a grid that allows selection can be selected.
+            if (description != null && AllowSelection)
+                description.CellRestriction |= CellRestrictions.CanSelect;
             return new Cell(column, rowIdentifier, description);
+        }
+
+        /// <summary>The first cell of the newest selected area (all columns: the first visible one).</summary>
+        private Cell FirstCell(SelectionAreas areas)
+        {
+            var area = areas.SelectionAreaList.Count > 0 ? (SelectionDescription)areas.SelectionAreaList[areas.SelectionAreaList.Count - 1] : null;
+            object row = area?.RowIdentifiers?.FirstOrDefault();
+            string column = area?.ColumnIdentifiers?.FirstOrDefault() ?? m_Columns.FirstOrDefault(c => c.Visible)?.Identifier;
+            return row == null || column == null ? null : GetCell(column, row);
         }
 
         /// <summary>Sorts by a column: flips its order and asks the listeners of SortRequested to sort.</summary>
@@ -266,7 +281,16 @@ namespace Siemens.Automation.UI.Controls.Grid
             {
                 if (AllowSelection)
                     SelectionManager.CreateSelection(new[] { cell.ColumnIdentifier }, new[] { cell.RowIdentifier }, true);
+                ReferenceCell = cell;
                 GridMouseDown?.Invoke(this, new GridMouseEventArgs(e, cell.ColumnIdentifier, cell.RowIdentifier));
+                // The click goes on to the cell's editor, which starts its edit.
+                if (cell.Editor is CellEditor editor)
+                {
+                    editor.ObjectAttribute = cell.CellData.Content;
+                    editor.AssociatedCell = cell;
+                    editor.AssociatedGrid = this;
+                    editor.ProcessMouseClick(e);
+                }
             }
         }
 

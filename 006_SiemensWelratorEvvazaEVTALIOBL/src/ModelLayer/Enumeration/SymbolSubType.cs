@@ -14,6 +14,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.ModelLayer.Enumeration
         // The UI (005) names the same kinds thus.
         Enumerated = ENUMERATED,
         EnumeratedBit = BIT_ENUMERATED,
-        StatusWordBit = 5,
+        // a bit of a status word (a bit-enumerated BICO output), as 005 shows the BO bits the BICO menu lists
+        StatusWordBit = BIT_ENUMERATED,
     }
 }

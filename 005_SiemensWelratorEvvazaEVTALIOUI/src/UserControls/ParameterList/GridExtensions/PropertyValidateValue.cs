@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Globalization;
+using System.Linq;
 
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
@@ -59,9 +60,19 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.GridExte
                 return ValidateAsBit(valueStr);
             }
 
-            if (variant is IEnumeratedVariant)
+            // An enumeration takes only its own values (its converter's standard values are exclusive), but its
+            // combo box also takes typed text: a value outside them is refused as a range error is.
+            if (variant is IEnumeratedVariant enumerated)
             {
-                return true;
+                var values = enumerated.Children.Select(item => System.Convert.ToString(((IVariableVariant)item).Value, CultureInfo.InvariantCulture)).ToList();
+                if (values.Contains(valueStr))
+                {
+                    return true;
+                }
+
+                errorInfo.ErrorState = ErrorState.ValueOutOfRange;
+                errorInfo.ErrorDescription = string.Format((string)new MultiLanguageString("Error_ValueOutOfRange", typeof(Resources.Resources)), values.FirstOrDefault(), values.LastOrDefault());
+                return false;
             }
 
             if (variant is IBicoInputVariant)
