@@ -54,7 +54,7 @@ namespace Drives.Tests
                 Assert.Equal(new[] { "Drive", "Motor", "Control and status words" },
                     ((System.Windows.Forms.TreeView)tree).Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text));
                 // the elements of an array are one row, named after the first
-                Assert.Equal(new[] { "p3", "p10", "p100", "p180", "p505", "p840", "p922", "p1070", "p301[0]", "p344[0]", "r65", "r66" },
+                Assert.Equal(new[] { "p3", "p10", "r65", "r66", "p100", "p180", "p301[0]", "p344[0]", "p505", "p840", "p922", "p1070" },
                     Rows(Body(view)).Select(r => Cell(r, "Number")));
 
                 tree.SelectedNode = ((System.Windows.Forms.TreeView)tree).Nodes[1];
