@@ -1,4 +1,4 @@
-// Stand-in for the host framework: creates components by class name, attaches them and keeps one instance per name.
+// Stand-in for the host framework: creates components by class name, attaches them and keeps one instance per name (a view's domain logic: one per view).
 using System;
 using System.Collections.Generic;
 using System.IO;
