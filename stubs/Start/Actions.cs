@@ -5,7 +5,11 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using HostStandIn;
+using System.Xml.Linq;
+using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
+using Siemens.Welrator.HwConfiguration.Application.ProductPackageInfo;
+using Siemens.Welrator.Tech.Base.ESDataAdaption.Interfaces;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 
@@ -65,17 +69,39 @@ namespace Start
                 {
                     string id = args[i++];
                     string png = null;
-                    if (i + 1 < args.Count && args[i] == "png")
+                    var steps = new List<KeyValuePair<string, string>>();
+                    while (i + 1 < args.Count && (args[i] == "png" || args[i] == "click" || args[i] == "enter"))
                     {
-                        png = args[i + 1];
+                        if (args[i] == "png")
+                            png = args[i + 1];
+                        else
+                            steps.Add(new KeyValuePair<string, string>(args[i], args[i + 1]));
                         i += 2;
                     }
+                    int mark = m_Project.Context.Persistence.Mark;
                     Control control = action == "page"
                         ? EditorPages.CreatePage(m_Project, m_Device, id)
                         : EditorPages.CreateView(m_Project, m_Device, id);
-                    EditorPages.Show(control, m_Device + " - " + id, png);
-                    return action + " " + id + (png != null ? " saved to " + png : " closed");
+                    List<string> shown = EditorPages.Show(control, m_Device + " - " + id, png, steps);
+                    return action + " " + id + (png != null ? " saved to " + png : " closed")
+                        + string.Concat(shown.Select(d => Environment.NewLine + d)) + Written(mark);
                 }
+                case "undo":
+                    return Undo();
+                case "print":
+                    return Print();
+                case "exchange":
+                {
+                    string type = args[i++];
+                    var attributes = new List<string>();
+                    while (i < args.Count && args[i].Contains("="))
+                        attributes.Add(args[i++]);
+                    return Exchange(type, attributes);
+                }
+                case "product":
+                    return Product();
+                case "todata":
+                    return ToData();
                 default:
                     throw new ArgumentException("Unknown action " + action);
             }
@@ -93,7 +119,8 @@ namespace Start
             int mark = m_Project.Context.Persistence.Mark;
             AttributeAccessCode code = m_Device.AttributeAccess.SetAnyAttribute(name, value);
             Services.Undo.Record("set " + name, mark, m_Project.Context.Persistence.Mark);
-            return name + " = " + Project.Text(value) + " (" + code + ")";
+            // the first write is the attribute itself; the ones after it are what the parts did upon it
+            return name + " = " + Project.Text(value) + " (" + code + ")" + Written(mark + 1);
         }
 
         /// <summary>method NAME [KEY=VALUE|KEY:TYPE=VALUE…]: calls the config-object method by name and prints its return value.</summary>
@@ -105,11 +132,111 @@ namespace Start
             {
                 int eq = argument.IndexOf('=');
                 string[] key = argument.Substring(0, eq).Split(':');
-                data.Arguments.Add(key[0], Project.Value(key.Length > 1 ? key[1] : null, argument.Substring(eq + 1)));
+                string text = argument.Substring(eq + 1);
+                data.Arguments.Add(key[0], key.Length > 1 && key[1] == "object" ? ObjectAt(text) : Project.Value(key.Length > 1 ? key[1] : null, text));
             }
+            int mark = m_Project.Context.Persistence.Mark;
             if (!m_Device.BaseActions.CallMethod(data))
                 return "method " + name + ": not registered";
-            return "method " + name + " = " + Show(data.ReturnValue);
+            return "method " + name + " = " + Show(data.ReturnValue) + Written(mark);
+        }
+
+        /// <summary>KEY:object=PATH: the config object of the project object at PATH, as the host hands it.</summary>
+        private object ObjectAt(string path) =>
+            m_Project.Find(path)?.ConfigObject ?? throw new ArgumentException("No object " + path);
+
+        /// <summary>The attributes written since the mark, one line each with the value they hold now.</summary>
+        private string Written(int mark) =>
+            string.Concat(m_Project.Context.Persistence.WrittenSince(mark).Select(w => Environment.NewLine + "  " + w.Item1.Name + "." + w.Item2 + " = "
+                + (!w.Item1.Attributes.TryGetValue(w.Item2, out object value) ? "(none)"
+                    : value is Siemens.Automation.ObjectFrame.CoreBlob blob ? "(" + blob.Data.Length + " bytes)"
+                    : value is byte[] bytes ? "(" + bytes.Length + " bytes)" : Show(value))));
+
+        /// <summary>undo: undoes the last undo unit; prints its description as the host's undo list shows it.</summary>
+        private string Undo()
+        {
+            UndoManager undo = Services.Undo;
+            if (!undo.CanUndo)
+                return "undo: nothing to undo";
+            string description = undo.NextUndo;
+            undo.Undo();
+            return "undo " + description;
+        }
+
+        /// <summary>print: the host's printing of the device: a print section handed to each print anchor registered for the device type.</summary>
+        private string Print()
+        {
+            var report = new PrintReport(m_Device.Core.Name);
+            foreach (XElement anchor in m_Project.Registry.Entries(Project.DeviceType(m_Device), "PrintAnchor"))
+            {
+                IMethodData data = m_Device.EvvazaBasicsFacade.CreateMethodData();
+                data.Name = "ProcessPrintAnchor";
+                data.Arguments.Add("AnchorId", (string)anchor.Attribute("id"));
+                data.Arguments.Add("PrintActionItem", report);
+                data.Arguments.Add("PrintSection", report);
+                data.Arguments.Add("SectionSortIndex", 0);
+                data.Arguments.Add("PropertySortIndex", 0);
+                m_Device.BaseActions.CallMethod(data);
+            }
+            return "print " + report.Name + string.Concat(report.Sections.OrderBy(s => s.SortIndex).Select(s => Environment.NewLine + "  " + (s.Caption ?? s.Name)
+                + string.Concat(s.Properties.OrderBy(p => p.SortIndex).Select(p => Environment.NewLine + "    " + p.Name + (string.IsNullOrEmpty(p.SecondColumn) ? "" : " (" + p.SecondColumn + ")") + ": " + p.Value))));
+        }
+
+        /// <summary>exchange TYPE [ATTR=VALUE…]: exchanges the device for a module of TYPE, whose type attributes are the device's with the given ones; checks, then runs the exchange's steps as one undo unit.</summary>
+        private string Exchange(string typeName, IEnumerable<string> attributes)
+        {
+            var newType = new ConfigObjectTypeInfo(typeName, new DlcVersion(1, 0, 0, 0));
+            foreach (KeyValuePair<string, string> attribute in ((ConfigObjectTypeInfo)m_Device.ConfigObjectType).TypeAttributes)
+                newType.TypeAttributes[attribute.Key] = attribute.Value;
+            foreach (string attribute in attributes)
+                newType.TypeAttributes[attribute.Substring(0, attribute.IndexOf('='))] = attribute.Substring(attribute.IndexOf('=') + 1);
+            var data = new ExchangeActionData(m_Device, newType, ActionRoles.Source | ActionRoles.Target);
+            int mark = m_Project.Context.Persistence.Mark;
+            m_Device.Actions.RaiseInit("Exchange", data, checkOnly: true);
+            if (data.ReturnCode != ActionReturnCode.Ok)
+                return "exchange to " + typeName + ": " + data.ReturnCode;
+            m_Device.Actions.RaiseInit("Exchange", data);
+            Services.Undo.Record("exchange " + m_Device.Core.Name + " to " + typeName, mark, m_Project.Context.Persistence.Mark);
+            return "exchange to " + typeName + ": " + data.ReturnCode + Written(mark);
+        }
+
+        /// <summary>product: the product-package information of the device type's registered provider, as the host's catalogue asks it.</summary>
+        private string Product()
+        {
+            string type = Project.DeviceType(m_Device);
+            var lines = new List<string>();
+            foreach (XElement entry in m_Project.Registry.Entries(type, "ProductPackage").Concat(m_Project.Registry.Entries(type, "MethodProvider")))
+            {
+                if (!(m_Project.Context.DlcManager.Load((string)entry.Attribute("class")) is IProductPackageInfo package))
+                    continue;
+                lines.Add("product package " + package.GetType().Name);
+                if (package is IProductPackageViewsInfo views)
+                    lines.Add("  views: included " + Show(views.GetInlcudedViews()) + ", excluded " + Show(views.GetExcludedViews()));
+                if (package is IProductPackageCatalogInfo catalog)
+                    lines.AddRange(catalog.GetSupportedProductIds().Select(id => "  product " + id + (catalog.IsEnabled(id, true) ? " (enabled)" : " (disabled)")));
+            }
+            return lines.Count == 0 ? "product: no product package registered for " + type : string.Join(Environment.NewLine, lines);
+        }
+
+        /// <summary>todata: as a technology object connecting to the drive: the registered sync services responsible for the device hand out the data of each data set.</summary>
+        private string ToData()
+        {
+            var lines = new List<string>();
+            foreach (XElement entry in m_Project.Registry.Entries(Project.DeviceType(m_Device), "SyncService"))
+            {
+                var provider = (IToDoSynchronServiceProvider)m_Project.Context.DlcManager.Load((string)entry.Attribute("class"));
+                if (!provider.IsResponsibleForDriveObject(m_Device.Core))
+                    continue;
+                IToDoDriveDataSetSynchronService service = provider.GetServiceForDo(m_Device.Core);
+                service.GetEnabledDataSets(out IEnumerable<uint> dataSets);
+                foreach (uint dataSet in dataSets)
+                {
+                    service.GetSynchronServiceForDDS(dataSet).GetDoParamValues(out Guid fingerprint, out IDictionary<DOParameter, IDoParameter> values);
+                    lines.Add("todata data set " + dataSet + " (" + fingerprint + ")");
+                    lines.AddRange(values.Select(v => "  " + v.Key + " = " + Show(v.Value?.Value)));
+                }
+            }
+            return lines.Count == 0 ? "todata: no sync service is responsible for " + m_Device.Core.Name : string.Join(Environment.NewLine, lines);
         }
 
         /// <summary>command ID: runs the command on the device through the command processor.</summary>

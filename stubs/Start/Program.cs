@@ -38,6 +38,9 @@ namespace Start
                 if (result != null)
                     Console.WriteLine(result);
             }
+            // The host closes the project: each loaded DLC is asked whether it can be unloaded.
+            foreach (string line in ((DlcManager)project.Context.DlcManager).Close())
+                Console.WriteLine("close: " + line);
             return 0;
         }
     }

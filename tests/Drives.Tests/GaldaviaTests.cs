@@ -3,9 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using HostStandIn;
 using Siemens.Automation.Basics;
-using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Welrator.HwConfiguration.Application.ProductPackageInfo;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Welrator.Tech.Base.ESDataAdaption.Interfaces;
 using Xunit;
@@ -28,12 +26,6 @@ namespace Drives.Tests
 
         private static object Parameter(StandInConfigObject drive, int number) =>
             Call(drive, "V90GetParameters", (number.ToString(), null)).ReturnValue;
-
-        private static ICommand Execute(Project project, string commandId, object commandObject)
-        {
-            var processor = (ICommandProcessor)project.Context.DlcManager.Load(CommandProcessor.DlcName);
-            return processor.Execute(processor.CreateCommand(commandId, new List<object> { commandObject }));
-        }
 
         [Fact]
         public void ParameterModel_TakesStoredValuesFromTheBlobAndTheRestFromTheDescription()
@@ -123,26 +115,24 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void ConnectToMastersystem_RefusesAControllerWithFirmwareBelowV2()
+        public void ConnectToMastersystem_FromTheStart_WithTheControllersInterface_RefusesAControllerWithFirmwareBelowV2()
         {
             Project project = Sample.Open("GALDAVIA");
-            StandInConfigObject port = project.Device("PROFINET_interface");
-            StandInConfigObject master = project.Find("PLC_1/CPU/PROFINET_interface").ConfigObject;
-            bool Connect(string method) => (bool)Call(port, method, ("Check", true), ("Source", master)).ReturnValue;
+            string Connect(string method) => Sample.Run(project, "PROFINET_interface", null, "method", method, "Check:bool=true", "Source:object=PLC_1/CPU/PROFINET_interface");
 
-            Assert.True(Connect("ConnectToMastersystem"));
+            Assert.Equal("method ConnectToMastersystem = True", Connect("ConnectToMastersystem"));
             project.Find("PLC_1/CPU").ConfigObject.AttributeAccess.SetAnyAttribute("FwVersion", "V1.8");
-            Assert.False(Connect("ConnectToMastersystem"));
-            Assert.False(Connect("ConnectToSubnet"));
+            Assert.Equal("method ConnectToMastersystem = False", Connect("ConnectToMastersystem"));
+            Assert.Equal("method ConnectToSubnet = False", Connect("ConnectToSubnet"));
         }
 
         [Fact]
-        public void MethodProvider_NamesTheDrivesProductPackageAndViews()
+        public void Product_FromTheStart_OnTheInterface_AsksTheRegisteredMethodProvider()
         {
-            object provider = Sample.Open("GALDAVIA").Context.DlcManager.Load(G + "BusinessLogic.GALDAVIA.Acf.AcfDriveMethodProvider");
+            string product = Sample.Run(Sample.Open("GALDAVIA"), "PROFINET_interface", null, "product");
 
-            Assert.Equal(new[] { "Siemens.Welrator.HSP.HW.HSP_V15_0185_001_V90_PN:01.00.00.00" }, ((IProductPackageCatalogInfo)provider).GetSupportedProductIds());
-            Assert.Equal(3, ((IProductPackageViewsInfo)provider).GetInlcudedViews().Count);
+            Assert.StartsWith("product package AcfDriveMethodProvider\n  views: included [", product);
+            Assert.EndsWith("DDETableViewId], excluded []\n  product Siemens.Welrator.HSP.HW.HSP_V15_0185_001_V90_PN:01.00.00.00 (enabled)", product);
         }
 
         [Fact]
@@ -151,7 +141,8 @@ namespace Drives.Tests
             Project project = Sample.Open("GALDAVIA");
             StarterObjectCommandTarget.OpenedEditors.Clear();
 
-            Execute(project, "BasicsBrowsing.PnvStarterObjectParameterizationEditor", project.Find("Drive_1"));
+            Assert.Equal("command BasicsBrowsing.PnvStarterObjectParameterizationEditor = Success",
+                Sample.Run(project, "Drive_1", null, "command", "BasicsBrowsing.PnvStarterObjectParameterizationEditor"));
 
             var opened = StarterObjectCommandTarget.OpenedEditors.Single();
             Assert.Equal("BasicsBrowsing.PnvStarterObjectParameterizationEditor", opened.Key);
@@ -159,29 +150,31 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void TechnologyObjectData_ChangesWhenItsDriveParameterChanges()
+        public void ToData_FromTheStart_HandsOutTheChangedDriveParameter()
         {
             Project project = Sample.Open("GALDAVIA");
             var provider = (IToDoSynchronServiceProvider)project.Context.DlcManager.Load(G + "BusinessLogic.GALDAVIA.Basics.ToDoSyncService.ToDoSynchronServiceProvider");
-            ICoreObject telegram = project.Find("Drive_1/DriveUnit/Telegram_1");
-            Assert.True(provider.IsResponsibleForDriveObject(telegram));
-            IToDoParameterSynchronService service = provider.GetServiceForDo(telegram).GetSynchronServiceForDDS(0);
+            IToDoParameterSynchronService service = provider.GetServiceForDo(project.Find("Drive_1/DriveUnit/Telegram_1")).GetSynchronServiceForDDS(0);
             var changed = new List<DOParameter>();
             service.ParameterChanged += (sender, e) => changed.AddRange(e.ChangedParameters);
 
-            Call(project.Device("DriveUnit"), "V90SetParameters", ("2003", 2.5f));
+            string data = Sample.Run(project, "DriveUnit", null, "method", "V90SetParameters", "2003:float=2.5", "todata");
 
             Assert.Contains(DOParameter.PositioningMode, changed);
-            service.GetDoParamValues(out _, out IDictionary<DOParameter, IDoParameter> values);
-            Assert.Equal(2.5f, values[DOParameter.PositioningMode].Value);
+            Assert.Contains("\ntodata data set 0 (", data);
+            Assert.Contains("\n  PositioningMode = 2.5\n", data);
         }
 
         [Fact]
-        public void CanCloseCheck_LeavesUnloadUndecidedWhileNoMasterControlRuns()
+        public void Close_OfTheStart_AsksTheLoadedDlcsIncludingTheCloseCheckOfThePages()
         {
-            var check = (IDlc)Sample.Open("GALDAVIA").Context.DlcManager.Load(G + "BusinessLogic.GALDAVIA.Online.CanCloseCheck");
+            var output = new System.IO.StringWriter();
+            System.IO.TextWriter console = System.Console.Out;
+            System.Console.SetOut(output);
+            try { Start.Program.Main(new[] { Sample.ProjectPath("GALDAVIA"), "DriveUnit", "page", "CyvetraV90MasterControlUserCTL", "png", Sample.Png() }); }
+            finally { System.Console.SetOut(console); }
 
-            Assert.Equal(PreDetachResults.Undefined, check.CanUnload);
+            Assert.EndsWith("close: " + G + "BusinessLogic.GALDAVIA.Online.CanCloseCheck: Undefined\nclose: closed\n", output.ToString().Replace("\r", ""));
         }
 
         [Fact]
@@ -203,22 +196,16 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void PageEdit_WritesTheParameterWithItsUndoDescription()
+        public void PageEdit_FromTheStart_WritesTheParameter_UndoNamesItAndRestoresTheBlob()
         {
             Project project = Sample.Open("GALDAVIA");
-            StandInConfigObject drive = project.Device("DriveUnit");
-            using (Control page = EditorPages.CreatePage(project, drive, "CyvetraV90MotorBrakeUserCTL"))
-            {
-                Control openingTime = Descendants(page).Single(c => c.Name == "EditField1216");
-                openingTime.Text = "150";
-                // Leaving the field validates it (undo text), then takes the value, as focus changes do.
-                foreach (string step in new[] { "OnLeave", "OnValidated" })
-                    typeof(Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(openingTime, new object[] { System.EventArgs.Empty });
-            }
+            byte[] before = ((CoreBlob)project.Find("Drive_1/DriveUnit").Attributes["CyvetraV90_P_Parameters"]).Data;
 
-            Assert.Equal(150f, Parameter(drive, 1216));
-            Assert.Contains("p1216 Motor holding brake opening", (string)Call(drive, "GetUndoDescription").ReturnValue);
+            string output = Sample.Run(project, "DriveUnit", null, "page", "CyvetraV90MotorBrakeUserCTL", "enter", "EditField1216=150", "png", Sample.Png(),
+                "method", "V90GetParameters", "1216=", "undo");
+
+            Assert.Contains("\nmethod V90GetParameters = 150\nundo DriveUnit, Text_UndoTextBox p1216 Motor holding brake opening time", output);
+            Assert.Equal(before, ((CoreBlob)project.Find("Drive_1/DriveUnit").Attributes["CyvetraV90_P_Parameters"]).Data);
         }
 
         private static IEnumerable<Control> Descendants(Control control) =>

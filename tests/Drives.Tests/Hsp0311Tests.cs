@@ -6,7 +6,6 @@ using System.Xml.Linq;
 using HostStandIn;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Welrator.HwConfiguration.Application.ProductPackageInfo;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Xunit;
 
@@ -64,21 +63,14 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void PrintAnchor_PrintsTheSafetyChangeLogAndFunctions_WithTheDescriptionTexts()
+        public void Print_FromTheStart_PrintsTheSafetySectionsOfTheEnabledFunctions_WithTheValuesAndDescriptionTexts()
         {
-            var report = new PrintReport("Drive");
-            Call(Drive, "ProcessPrintAnchor", Arg("AnchorId", "PrintAcfDriverControllerMenu"), Arg("PrintActionItem", report),
-                Arg("PrintSection", report), Arg("SectionSortIndex", 10), Arg("PropertySortIndex", 0));
+            Call(Drive, "DCSetParameters", Arg("9799", 7), Arg("9501", 1));
 
-            Assert.Equal(new[] { "Text_SI_ChangeLog", "Text_SI_Function" }, report.Sections.Select(s => s.Name));
-            Assert.Equal(new[] { 12, 13 }, report.Sections.Select(s => s.SortIndex));
-            Assert.Equal(new[] { "Safety parameter 9799", "Safety parameter 9781" }, report.Sections[0].Properties.Select(p => p.Name));
-            Assert.Contains(report.Sections[1].Properties, p => p.Name == "Safe torque off" && p.Value == "no");
-            Assert.All(report.Sections.SelectMany(s => s.Properties), p => Assert.True(p.Images.ContainsKey("IcoExclamation")));
-
-            var other = new PrintReport("Drive");
-            Call(Drive, "ProcessPrintAnchor", Arg("AnchorId", "OtherAnchor"), Arg("PrintSection", other));
-            Assert.Empty(other.Sections);
+            Assert.Equal(string.Join("\n", "print GaNDrive_1", "  Text_SI_ChangeLog", "    Safety parameter 9799: 7 ", "    Safety parameter 9781: 0 ",
+                "  Text_SI_Function", "    Safe motion monitoring: yes", "    Safe stop 1: no", "    Safe brake control: no", "    Safe torque off: no", "    Safe limited speed: no",
+                "  Text_PS_Communicaion", "    Safety parameter 9613: 0 ", "    Safety parameter 9610: 0 ", "    Safety parameter 9611: 0 ", "    Safety parameter 9615: 0 "),
+                Run("print"));
         }
 
         [Fact]
@@ -104,20 +96,6 @@ namespace Drives.Tests
             Assert.Equal(true, Call(ioDevice, "IODeviceCalculateTiTo", Arg("MasterInterfaceSubmodule", null)).ReturnValue);
 
             Assert.False(ioDevice.Core.Attributes.ContainsKey("PnIsoTi"));
-        }
-
-        [Fact]
-        public void ProductPackage_NamesTheModulesCatalogProductAndTheTableViews()
-        {
-            XElement entry = m_Project.Registry.Entries("HSP0311", "ProductPackage").Single();
-            object package = m_Project.Context.DlcManager.Load((string)entry.Attribute("class"));
-
-            Assert.Equal(new[] { "Siemens.Welrator.HSP.HW.HSP_V16_0311_002_ET200SP_TM_GaN_2_0:01.00.00.00" },
-                ((IProductPackageCatalogInfo)package).GetSupportedProductIds());
-            Assert.True(((IProductPackageCatalogInfo)package).IsEnabled("any", true));
-            var views = (IProductPackageViewsInfo)package;
-            Assert.Equal(2, views.GetInlcudedViews().Count);
-            Assert.Empty(views.GetExcludedViews());
         }
 
         [Fact]
@@ -148,44 +126,15 @@ namespace Drives.Tests
             throw new KeyNotFoundException(name);
         }
 
-        /// <summary>Clicks the handler of the page (or a control on it) and closes the modal dialog it opens: the dialog's type.</summary>
-        private static string OpenDialog(Control page, string handler)
-        {
-            var pending = new Queue<Control>(new[] { page });
-            MethodInfo click = null;
-            Control owner = null;
-            while (click == null && pending.Count > 0)
-            {
-                owner = pending.Dequeue();
-                click = owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                foreach (Control child in owner.Controls)
-                    pending.Enqueue(child);
-            }
-            string shown = null;
-            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
-                    if (dialog == null)
-                        return;
-                    shown = dialog.GetType().Name;
-                    timer.Stop();
-                    dialog.Close();
-                };
-                timer.Start();
-                click.Invoke(owner, new object[] { owner, System.EventArgs.Empty });
-            }
-            return shown;
-        }
-
         [Fact]
-        public void PanelDialogs_OpenOffline()
+        public void PanelDialogs_FromTheStart_ControllerCalculationIsTransmittedOnConfirmation_DriveImportIsShown()
         {
-            using (Control page = EditorPages.CreatePage(m_Project, Drive, "HSP311Control_Reg_BasicSetup"))
-                Assert.Equal("Dialog_Control_Parameter", OpenDialog(page, "regelparam_calc_Click"));
-            using (Control page = EditorPages.CreatePage(m_Project, Drive, "HSP311Control_DrvSetup_Selection"))
-                Assert.Equal("Dialog_DriveConfig", OpenDialog(page, "ButtonDriveImport_Click"));
+            string calculated = Sample.Run(m_Project, "GaNDrive_1", "ok", "page", "HSP311Control_Reg_BasicSetup", "click", "regelparam_calc", "click", "TransmitButton", "png", Sample.Png());
+            string import = Sample.Run(m_Project, "GaNDrive_1", "cancel", "page", "HSP311Control_DrvSetup_Selection", "click", "buttonDriveImport", "png", Sample.Png());
+
+            Assert.Contains("\ndialog Dialog_Control_Parameter shown saved to ", calculated);
+            Assert.Contains("\n  GaNDrive_1.Id_p1715_CurrContr_IqPropGain = 4.063\n", calculated);
+            Assert.Contains("\ndialog Dialog_DriveConfig answered Cancel", import);
         }
 
         [Fact]
@@ -207,39 +156,16 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void ModuleExchange_ToAnotherModuleOfEqualFirmware_StartsTheNewModuleFromItsDefaults()
+        public void ModuleExchange_FromTheStart_ToAnotherModuleOfEqualFirmware_StartsTheNewModuleFromItsDefaults()
         {
             Call(Drive, "DCSetParameters", Arg("1460", 0.5));
-            Assert.NotEmpty(((CoreBlob)Drive.Core.Attributes["GaNDrive_Parameters"]).Data);
-            var newType = new ConfigObjectTypeInfo("GaNDrive_STO", new Siemens.Automation.Basics.DlcVersion(1, 0, 0, 0));
-            newType.TypeAttributes["FwVersion"] = "V1.0";
-            newType.TypeAttributes["OrderNumber"] = "6BK1 138-6AB00-0BU0";
-            var exchange = new Exchange(Drive, newType, ActionRoles.Target);
+            int logged = FeedbackContext.Messages.Count;
 
-            Drive.Actions.RaiseInit("Exchange", exchange, checkOnly: true);
-            Assert.NotEmpty(((CoreBlob)Drive.Core.Attributes["GaNDrive_Parameters"]).Data);
+            Assert.Equal("exchange to GaNDrive_STO: Ok\n  GaNDrive_1.GaNDrive_Parameters = (12 bytes)", Run("exchange", "GaNDrive_STO", "OrderNumber=6BK1 138-6AB00-0BU0"));
 
-            Drive.Actions.RaiseInit("Exchange", exchange);
+            Assert.Equal(new[] { "GaNDrive.Messages Text_ExchangeAllDriveParams", "GaNDrive.Messages Text_STONoSupportedOnNewModule" },
+                FeedbackContext.Messages.Skip(logged).Select(m => m.Text));
             Assert.Equal(0.3f, Call(Drive, "DCGetParameters", Arg("1460", null)).ReturnValue);
-        }
-
-        private class Exchange : IExchangeActionData, IActionDataExchangeItem
-        {
-            private readonly ActionRoles m_Roles;
-
-            public Exchange(StandInConfigObject current, Siemens.Welrator.HwConfiguration.Basics.Meta.IConfigObjectTypeInfo newType, ActionRoles roles)
-            {
-                CurrentObject = current;
-                ConfigObjectType = newType;
-                m_Roles = roles;
-            }
-
-            public Siemens.Welrator.HwConfiguration.Basics.Basics.IConfigBase CurrentObject { get; }
-            public Siemens.Welrator.HwConfiguration.Basics.Meta.IConfigObjectTypeInfo ConfigObjectType { get; }
-            public object FirstItem => this;
-            public IFeedbackContext FeedbackContext { get; } = new FeedbackContext();
-            public ActionReturnCode ReturnCode { get; set; }
-            public ActionRoles GetRoles(Siemens.Welrator.HwConfiguration.Basics.Basics.IConfigObject configObject) => m_Roles;
         }
     }
 }

@@ -105,7 +105,7 @@ namespace Drives.Tests
             project.Find(Cpu).Attributes["PnCustomizationEnabled"] = false;
             project.Find(Cpu + "/PROFINET_interface_1/Port_1").Links.Clear();
             project.Find(Interface).Attributes["PnIsoTDCConsistencyCheckAsWarning"] = true;
-            project.Find(Interface).Attributes["PnIsoTpaMaxInCopyLen"] = 39;
+            project.Find(Interface).Attributes["PnIsoTpaMaxInCopyLen"] = 23;
 
             Assert.Equal(new[]
             {

@@ -1,4 +1,4 @@
-// Stand-in for the host framework: the command processor: routes a command to its target and records its writes as one undo unit.
+// Stand-in for the host framework: the command processor: routes a command to its target and records its writes as one undo unit, named by the target's description.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -39,8 +39,13 @@ namespace HostStandIn
             int mark = context.Persistence.Mark;
             command.CommandResult = target.Execute(command) ?? new CommandResult(CommandReturnCodes.Success);
             TargetUndoBehavior undo = target.GetUndoBehavior(command);
-            if (undo != TargetUndoBehavior.NotUndoable && undo != TargetUndoBehavior.Ignore)
-                ((UndoManager)WorkingContext.DlcManager.Load(UndoManager.DlcName)).Record(command.CommandID, mark, context.Persistence.Mark);
+            if (undo != TargetUndoBehavior.NotUndoable && undo != TargetUndoBehavior.Ignore && context.Persistence.Mark > mark)
+            {
+                // The undo list shows the target's description of the command; without one, its id.
+                target.GetDescription(command, out MultiLanguageString description, out _, out _);
+                string text = description?.ToString();
+                ((UndoManager)WorkingContext.DlcManager.Load(UndoManager.DlcName)).Record(string.IsNullOrEmpty(text) ? command.CommandID : text, mark, context.Persistence.Mark);
+            }
             return command;
         }
 

@@ -50,6 +50,28 @@ namespace HostStandIn
             return dlc;
         }
 
+        /// <summary>
+        /// Closes the project as the host does: asks each loaded DLC whether it can be unloaded; when none refuses
+        /// (Cancel, ShowErrorMessage), detaches them all. Returns each answer other than Ok ("CLASS: ANSWER") and the outcome.
+        /// </summary>
+        public List<string> Close()
+        {
+            var answers = m_Loaded.Values.Distinct().Select(d => Tuple.Create(d, d.CanUnload)).Where(a => a.Item2 != PreDetachResults.Ok).ToList();
+            var lines = answers.Select(a => a.Item1.GetType().FullName + ": " + a.Item2).ToList();
+            if (answers.Any(a => a.Item2 == PreDetachResults.Cancel || a.Item2 == PreDetachResults.ShowErrorMessage))
+            {
+                lines.Add("close refused");
+                return lines;
+            }
+            foreach (IDlc dlc in m_Loaded.Values.Distinct().ToList())
+                dlc.PreDetach();
+            foreach (IDlc dlc in m_Loaded.Values.Distinct().ToList())
+                dlc.Detach();
+            m_Loaded.Clear();
+            lines.Add("closed");
+            return lines;
+        }
+
         /// <summary>Shared or not, the stand-in keeps one instance per name.</summary>
         public IDlc Load(string className, bool shared) => Load(className);
 

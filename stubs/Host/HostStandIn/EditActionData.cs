@@ -90,8 +90,18 @@ namespace HostStandIn
                 object value = m_Owner.AttributeAccess.GetAnyAttribute<object>(m_Attribute, new AttributeAccessCode(), null);
                 return value is Siemens.Automation.ObjectFrame.CoreBlob blob ? blob.Data : value;
             }
-            set => m_Owner.AttributeAccess.SetAnyAttribute(m_Attribute,
-                value is byte[] bytes && m_Owner.AttributeAccess.GetAnyAttribute<object>(m_Attribute) is Siemens.Automation.ObjectFrame.CoreBlob ? new Siemens.Automation.ObjectFrame.CoreBlob(bytes) : value);
+            set
+            {
+                // A write through the adapter is one undo unit, named as the config object describes its last change.
+                var config = m_Owner as StandInConfigObject;
+                int mark = config?.Context.Persistence.Mark ?? 0;
+                SetValueWithoutCommand(value);
+                if (config == null)
+                    return;
+                IMethodData description = config.EvvazaBasicsFacade.CreateMethodData("GetUndoDescription");
+                string text = config.BaseActions.CallMethod(description) ? description.ReturnValue as string : null;
+                ((UndoManager)config.Context.DlcManager.Load(UndoManager.DlcName)).Record(string.IsNullOrEmpty(text) ? "set " + m_Attribute : text, mark, config.Context.Persistence.Mark);
+            }
         }
         public Type PropertyType => PropertyValue?.GetType() ?? typeof(object);
         public object PropertyOwner => m_Owner;
@@ -100,7 +110,8 @@ namespace HostStandIn
         public bool Enable => true;
         public TypeConverter TypeConverter => TypeDescriptor.GetConverter(PropertyType);
         public object TypeEditor => null;
-        public void SetValueWithoutCommand(object value) => PropertyValue = value;
+        public void SetValueWithoutCommand(object value) => m_Owner.AttributeAccess.SetAnyAttribute(m_Attribute,
+            value is byte[] bytes && m_Owner.AttributeAccess.GetAnyAttribute<object>(m_Attribute) is Siemens.Automation.ObjectFrame.CoreBlob ? new Siemens.Automation.ObjectFrame.CoreBlob(bytes) : value);
 
         public event EventHandler<PropertyAdapterUpdateEventArgs> PropertyChanged
         {

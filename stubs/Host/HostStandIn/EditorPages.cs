@@ -1,5 +1,7 @@
 // Stand-in for the host framework: creates a device's editor pages and views as the host's property view does, and shows them in a window.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
@@ -90,34 +92,159 @@ namespace HostStandIn
         }
 
         /// <summary>Shows the control in a window; with a PNG file name it saves a screenshot and closes, else it runs until closed.</summary>
-        public static void Show(Control control, string title, string pngFile)
+        public static void Show(Control control, string title, string pngFile) => Show(control, title, pngFile, new KeyValuePair<string, string>[0]);
+
+        /// <summary>
+        /// Shows the control in a window and takes the user's steps on it, one at a time: ("click", NAME) clicks the control
+        /// of that name, ("enter", "NAME=TEXT") types the text into the field of that name and leaves it. A step acts on the
+        /// dialog the previous one opened, if it is still open. A dialog is shown (saved as PNG-dialogN.png with a PNG file
+        /// name) and, once no step is left for it, answered by the start's answer. With a PNG file name the window is then
+        /// saved and closed, else it runs until closed. Returns what happened to the dialogs.
+        /// </summary>
+        public static List<string> Show(Control control, string title, string pngFile, IList<KeyValuePair<string, string>> steps)
         {
+            var log = new List<string>();
             var size = new Size(Math.Max(control.Width, 640), Math.Max(control.Height, 480));
             using (var form = new Form { Text = title, ClientSize = size, StartPosition = FormStartPosition.CenterScreen })
             {
                 ActiveEditorService.Current?.Attach(form);
                 control.Dock = DockStyle.Fill;
                 form.Controls.Add(control);
-                if (pngFile == null)
+                if (pngFile == null && steps.Count == 0)
                 {
                     Application.Run(form);
-                    return;
+                    return log;
                 }
-                form.Show();
-                Application.DoEvents();
-                using (var bitmap = new Bitmap(form.ClientSize.Width, form.ClientSize.Height))
+                if (steps.Count == 0)
                 {
-                    control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, form.ClientSize));
-                    if (Type.GetType("Mono.Runtime") != null)
-                    {
-                        // Mono's DrawToBitmap paints the control alone; its children are painted on top here.
-                        using (Graphics graphics = Graphics.FromImage(bitmap))
-                            foreach (Control child in control.Controls.Cast<Control>().Reverse())
-                                Render(child, graphics, child.Location);
-                    }
-                    bitmap.Save(pngFile, ImageFormat.Png);
+                    form.Show();
+                    Application.DoEvents();
+                    Save(control, form.ClientSize, pngFile);
+                    form.Close();
+                    return log;
                 }
-                form.Close();
+                var pending = new Queue<KeyValuePair<string, string>>(steps);
+                var seen = new List<Form>();
+                Control busy = null;
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    // A step runs posted, outside the tick: a dialog it opens keeps it waiting while the timer goes on.
+                    void Post(Control target, Action act)
+                    {
+                        busy = target;
+                        form.BeginInvoke((Action)(() => { act(); busy = null; }));
+                    }
+                    timer.Tick += (sender, e) =>
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != form && f.Modal && f.Visible);
+                        Control target = (Control)dialog ?? form;
+                        if (dialog != null && !seen.Contains(dialog))
+                        {
+                            seen.Add(dialog);
+                            string file = pngFile == null ? null : Path.ChangeExtension(pngFile, null) + "-dialog" + seen.Count + ".png";
+                            if (file != null)
+                                Save(dialog, dialog.ClientSize, file);
+                            log.Add("dialog " + dialog.GetType().Name + " shown" + (file != null ? " saved to " + file : ""));
+                        }
+                        else if (busy == target)
+                            return;
+                        else if (pending.Count > 0)
+                        {
+                            KeyValuePair<string, string> step = pending.Dequeue();
+                            Post(target, () => Take(target, step));
+                        }
+                        else if (dialog != null)
+                            Post(dialog, () => log.Add("dialog " + dialog.GetType().Name + " answered " + Answer(dialog)));
+                        else
+                        {
+                            timer.Stop();
+                            if (pngFile != null)
+                            {
+                                Save(control, form.ClientSize, pngFile);
+                                form.Close();
+                            }
+                        }
+                    };
+                    timer.Start();
+                    Application.Run(form);
+                }
+            }
+            return log;
+        }
+
+        /// <summary>A user's step: a click on the named control, or a text typed into the named field, which is then left.</summary>
+        private static void Take(Control root, KeyValuePair<string, string> step)
+        {
+            int eq = step.Value.IndexOf('=');
+            string name = step.Key == "enter" && eq > 0 ? step.Value.Substring(0, eq) : step.Value;
+            Control control = Find(root, name) ?? throw new ArgumentException("No control " + name + " on " + root.GetType().Name);
+            if (step.Key == "click")
+            {
+                Raise(control, "OnClick", EventArgs.Empty);
+                return;
+            }
+            Raise(control, "OnEnter", EventArgs.Empty);
+            control.Text = step.Value.Substring(eq + 1);
+            Raise(control, "OnLeave", EventArgs.Empty);
+            Raise(control, "OnValidating", new System.ComponentModel.CancelEventArgs());
+            Raise(control, "OnValidated", EventArgs.Empty);
+        }
+
+        private static void Raise(Control control, string method, EventArgs args) =>
+            typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
+
+        /// <summary>The control of that name below root, or held in a field of that name (designers leave some unnamed).</summary>
+        private static Control Find(Control root, string name)
+        {
+            var pending = new Queue<Control>(new[] { root });
+            while (pending.Count > 0)
+            {
+                Control control = pending.Dequeue();
+                if (control.Name == name)
+                    return control;
+                if (control.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.GetValue(control) is Control field)
+                    return field;
+                foreach (Control child in control.Controls)
+                    pending.Enqueue(child);
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Answers a dialog as a user would with the start's answer (without one: its accept button): clicks the visible button
+        /// for it; a dialog without such a button is closed (Cancel).
+        /// </summary>
+        private static DialogResult Answer(Form dialog)
+        {
+            DialogResult result = Enum.TryParse(Host.Answer, true, out DialogResult answer) ? answer
+                : (dialog.AcceptButton as Button)?.Visible == true ? ((Button)dialog.AcceptButton).DialogResult : DialogResult.Cancel;
+            bool accept = result == DialogResult.OK || result == DialogResult.Yes;
+            Control button = new[] { (accept ? dialog.AcceptButton : dialog.CancelButton) as Control }
+                .Concat(Descendants(dialog).OfType<Button>().Where(b => b.DialogResult == result)).FirstOrDefault(b => b != null && b.Visible);
+            if (button != null)
+                Raise(button, "OnClick", EventArgs.Empty);
+            else
+                dialog.DialogResult = DialogResult.Cancel;
+            return dialog.DialogResult;
+        }
+
+        private static IEnumerable<Control> Descendants(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        /// <summary>Saves a screenshot of a shown control.</summary>
+        private static void Save(Control control, Size size, string pngFile)
+        {
+            using (var bitmap = new Bitmap(size.Width, size.Height))
+            {
+                control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, size));
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    // Mono's DrawToBitmap paints the control alone; its children are painted on top here.
+                    using (Graphics graphics = Graphics.FromImage(bitmap))
+                        foreach (Control child in control.Controls.Cast<Control>().Reverse())
+                            Render(child, graphics, child.Location);
+                }
+                bitmap.Save(pngFile, ImageFormat.Png);
             }
         }
 

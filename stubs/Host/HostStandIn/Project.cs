@@ -136,6 +136,7 @@ namespace HostStandIn
                 case int _: return "int";
                 case uint _: return "uint";
                 case ushort _: return "ushort";
+                case byte _: return "byte";
                 case long _: return "long";
                 case ulong _: return "ulong";
                 case double _: return "double";
@@ -177,6 +178,7 @@ namespace HostStandIn
                 case "int": return int.Parse(text, c);
                 case "uint": return uint.Parse(text, c);
                 case "ushort": return ushort.Parse(text, c);
+                case "byte": return byte.Parse(text, c);
                 case "long": return long.Parse(text, c);
                 case "ulong": return ulong.Parse(text, c);
                 case "double": return double.Parse(text, c);

@@ -29,6 +29,16 @@ namespace HostStandIn
         public void Journal(CoreObject core, string name, object oldValue, bool existed) =>
             m_Journal.Add(Tuple.Create(core, name, oldValue, existed));
 
+        /// <summary>The attributes written since the mark, each once, in the order of their first write.</summary>
+        public IEnumerable<Tuple<CoreObject, string>> WrittenSince(int mark)
+        {
+            var written = new List<Tuple<CoreObject, string>>();
+            for (int i = mark; i < m_Journal.Count; i++)
+                if (!written.Exists(w => w.Item1 == m_Journal[i].Item1 && w.Item2 == m_Journal[i].Item2))
+                    written.Add(Tuple.Create(m_Journal[i].Item1, m_Journal[i].Item2));
+            return written;
+        }
+
         /// <summary>Restores every attribute written since the mark, newest first, raising the changed events.</summary>
         public void RollBack(int mark)
         {

@@ -21,11 +21,14 @@ namespace HostStandIn
         /// <summary>The description of the unit an undo would roll back.</summary>
         public string NextUndo => CanUndo ? m_Units.Peek().Item1 : null;
 
-        /// <summary>Records the writes between the marks as one unit, if there are any.</summary>
+        /// <summary>Records the writes between the marks as one unit, if there are any; units recorded within it (nested commands) become part of it.</summary>
         public void Record(string description, int from, int to)
         {
-            if (to > from)
-                m_Units.Push(Tuple.Create(description, from, to));
+            if (to <= from)
+                return;
+            while (m_Units.Count > 0 && m_Units.Peek().Item2 >= from)
+                m_Units.Pop();
+            m_Units.Push(Tuple.Create(description, from, to));
         }
 
         public void Undo()

@@ -106,9 +106,10 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Utilities
         public static IConfigBase GetSyncDomainOfInterface(IConfigObject interfaceSubmodule) =>
             Config((interfaceSubmodule?.CoreObject as CoreObject)?.GetLinkedObjects("SyncDomain").FirstOrDefault());
 
-        /// <summary>The virtual IO device (I-device) of an interface submodule.</summary>
+        /// <summary>The virtual IO device (I-device) of an interface submodule: the controller's own (config-object type LocalIDevice) when local, else another.</summary>
         public static IConfigBase GetVirtualIDevice(IConfigObject interfaceSubmodule, bool isLocal) =>
-            Config(ChildrenOf(interfaceSubmodule?.CoreObject).FirstOrDefault(o => DeviceItemType.Get(o).Virtual && DeviceItemType.Get(o).Device));
+            Config(ChildrenOf(interfaceSubmodule?.CoreObject).FirstOrDefault(o => DeviceItemType.Get(o).Virtual && DeviceItemType.Get(o).Device
+                && (o.ConfigObject?.ConfigObjectType.Name == "LocalIDevice") == isLocal));
 
         /// <summary>The virtual submodules below a virtual device.</summary>
         public static IEnumerable<IConfigBase> GetVirtualSubmodules(IConfigObject virtualDevice) =>
