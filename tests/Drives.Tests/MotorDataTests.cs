@@ -39,6 +39,17 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void MotorCode_UndoOfTheSelection_UndoesTheMotorsDataWithIt()
+        {
+            double[] before = { P(301), P(304), P(305), P(311) };
+            Set("v_p000301_0000=10");
+
+            // the data written upon the selection (a command of its own) is part of the selection's unit
+            Assert.Equal("undo set v_p000301_0000\nundo: nothing to undo", Sample.Run(m_Project, "Drive_1", null, "undo", "undo"));
+            Assert.Equal(before, new[] { P(301), P(304), P(305), P(311) });
+        }
+
+        [Fact]
         public void MotorCode_FrequencyAndUnits_FollowP100()
         {
             // An unchanged value raises no change: code 0 (no motor) stands before each selection of motor 10.

@@ -126,19 +126,36 @@ namespace HostStandIn
                 var pending = new Queue<KeyValuePair<string, string>>(steps);
                 var seen = new List<Form>();
                 Control busy = null;
+                Exception failed = null;
                 using (var timer = new Timer { Interval = 100 })
                 {
                     // A step runs posted, outside the tick: a dialog it opens keeps it waiting while the timer goes on.
+                    // A step that fails closes the dialogs and the window; its exception is thrown when they are closed.
                     void Post(Control target, Action act)
                     {
                         busy = target;
-                        form.BeginInvoke((Action)(() => { act(); busy = null; }));
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            try { act(); }
+                            catch (Exception exception) { failed = failed ?? exception; }
+                            busy = null;
+                        }));
                     }
                     timer.Tick += (sender, e) =>
                     {
                         Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f != form && f.Modal && f.Visible);
                         Control target = (Control)dialog ?? form;
-                        if (dialog != null && !seen.Contains(dialog))
+                        if (failed != null)
+                        {
+                            if (dialog != null)
+                                dialog.DialogResult = DialogResult.Cancel;
+                            else
+                            {
+                                timer.Stop();
+                                form.Close();
+                            }
+                        }
+                        else if (dialog != null && !seen.Contains(dialog))
                         {
                             seen.Add(dialog);
                             string file = pngFile == null ? null : Path.ChangeExtension(pngFile, null) + "-dialog" + seen.Count + ".png";
@@ -151,7 +168,7 @@ namespace HostStandIn
                         else if (pending.Count > 0)
                         {
                             KeyValuePair<string, string> step = pending.Dequeue();
-                            Post(target, () => Take(target, step));
+                            Post(target, () => { if (!Take(target, step)) log.Add(step.Key + " " + step.Value + ": not accepted"); });
                         }
                         else if (dialog != null)
                             Post(dialog, () => log.Add("dialog " + dialog.GetType().Name + " answered " + Answer(dialog)));
@@ -168,12 +185,14 @@ namespace HostStandIn
                     timer.Start();
                     Application.Run(form);
                 }
+                if (failed != null)
+                    System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
             }
             return log;
         }
 
-        /// <summary>A user's step: a click on the named control, or a text typed into the named field, which is then left.</summary>
-        private static void Take(Control root, KeyValuePair<string, string> step)
+        /// <summary>A user's step: a click on the named control, or a text typed into the named field, which is then left; false when the field's validation keeps the text from being taken.</summary>
+        private static bool Take(Control root, KeyValuePair<string, string> step)
         {
             int eq = step.Value.IndexOf('=');
             string name = step.Key == "enter" && eq > 0 ? step.Value.Substring(0, eq) : step.Value;
@@ -181,13 +200,16 @@ namespace HostStandIn
             if (step.Key == "click")
             {
                 Raise(control, "OnClick", EventArgs.Empty);
-                return;
+                return true;
             }
             Raise(control, "OnEnter", EventArgs.Empty);
             control.Text = step.Value.Substring(eq + 1);
             Raise(control, "OnLeave", EventArgs.Empty);
-            Raise(control, "OnValidating", new System.ComponentModel.CancelEventArgs());
-            Raise(control, "OnValidated", EventArgs.Empty);
+            var validating = new System.ComponentModel.CancelEventArgs();
+            Raise(control, "OnValidating", validating);
+            if (!validating.Cancel)
+                Raise(control, "OnValidated", EventArgs.Empty);
+            return !validating.Cancel;
         }
 
         private static void Raise(Control control, string method, EventArgs args) =>
