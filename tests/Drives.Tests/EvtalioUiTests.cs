@@ -85,6 +85,15 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void ParameterList_ValueTypedIntoTheGridFromTheStart_IsUndoneWithTheTextOf006()
+        {
+            string output = Sample.Run(m_Project, "Drive_1", null, "view", "MenuParameterListView", "click", "Value:p180", "enter", "Value=3", "png", Sample.Png(), "undo");
+
+            Assert.Contains("\n  Drive_1.v_p000180 = 3\nundo p180-Number of drive data sets: 1 -> 3", output);
+            Assert.Equal("1", Drive.AttributeAccess.GetAnyAttribute<string>("Xdd:v_p000180"));
+        }
+
+        [Fact]
         public void ParameterList_AccessLevelPicker_SetsExpertWithoutAskingForThePassword()
         {
             bool asked = false;

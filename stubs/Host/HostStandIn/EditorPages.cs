@@ -12,6 +12,7 @@ using System.Xml.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.FrameApplication;
+using Siemens.Automation.UI.Controls.Grid;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 
 namespace HostStandIn
@@ -196,7 +197,11 @@ namespace HostStandIn
         {
             int eq = step.Value.IndexOf('=');
             string name = step.Key == "enter" && eq > 0 ? step.Value.Substring(0, eq) : step.Value;
-            Control control = Find(root, name) ?? throw new ArgumentException("No control " + name + " on " + root.GetType().Name);
+            Control control = Find(root, name);
+            if (control == null && step.Key == "click" && ClickCell(root, name))
+                return true;
+            if (control == null)
+                throw new ArgumentException("No control " + name + " on " + root.GetType().Name);
             if (step.Key == "click")
             {
                 Raise(control, "OnClick", EventArgs.Empty);
@@ -210,6 +215,24 @@ namespace HostStandIn
             if (!validating.Cancel)
                 Raise(control, "OnValidated", EventArgs.Empty);
             return !validating.Cancel;
+        }
+
+        /// <summary>A click into the grid cell named COLUMN:TEXT, the cell of that column in the row whose first column shows TEXT; false when there is none.</summary>
+        private static bool ClickCell(Control root, string name)
+        {
+            int colon = name.IndexOf(':');
+            foreach (Grid grid in colon < 0 ? new Grid[0] : Descendants(root).OfType<Grid>().Select(g => g.Body).Distinct())
+            {
+                string first = grid.Columns.FirstOrDefault(c => c.Visible)?.Identifier, column = name.Substring(0, colon);
+                object row = grid.Rows.FirstOrDefault(r => Convert.ToString(grid.GetCell(first, r)?.CellData?.DisplayValue) == name.Substring(colon + 1));
+                if (row == null || grid.Columns.All(c => c.Identifier != column))
+                    continue;
+                grid.ScrollRowInView(row);
+                Rectangle cell = grid.CellBounds(column, row);
+                Raise(grid, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, cell.X + 2, cell.Y + 2, 0));
+                return true;
+            }
+            return false;
         }
 
         private static void Raise(Control control, string method, EventArgs args) =>

@@ -26,8 +26,33 @@ namespace Siemens.Automation.UI.Controls.Grid
         public Cell AssociatedCell { get; set; }
         public Grid AssociatedGrid { get; set; }
 
-        /// <summary>Starts the edit of the associated cell: the editing control shows the attribute's value.</summary>
-        protected virtual void DoEdit(object sender, CellEditEventArgs e) => CreateEditControl(ObjectAttribute?.Value);
+        /// <summary>
+        /// Starts the edit of the associated cell: the editing control shows the attribute's value, laid over the cell and
+        /// named after its column. When it is left, the adapter's validation may refuse the text (its error is the
+        /// editor's); else the text is written to the attribute and the edit ends.
+        /// </summary>
+        protected virtual void DoEdit(object sender, CellEditEventArgs e)
+        {
+            Control control = CreateEditControl(ObjectAttribute?.Value);
+            if (AssociatedGrid == null || AssociatedCell == null)
+                return;
+            IPropertyAdapter adapter = ObjectAttribute.PropertyAdapter;
+            control.Name = AssociatedCell.ColumnIdentifier;
+            control.Bounds = AssociatedGrid.CellBounds(AssociatedCell.ColumnIdentifier, AssociatedCell.RowIdentifier);
+            control.Validating += (s, args) =>
+            {
+                ErrorInfo = new RolloutInfo();
+                args.Cancel = (adapter as System.IServiceProvider)?.GetService(typeof(IPropertyValidateValue)) is IPropertyValidateValue validate
+                    && !validate.ValidateValue(control.Text, new PETypeDescriptorContext(adapter.PropertyOwner as IPropertyContainer, adapter), System.Globalization.CultureInfo.CurrentCulture, ErrorInfo);
+            };
+            control.Validated += (s, args) =>
+            {
+                if (!m_ReadOnly && adapter?.ReadOnly != true)
+                    ObjectAttribute.WriteAttribute(GetValue());
+                AssociatedGrid.Controls.Remove(control);
+            };
+            AssociatedGrid.Controls.Add(control);
+        }
 
         /// <summary>A click into the cell starts the edit.</summary>
         protected internal virtual void ProcessMouseClick(System.Windows.Forms.MouseEventArgs args) => DoEdit(this, new CellEditEventArgs(null, args));

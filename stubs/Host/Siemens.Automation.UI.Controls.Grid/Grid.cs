@@ -303,6 +303,14 @@ namespace Siemens.Automation.UI.Controls.Grid
                 manager.Show(this, manager.RequestToolTip(onHeader ? ColumnHeader : this, cell));
         }
 
+        /// <summary>Where a cell is painted (the header line is the first).</summary>
+        public Rectangle CellBounds(string columnIdentifier, object rowIdentifier)
+        {
+            List<Column> columns = m_Columns.Where(c => c.Visible).ToList();
+            int x = (RowHeader.RowHeaderVisible ? 30 : 0) + columns.TakeWhile(c => c.Identifier != columnIdentifier).Sum(c => c.Width);
+            return new Rectangle(x, (Rows.IndexOf(rowIdentifier) - m_FirstRow + 1) * RowHeight, columns.FirstOrDefault(c => c.Identifier == columnIdentifier)?.Width ?? 0, RowHeight);
+        }
+
         /// <summary>The cell under a point; on the header line the cell has the column and no row.</summary>
         public Cell CellAt(Point point, out bool onHeader)
         {
