@@ -71,9 +71,10 @@ namespace Start
                         i += 2;
                     }
                     Control control = action == "page"
-                        ? EditorPages.CreatePage(m_Project, m_Device, id)
+                        ? EditorPages.CreatePage(m_Project, OnlineDevice ?? m_Device, id)
                         : EditorPages.CreateView(m_Project, m_Device, id);
-                    EditorPages.Show(control, m_Device + " - " + id, png);
+                    // An online page's reads are answered within the drive's read cycle of one second.
+                    EditorPages.Show(control, m_Device + " - " + id, png, OnlineDevice != null ? 1100 : 0);
                     return action + " " + id + (png != null ? " saved to " + png : " closed");
                 }
                 default:
@@ -82,6 +83,9 @@ namespace Start
         }
 
         private HostServices Services => new HostServices(m_Project.Context);
+
+        /// <summary>The device's online object while it is online, else null.</summary>
+        private StandInConfigObject OnlineDevice => ((CoreObject)Services.Online.FindOnlineObject(m_Device.Core))?.ConfigObject;
 
         /// <summary>set ATTR=VALUE: writes the attribute in the type it has (else as text), as one undoable change raising its events.</summary>
         private string Set(string assignment)

@@ -89,8 +89,9 @@ namespace HostStandIn
             (page as ICustomControlInitialize)?.Initialize(device as IPropertyContainer, parameters);
         }
 
-        /// <summary>Shows the control in a window; with a PNG file name it saves a screenshot and closes, else it runs until closed.</summary>
-        public static void Show(Control control, string title, string pngFile)
+        /// <summary>Shows the control in a window; with a PNG file name it saves a screenshot and closes (after the given time, e.g. an online
+        /// page's first read cycle), else it runs until closed.</summary>
+        public static void Show(Control control, string title, string pngFile, int settleMilliseconds = 0)
         {
             var size = new Size(Math.Max(control.Width, 640), Math.Max(control.Height, 480));
             using (var form = new Form { Text = title, ClientSize = size, StartPosition = FormStartPosition.CenterScreen })
@@ -104,6 +105,8 @@ namespace HostStandIn
                     return;
                 }
                 form.Show();
+                for (var settle = System.Diagnostics.Stopwatch.StartNew(); settle.ElapsedMilliseconds < settleMilliseconds; System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
                 Application.DoEvents();
                 using (var bitmap = new Bitmap(form.ClientSize.Width, form.ClientSize.Height))
                 {

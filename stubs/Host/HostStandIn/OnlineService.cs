@@ -38,9 +38,14 @@ namespace HostStandIn
             foreach (KeyValuePair<string, object> attribute in offline.Attributes)
                 online.Attributes[attribute.Key] = attribute.Value;
             online.TypeNames.AddRange(offline.TypeNames);
+            // The online twin of a drive's head module is the host's online target of it.
+            if (offline.TypeNames.Contains("MainNonProgrammableTargetData"))
+                online.TypeNames.Add("MainNonProgrammableOnlineTargetData");
             var config = new StandInConfigObject(online, (ConfigObjectTypeInfo)offline.ConfigObject.ConfigObjectType, context)
             {
+                // Online, routed to its offline object for the online/offline compare of the pages.
                 OperationalMode = Siemens.Welrator.HwConfiguration.Basics.Basics.OperationalModes.Online
+                    | Siemens.Welrator.HwConfiguration.Basics.Basics.OperationalModes.ConfigRoutingOnlineOffline
             };
             m_OnlineOf[offline] = online;
             m_OfflineOf[online] = offline;

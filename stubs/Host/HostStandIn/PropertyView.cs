@@ -4,7 +4,7 @@ using Siemens.Welrator.HwConfiguration.EditorSupport.PVCHost;
 
 namespace HostStandIn
 {
-    public class PropertyView : IPropertyViewControlWrapper
+    public class PropertyView : IPropertyViewControlWrapper, Siemens.Welrator.HwConfiguration.Basics.Basics.Actions.IPropertyViewUpdate
     {
         public PropertyView(string section) { Section = section; }
 

@@ -1,4 +1,4 @@
-// Stand-in for the host framework: the connection service: opens connections by protocol to the device of an online target and closes them.
+// Stand-in for the host framework: the connection service: opens connections by protocol to the device stand-in (a simulated drive) of an online target and closes them.
 using System.Collections.Generic;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.ObjectFrame;
@@ -13,12 +13,35 @@ namespace HostStandIn
         /// <summary>The connections open now.</summary>
         public List<StandInConnection> Open { get; } = new List<StandInConnection>();
 
+        private readonly Dictionary<ICoreObject, SimulatedDrive> m_Drives = new Dictionary<ICoreObject, SimulatedDrive>();
+
+        /// <summary>The simulated drive of a device (online or offline object), created on first use; it lives as long as this service (one run).</summary>
+        public SimulatedDrive DriveOf(ICoreObject target)
+        {
+            var online = (OnlineService)WorkingContext.DlcManager.Load(OnlineService.DlcName);
+            var device = (CoreObject)online.FindOfflineObject(target);
+            if (!m_Drives.TryGetValue(device, out SimulatedDrive drive))
+                m_Drives[device] = drive = DriveModels.Create(device);
+            return drive;
+        }
+
+        /// <summary>The connection the protocol asks for: SPS7 variable access, else a plain connection to the drive.</summary>
+        private StandInConnection Create(ICoreObject target, string protocol, OnlineConnectionModes mode, object specificData)
+        {
+            SimulatedDrive drive = DriveOf(target);
+            switch (protocol)
+            {
+                case "SPS7": return new Sps7Connection(target, mode, drive);
+                default: return new StandInConnection(target, protocol, mode, specificData, drive);
+            }
+        }
+
         public IConnection ConnectToOnline(ICoreObject target, string protocol, OnlineConnectionModes mode, object connectionData) =>
             ConnectToOnline(target, protocol, mode, connectionData, null);
 
         public IConnection ConnectToOnline(ICoreObject target, string protocol, OnlineConnectionModes mode, object connectionData, object specificData)
         {
-            var connection = new StandInConnection(target, protocol, mode, specificData);
+            StandInConnection connection = Create(target, protocol, mode, specificData);
             connection.Connect();
             Open.Add(connection);
             return connection;
@@ -35,7 +58,7 @@ namespace HostStandIn
         /// <summary>A connection object to the target, not yet connected (its Connect opens it).</summary>
         public IConnection Connect(ICoreObject target, string protocol, OnlineConnectionModes mode, object connectionData)
         {
-            var connection = new StandInConnection(target, protocol, mode, null);
+            StandInConnection connection = Create(target, protocol, mode, null);
             Open.Add(connection);
             return connection;
         }
@@ -53,8 +76,9 @@ namespace HostStandIn
     /// <summary>A connection to the device stand-in of a target.</summary>
     public class StandInConnection : IConnection
     {
-        public StandInConnection(ICoreObject target, string protocol, OnlineConnectionModes mode, object specificData)
+        public StandInConnection(ICoreObject target, string protocol, OnlineConnectionModes mode, object specificData, SimulatedDrive drive)
         {
+            Drive = drive;
             Target = target;
             Protocol = protocol;
             Mode = mode;
@@ -62,8 +86,10 @@ namespace HostStandIn
         }
 
         public ICoreObject Target { get; }
-        /// <summary>The device node of the connection; the stand-in's devices offer none.</summary>
-        public object Node => null;
+        /// <summary>The simulated drive the connection reaches.</summary>
+        public SimulatedDrive Drive { get; }
+        /// <summary>The device node of the connection: the simulated drive.</summary>
+        public object Node => Drive;
         public string Protocol { get; }
         public OnlineConnectionModes Mode { get; }
         public object SpecificData { get; }

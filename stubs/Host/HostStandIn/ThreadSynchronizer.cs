@@ -16,15 +16,23 @@ namespace HostStandIn
         public override bool Attach(IWorkingContext workingContext)
         {
             m_Thread = Thread.CurrentThread;
-            m_Context = SynchronizationContext.Current;
+            m_Context = SynchronizationContext.Current ?? WindowsContext();
             return base.Attach(workingContext);
+        }
+
+        /// <summary>The window system's context of this thread, as the host's main thread has (calls posted to it run when the thread
+        /// handles its window messages); none where there is no display.</summary>
+        private static SynchronizationContext WindowsContext()
+        {
+            try { return new System.Windows.Forms.WindowsFormsSynchronizationContext(); }
+            catch (Exception) { return null; }
         }
 
         public bool InvokeRequired => m_Context != null && Thread.CurrentThread != m_Thread;
 
         public object Invoke(Delegate method, object[] args) => EndInvoke(BeginInvoke(method, args));
 
-        /// <summary>Posts the call to the loading thread's context; without one (the start's console) it runs at once.</summary>
+        /// <summary>Posts the call to the loading thread's context; without one (no display) it runs at once.</summary>
         public IAsyncResult BeginInvoke(Delegate method, object[] args)
         {
             var result = new Result();

@@ -13,8 +13,8 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     public enum OamConnectionState
     {
         NotConnected = 0, Disconnected = 0,
-        Initializing = 1, Connecting = 2, Connect = 2, Reconnect = 3,
-        Connected = 4, CONNECTED = 4, ConnectionEstablished = 4, CommunicationEstablished = 4, oamsConnectedOk = 4, online = 4,
-        DescriptorConnected = 5
+        Initializing = 1, Connecting = 2, Reconnect = 3,
+        Connected = 4, Connect = 4, CONNECTED = 4, ConnectionEstablished = 4, CommunicationEstablished = 4, oamsConnectedOk = 4, online = 4,
+        DescriptorConnected = 4
     }
 }
