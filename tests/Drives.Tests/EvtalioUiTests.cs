@@ -166,6 +166,32 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void Online_StatusWordShowsTheSimulatedDrivesBits_AWriteReachesTheDriveAndIsReadBack_Offline()
+        {
+            var online = (OnlineService)m_Project.Context.DlcManager.Load(OnlineService.DlcName);
+            SimulatedDrive device = ((StandInConnectionService)m_Project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(Drive.Core);
+            device[1, 52] = 0x0004;
+
+            Assert.True(online.GoOnline(Drive.Core));
+            StandInConfigObject onlineDrive = ((CoreObject)online.FindOnlineObject(Drive.Core)).ConfigObject;
+            using (Control page = EditorPages.CreatePage(m_Project, onlineDrive, "CtrlStatusWrdUserCTL"))
+            {
+                // Status word 1 (a 16-bit bit sequence) of the drive: operation enabled, not ready for switching on.
+                Assert.True(Named<Control>(page, "BitInfoStatus_v_r000052_2").Enabled);
+                Assert.False(Named<Control>(page, "BitInfoStatus_v_r000052_0").Enabled);
+            }
+            var data = ((Siemens.Welrator.Evvaza.EVTALIO.BL.FC2Services.IFC2ServiceProvider)onlineDrive.AcfManager.GetAcfByName("AcfFC2")).AccessOnlineSymbolData;
+            Assert.Equal("1", Convert.ToString(data.ReadSymbolValue("v_p000922"), CultureInfo.InvariantCulture));
+            Assert.True(data.WriteSymbolValue("v_p000922", 999));
+            Assert.Equal((ushort)999, device[1, 922]);
+            Assert.Equal("999", Convert.ToString(data.ReadSymbolValue("v_p000922"), CultureInfo.InvariantCulture));
+            Assert.Equal("1", Convert.ToString(Drive.Core.Attributes["v_p000922"], CultureInfo.InvariantCulture));
+
+            Assert.True(online.GoOffline(Drive.Core));
+            Assert.Null(online.FindOnlineObject(Drive.Core));
+        }
+
+        [Fact]
         public void ControlStatusWord_OffersTheWordsOfItsMenu_DisabledOffline()
         {
             using (Control page = Page("CtrlStatusWrdUserCTL"))

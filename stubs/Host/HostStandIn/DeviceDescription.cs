@@ -48,7 +48,8 @@ namespace HostStandIn
                 });
         }
 
-        private static IEnumerable<XElement> Items(string package)
+        /// <summary>The items of the package's description files.</summary>
+        internal static IEnumerable<XElement> Items(string package)
         {
             using (IPackagingService access = PackagingAccess.Open(package))
             {

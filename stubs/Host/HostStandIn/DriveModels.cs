@@ -15,7 +15,7 @@ namespace HostStandIn
         /// <summary>The models in order: a device matching none gets an empty drive (every parameter unknown).</summary>
         public static List<Func<CoreObject, SimulatedDrive, bool>> Models { get; } = new List<Func<CoreObject, SimulatedDrive, bool>>
         {
-            Galdavia
+            Galdavia, Evtalio
         };
 
         public static SimulatedDrive Create(CoreObject device)
@@ -45,6 +45,47 @@ namespace HostStandIn
             drive.WriteText(1, 8820, 50, "V");
             drive.Write(1, 8820, 51, firmware.Major);
             drive.Write(1, 8820, 52, Math.Max(0, firmware.Minor));
+            return true;
+        }
+
+        /// <summary>EVTALIO: drive object 1 with the parameters of the object's device description (each variable's PROFIdrive number,
+        /// subindex and format, its default); the firmware version r3954[2] (e.g. V5.2 gives 52000000) and the device GUID in
+        /// r3954[3..12], four hex digits each.</summary>
+        private static bool Evtalio(CoreObject device, SimulatedDrive drive)
+        {
+            string package = Text(device, DeviceDescription.PackageAttribute);
+            if (package == null)
+                return false;
+            var variables = DeviceDescription.Items(package)
+                .Select(item => (Item: item, Attributes: item.Elements("Item").Where(e => (string)e.Attribute("name") == "ADDITIONAL_ATTRIBUTES")
+                    .SelectMany(a => a.Elements("Item")).ToDictionary(a => (string)a.Attribute("name"), a => (string)a.Attribute("value"))))
+                .Where(v => v.Attributes.ContainsKey("PROFIDRIVE_ParameterNumber"));
+            foreach (var parameter in variables.GroupBy(v => ushort.Parse(v.Attributes["PROFIDRIVE_ParameterNumber"])))
+            {
+                int Index(IDictionary<string, string> attributes) => attributes.TryGetValue("PROFIDRIVE_SubIndex", out string index) ? int.Parse(index) : 0;
+                var first = parameter.First();
+                Type type = Type.GetType((string)first.Item.Attribute("type") ?? "System.UInt16") ?? typeof(ushort);
+                var values = new object[parameter.Max(v => Index(v.Attributes)) + 1];
+                for (int i = 0; i < values.Length; i++)
+                    values[i] = "0";
+                foreach (var variable in parameter)
+                    values[Index(variable.Attributes)] = (string)variable.Item.Elements("Item").FirstOrDefault(e => (string)e.Attribute("name") == "DEFAULT_VALUE")?.Attribute("value")
+                        ?? (string)variable.Item.Attribute("value") ?? "0";
+                drive.Define(1, parameter.Key, type, values);
+                drive.Find(1, parameter.Key).Format = first.Attributes.TryGetValue("PROFIDRIVE_Format", out string format) ? byte.Parse(format) : (byte)0;
+            }
+            SimulatedDrive.Parameter identity = drive.Find(1, 3954);
+            if (identity != null)
+            {
+                var values = identity.Values.Concat(Enumerable.Repeat((object)0u, Math.Max(0, 13 - identity.Values.Length))).ToArray();
+                Version firmware = Firmware(device);
+                values[2] = (uint)((firmware.Major * 10 + Math.Max(0, firmware.Minor)) * 1000000);
+                string guid = new string((Text(device, "DeviceGuid") ?? "").Where(Uri.IsHexDigit).ToArray()).PadRight(40, '0');
+                for (int i = 0; i < 10; i++)
+                    values[3 + i] = Convert.ToUInt32(guid.Substring(4 * i, 4), 16);
+                drive.Define(1, 3954, identity.Type, values);
+                drive.Find(1, 3954).Format = identity.Format;
+            }
             return true;
         }
 

@@ -23,6 +23,8 @@ namespace HostStandIn
             public Parameter(Type type, object[] values) { Type = type; Values = values; }
             public Type Type { get; }
             public object[] Values { get; }
+            /// <summary>The PROFIdrive format its description gives (e.g. 13 for a bit sequence), 0 where it gives none.</summary>
+            public byte Format { get; set; }
         }
 
         private readonly Dictionary<(ushort DriveObject, ushort Number), Parameter> m_Parameters = new Dictionary<(ushort, ushort), Parameter>();

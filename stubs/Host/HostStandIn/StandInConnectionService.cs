@@ -25,13 +25,14 @@ namespace HostStandIn
             return drive;
         }
 
-        /// <summary>The connection the protocol asks for: SPS7 variable access, else a plain connection to the drive.</summary>
+        /// <summary>The connection the protocol asks for: SPS7 variable access, PNIO data sets, else a plain connection to the drive.</summary>
         private StandInConnection Create(ICoreObject target, string protocol, OnlineConnectionModes mode, object specificData)
         {
             SimulatedDrive drive = DriveOf(target);
             switch (protocol)
             {
                 case "SPS7": return new Sps7Connection(target, mode, drive);
+                case "Pnio": return new PnioConnection(target, mode, specificData, drive);
                 default: return new StandInConnection(target, protocol, mode, specificData, drive);
             }
         }

@@ -107,6 +107,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation.BufferHa
                 case 3: // I16
                 case 6: // U16
                 case 10: // OS
+                case 13: // V2
                 case 66:
                     size = 2;
                     break;
@@ -114,7 +115,6 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation.BufferHa
                 case 4: // I32
                 case 7: // U32
                 case 8: // FL
-                case 13: // V2
                 case 67:
                 // Size 4 is listed for format 68, but GetDataValue throws for it.
                 case 68:
@@ -155,11 +155,11 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation.BufferHa
                     break;
 
                 case 6: // U16
+                case 13: // V2
                     value = BitConverter.ToUInt16(GetReverseBuffer(offset, sizeof(UInt16)), 0);
                     break;
 
                 case 7: // U32
-                case 13: // V2
                     value = BitConverter.ToUInt32(GetReverseBuffer(offset, sizeof(UInt32)), 0);
                     break;
 
