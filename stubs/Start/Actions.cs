@@ -80,9 +80,10 @@ namespace Start
                     }
                     int mark = m_Project.Context.Persistence.Mark;
                     Control control = action == "page"
-                        ? EditorPages.CreatePage(m_Project, m_Device, id)
+                        ? EditorPages.CreatePage(m_Project, OnlineDevice ?? m_Device, id)
                         : EditorPages.CreateView(m_Project, m_Device, id);
-                    List<string> shown = EditorPages.Show(control, m_Device + " - " + id, png, steps);
+                    // An online page's reads are answered within the drive's read cycle of one second.
+                    List<string> shown = EditorPages.Show(control, m_Device + " - " + id, png, steps, OnlineDevice != null ? 1100 : 0);
                     return action + " " + id + (png != null ? " saved to " + png : " closed")
                         + string.Concat(shown.Select(d => Environment.NewLine + d)) + Written(mark);
                 }
@@ -108,6 +109,9 @@ namespace Start
         }
 
         private HostServices Services => new HostServices(m_Project.Context);
+
+        /// <summary>The device's online object while it is online, else null.</summary>
+        private StandInConfigObject OnlineDevice => ((CoreObject)Services.Online.FindOnlineObject(m_Device.Core))?.ConfigObject;
 
         /// <summary>set ATTR=VALUE: writes the attribute in the type it has (else as text), as one undoable change raising its events.</summary>
         private string Set(string assignment)

@@ -100,9 +100,10 @@ namespace HostStandIn
         /// of that name, ("enter", "NAME=TEXT") types the text into the field of that name and leaves it. A step acts on the
         /// dialog the previous one opened, if it is still open. A dialog is shown (saved as PNG-dialogN.png with a PNG file
         /// name) and, once no step is left for it, answered by the start's answer. With a PNG file name the window is then
-        /// saved and closed, else it runs until closed. Returns what happened to the dialogs.
+        /// saved and closed, else it runs until closed. The steps and the screenshot wait the given time first (e.g. an
+        /// online page's first read cycle). Returns what happened to the dialogs.
         /// </summary>
-        public static List<string> Show(Control control, string title, string pngFile, IList<KeyValuePair<string, string>> steps)
+        public static List<string> Show(Control control, string title, string pngFile, IList<KeyValuePair<string, string>> steps, int settleMilliseconds = 0)
         {
             var log = new List<string>();
             var size = new Size(Math.Max(control.Width, 640), Math.Max(control.Height, 480));
@@ -116,9 +117,11 @@ namespace HostStandIn
                     Application.Run(form);
                     return log;
                 }
+                form.Show();
+                for (var settle = System.Diagnostics.Stopwatch.StartNew(); settle.ElapsedMilliseconds < settleMilliseconds; System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
                 if (steps.Count == 0)
                 {
-                    form.Show();
                     Application.DoEvents();
                     Save(control, form.ClientSize, pngFile);
                     form.Close();

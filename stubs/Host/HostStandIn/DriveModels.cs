@@ -1,0 +1,96 @@
+// Stand-in for the host framework: the device stand-in's drive models: which simulated drive a project object stands for, seeded from its part's description and identity.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace HostStandIn
+{
+    /// <summary>
+    /// Creates the simulated drive of a device from its project object: each model matches the attribute that names
+    /// its part's parameter description, defines the drive objects' parameters with their defaults and writes the
+    /// identity the object names (order number, firmware version) where the drive reports it.
+    /// </summary>
+    public static class DriveModels
+    {
+        /// <summary>The models in order: a device matching none gets an empty drive (every parameter unknown).</summary>
+        public static List<Func<CoreObject, SimulatedDrive, bool>> Models { get; } = new List<Func<CoreObject, SimulatedDrive, bool>>
+        {
+            Galdavia, Evtalio
+        };
+
+        public static SimulatedDrive Create(CoreObject device)
+        {
+            var drive = new SimulatedDrive(device.Name);
+            Models.FirstOrDefault(model => model(device, drive));
+            return drive;
+        }
+
+        private static string Text(CoreObject device, string attribute) =>
+            device.Attributes.TryGetValue(attribute, out object value) ? value as string : null;
+
+        /// <summary>GALDAVIA: control unit DO 1 (class 1, CU), servo DO 2 (class 11, SERVO); the IM data r8820 of DO 1
+        /// carries the order number at 12–30 and the firmware version ('V', major, minor) at 50–53.</summary>
+        private static bool Galdavia(CoreObject device, SimulatedDrive drive)
+        {
+            string package = Text(device, "CyvetraV90_P_ParameterDescription");
+            if (package == null)
+                return false;
+            foreach ((ushort driveObject, string oa, string cls) in new[] { ((ushort)1, "CU", "01"), ((ushort)2, "SERVO", "11") })
+            {
+                drive.SeedFromDescription(driveObject, "Data/" + package + "DATA/DESC", "PD0000" + cls + ".Xml");
+                drive.SeedFromDescription(driveObject, "Data/" + package + "OA/" + oa, "PD0000" + cls + ".Xml");
+            }
+            drive.WriteText(1, 8820, 12, (Text(device, "OrderNumber") ?? "").PadRight(19).Substring(0, 19));
+            Version firmware = Firmware(device);
+            drive.WriteText(1, 8820, 50, "V");
+            drive.Write(1, 8820, 51, firmware.Major);
+            drive.Write(1, 8820, 52, Math.Max(0, firmware.Minor));
+            return true;
+        }
+
+        /// <summary>EVTALIO: drive object 1 with the parameters of the object's device description (each variable's PROFIdrive number,
+        /// subindex and format, its default); the firmware version r3954[2] (e.g. V5.2 gives 52000000) and the device GUID in
+        /// r3954[3..12], four hex digits each.</summary>
+        private static bool Evtalio(CoreObject device, SimulatedDrive drive)
+        {
+            string package = Text(device, DeviceDescription.PackageAttribute);
+            if (package == null)
+                return false;
+            var variables = DeviceDescription.Items(package)
+                .Select(item => (Item: item, Attributes: item.Elements("Item").Where(e => (string)e.Attribute("name") == "ADDITIONAL_ATTRIBUTES")
+                    .SelectMany(a => a.Elements("Item")).ToDictionary(a => (string)a.Attribute("name"), a => (string)a.Attribute("value"))))
+                .Where(v => v.Attributes.ContainsKey("PROFIDRIVE_ParameterNumber"));
+            foreach (var parameter in variables.GroupBy(v => ushort.Parse(v.Attributes["PROFIDRIVE_ParameterNumber"])))
+            {
+                int Index(IDictionary<string, string> attributes) => attributes.TryGetValue("PROFIDRIVE_SubIndex", out string index) ? int.Parse(index) : 0;
+                var first = parameter.First();
+                Type type = Type.GetType((string)first.Item.Attribute("type") ?? "System.UInt16") ?? typeof(ushort);
+                var values = new object[parameter.Max(v => Index(v.Attributes)) + 1];
+                for (int i = 0; i < values.Length; i++)
+                    values[i] = "0";
+                foreach (var variable in parameter)
+                    values[Index(variable.Attributes)] = (string)variable.Item.Elements("Item").FirstOrDefault(e => (string)e.Attribute("name") == "DEFAULT_VALUE")?.Attribute("value")
+                        ?? (string)variable.Item.Attribute("value") ?? "0";
+                drive.Define(1, parameter.Key, type, values);
+                drive.Find(1, parameter.Key).Format = first.Attributes.TryGetValue("PROFIDRIVE_Format", out string format) ? byte.Parse(format) : (byte)0;
+            }
+            SimulatedDrive.Parameter identity = drive.Find(1, 3954);
+            if (identity != null)
+            {
+                var values = identity.Values.Concat(Enumerable.Repeat((object)0u, Math.Max(0, 13 - identity.Values.Length))).ToArray();
+                Version firmware = Firmware(device);
+                values[2] = (uint)((firmware.Major * 10 + Math.Max(0, firmware.Minor)) * 1000000);
+                string guid = new string((Text(device, "DeviceGuid") ?? "").Where(Uri.IsHexDigit).ToArray()).PadRight(40, '0');
+                for (int i = 0; i < 10; i++)
+                    values[3 + i] = Convert.ToUInt32(guid.Substring(4 * i, 4), 16);
+                drive.Define(1, 3954, identity.Type, values);
+                drive.Find(1, 3954).Format = identity.Format;
+            }
+            return true;
+        }
+
+        /// <summary>The firmware version the object names ("V1.0" gives 1.0).</summary>
+        internal static Version Firmware(CoreObject device) =>
+            Version.TryParse((Text(device, "FwVersion") ?? "").TrimStart('V'), out Version version) ? version : new Version(0, 0);
+    }
+}
