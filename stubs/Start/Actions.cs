@@ -103,6 +103,17 @@ namespace Start
                     return Product();
                 case "todata":
                     return ToData();
+                case "download":
+                case "upload":
+                {
+                    var inputs = new Dictionary<string, string>();
+                    while (i < args.Count && args[i].Contains("="))
+                    {
+                        inputs[args[i].Substring(0, args[i].IndexOf('='))] = args[i].Substring(args[i].IndexOf('=') + 1);
+                        i++;
+                    }
+                    return Load(action == "download", inputs);
+                }
                 default:
                     throw new ArgumentException("Unknown action " + action);
             }
@@ -241,6 +252,16 @@ namespace Start
                 }
             }
             return lines.Count == 0 ? "todata: no sync service is responsible for " + m_Device.Core.Name : string.Join(Environment.NewLine, lines);
+        }
+
+        /// <summary>download / upload [MESSAGE_ID=INPUT…]: the host's load through the device type's registered load services; the inputs answer
+        /// load messages (e.g. an option or a warning to confirm); prints the load messages, the feedback and the attributes the load wrote.</summary>
+        private string Load(bool download, IDictionary<string, string> inputs)
+        {
+            int mark = m_Project.Context.Persistence.Mark;
+            LoadFramework.Result result = download ? LoadFramework.Download(m_Project, m_Device, inputs) : LoadFramework.Upload(m_Project, m_Device, inputs);
+            return (download ? "download: " : "upload: ") + (result.Done ? "done" : result.Transferred ? "failed" : "stopped by the checks")
+                + string.Concat(result.Messages.Select(m => Environment.NewLine + "  " + m)) + Written(mark);
         }
 
         /// <summary>command ID: runs the command on the device through the command processor.</summary>

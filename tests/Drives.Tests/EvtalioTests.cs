@@ -39,7 +39,7 @@ namespace Drives.Tests
             Assert.Equal(typeof(ushort), p922.DataType);
             Assert.Equal("kg", data.GetSymbol("v_p000344_0000").Unit);
             Assert.True(data.GetSymbol("v_r000065").IsReadOnly);
-            Assert.Equal(new[] { "v_r003954_0000", "v_r003954_0001" }, data.GetSymbol(3954).GetChildList().Select(s => s.Name));
+            Assert.Equal(Enumerable.Range(0, 13).Select(i => "v_r003954_" + i.ToString("0000")), data.GetSymbol(3954).GetChildList().Select(s => s.Name));
 
             Assert.Equal(new[] { "v_p000922", "v_p000100", "v_p000505", "r_p000344" }, data.GetDownloadableSymbols().Select(s => s.Name));
             IList<ISymbol> upload = data.GetUploadableSymbols();

@@ -1,6 +1,7 @@
 // Stand-in for the host framework: the device stand-in's drive models: which simulated drive a project object stands for, seeded from its part's description and identity.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace HostStandIn
@@ -60,6 +61,8 @@ namespace HostStandIn
                 .Select(item => (Item: item, Attributes: item.Elements("Item").Where(e => (string)e.Attribute("name") == "ADDITIONAL_ATTRIBUTES")
                     .SelectMany(a => a.Elements("Item")).ToDictionary(a => (string)a.Attribute("name"), a => (string)a.Attribute("value"))))
                 .Where(v => v.Attributes.ContainsKey("PROFIDRIVE_ParameterNumber"));
+            var writable = new HashSet<ushort>();
+            var limits = new Dictionary<ushort, (double Min, double Max)>();
             foreach (var parameter in variables.GroupBy(v => ushort.Parse(v.Attributes["PROFIDRIVE_ParameterNumber"])))
             {
                 int Index(IDictionary<string, string> attributes) => attributes.TryGetValue("PROFIDRIVE_SubIndex", out string index) ? int.Parse(index) : 0;
@@ -73,6 +76,11 @@ namespace HostStandIn
                         ?? (string)variable.Item.Attribute("value") ?? "0";
                 drive.Define(1, parameter.Key, type, values);
                 drive.Find(1, parameter.Key).Format = first.Attributes.TryGetValue("PROFIDRIVE_Format", out string format) ? byte.Parse(format) : (byte)0;
+                string Element(string name) => (string)first.Item.Elements("Item").FirstOrDefault(e => (string)e.Attribute("name") == name)?.Attribute("value");
+                if (Element("HANDLING") != "READ")
+                    writable.Add(parameter.Key);
+                if (Element("MIN_VALUE") != null && Element("MAX_VALUE") != null)
+                    limits[parameter.Key] = (double.Parse(Element("MIN_VALUE"), CultureInfo.InvariantCulture), double.Parse(Element("MAX_VALUE"), CultureInfo.InvariantCulture));
             }
             SimulatedDrive.Parameter identity = drive.Find(1, 3954);
             if (identity != null)
@@ -86,6 +94,8 @@ namespace HostStandIn
                 drive.Define(1, 3954, identity.Type, values);
                 drive.Find(1, 3954).Format = identity.Format;
             }
+            drive.Slot = device.Attributes.TryGetValue("PositionNumber", out object slot) ? Convert.ToInt32(slot) : (int?)null;
+            new EvtalioDrive(drive, writable, limits);
             return true;
         }
 

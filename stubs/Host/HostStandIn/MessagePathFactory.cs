@@ -9,7 +9,14 @@ namespace HostStandIn
     {
         private readonly Dictionary<string, IMessageCell> m_Cells = new Dictionary<string, IMessageCell>();
 
-        public MessagePathFactory(IFeedbackContext feedbackContext) { FeedbackContext = feedbackContext; }
+        private readonly string m_Name;
+
+        /// <summary>The cell of an object that is no project object is named after the domain service's target (the compile by default).</summary>
+        public MessagePathFactory(IFeedbackContext feedbackContext, string name = "Compile")
+        {
+            FeedbackContext = feedbackContext;
+            m_Name = name;
+        }
 
         public IFeedbackContext FeedbackContext { get; }
         public DisplayStrategy DisplayStrategy => default(DisplayStrategy);
@@ -18,9 +25,9 @@ namespace HostStandIn
 
         public IMessageCell GetMessageCell(object browsable, string category)
         {
-            string text = ((browsable as CoreObject)?.Name ?? "Compile") + (category == null ? "" : " " + category);
+            string text = ((browsable as CoreObject)?.Name ?? m_Name) + (category == null ? "" : " " + category);
             if (!m_Cells.TryGetValue(text, out IMessageCell cell))
-                m_Cells[text] = cell = new MessageCell(text, DisplayStrategy) { Id = new FeedbackId("Compile", category) };
+                m_Cells[text] = cell = new MessageCell(text, DisplayStrategy) { Id = new FeedbackId(m_Name, category) };
             return cell;
         }
     }

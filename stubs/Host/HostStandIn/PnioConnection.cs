@@ -38,9 +38,10 @@ namespace HostStandIn
         public int WriteRaw(int slot, int subslot, int index, byte[] data, out byte[] errorInfo)
         {
             errorInfo = null;
-            if (State != OamConnectionState.Connected || index != ParameterDataSet)
+            if (State != OamConnectionState.Connected || index != ParameterDataSet || slot != (Drive.Slot ?? slot))
             {
-                errorInfo = new byte[] { 0xDE, 0xB0, 0, 0 };
+                // invalid index, or invalid slot where no drive sits in the slot asked for
+                errorInfo = new byte[] { 0xDE, (byte)(slot != (Drive.Slot ?? slot) ? 0xB2 : 0xB0), 0, 0 };
                 return -1;
             }
             lock (Drive)

@@ -35,6 +35,12 @@ namespace HostStandIn
         /// <summary>The device's name (its project object's).</summary>
         public string Name { get; }
 
+        /// <summary>The slot the drive sits in (its position in the station), null where it does not matter.</summary>
+        public int? Slot { get; set; }
+
+        /// <summary>The values saved in the drive's non-volatile memory (RAM to ROM) by drive object and number, where its model saves.</summary>
+        public IDictionary<(ushort DriveObject, ushort Number), object[]> Saved { get; } = new Dictionary<(ushort, ushort), object[]>();
+
         /// <summary>The drive objects and numbers of all parameters.</summary>
         public IEnumerable<(ushort DriveObject, ushort Number)> Parameters => m_Parameters.Keys;
 

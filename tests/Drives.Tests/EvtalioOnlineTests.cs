@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using HostStandIn;
+using Siemens.Welrator.Evvaza.EVTALIO.BL.BusinessLogic.DomainLayer.Interfaces;
+using Siemens.Welrator.Evvaza.EVTALIO.BL.FC2Services;
+using Xunit;
+
+namespace Drives.Tests
+{
+    /// <summary>006 online on the EVTALIO sample: download and upload through the registered load services, and the online functions, against the simulated drive.</summary>
+    public class EvtalioOnlineTests
+    {
+        private readonly Project m_Project = Sample.Open("EVTALIO");
+        private StandInConfigObject Drive => m_Project.Device("Drive_1");
+
+        private SimulatedDrive Device => ((StandInConnectionService)m_Project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(Drive.Core);
+
+        private string Run(params string[] actions) => Sample.Run(m_Project, "Drive_1", null, actions);
+
+        private static string Text(object value) => Convert.ToString(value, CultureInfo.InvariantCulture);
+
+        /// <summary>The online functions of the online object's ACF, as 005's pages reach them.</summary>
+        private IAccessOnlineSymbolData Online()
+        {
+            var online = (OnlineService)m_Project.Context.DlcManager.Load(OnlineService.DlcName);
+            Assert.True(online.GoOnline(Drive.Core));
+            return ((IFC2ServiceProvider)((CoreObject)online.FindOnlineObject(Drive.Core)).ConfigObject.AcfManager.GetAcfByName("AcfFC2")).AccessOnlineSymbolData;
+        }
+
+        [Fact]
+        public void Download_WritesTheOfflineParameters_EndsCommissioning_AndSavesWithTheRamToRomOption()
+        {
+            string printed = Run("set", "v_p000505=2", "download", "MESSAGE_DESC_RAM_TO_ROM=True");
+
+            Assert.Contains("download: done", printed);
+            Assert.Contains("CATEGORY_MESSAGE_DESC_RAM_TO_ROM: MESSAGE_DESC_RAM_TO_ROM (Drive_1) LoadIfOK = True", printed);
+            Assert.Equal((ushort)2, Device[1, 505]);
+            Assert.Equal((ushort)0, Device[1, 10]);
+            Assert.Equal((ushort)100, Device[1, 7855]);
+            Assert.Equal((ushort)0, Device[1, 3996]);
+            Assert.Equal((ushort)2, Device.Saved[(1, 505)][0]);
+
+            // without the option the drive keeps its saved parameters
+            Assert.Contains("download: done", Run("set", "v_p000505=3", "download"));
+            Assert.Equal((ushort)3, Device[1, 505]);
+            Assert.Equal((ushort)2, Device.Saved[(1, 505)][0]);
+        }
+
+        [Fact]
+        public void Download_ReportsTheParametersTheDriveRefused_AndFails()
+        {
+            string printed = Run("set", "v_p000344_0001=60000", "set", "v_p000505=2", "download");
+
+            Assert.Contains("download: failed", printed);
+            Assert.Contains("FEEDBACK_MESSAGE_FAILED_PARAMETERS: 344, 1, 2", printed);
+            Assert.Contains("FEEDBACK_MESSAGE_DOWNLOAD_NOT_SUCCESSFUL", printed);
+            Assert.Equal(10f, Device[1, 344, 1]);
+            Assert.Equal((ushort)0, Device[1, 10]);
+        }
+
+        [Theory]
+        [InlineData("slot", "MESSAGE_DESC_CHECK_PHYSICALDEVICESLOTNUMBER_PRECONDITION")]
+        [InlineData("running", "MESSAGE_DESC_OPERATION_ENABLED")]
+        [InlineData("no control", "MESSAGE_DESC_AXIS_CONTROL_ACTIVE")]
+        [InlineData("firmware", "MESSAGE_DESC_CHECK_COMPATIBILITY_PRECONDITION")]
+        [InlineData("guid", "MESSAGE_DESC_CHECK_COMPATIBILITY_PRECONDITION")]
+        public void Download_IsStoppedByItsChecks_WithTheirMessage(string drive, string message)
+        {
+            switch (drive)
+            {
+                case "slot": Device.Slot = 2; break;
+                case "running": Device[1, 899] = 0x205; break;
+                case "no control": Device[1, 899] = 0x001; break;
+                case "firmware": Device[1, 3954, 2] = 51000000u; break;
+                case "guid": Device[1, 3954, 5] = 0xABCDu; break;
+            }
+
+            string printed = Run("set", "v_p000505=2", "download", "MESSAGE_DESC_RAM_TO_ROM=True");
+
+            Assert.Contains("download: stopped by the checks", printed);
+            Assert.Contains(message, printed);
+            Assert.DoesNotContain("RAM_TO_ROM", printed);
+            Assert.Equal((ushort)1, Device[1, 505]);
+        }
+
+        [Fact]
+        public void Upload_TakesTheDrivesValuesOffline_ATelegramDifferenceOnlyOnceConfirmed()
+        {
+            Device[1, 922] = 999;
+            Device[1, 505] = 3;
+            Device[1, 344, 2] = 42.5f;
+
+            string refused = Run("upload");
+            Assert.Contains("upload: stopped by the checks", refused);
+            Assert.Contains("MESSAGE_DESC_TELEGRAM_CONFIGURATION (Drive_1) Warning", refused);
+            Assert.Equal("1", Text(Drive.Core.Attributes["v_p000922"]));
+
+            string printed = Run("upload", "MESSAGE_DESC_TELEGRAM_CONFIGURATION=True");
+            Assert.Contains("upload: done", printed);
+            Assert.Equal("999", Text(Drive.Core.Attributes["v_p000922"]));
+            Assert.Equal("3", Text(Drive.Core.Attributes["v_p000505"]));
+            Assert.Equal("42.5", Text(Drive.Core.Attributes["v_p000344_0002"]));
+            Assert.Equal(false, Drive.Core.Attributes["v_UploadingStarted"]);
+        }
+
+        [Fact]
+        public void OnlineFunctions_FactoryResetSafetyResetAndPasswordReset_EndWithTheDriveReady()
+        {
+            IAccessOnlineSymbolData online = Online();
+            Device[1, 505] = 3;
+            Device[1, 9601] = 1u;
+
+            Assert.True(online.RestoreSafetyIntegratedParameters());
+            Assert.Equal(0u, Device[1, 9601]);
+            Assert.Equal((ushort)3, Device[1, 505]);
+            Assert.Equal((ushort)0, Device[1, 10]);
+
+            Device[1, 9601] = 1u;
+            Assert.True(online.RestoreFactorySettings());
+            Assert.Equal((ushort)1, Device[1, 505]);
+            Assert.Equal(0u, Device[1, 9601]);
+            Assert.Equal((ushort)0, Device[1, 970]);
+
+            Device[1, 9760] = 0x1234u;
+            Device[1, 9762] = 7u;
+            Assert.True(online.ResetSecurityPassword());
+            Assert.Equal(0x1234u, Device[1, 9761]);
+            Assert.Equal(0u, Device[1, 9762]);
+            Assert.Equal((ushort)0, Device[1, 10]);
+        }
+
+        [Fact]
+        public void OnlineFunctions_SafetyCommissioning_AcceptedEndsIt_RefusedStaysInIt()
+        {
+            IAccessOnlineSymbolData online = Online();
+            Device[1, 10] = 95;
+            Device[1, 9601] = 1u;
+
+            Assert.True(online.StartSafetyIntegratedCommissioning(5u));
+            Assert.Equal(5u, Device[1, 9762]);
+            Assert.Equal(5u, Device[1, 9763]);
+            Assert.True(online.EndSafetyIntegratedCommissioning(true));
+            Assert.Equal((ushort)0, Device[1, 9701]);
+            Assert.Equal((ushort)0, Device[1, 10]);
+            Assert.Equal(9601u, Device[1, 9798]);
+
+            Assert.True(online.EndSafetyIntegratedCommissioning(false));
+            Assert.Equal((ushort)95, Device[1, 10]);
+        }
+
+        [Fact]
+        public void OnlineFunctions_RamToRom_AlarmsAndFaults_AcknowledgedIntoTheHistory_HistoryDeleted()
+        {
+            IAccessOnlineSymbolData online = Online();
+            Device[1, 505] = 4;
+            Assert.True(online.ForceRamToRom());
+            Assert.Equal((ushort)4, Device.Saved[(1, 505)][0]);
+            Assert.Equal((ushort)0, Device[1, 971]);
+
+            Device[1, 2122, 0] = 1009;
+            Device[1, 2122, 1] = 1001;
+            Device[1, 2124, 1] = 5;
+            Device[1, 2146, 1] = 3;
+            Device[1, 945, 0] = 7900;
+            Device[1, 949, 0] = 12;
+            Assert.Equal(new[] { "1009" }, online.GetActiveAlarms().Select(a => Text(a.AlarmCode)));
+            Assert.Equal(new[] { "1009", "1001" }, online.GetAlarmHistory().Select(a => Text(a.AlarmCode)));
+            Assert.Equal(new[] { "7900" }, online.GetActiveFaults().Select(f => Text(f.FaultCode)));
+
+            Assert.True(online.WriteSymbolValue("v_p003981", 1));
+            Assert.Empty(online.GetActiveFaults());
+            Fault acknowledged = Assert.Single(online.GetFaultHistory());
+            Assert.Equal("7900", Text(acknowledged.FaultCode));
+            Assert.NotEqual("0", Text(acknowledged.FaultTimeRemovedDays));
+            Assert.Equal((ushort)1, Device[1, 952]);
+
+            Assert.True(online.WriteSymbolValue("v_p000952", 0));
+            Assert.Empty(online.GetFaultHistory());
+        }
+    }
+}
