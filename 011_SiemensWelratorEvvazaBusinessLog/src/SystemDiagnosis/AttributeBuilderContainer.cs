@@ -159,7 +159,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SystemDiagnosis
             // matches, the last one wins.
             if (m_OnlineCoreService.IsTypeOf(typeof(DeviceData)))
             {
-                using (ICoreObjectCollection mainDevice = m_OnlineCoreService.GetLinkedObjects("DeviceItems"))
+                using (ICoreObjectCollection mainDevice = m_OnlineCoreService.GetLinkedObjects("DeviceItems", GetLinkedObjectsFlags.None))
                 {
                     if (mainDevice != null)
                     {

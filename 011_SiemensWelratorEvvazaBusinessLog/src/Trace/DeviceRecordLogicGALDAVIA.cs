@@ -1,17 +1,12 @@
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.TechTrace.Editor.Interfaces.Strategy;
 using Siemens.TechTrace.Editor.Interfaces.TraceManagement;
-using Siemens.TechTrace.CustomPropertyGrid.CommonTypeConverter;
-using Siemens.TechTrace.CustomPropertyGrid.CommonEditors;
 using Siemens.Automation.Basics.Collections;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.MetaService;
 using Siemens.TechTrace.Editor.Interfaces.CultureVariant;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Helper;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Properties;
 using Siemens.Automation.FrameApplication.PropertyEditor;
-using Siemens.Automation.FrameApplication.PropertyEditor.UserCtrl;
-using Siemens.Automation.FrameApplication.PropertyEditor.UserCtrl.DataBinding;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Interfaces;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic.ConfigurationInspector;

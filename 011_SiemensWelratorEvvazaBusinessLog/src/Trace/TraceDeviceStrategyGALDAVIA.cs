@@ -347,7 +347,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace
             {
                 ILinkAccess linkAccess = ((IConfigObject)m_ConfigObject).LinkAccess;
                 IConfigBase configBaseObject;
-                RelationId parentRelationid = m_ConfigObject.CoreObject.Parent;
+                RelationId parentRelationid = new RelationId("Parent");
                 configBaseObject = linkAccess.GetLinkedObject(parentRelationid.Id);
 
                 if (configBaseObject != null)

@@ -34,6 +34,7 @@ namespace HostStandIn
             { ModelLocationProvider.DlcName, typeof(ModelLocationProvider) },
             { SyncDomainAcfFactory.DlcName, typeof(SyncDomainAcfFactory) },
             { "Siemens.Automation.FrameApplication.ActiveEditorService", typeof(ActiveEditorService) },
+            { Clipboard.DlcName, typeof(Clipboard) },
         };
 
         public DlcManager(IWorkingContext context) { m_Context = context; }

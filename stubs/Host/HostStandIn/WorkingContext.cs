@@ -14,6 +14,9 @@ namespace HostStandIn
 
         public IDlcManager DlcManager { get; }
 
+        /// <summary>The stand-in's one context serves the views too.</summary>
+        public bool IsViewContext => true;
+
         public object GetService(Type serviceType) => serviceType == typeof(ICultureManager) ? m_CultureManager : null;
 
         private readonly CultureManager m_CultureManager = new CultureManager();

@@ -32,6 +32,12 @@ namespace Siemens.Automation.Basics.DataBinding
             ErrorInfo = errorInfo;
         }
 
+        public PropertyAdapterUpdateEventArgs(IErrorInfo errorInfo, bool reValidateFilters)
+        {
+            ErrorInfo = errorInfo;
+            UpdateControlStateExclusive = reValidateFilters;
+        }
+
         public IErrorInfo ErrorInfo { get; set; }
         public PropertyChangedReason PropertyChangedReason { get; set; } = PropertyChangedReason.Other;
         public bool UpdateControlState { get; set; }

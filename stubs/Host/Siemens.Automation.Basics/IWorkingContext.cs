@@ -8,5 +8,6 @@ namespace Siemens.Automation.Basics
         object GetService(string serviceName);
         IDlcResolver DlcResolver { get; }
         string Scope { get; }
+        bool IsViewContext { get; }
     }
 }

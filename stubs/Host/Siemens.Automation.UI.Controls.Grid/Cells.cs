@@ -17,7 +17,7 @@ namespace Siemens.Automation.UI.Controls.Grid
             get
             {
                 List<Column> columns = m_Grid.Columns.Where(c => c.Visible).ToList();
-                IList<object> rows = m_Grid.Rows;
+                IList<object> rows = m_Grid.Rows.Identifiers;
                 if (columnIndex >= columns.Count || rowIndex >= rows.Count)
                     return null;
                 return m_Grid.GetCell(columns[columnIndex].Identifier, rows[rowIndex]);

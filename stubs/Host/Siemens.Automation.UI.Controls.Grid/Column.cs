@@ -18,6 +18,9 @@ namespace Siemens.Automation.UI.Controls.Grid
         public ColumnSortOrder SortOrder { get; set; }
         public bool Sorting { get; set; }
         public bool Visible { get; set; } = true;
+        /// <summary>The text the default input row shows in this column.</summary>
+        public Siemens.Automation.Basics.MultiLanguageString TextinDefaultInputRowCell { get; set; }
+        public bool ShowTextinDefaultInputRow { get; set; }
         public int Width { get; set; } = 100;
         /// <summary>The next width change raises no width-changed notice; the stand-in raises none.</summary>
         public void SuppressWidthChangeEventForNextChange() { }

@@ -19,5 +19,6 @@ namespace Siemens.Automation.UI.Controls.Grid
     public enum EditModes { Direct, Normal }
     [System.Flags]
     public enum CellRestrictions { None = 0, CanSelect = 1, CellIsReadOnly = 2, CellIsEditableSynchron = 4, CellIsOverlapped = 8 }
+    public enum ContextMenuCommandId { RowCut, RowCopy, RowPaste, RowDelete, RowInsert }
     public delegate void ColumnSortOrderEventHandler(object sender, ColumnSortOrderEventArgs e);
 }

@@ -47,10 +47,12 @@ namespace Siemens.Automation.UI.Controls.Grid
         public event ColumnSortOrderEventHandler SortRequested;
         public event EventHandler<GridMouseEventArgs> GridMouseDown;
         public event EventHandler<SelectEventArgs> DeleteRequested;
+        public event EditorEventHandler EditorControlCreated;
+        public event ContextMenuEventHandler ContextMenuItemsEdit;
 
         // The parts of the grid: the body is the grid itself; headers share its columns and data.
         public Grid Body => m_Owner?.Body ?? this;
-        public IEnumerable<Grid> Bodies => new[] { Body };
+        public Grid[] Bodies => new[] { Body };
         public Grid ColumnHeader => m_Owner?.ColumnHeader ?? (m_ColumnHeader = m_ColumnHeader ?? new Grid(this));
         public Grid RowHeader => m_Owner?.RowHeader ?? (m_RowHeader = m_RowHeader ?? new Grid(this));
         public Control BaseControl => Body;
@@ -74,21 +76,50 @@ namespace Siemens.Automation.UI.Controls.Grid
         public SelectionManager SelectionManager { get; } = new SelectionManager();
         public ScrollManager ScrollManager { get; }
 
-        /// <summary>The row identifiers of the grid data, in order.</summary>
-        public IList<object> Rows
+        /// <summary>The rows of the grid data, in order.</summary>
+        public IRowAccess Rows
         {
             get
             {
                 IViewData data = GridData;
-                var rows = new List<object>();
-                if (data == null)
-                    return rows;
-                int count = data.GetRowCount();
+                var rows = new RowAccess();
+                int count = data?.GetRowCount() ?? 0;
                 for (int i = 0; i < count; i++)
-                    rows.Add(data.RowFromIndex(i));
+                    rows.Add(new Row(data.RowFromIndex(i)));
                 return rows;
             }
         }
+
+        /// <summary>
+        /// The user starts editing a cell: the grid makes a text box for it and tells the listeners of EditorControlCreated.
+        /// A null row is the default input row: the grid data first inserts a row after the last one.
+        /// </summary>
+        public TextBox BeginEdit(string columnIdentifier, object rowIdentifier)
+        {
+            if (rowIdentifier == null)
+            {
+                List<object> before = Rows.Identifiers;
+                if (!Body.GridLayout.DefaultInputRow || !(GridData is ViewData data)
+                    || data.InsertRow(before.Count > 0 ? before[before.Count - 1] : AreaDescription.BottomRow, true, null, null) == null)
+                    return null;
+                rowIdentifier = Rows.Identifiers.FirstOrDefault(r => !before.Contains(r));
+            }
+            var editor = new TextBox { Text = Convert.ToString(GetCell(columnIdentifier, rowIdentifier)?.CellData?.DisplayValue) };
+            Body.EditorControlCreated?.Invoke(Body, new EditorEventArgs(columnIdentifier, rowIdentifier, editor));
+            return editor;
+        }
+
+        /// <summary>The context menu the grid part would show: its standard row items as its listeners leave them.</summary>
+        public List<ContextMenuItem> ContextMenu()
+        {
+            var items = new[] { ContextMenuCommandId.RowCut, ContextMenuCommandId.RowCopy, ContextMenuCommandId.RowPaste, ContextMenuCommandId.RowDelete, ContextMenuCommandId.RowInsert }
+                .Select(id => new ContextMenuItem(id)).ToList();
+            ContextMenuItemsEdit?.Invoke(this, new ContextMenuEventArgs(items));
+            return items;
+        }
+
+        /// <summary>The user deletes the selected rows.</summary>
+        public void Delete() => Body.DeleteRequested?.Invoke(Body, new SelectEventArgs(SelectionManager.Selection?.Areas ?? new SelectionAreas()));
 
         // Layout and behaviour switches set by the designers and the parts.
         public bool Active { get; set; }
@@ -117,7 +148,9 @@ namespace Siemens.Automation.UI.Controls.Grid
         public bool EnableSilentMode { get; set; }
         public Color FrozenColumnBorderColor { get; set; }
         public Color FrozenRowBorderColor { get; set; }
-        public object GridCutCopyPaste { get; set; }
+        private GridCutCopyPaste m_CutCopyPaste;
+        /// <summary>The part's cut, copy and paste; made anew when asked for after it was set to null.</summary>
+        public GridCutCopyPaste GridCutCopyPaste { get => m_CutCopyPaste ?? (m_CutCopyPaste = new GridCutCopyPaste(this)); set => m_CutCopyPaste = value; }
         public object GridFindReplace { get; set; }
         public ViewMode GridViewMode { get; set; }
         public bool HandleTabKey { get; set; }
@@ -237,7 +270,7 @@ namespace Siemens.Automation.UI.Controls.Grid
                 header.Paint(graphics, new Rectangle(x, y, column.Width, RowHeight), column.Caption ?? column.Identifier, Font);
                 x += column.Width;
             }
-            IList<object> rows = Rows;
+            IList<object> rows = Rows.Identifiers;
             for (int r = m_FirstRow; r < rows.Count && y + RowHeight < bounds.Bottom; r++)
             {
                 y += RowHeight;
@@ -295,7 +328,7 @@ namespace Siemens.Automation.UI.Controls.Grid
             if (onHeader)
                 return new Cell(column, null, null);
             int index = m_FirstRow + point.Y / RowHeight - 1;
-            IList<object> rows = Rows;
+            IList<object> rows = Rows.Identifiers;
             return index >= 0 && index < rows.Count ? GetCell(column.Identifier, rows[index]) : null;
         }
     }

@@ -12,7 +12,7 @@ namespace Siemens.Automation.UI.Controls.Grid
                 : (columnIdentifiers as IEnumerable)?.Cast<object>().Select(c => c.ToString()).ToArray();
             RowIdentifiers = rowIdentifiers is object[] rows ? rows
                 : rowIdentifiers is IEnumerable list && !(rowIdentifiers is string) ? list.Cast<object>().ToArray()
-                : rowIdentifiers != null ? new[] { rowIdentifiers } : null;
+                : rowIdentifiers != null && !(rowIdentifiers is AreaDescription.Marker) ? new[] { rowIdentifiers } : null;
         }
 
         /// <summary>The selected columns (null: all columns).</summary>

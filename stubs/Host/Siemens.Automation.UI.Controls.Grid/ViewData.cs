@@ -22,9 +22,11 @@ namespace Siemens.Automation.UI.Controls.Grid
             m_ColumnFields[columnIdentifier] = fieldName;
 
         /// <summary>Inserts a row after (directionFlag) or before the starting row; TopRow/BottomRow put it first/last.</summary>
-        protected virtual IAreaData InsertRow(object startingRowIdentifier, bool directionFlag, object newRowIdentifier, IList unaffectedColumns)
+        public virtual IAreaData InsertRow(object startingRowIdentifier, bool directionFlag, object newRowIdentifier, IList unaffectedColumns)
         {
             int index;
+            if (startingRowIdentifier is Row row)
+                startingRowIdentifier = row.Identifier;
             if (startingRowIdentifier == AreaDescription.TopRow)
                 index = 0;
             else if (startingRowIdentifier == AreaDescription.BottomRow || startingRowIdentifier == null)

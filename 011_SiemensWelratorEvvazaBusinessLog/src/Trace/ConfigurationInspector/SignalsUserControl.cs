@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.CommonServices;
-using Siemens.Automation.DomainServices.DataItems;
 using Siemens.Automation.OnlineAccess;
 using Siemens.Automation.UI.Controls;
 using Siemens.Automation.UI.Controls.Grid;
@@ -15,8 +14,6 @@ using Siemens.Automation.UI.Theming;
 using Siemens.TechTrace.Editor.Interfaces;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.IntellisenseHelper;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.DataItems.IntegrationTypes;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.UserControls.ConfigurationInspector.Signals;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.UserControls;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInspector.Signals;
@@ -63,7 +60,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
          : base( deviceLogic )
       {
          m_IsReadOnly = IsReadOnly;
-         DeviceLogic.DeviceDataChanged += new EventHandler( SignalsUserControl_DeviceDataChanged );
+         ((Siemens.TechTrace.Editor.Interfaces.Strategy.ITraceDeviceLogic)DeviceLogic).DeviceDataChanged += new EventHandler( SignalsUserControl_DeviceDataChanged );
       }
 
       internal void SignalsUserControl_DeviceDataChanged( object sender, EventArgs e )
@@ -243,7 +240,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
 
          if( selectedAreas.Count > 0 )
          {
-            IDataObject dataObject = ClipboardService.CreateDataObject( ClipboardService.Operation.CUT );
+            IDataObject dataObject = ClipboardService.CreateDataObject( Siemens.Automation.CommonServices.ClipboardService.Operation.CUT );
             // The selection area list itself is the clipboard payload, stored under the FileDrop
             // format. Copy stores it the same way.
             dataObject.SetData( DataFormats.FileDrop, selectedAreas );
@@ -305,7 +302,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
             if( selectedAreas.Count > 0 )
             {
                // put data into clipboard
-               IDataObject dataObject = ClipboardService.CreateDataObject( ClipboardService.Operation.COPY );
+               IDataObject dataObject = ClipboardService.CreateDataObject( Siemens.Automation.CommonServices.ClipboardService.Operation.COPY );
                dataObject.SetData( DataFormats.FileDrop, selectedAreas );
                ClipboardService.SetClipboardData( dataObject,true );
             }

@@ -3,7 +3,7 @@ using Siemens.Automation.CommonServices;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic.ConfigurationInspector.TriggerUserControl;
+using static Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic.ConfigurationInspector.TriggerUserControl;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.CultureVariant;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Resources;
 using Siemens.TechTrace.Editor.Interfaces.Presentation;

@@ -1,6 +1,5 @@
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Elements;
 using System;
 using System.ComponentModel;
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Interfaces

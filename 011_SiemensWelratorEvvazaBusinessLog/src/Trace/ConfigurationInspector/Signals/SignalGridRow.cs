@@ -5,8 +5,6 @@ using System.Drawing;
 using Siemens.TechTrace.Editor.Interfaces.TraceManagement;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.TechTrace.Editor.Interfaces.TraceManagement.Adapters.DriveApplication;
-using Siemens.TechTrace.Editor.Interfaces.Localization;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.DriveCommon;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.CultureVariant;
@@ -74,7 +72,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
                 // The first assignment records no undo text, since there is no old name to show.
                 if (m_TraceableSymbol != null)
                 {
-                    m_ViewData.setUndoText(new MultiLanguageString("Text_parameter", typeof(Resources)).ToString(), m_TraceableSymbol.DisplayName, value.DisplayName);
+                    m_ViewData.setUndoText(new MultiLanguageString("Text_parameter", typeof(CultureVariant.Resources)).ToString(), m_TraceableSymbol.DisplayName, value.DisplayName);
                 }
                 m_TraceableSymbol = value;
                 // An intermediate auto-completion choice changes the row but is not pushed to the
@@ -93,7 +91,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
                 // undo text.
                 if (m_Comment != null)
                 {
-                    m_ViewData.setUndoText(new MultiLanguageString("Text_comment", typeof(Resources)).ToString(), m_Comment, value);
+                    m_ViewData.setUndoText(new MultiLanguageString("Text_comment", typeof(CultureVariant.Resources)).ToString(), m_Comment, value);
                 }
                 m_Comment = value;
                 if (!m_IsIntermediate)
@@ -172,7 +170,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
                 // m_Color still holds the previous colour here, giving the undo text its old
                 // value; it starts empty, so the first change reports that empty colour as the old
                 // one.
-                m_ViewData.setUndoText(new MultiLanguageString("Text_color", typeof(Resources)).ToString(), m_ColorAdapter.TypeConverter.ConvertToString(m_Color), m_ColorAdapter.TypeConverter.ConvertToString(m_ColorAdapter.PropertyValue));
+                m_ViewData.setUndoText(new MultiLanguageString("Text_color", typeof(CultureVariant.Resources)).ToString(), m_ColorAdapter.TypeConverter.ConvertToString(m_Color), m_ColorAdapter.TypeConverter.ConvertToString(m_ColorAdapter.PropertyValue));
             }
             // The cached colour is refreshed only after the undo text is built, so this order must
             // stay.

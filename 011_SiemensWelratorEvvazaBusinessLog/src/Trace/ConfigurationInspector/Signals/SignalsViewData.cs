@@ -366,7 +366,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
             row.Signal = pTraceConfiguration.CreateSignal();
             // The default colour is picked by the current row count, so this index must stay
             // within s_DefaultColors; the eight-row limit in CanInsert bounds it.
-            row.Signal.DisplayColor = Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.TraceDeviceStrategyGALDAVIA.s_DefaultColors[GetRowCount()];
+            row.Signal.DisplayColor = Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.TraceDeviceStrategyGALDAVIA.s_DefaultColors[GetRowCount()];
 
             m_CurrentUndoString = String.Format("Signal hinzufügen");
             return true;
@@ -595,7 +595,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
         {
             // The resource text is used as a format string with placeholders {0} to {2}: the
             // property, then the old value, then the new value.
-            this.m_CurrentUndoString = string.Format(new MultiLanguageString("Text_Command_UndoRedo_UpdateSignal", typeof(Resources)).ToString(),
+            this.m_CurrentUndoString = string.Format(new MultiLanguageString("Text_Command_UndoRedo_UpdateSignal", typeof(CultureVariant.Resources)).ToString(),
                     property,
                     oldvalue,
                     newvalue);
@@ -910,7 +910,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
             // set default input row
             this.Grid.Body.GridLayout.DefaultInputRow = !this.m_UserControl.IsReadOnly && this.GetRowCount() < 8;
 
-            this.Grid.Bodies[0].Columns[this.m_ParamCaption].TextinDefaultInputRowCell = (MultiLanguageString)new MultiLanguageString("Text_AddNew", typeof(Resources)).ToString();
+            this.Grid.Bodies[0].Columns[this.m_ParamCaption].TextinDefaultInputRowCell = (MultiLanguageString)new MultiLanguageString("Text_AddNew", typeof(CultureVariant.Resources)).ToString();
             this.Grid.Bodies[0].Columns[this.m_ParamCaption].ShowTextinDefaultInputRow = true;
         }
 
