@@ -6,6 +6,9 @@ using System.Linq;
 using System.Windows.Forms;
 using HostStandIn;
 using Siemens.Automation.CommonServices;
+using Siemens.Automation.DomainServices;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.HwConfiguration.Diagnostic.Online;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 
@@ -76,6 +79,10 @@ namespace Start
                     EditorPages.Show(control, m_Device + " - " + id, png);
                     return action + " " + id + (png != null ? " saved to " + png : " closed");
                 }
+                case "diagnose":
+                    return Diagnose(args[i++]);
+                case "trace":
+                    return Trace(args, ref i);
                 default:
                     throw new ArgumentException("Unknown action " + action);
             }
@@ -127,6 +134,35 @@ namespace Start
             bool done = online ? service.GoOnline(m_Device.Core) : service.GoOffline(m_Device.Core);
             return m_Device.Core.Name + ": " + service.GetOnlineState(m_Device.Core) + (done ? "" : " (refused)");
         }
+
+        /// <summary>
+        /// diagnose ATTR: asks the device type's diagnosis extension for the attribute of the device (its online object
+        /// when online), as the host's system diagnosis does: whether it supports it, then a read whose result comes as an event.
+        /// </summary>
+        private string Diagnose(string attribute)
+        {
+            var extension = (ISdalExtension)m_Project.Context.DlcManager.Load(
+                (string)m_Project.Registry.Entries(Project.DeviceType(m_Device.Device), "DiagnosisExtension").First().Attribute("class"));
+            ICoreObject core = Services.Online.FindOnlineObject(m_Device.Core) ?? m_Device.Core;
+            if (!extension.SupportsAttribute(core, attribute))
+                return "diagnose " + attribute + ": not supported";
+            string shown = null;
+            extension.AsyncGetAttribute(core, attribute, (sender, e) =>
+                shown = "diagnose " + attribute + " = " + (e.ErrorResult.ResultCode == OnlineErrorState.Good ? Show(e.Result) : "(none)") + " (" + e.ErrorResult + ")");
+            extension.EndSequence(core, attribute);
+            return shown;
+        }
+
+        /// <summary>trace STEP [ARG]: one step of the host's trace editor on the device (see HostStandIn.TraceEditor).</summary>
+        private string Trace(IList<string> args, ref int i)
+        {
+            m_Trace = m_Trace ?? TraceEditor.Open(m_Project, m_Device);
+            string step = args[i++];
+            string argument = TraceEditor.TakesArgument(step) && i < args.Count ? args[i++] : null;
+            return m_Trace.Run(step, argument);
+        }
+
+        private TraceEditor m_Trace;
 
         private static string Show(object value) =>
             value == null ? "(null)"

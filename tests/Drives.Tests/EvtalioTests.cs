@@ -59,7 +59,7 @@ namespace Drives.Tests
             Assert.Equal("3", DriveData.GetSymbol(180).CurrentValue);
             Assert.IsType<ushort>(Drive.Core.Attributes["v_p000180"]);
             var undo = (UndoManager)m_Project.Context.DlcManager.Load(UndoManager.DlcName);
-            Assert.Equal("Common.SetProperty", undo.NextUndo);
+            Assert.Equal("p180-Number of drive data sets: 1 -> 3", undo.NextUndo);
             undo.Undo();
             Assert.Equal("1", DriveData.GetSymbol(180).CurrentValue);
         }

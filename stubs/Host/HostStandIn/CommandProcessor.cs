@@ -40,7 +40,12 @@ namespace HostStandIn
             command.CommandResult = target.Execute(command) ?? new CommandResult(CommandReturnCodes.Success);
             TargetUndoBehavior undo = target.GetUndoBehavior(command);
             if (undo != TargetUndoBehavior.NotUndoable && undo != TargetUndoBehavior.Ignore)
-                ((UndoManager)WorkingContext.DlcManager.Load(UndoManager.DlcName)).Record(command.CommandID, mark, context.Persistence.Mark);
+            {
+                // the undo list shows the target's description of the command, else its id
+                target.GetDescription(command, out MultiLanguageString description, out _, out _);
+                string text = description?.ToString();
+                ((UndoManager)WorkingContext.DlcManager.Load(UndoManager.DlcName)).Record(string.IsNullOrEmpty(text) ? command.CommandID : text, mark, context.Persistence.Mark);
+            }
             return command;
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the host framework: the installation's metadata: a service's files are the package (data folder) named after the service.
+// Stand-in for the host framework: the installation's metadata: a service's files are the folder named after it in a part's data/ folder.
 using Siemens.Automation.Basics.IO;
 using Siemens.Automation.Basics.PackagingService;
 
@@ -8,7 +8,7 @@ namespace Siemens.Automation.Basics.MetaService
     {
         public static MetaServiceFacade InstallationMetaService { get; } = new MetaServiceFacade();
 
-        public IMetaAccess GetServiceMeta(string serviceName) => new PackageMetaAccess(PackagingAccess.Open(serviceName));
+        public IMetaAccess GetServiceMeta(string serviceName) => new PackageMetaAccess(PackagingAccess.Open("data/" + serviceName));
 
         private sealed class PackageMetaAccess : IMetaAccess
         {

@@ -86,6 +86,8 @@ namespace Siemens.Automation.UI.Controls.Grid
                 int count = data?.GetRowCount() ?? 0;
                 for (int i = 0; i < count; i++)
                     rows.Add(new Row(data.RowFromIndex(i)));
+                if (Body.GridLayout.DefaultInputRow)
+                    rows.Add(new Row(AreaDescription.BottomRow));
                 return rows;
             }
         }

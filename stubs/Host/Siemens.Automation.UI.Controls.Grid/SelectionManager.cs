@@ -14,7 +14,7 @@ namespace Siemens.Automation.UI.Controls.Grid
         /// <summary>Selects the area of the given columns (or AreaDescription.AllColumns) and rows and raises Select.</summary>
         public void CreateSelection(object columnIdentifiers, object rowIdentifiers, bool replace = true)
         {
-            var area = new SelectionDescription(columnIdentifiers, rowIdentifiers);
+            var area = new AreaDescription(columnIdentifiers, rowIdentifiers);
             if (replace || Selection == null)
                 Selection = new Selection();
             Selection.Areas.SelectionAreaList.Add(area);

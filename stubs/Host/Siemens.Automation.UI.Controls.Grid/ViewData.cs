@@ -41,11 +41,14 @@ namespace Siemens.Automation.UI.Controls.Grid
             return RetrieveAreaData(new AreaDescription(AreaDescription.AllColumns, new[] { newRowIdentifier }));
         }
 
-        /// <summary>Deletes the given rows (an object[]) or, for AreaDescription.AllRows, all rows.</summary>
+        /// <summary>Deletes the given rows (an object[]) or, for AreaDescription.AllRows, all rows; a derived data's DeleteRows(object[]) is not asked.</summary>
         public void DeleteRows(object rowIdentifiers) =>
-            DeleteRows(rowIdentifiers == AreaDescription.AllRows ? m_Rows.ToArray() : (object[])rowIdentifiers);
+            RemoveRows(rowIdentifiers == AreaDescription.AllRows ? m_Rows.ToArray() : (object[])rowIdentifiers);
 
-        public virtual void DeleteRows(object[] rowIdentifiers)
+        /// <summary>The grid deletes rows the user deleted.</summary>
+        public virtual void DeleteRows(object[] rowIdentifiers) => RemoveRows(rowIdentifiers);
+
+        private void RemoveRows(object[] rowIdentifiers)
         {
             foreach (object row in rowIdentifiers)
             {

@@ -130,7 +130,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Helper
             else
             {
                 // determine if ts_id has REAL data type
-                var sym = m_Logic.Symbols.getSymbolDescriptions()[tsi.DOId == 1 ? DOType.DRIVEUNIT : DOType.CONTROLUNIT][tsi.ParameterNumber];
+                var sym = m_Logic.Symbols.getSymbolDescriptions()[tsi.DOId == 1 ? DOType.CONTROLUNIT : DOType.DRIVEUNIT][tsi.ParameterNumber];
                 if (sym.DataType == DriveSpecificType.REAL)
                 {
                     m_MatchingEventTypes = new List<EventTypeEnumeration>() { EventTypeEnumeration.RisingEdge, EventTypeEnumeration.FallingEdge, EventTypeEnumeration.InRange, EventTypeEnumeration.OutOfRange };
@@ -830,7 +830,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Helper
                 if (lRawParameter == 0) break;
 
 
-                SymbolDescription sd = m_Logic.Symbols.getSymbolDescriptions()[lDOId == 1 ? DOType.DRIVEUNIT : DOType.CONTROLUNIT][lRawParameter];
+                SymbolDescription sd = m_Logic.Symbols.getSymbolDescriptions()[lDOId == 1 ? DOType.CONTROLUNIT : DOType.DRIVEUNIT][lRawParameter];
                 // Symbols without array length get array index -1, and the bit index is always -1:
                 // recorded signals are whole values.
                 TraceableSymbolIdentification ts_id = new TraceableSymbolIdentification((ushort)lDOId, (ushort)lRawParameter, sd.ArrayLength == 0 ? (short)-1 : (short)lSubIndex, -1);

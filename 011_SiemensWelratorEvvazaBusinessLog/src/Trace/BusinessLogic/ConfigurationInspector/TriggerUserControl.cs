@@ -212,10 +212,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic.Con
                 if (tsi.ParameterNumber == 2139) { // CO/BO: State drive fault word
                     tsi = new TraceableSymbolIdentification(2, 62, -1); // p0946 alarmcode
                 }
-                // DOId 1 looks in the control unit table, and any other DOId looks in DOALLUNITS.
+                // DOId 1 looks in the control unit table, and any other DOId looks in the servo table.
                 // The indexers must already hold the parameter number, or a lookup exception may
                 // be raised before the null check below.
-                SymbolDescription sd = this.Symbols.getSymbolDescriptions()[(tsi.DOId == 1) ? Acx.DOType.DOCONTROLUNIT : Acx.DOType.DOALLUNITS][(uint)tsi.ParameterNumber];
+                SymbolDescription sd = this.Symbols.getSymbolDescriptions()[(tsi.DOId == 1) ? Acx.DOType.DOCONTROLUNIT : Acx.DOType.DOSERVO][(uint)tsi.ParameterNumber];
                 if (sd == null) {
                     return null;
                 }
@@ -570,17 +570,14 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic.Con
 
         private void ComboBoxTriggerMode_ValueChanged(object sender, EventArgs e) {
             if (!m_bIsRefreshing) {
-                // Modus is written before oldvalue is read, so oldvalue and newvalue both come
-                // from the new mode and the undo text shows the same name twice.
-                Modus = (EventTypeEnumeration)comboBoxTriggerMode.SelectedValue;
-
                 string oldvalue = (from tet in this.m_TriggerEventTypes
                                    where tet.Id == this.Modus
-                                   select tet.Name).First();
+                                   select tet.Name).FirstOrDefault();
                 string newvalue = (from tet in this.m_TriggerEventTypes
                                    where tet.Id == (EventTypeEnumeration)this.comboBoxTriggerMode.SelectedValue
                                    select tet.Name).First();
                 setUndoText(this.labelTriggerMode.Text, oldvalue, newvalue);
+                Modus = (EventTypeEnumeration)comboBoxTriggerMode.SelectedValue;
 
             }
         }
@@ -588,11 +585,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic.Con
         private void ComboBoxTriggerEvent_ValueChanged(object sender, EventArgs e) {
             if (!m_bIsRefreshing) {
                 List<EventTypeDescription> triggerEventTypes = (List<EventTypeDescription>)comboBoxTriggerEvent.DataSource;
+                setUndoText(labelTriggerEvent.Text, (from tet in triggerEventTypes where tet.Id == TriggerEvent select tet.Name).FirstOrDefault(), comboBoxTriggerEvent.Text);
                 // A null selection, as during a data source swap, counts as RisingEdge.
                 TriggerEvent = comboBoxTriggerEvent.SelectedValue == null ? EventTypeEnumeration.RisingEdge : (EventTypeEnumeration)comboBoxTriggerEvent.SelectedValue;
-
-                // First() throws if TriggerEvent is not in the current data source list.
-                setUndoText(labelTriggerEvent.Text, (from tet in triggerEventTypes where tet.Id == TriggerEvent select tet.Name).First(), comboBoxTriggerEvent.Text);
             }
 
         }
@@ -885,13 +880,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic.Con
                 m_RolloutTipInfo = null;
             }
             if (value != null) {
-                // TriggerSymbol is set before m_IsIntermediate is updated. The container write
-                // therefore uses the previous solution's flag.
-                TriggerSymbol = (TraceableSymbol)((IAutoCompleteSolution)value).Solution;
                 m_IsIntermediate = ((IAutoCompleteSolution)value).IsIntermediate;
-                // The old name is read after the assignment, so the undo text shows the new name
-                // as both the old and the new value.
-                setUndoText(labelTriggerVariable.Text, TriggerSymbol.DisplayName, ((TraceableSymbol)((IAutoCompleteSolution)value).Solution).DisplayName);
+                setUndoText(labelTriggerVariable.Text, TriggerSymbol?.DisplayName, ((TraceableSymbol)((IAutoCompleteSolution)value).Solution).DisplayName);
+                TriggerSymbol = (TraceableSymbol)((IAutoCompleteSolution)value).Solution;
             }
         }
 
