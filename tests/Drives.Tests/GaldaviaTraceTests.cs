@@ -1,0 +1,129 @@
+using System.Collections.Generic;
+using System.Linq;
+using HostStandIn;
+using Xunit;
+
+namespace Drives.Tests
+{
+    /// <summary>The GALDAVIA drive's diagnosis extension and trace strategy (011 SystemDiagnosis, Trace) offline, as the start runs them.</summary>
+    public class GaldaviaTraceTests
+    {
+        private static string Start(Project project, string device, params string[] actions)
+        {
+            var start = new Start.Actions(project, project.Device(device));
+            var output = new List<string>();
+            for (int i = 0; i < actions.Length;)
+                output.Add(start.Run(actions, ref i));
+            return string.Join("\n", output);
+        }
+
+        [Fact]
+        public void Diagnose_Offline_TheRegisteredExtensionAnswersEachAttributeWithoutDeviceValues()
+        {
+            Project project = Sample.Open("GALDAVIA");
+
+            string output = Start(project, "DriveUnit", "diagnose", "OperatingMode", "diagnose", "DiagComponentStateDetail", "diagnose", "DiagOrderId",
+                "diagnose", "DiagNameOfCPU", "diagnose", "DiagIpAdresse", "diagnose", "DiagRouterDefault", "diagnose", "DiagSubNetworkMask", "diagnose", "DiagMacAddress");
+
+            Assert.Equal(new[]
+            {
+                "diagnose OperatingMode = (none) (OMSFailure (-1))",
+                "diagnose DiagComponentStateDetail = (none) (NotFound (-1))",
+                "diagnose DiagOrderId = (none) (NotFound (-1))",
+                "diagnose DiagNameOfCPU = (none) (Undefined (-1))",
+                "diagnose DiagIpAdresse = (none) (Undefined (-1))",
+                "diagnose DiagRouterDefault = (none) (Undefined (-1))",
+                "diagnose DiagSubNetworkMask = (none) (Undefined (-1))",
+                "diagnose DiagMacAddress = (none) (Undefined (-1))",
+            }, output.Split('\n'));
+        }
+
+        [Fact]
+        public void Diagnose_TheDeviceHasOnlyItsStates_AndAnUnknownAttributeIsNotSupported()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            var extension = (Siemens.Welrator.HwConfiguration.Diagnostic.Online.ISdalExtension)project.Context.DlcManager.Load(
+                "Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SystemDiagnosis.SdalExtension");
+            Siemens.Automation.ObjectFrame.ICoreObject target = project.Device("DriveUnit").Core, device = target.Parent;
+
+            Assert.True(extension.SupportsAttribute(device, "DiagComponentStateDetail"));
+            Assert.False(extension.SupportsAttribute(device, "DiagIpAdresse"));
+            Assert.True(extension.SupportsAttribute(target, "DiagInstallationDate"));
+            Assert.Equal("diagnose DiagUnknown: not supported", Start(project, "DriveUnit", "diagnose", "DiagUnknown"));
+            Assert.Equal(Siemens.Automation.DomainServices.OnlineErrorState.NotConnected, extension.GetAttribute(target, "DiagUnknown", out object value).ResultCode);
+            // the device's states come from its head module: the same builders answer for both
+            Assert.Equal(extension.GetAttribute(target, "DiagComponentStateDetail", out value).ToString(),
+                extension.GetAttribute(device, "DiagComponentStateDetail", out value).ToString());
+        }
+
+        [Fact]
+        public void Trace_SignalsGrid_AddsPastesAndDeletesSignals_EachAnUndoUnitWithItsText()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            var undo = (UndoManager)project.Context.DlcManager.Load(UndoManager.DlcName);
+            TraceEditor editor = TraceEditor.Open(project, project.Device("DriveUnit"));
+            var texts = new List<string>();
+            foreach (var step in new[] { ("add", "r21"), ("add", "r26"), ("copy", "1"), ("paste", "0"), ("delete", "2") })
+            {
+                editor.Run(step.Item1, step.Item2);
+                texts.Add(undo.NextUndo);
+            }
+
+            Assert.Equal(new[] { "r21", "r21" }, editor.Configuration.Signals.Select(s => s.Address));
+            Assert.Equal(new[] { "Signal hinzufügen", "Signal hinzufügen", "Signal hinzufügen", "Signal einfügen", "Signal löschen" }, texts);
+            // the pasted signal is a copy with its own id
+            Assert.Equal(2, editor.Configuration.Signals.Select(s => s.SignalId).Distinct().Count());
+        }
+
+        [Fact]
+        public void Trace_SignalsGrid_AsksBeforeTheFifthSignal_AndTakesNoNinth()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            TraceEditor editor = TraceEditor.Open(project, project.Device("DriveUnit"));
+            string[] tags = { "r21", "r26", "r27", "r31" };
+            foreach (string tag in tags)
+                editor.Run("add", tag);
+            Host.Answer = "no";
+            try
+            {
+                Assert.Equal("trace add r21: no new row", editor.Run("add", "r21"));
+                Host.Answer = "yes";
+                foreach (string tag in tags)
+                    editor.Run("add", tag);
+                Assert.Equal(8, editor.Configuration.Signals.Count());
+                Assert.Equal("trace add r21: no new row", editor.Run("add", "r21"));
+            }
+            finally
+            {
+                Host.Answer = null;
+            }
+        }
+
+        [Fact]
+        public void Trace_TriggerPage_ModeTagAndEvent_AreStoredInTheDeviceData_UndoTextsShowOldAndNewValue()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            var undo = (UndoManager)project.Context.DlcManager.Load(UndoManager.DlcName);
+            TraceEditor editor = TraceEditor.Open(project, project.Device("DriveUnit"));
+            editor.Run("add", "r21");
+
+            editor.Run("mode", "OnVar");
+            Assert.Equal("Value changed: Trigger Mode:  -> On tag", undo.NextUndo);
+            editor.Run("trigger", "r26");
+            Assert.Equal("Value changed: Event Variable:  -> r26 DC link voltage smoothed", undo.NextUndo);
+            editor.Run("event", "FallingEdge");
+            Assert.Equal("Value changed: Trigger Event: Rising signal -> Falling signal", undo.NextUndo);
+
+            string data = editor.Configuration.DeviceData;
+            Assert.Contains("<Mode value=\"7\" />", data);
+            Assert.Contains("<Signal value=\"26\" />", data);
+            Assert.Contains("<DO value=\"2\" />", data);
+            Assert.Contains("<Event value=\"3\" />", data);
+            // a real-valued tag offers no bit pattern; the immediate mode keeps tag and event
+            editor.Run("mode", "Immediately");
+            Assert.Equal("Value changed: Trigger Mode: On tag -> Immediately", undo.NextUndo);
+            Assert.Contains("<Mode value=\"1\" />", editor.Configuration.DeviceData);
+            Assert.Contains("<SignalBitMask value=\"0\" />", editor.Configuration.DeviceData);
+        }
+    }
+}
