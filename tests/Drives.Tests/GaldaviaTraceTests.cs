@@ -125,5 +125,24 @@ namespace Drives.Tests
             Assert.Contains("<Mode value=\"1\" />", editor.Configuration.DeviceData);
             Assert.Contains("<SignalBitMask value=\"0\" />", editor.Configuration.DeviceData);
         }
+        [Fact]
+        public void Trace_TriggerPage_BitPatternButtons_StepABitFromIgnoredToOneToZero()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            var undo = (UndoManager)project.Context.DlcManager.Load(UndoManager.DlcName);
+            TraceEditor editor = TraceEditor.Open(project, project.Device("DriveUnit"));
+            editor.Run("add", "r21");
+            editor.Run("mode", "OnVar");
+            editor.Run("trigger", "r2139");
+            editor.Run("event", "EqualBitPattern");
+
+            editor.Run("bit", "3");
+            Assert.Contains("<SignalBitPattern value=\"8\" /><SignalBitMask value=\"8\" />", editor.Configuration.DeviceData);
+            Assert.Equal("Change Bit Pattern", undo.NextUndo);
+            editor.Run("bit", "3");
+            editor.Run("bit", "0");
+            Assert.Contains("<SignalBitPattern value=\"1\" /><SignalBitMask value=\"9\" />", editor.Configuration.DeviceData);
+            Assert.Contains("<Event value=\"6\" />", editor.Configuration.DeviceData);
+        }
     }
 }

@@ -98,11 +98,12 @@ namespace HostStandIn
 
         /// <summary>Whether the step takes an argument.</summary>
         public static bool TakesArgument(string step) =>
-            new[] { "add", "copy", "cut", "paste", "delete", "mode", "trigger", "event" }.Contains(step);
+            new[] { "add", "copy", "cut", "paste", "delete", "mode", "trigger", "event", "bit" }.Contains(step);
 
         /// <summary>
         /// Steps: add PARAM (types it into the signal grid's new row), copy/cut/delete N (row N), paste [N] (over row N,
-        /// or at the end with 0), mode/event NAME (picks the trigger mode or event), trigger PARAM (types the trigger tag);
+        /// or at the end with 0), mode/event NAME (picks the trigger mode or event), trigger PARAM (types the trigger tag),
+        /// bit N (clicks bit N of the trigger's bit pattern);
         /// signals prints the configuration; install, start, stop and upload run the trace job on the device.
         /// </summary>
         public string Run(string step, string argument)
@@ -137,6 +138,9 @@ namespace HostStandIn
                 case "event":
                     var combo = (ComboBox)Find<Control>(m_Window).First(c => c.Name == (step == "mode" ? "comboBoxTriggerMode" : "comboBoxTriggerEvent"));
                     combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(o => Convert.ToString(o.GetType().GetProperty("Id")?.GetValue(o)) == argument);
+                    break;
+                case "bit":
+                    ((Button)Find<Control>(m_Window).First(c => c.Name == "bit" + argument && c.Visible)).PerformClick();
                     break;
                 case "trigger":
                     Control tag = Find<Control>(m_Window).First(c => c.Name == "TriggerTag");
