@@ -153,9 +153,11 @@ namespace HostStandIn
                     m_Job.ReadRecord(m_Record, false);
                     return "trace install: " + m_Job.InstallJob() + ", " + m_Record.JobState;
                 case "start":
-                    return "trace start: " + (m_Job.ActivateJob() && m_Job.StartReadJob()) + ", " + m_Record.JobState;
+                    bool activated = m_Job.ActivateJob();
+                    return "trace start: activated " + activated + ", reading " + m_Job.StartReadJob() + ", " + m_Record.JobState;
                 case "stop":
-                    return "trace stop: " + (m_Job.StopReadJob() && m_Job.DeactivateJob()) + ", " + m_Record.JobState;
+                    bool stopped = m_Job.StopReadJob();
+                    return "trace stop: reading stopped " + stopped + ", deactivated " + m_Job.DeactivateJob() + ", " + m_Record.JobState;
                 case "upload":
                     return Upload();
                 default:

@@ -3,7 +3,7 @@ namespace Siemens.Automation.DomainServices
 {
     public enum OnlineUpdatePriority { Default = 0, ConfigObject = 1, Action = 2, NoContinuousUpdate = 3 }
 
-    public enum TargetOnlineState { Offline = 0, Connected = 1, OnlineTarget = 2, Updating = 3 }
+    public enum TargetOnlineState { Offline = 0, Connected = 2, OnlineTarget = 2, Updating = 3 }
 
     public enum OnlineCreateMode { InitialisationOnly, Connected, RetrieveIfExistingOrCreateIfConfigured }
 
