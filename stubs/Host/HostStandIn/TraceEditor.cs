@@ -59,7 +59,7 @@ namespace HostStandIn
         /// <summary>A job for the trace the strategy found on the device, with a record of that name.</summary>
         private ITraceDeviceJobLogic CreateOnlineJob(string name)
         {
-            m_Record = new TraceRecord(name, Configuration.DeviceCoreObject);
+            m_Record = TraceRecord.Transient(name, Configuration.DeviceCoreObject);
             m_Job = m_Strategy.CreateJobLogic();
             m_Job.ReadRecord(m_Record, true);
             return m_Job;
@@ -151,7 +151,8 @@ namespace HostStandIn
                     m_Record = Configuration.CreateRecord();
                     m_Job = m_Strategy.CreateJobLogic();
                     m_Job.ReadRecord(m_Record, false);
-                    return "trace install: " + m_Job.InstallJob() + ", " + m_Record.JobState;
+                    return "trace install: " + m_Job.InstallJob() + ", " + m_Record.JobState + ", record "
+                        + string.Join(", ", m_Record.RecordSignals.Select(s => s.Address + (s.ExpandedRecordSignals.Any() ? " (" + s.ExpandedRecordSignals.Count() + " bits)" : "")));
                 case "start":
                     bool activated = m_Job.ActivateJob();
                     return "trace start: activated " + activated + ", reading " + m_Job.StartReadJob() + ", " + m_Record.JobState;

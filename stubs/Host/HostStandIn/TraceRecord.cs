@@ -22,15 +22,19 @@ namespace HostStandIn
         {
             ConfigurationName = name;
             DeviceCoreObject = device;
+            TraceCoreObject = device;
         }
+
+        /// <summary>A record of a trace on the device, not saved in the project.</summary>
+        public static TraceRecord Transient(string name, ICoreObject device) => new TraceRecord(name, device) { TraceCoreObject = new CoreObject(name, null) };
 
         public Guid Id { get; } = Guid.NewGuid();
         public string ConfigurationName { get; }
         public ICoreObject DeviceCoreObject { get; }
         public IEnumerable<ITraceConfigurationSignal> Signals => m_Signals;
         public IEnumerable<ITraceRecordSignal> RecordSignals => m_Signals;
-        /// <summary>The record of a configuration lives in the editor only, not in the project.</summary>
-        public ICoreObject TraceCoreObject => DeviceCoreObject;
+        /// <summary>The object of the trace in the project; a record read or installed is not in the project (transient).</summary>
+        public ICoreObject TraceCoreObject { get; private set; }
         public TraceJobState JobState { get; set; }
         public ITraceSampleProvider SampleProvider => this;
 
@@ -60,7 +64,8 @@ namespace HostStandIn
         /// <summary>A record of this configuration: the same signals and device data.</summary>
         public TraceRecord CreateRecord()
         {
-            var record = new TraceRecord(ConfigurationName, DeviceCoreObject) { DeviceData = DeviceData };
+            TraceRecord record = Transient(ConfigurationName, DeviceCoreObject);
+            record.DeviceData = DeviceData;
             foreach (TraceSignal signal in m_Signals)
             {
                 var copy = (TraceSignal)record.CreateSignal();
