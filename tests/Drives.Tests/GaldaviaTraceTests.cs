@@ -62,6 +62,7 @@ namespace Drives.Tests
             Project project = Sample.Open("GALDAVIA");
             var undo = (UndoManager)project.Context.DlcManager.Load(UndoManager.DlcName);
             TraceEditor editor = TraceEditor.Open(project, project.Device("DriveUnit"));
+            Assert.Contains("errors: No signal available", editor.Run("signals", null));
             var texts = new List<string>();
             foreach (var step in new[] { ("add", "r21"), ("add", "r26"), ("copy", "1"), ("paste", "0"), ("delete", "2") })
             {
@@ -70,6 +71,7 @@ namespace Drives.Tests
             }
 
             Assert.Equal(new[] { "r21", "r21" }, editor.Configuration.Signals.Select(s => s.Address));
+            Assert.DoesNotContain("errors:", editor.Describe());
             Assert.Equal(new[] { "Signal hinzufügen", "Signal hinzufügen", "Signal hinzufügen", "Signal einfügen", "Signal löschen" }, texts);
             // the pasted signal is a copy with its own id
             Assert.Equal(2, editor.Configuration.Signals.Select(s => s.SignalId).Distinct().Count());

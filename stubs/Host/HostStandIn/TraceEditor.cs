@@ -167,7 +167,7 @@ namespace HostStandIn
             return "trace " + step + (argument != null ? " " + argument : "") + ": " + Describe();
         }
 
-        /// <summary>The configuration's signals, the device data's trigger settings and the undo list's next text.</summary>
+        /// <summary>The configuration's signals, the device data's trigger settings, the logic's errors and the undo list's next text.</summary>
         public string Describe()
         {
             var text = new StringBuilder();
@@ -180,6 +180,9 @@ namespace HostStandIn
                     .Where(e => new[] { "Mode", "Signal", "Event", "SignalBitMask", "SignalBitPattern" }.Contains(e.Name))
                     .Select(e => e.Name + "=" + e.GetAttribute("value"))));
             }
+            string errors = string.Join(", ", Logic.ErrorDescriptions.Select(e => e.ToString()));
+            if (errors.Length > 0)
+                text.Append("; errors: " + errors);
             var undo = (UndoManager)m_Project.Context.DlcManager.Load(UndoManager.DlcName);
             return text + "; undo: " + undo.NextUndo;
         }
