@@ -126,6 +126,11 @@ namespace Drives.Tests
             Assert.Equal("Value changed: Trigger Mode: On tag -> Immediately", undo.NextUndo);
             Assert.Contains("<Mode value=\"1\" />", editor.Configuration.DeviceData);
             Assert.Contains("<SignalBitMask value=\"0\" />", editor.Configuration.DeviceData);
+            // warnings and faults trigger on their bit (7, 3) of the fault word r2139
+            editor.Run("mode", "OnWarning");
+            Assert.Contains("<Signal value=\"2139\" /><SignalBitIndex value=\"-1\" /><SignalBitPattern value=\"128\" /><SignalBitMask value=\"128\" />", editor.Configuration.DeviceData);
+            editor.Run("mode", "OnError");
+            Assert.Contains("<SignalBitPattern value=\"8\" /><SignalBitMask value=\"8\" />", editor.Configuration.DeviceData);
         }
         [Fact]
         public void Trace_TriggerPage_BitPatternButtons_StepABitFromIgnoredToOneToZero()

@@ -148,6 +148,7 @@ namespace HostStandIn
                     Leave(tag);
                     break;
                 case "install":
+                    Configuration.DeviceData = WriteDeviceData(Logic);
                     m_Record = Configuration.CreateRecord();
                     m_Job = m_Strategy.CreateJobLogic();
                     m_Job.ReadRecord(m_Record, false);
@@ -171,6 +172,7 @@ namespace HostStandIn
         public string Describe()
         {
             var text = new StringBuilder();
+            Configuration.DeviceData = WriteDeviceData(Logic); // as the host stores the configuration
             text.Append(string.Join(", ", Configuration.Signals.Select((s, i) => (i + 1) + " " + s)));
             if (Configuration.DeviceData != null)
             {
