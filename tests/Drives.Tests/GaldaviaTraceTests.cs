@@ -62,7 +62,10 @@ namespace Drives.Tests
             Project project = Sample.Open("GALDAVIA");
             var undo = (UndoManager)project.Context.DlcManager.Load(UndoManager.DlcName);
             TraceEditor editor = TraceEditor.Open(project, project.Device("DriveUnit"));
-            Assert.Contains("errors: No signal available", editor.Run("signals", null));
+            string opened = editor.Run("open", null);
+            // the device as the strategy describes it: its parent's type, its own type, firmware and order number
+            Assert.StartsWith("trace open: CyvetraV90 / CyvetraV90 PN V1.0 6SL3210-5FE10-4UF0", opened);
+            Assert.Contains("errors: No signal available", opened);
             var texts = new List<string>();
             foreach (var step in new[] { ("add", "r21"), ("add", "r26"), ("copy", "1"), ("paste", "0"), ("delete", "2") })
             {

@@ -112,6 +112,8 @@ namespace HostStandIn
             switch (step)
             {
                 case "open":
+                    return "trace open: " + m_Strategy.DeviceCategory + " / " + m_Strategy.DeviceType + " " + m_Strategy.DeviceFirmwareVersion
+                        + " " + m_Strategy.DeviceOrderNumber + "; " + Describe();
                 case "signals":
                     break;
                 case "add":
