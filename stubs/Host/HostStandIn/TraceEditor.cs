@@ -139,7 +139,8 @@ namespace HostStandIn
                 case "mode":
                 case "event":
                     var combo = (ComboBox)Find<Control>(m_Window).First(c => c.Name == (step == "mode" ? "comboBoxTriggerMode" : "comboBoxTriggerEvent"));
-                    combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(o => Convert.ToString(o.GetType().GetProperty("Id")?.GetValue(o)) == argument);
+                    int index = combo.Items.Cast<object>().ToList().FindIndex(o => Convert.ToString(o.GetType().GetProperty("Id")?.GetValue(o)) == argument);
+                    combo.SelectedIndex = index >= 0 ? index : throw new ArgumentException("The trigger page offers no " + step + " " + argument);
                     break;
                 case "bit":
                     ((Button)Find<Control>(m_Window).First(c => c.Name == "bit" + argument && c.Visible)).PerformClick();
