@@ -105,7 +105,7 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void Trace_TriggerPage_ModeTagAndEvent_AreStoredInTheDeviceData_UndoTextsShowOldAndNewValue()
+        public void Trace_TriggerPage_ModeTagEventAndLimit_AreStoredInTheDeviceData_UndoTextsShowOldAndNewValue()
         {
             Project project = Sample.Open("GALDAVIA");
             var undo = (UndoManager)project.Context.DlcManager.Load(UndoManager.DlcName);
@@ -118,12 +118,15 @@ namespace Drives.Tests
             Assert.Equal("Value changed: Event Variable:  -> r26 DC link voltage smoothed", undo.NextUndo);
             editor.Run("event", "FallingEdge");
             Assert.Equal("Value changed: Trigger Event: Rising signal -> Falling signal", undo.NextUndo);
+            editor.Run("threshold", "single=-50");
+            Assert.Equal("Update Signal: Untergrenze: 0 -> -50", undo.NextUndo);
 
             string data = editor.Configuration.DeviceData;
             Assert.Contains("<Mode value=\"7\" />", data);
             Assert.Contains("<Signal value=\"26\" />", data);
             Assert.Contains("<DO value=\"2\" />", data);
             Assert.Contains("<Event value=\"3\" />", data);
+            Assert.Contains("<SingleThreshold value=\"-50\" />", data);
             // a real-valued tag offers no bit pattern; the immediate mode keeps tag and event
             editor.Run("mode", "Immediately");
             Assert.Equal("Value changed: Trigger Mode: On tag -> Immediately", undo.NextUndo);

@@ -98,12 +98,12 @@ namespace HostStandIn
 
         /// <summary>Whether the step takes an argument.</summary>
         public static bool TakesArgument(string step) =>
-            new[] { "add", "copy", "cut", "paste", "delete", "mode", "trigger", "event", "bit" }.Contains(step);
+            new[] { "add", "copy", "cut", "paste", "delete", "mode", "trigger", "event", "bit", "threshold" }.Contains(step);
 
         /// <summary>
         /// Steps: add PARAM (types it into the signal grid's new row), copy/cut/delete N (row N), paste [N] (over row N,
         /// or at the end with 0), mode/event NAME (picks the trigger mode or event), trigger PARAM (types the trigger tag),
-        /// bit N (clicks bit N of the trigger's bit pattern);
+        /// bit N (clicks bit N of the trigger's bit pattern), threshold single|lower|upper=VALUE (types the event's limit);
         /// signals prints the configuration; install, start, stop and upload run the trace job on the device.
         /// </summary>
         public string Run(string step, string argument)
@@ -145,6 +145,12 @@ namespace HostStandIn
                 case "bit":
                     ((Button)Find<Control>(m_Window).First(c => c.Name == "bit" + argument && c.Visible)).PerformClick();
                     break;
+                case "threshold":
+                    string[] bound = argument.Split('=');
+                    Control box = Find<Control>(m_Window).First(c => string.Equals(c.Name, "textBox" + bound[0] + "Threshold", StringComparison.OrdinalIgnoreCase));
+                    box.Text = bound[1];
+                    Leave(box);
+                    break;
                 case "trigger":
                     Control tag = Find<Control>(m_Window).First(c => c.Name == "TriggerTag");
                     tag.Text = argument;
@@ -182,7 +188,7 @@ namespace HostStandIn
                 var data = new XmlDocument();
                 data.LoadXml(Configuration.DeviceData);
                 text.Append("; trigger: " + string.Join(" ", data.SelectNodes("//Trigger/*").Cast<XmlElement>()
-                    .Where(e => new[] { "Mode", "Signal", "Event", "SignalBitMask", "SignalBitPattern" }.Contains(e.Name))
+                    .Where(e => new[] { "Mode", "Signal", "Event", "SignalBitMask", "SignalBitPattern", "SingleThreshold", "LowerThreshold", "UpperThreshold" }.Contains(e.Name))
                     .Select(e => e.Name + "=" + e.GetAttribute("value"))));
             }
             string errors = string.Join(", ", Logic.ErrorDescriptions.Select(e => e.ToString()));
