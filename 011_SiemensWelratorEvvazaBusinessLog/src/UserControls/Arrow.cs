@@ -12,7 +12,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
 	public enum LineStyle
 	{
         THINLINE,
-        THICKLINE
+        THICKLINE,
+        // The names of 001's designers; LineControl draws them as thin lines.
+        Solid, Continuous, Dash, Dashed, Dot, Dotted
 	}
 
     /// <summary>
@@ -24,6 +26,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
         NO_LINECAP,
         ARROW_LINECAP,
         FILLED_CIRCLE_LINECAP,
-        EMPTY_CIRCLE_LINECAP
+        EMPTY_CIRCLE_LINECAP,
+        // The names of 001's designers; LineControl draws them without a cap.
+        None, Flat, Butt, Round, NoAnchor, Anchor, RoundAnchor, CircleAnchor, Arrow, ArrowStart
     }
 }

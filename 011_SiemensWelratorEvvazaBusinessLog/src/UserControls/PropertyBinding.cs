@@ -269,16 +269,24 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
 		 */
 		internal static PropertyBinding CreatePropertyBinding(UserControlBase control, 
 			Symbol symbol, System.Windows.Forms.Control titleControl, System.Windows.Forms.Control editControl, 
-			System.Collections.IList externalDataSource, bool bFixed, bool createCompareControl, int arrayIndex, int BitIndex = -1)
+			System.Collections.IList externalDataSource, bool bFixed = false, bool createCompareControl = true, int arrayIndex = -1, int BitIndex = -1)
 		{
 			return Initialize(control, symbol, titleControl, editControl, arrayIndex, BitIndex, false, createCompareControl, bFixed, externalDataSource);
 		}
 
 		internal static PropertyBinding CreatePropertyBinding(UserControlBase control, 
 			Symbol symbol, System.Windows.Forms.Control titleControl, System.Windows.Forms.Control editControl, 
-			bool htmlSupport, int BitIndex = -1)
+			bool bFixed, int BitIndex = -1)
 		{
-			return Initialize(control, symbol, titleControl, editControl, -1, BitIndex, false, true, htmlSupport, null);
+			return Initialize(control, symbol, titleControl, editControl, -1, BitIndex, false, true, bFixed, null);
+		}
+
+		/// <summary>For callers that name an HTML support no binding has here: the flag changes nothing.</summary>
+		internal static PropertyBinding CreatePropertyBinding(UserControlBase control, 
+			Symbol symbol, System.Windows.Forms.Control titleControl, System.Windows.Forms.Control editControl, 
+			bool? htmlSupport, int bitIndex)
+		{
+			return Initialize(control, symbol, titleControl, editControl, -1, bitIndex, false, true, false, null);
 		}
 
 		internal static PropertyBinding CreatePropertyBinding(UserControlBase control, 
@@ -297,9 +305,17 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
 
 		internal static PropertyBinding CreatePropertyBinding(bool bCyclicRead, UserControlBase control, 
 			Symbol symbol, System.Windows.Forms.Control titleControl, System.Windows.Forms.Control editControl, 
-			int BitIndex = -1 )
+			int bitIndex = -1 )
 		{
-			return Initialize(control, symbol, titleControl, editControl, -1, BitIndex, bCyclicRead, true, false, null);
+			return Initialize(control, symbol, titleControl, editControl, -1, bitIndex, bCyclicRead, true, false, null);
+		}
+
+		/// <summary>For callers that name a validation and a unit flag no binding has here: the flags change nothing.</summary>
+		internal static PropertyBinding CreatePropertyBinding(bool? validation, UserControlBase control, 
+			Symbol symbol, System.Windows.Forms.Control titleControl, System.Windows.Forms.Control editControl, 
+			bool? hasUnit = null, int arrayIndex = -1, int bitIndex = -1)
+		{
+			return Initialize(control, symbol, titleControl, editControl, arrayIndex, bitIndex, false, true, false, null);
 		}
 
 		internal static PropertyBinding CreatePropertyBinding(bool bCyclicRead, UserControlBase control, 

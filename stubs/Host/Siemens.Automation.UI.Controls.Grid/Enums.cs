@@ -19,5 +19,7 @@ namespace Siemens.Automation.UI.Controls.Grid
     public enum EditModes { Direct, Normal }
     [System.Flags]
     public enum CellRestrictions { None = 0, CanSelect = 1, CellIsReadOnly = 2, CellIsEditableSynchron = 4, CellIsOverlapped = 8 }
+    [System.Flags]
+    public enum GridParts { None = 0, Body = 1, RowHeader = 2, ColumnHeader = 4 }
     public delegate void ColumnSortOrderEventHandler(object sender, ColumnSortOrderEventArgs e);
 }

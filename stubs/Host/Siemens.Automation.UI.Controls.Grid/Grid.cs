@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace Siemens.Automation.UI.Controls.Grid
 {
-    public class Grid : Control, IGrid, IGridElementAccess, IGridColumnHeader, IGridStockLayout, IContextMenuBase, FilterSupport.IGridFilteringSupport
+    public class Grid : Control, IGrid, IGridOperation, IGridElementAccess, IGridColumnHeader, IGridStockLayout, IContextMenuBase, FilterSupport.IGridFilteringSupport
     {
         private readonly Grid m_Owner;
         private readonly ColumnCollection m_Columns;

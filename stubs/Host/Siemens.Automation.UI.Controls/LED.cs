@@ -8,6 +8,7 @@ namespace Siemens.Automation.UI.Controls
 
         public bool InverseLogic { get; set; }
         public LED_Types Type { get; set; }
+        public bool ToolTipRequired { get; set; }
 
         /// <summary>On shows IconNormal, off IconDisabled; InverseLogic swaps them.</summary>
         public bool State

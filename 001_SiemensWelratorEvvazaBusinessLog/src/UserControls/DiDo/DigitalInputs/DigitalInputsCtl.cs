@@ -9,6 +9,7 @@ using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.Acf;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.UI.Controls;
+using LED = Siemens.Automation.UI.Controls.LED;
 using Siemens.Automation.Basics;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls;
 using Siemens.Automation.UI.Dpi;

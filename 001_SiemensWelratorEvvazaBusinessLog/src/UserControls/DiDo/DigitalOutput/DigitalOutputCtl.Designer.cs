@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using Siemens.Automation.UI.Controls;
+using LED = Siemens.Automation.UI.Controls.LED;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.Resources;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls;
 

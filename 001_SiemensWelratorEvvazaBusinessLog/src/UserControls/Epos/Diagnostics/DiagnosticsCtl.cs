@@ -9,20 +9,14 @@ using Siemens.Automation.UI.Dpi;
 
 using PictureBox = Siemens.Automation.UI.Controls.PictureBox;
 using Panel = Siemens.Automation.UI.Controls.Panel;
-using Siemens.Welrator.HwConfiguration.Basics.DataBinding.COM;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Welrator.HwConfiguration.Basics.FrameApplication;
-using Siemens.Welrator.HwConfiguration.Basics.DataBinding;
-using Siemens.Welrator.HwConfiguration.Basics.Browsing.GraphicalList;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.Common;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Online.Functions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.Resources;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.EposAccess;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Epos.Diagnostics;
 
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Diagnostics

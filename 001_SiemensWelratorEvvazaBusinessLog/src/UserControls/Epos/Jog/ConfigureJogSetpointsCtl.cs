@@ -6,21 +6,12 @@ using System.Data;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.Basics;
 using Siemens.Automation.UI.Controls;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Acx;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.BitManipulation;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Online.Functions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.UserControls;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.UserControls.Base;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.UserControls.Epos.Jog;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.UserControls.Epos.Jog.Implementing;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.UserControls.Epos.Jog.Strategies;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.Common;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.Resources;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.DataService;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Base;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.DataService;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Jog

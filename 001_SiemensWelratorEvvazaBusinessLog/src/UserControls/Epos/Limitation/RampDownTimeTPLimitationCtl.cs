@@ -19,15 +19,11 @@ using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Basics.Epos.Interfaces;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Online.Functions;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Symbols.ParameterData;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.UserControls;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.DataReaderWriter;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.Common;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.DataReaderWriter;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls;
 
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Symbols;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.Resources;
 
 #endregion

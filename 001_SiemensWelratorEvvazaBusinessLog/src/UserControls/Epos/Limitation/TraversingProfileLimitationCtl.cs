@@ -13,8 +13,6 @@ using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.User
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.Resources;
-using Siemens.Welrator.HwConfiguration.Basics.Basics.Usercomponent;
-using Siemens.Welrator.HwConfiguration.Language.V18.Basics;
 using Control = System.Windows.Forms.Control;
 using Label = Siemens.Automation.UI.Controls.Label;
 using TextBox = Siemens.Automation.UI.Controls.TextBox;

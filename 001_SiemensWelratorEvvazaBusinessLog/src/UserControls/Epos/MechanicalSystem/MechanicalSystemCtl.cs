@@ -12,8 +12,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Me
    using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls;
    using Automation.UI.Dpi;
    using Automation.UI.Controls;
-   using Automation.UI.CommonUIServices;
-   using Automation.Workbench;
 
    internal class MechanicalSystemCtl : UserControlBase, ICustomControlInitialize
    {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.UI.Controls;
+using LED = Siemens.Automation.UI.Controls.LED;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Online.Functions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.UserControls;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;

@@ -26,7 +26,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Po
         private void InitializeComponent() 
         {
             this.components = new System.ComponentModel.Container();
-            System.Resources.ComponentResourceManager resources = new System.Resources.ComponentResourceManager(typeof(PositionMonitoringCtl));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PositionMonitoringCtl));
             this.LabelCaptionPositionMonitoring = new Siemens.Automation.UI.Controls.Label();
             this.PictureBoxPositionMonitoring = new Siemens.Automation.UI.Controls.PictureBox();
             this.LabelP2544 = new Siemens.Automation.UI.Controls.Label();

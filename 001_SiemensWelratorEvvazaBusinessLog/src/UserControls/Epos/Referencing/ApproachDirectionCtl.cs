@@ -2,7 +2,6 @@ using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.UI.Controls;
 using Siemens.Automation.UI.Dpi;
-using Siemens.Automation.UI.Extensions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Online.Functions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.Resources;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls;

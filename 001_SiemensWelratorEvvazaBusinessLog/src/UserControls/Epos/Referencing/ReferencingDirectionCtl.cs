@@ -7,6 +7,7 @@ using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.UI.Controls;
+using LED = Siemens.Automation.UI.Controls.LED;
 
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;

@@ -1,14 +1,13 @@
-using Siemens.Automation.Basics.Control;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.Basics.Goto;
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.UI.Controls;
+using LED = Siemens.Automation.UI.Controls.LED;
 using Siemens.Automation.UI.Theming;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Drive;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.Online.Functions;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.Common;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.Resources;

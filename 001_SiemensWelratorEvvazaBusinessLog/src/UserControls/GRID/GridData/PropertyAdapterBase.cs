@@ -1,10 +1,8 @@
 using System;
 using System.ComponentModel;
 using Siemens.Automation.Basics.DataBinding;
-using Siemens.Automation.Basics.Utilities;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper;
-using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.GRID.DataProvider.DataSource;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.GRID.PropertyAdapters;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.GRID.GridData

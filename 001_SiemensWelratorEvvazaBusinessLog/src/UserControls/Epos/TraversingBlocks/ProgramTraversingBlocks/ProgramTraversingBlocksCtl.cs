@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Siemens.Automation.Basics;
-using Siemens.Automation.Basics.Basics.Utilities;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.UI.Controls;
@@ -14,7 +13,6 @@ using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls;
 using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.Resources;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using System.Collections.Generic;
-using Siemens.Automation.FrameApplication.ExecutionEngine;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.TraversingBlocks.ProgramTraversingBlocks
 {
