@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -155,8 +156,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
             // against enum names and string constants, not numeric values.
             DrawLine(e.Graphics, ptLine, m_LineStyle.ToString(), m_StartLineCap.ToString(),  m_EndLineCap.ToString(), true );
 
-            // Sent to the back on every paint so the line stays behind the controls it connects.
-            SendToBack();
+            // Sent to the back on every paint so the line stays behind the controls it connects;
+            // a line with only lines behind it stays, as reordering repaints the lines.
+            if (Parent != null && Parent.Controls.Cast<Control>().Skip(Parent.Controls.GetChildIndex(this) + 1).Any(c => !(c is LineControl)))
+                SendToBack();
         }
       
         /// <summary>

@@ -372,14 +372,13 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Di
 				// and both trailing indexes -1.
 				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(this, m_P2575Symbol, Label_Jerk_limiting_Activation, LED_P2575, (IList)null, true, false, -1, -1);
 				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2091Symbol, Label_TransferType_Selection, LED_R2091_12, hasUnit: true, -1, 12);
-				// From here to the R2060 rows, the last argument is -1 where the rows above pass
-				// the bit number. The LED states for these rows come from HandlingLEDs.
-				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2090Symbol, Label_Setpoint_acceptance_SignalEdge, LED_R2090_6, hasUnit: true, -1, -1);
-				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2091Symbol, Label_Selection, LED_R2091_15, hasUnit: true, -1, -1);
-				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2091Symbol, Label_Position_Type, LED_R2091_8, hasUnit: true, -1, -1);
-				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2091Symbol, Label_Setting_up_Selection, LED_R2091_14, hasUnit: true, -1, -1);
-				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2091Symbol, Label_Direct_Selection_Positive, LED_R2091_9, hasUnit: true, -1, -1);
-				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2091Symbol, Label_Direct_Selection_Negative, LED_R2091_10, hasUnit: true, -1, -1);
+				// From here to the R2060 rows the bit is the one HandlingLEDs reads for the LED.
+				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2090Symbol, Label_Setpoint_acceptance_SignalEdge, LED_R2090_6, hasUnit: true, -1, 6);
+				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2091Symbol, Label_Selection, LED_R2091_15, hasUnit: true, -1, 15);
+				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2091Symbol, Label_Position_Type, LED_R2091_8, hasUnit: true, -1, 8);
+				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2091Symbol, Label_Setting_up_Selection, LED_R2091_14, hasUnit: true, -1, 14);
+				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2091Symbol, Label_Direct_Selection_Positive, LED_R2091_9, hasUnit: true, -1, 9);
+				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2091Symbol, Label_Direct_Selection_Negative, LED_R2091_10, hasUnit: true, -1, 10);
 				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2060Symbol, Label_Position_Setpoint, EditField_R2060_5, hasUnit: true, 5);
 				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2060Symbol, Label_Velocity_Setpoint, EditField_R2060_7, hasUnit: true, 7);
 				PropertyBindings[++index] = Evvaza.BusinessLogic.GALDAVIA.UserControls.PropertyBinding.CreatePropertyBinding(validation: true, this, m_R2050Symbol, Label_Acceleration_override, EditField_R2050_9, hasUnit: true, 9);

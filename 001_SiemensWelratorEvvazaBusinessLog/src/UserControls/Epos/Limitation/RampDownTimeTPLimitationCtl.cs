@@ -103,8 +103,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Li
 					EditFieldP1135);
 				
 				EditFieldP1121.UnitText = EditFieldDelayTime.UnitText = new MultiLanguageString(Resources.V90PNResources.Text_SecondSign).ToString();
-				// Formatted with "N" in the current culture, and this same text is later written
-				// into the ramp-down time symbol on accept.
+				// Formatted with "N" in the current culture for display; accept writes the number.
 				EditFieldDelayTime.Text = TraversingProfileLimitationHandler.GetRampDownDelayTime().ToString("N");
 
 				LabelP1135.Text = new MultiLanguageString(Resources.V90PNResources.Text_Label1135).ToString();
@@ -150,14 +149,14 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Li
 		}
 
 		/// <summary>
-		/// Takes over the computed delay time as the ramp-down time: the symbol and its edit field
-		/// get the same text, so the panel shows the new value before any commit or write
-		/// completes.
+		/// Takes over the computed delay time as the ramp-down time: the symbol gets the number and
+		/// its edit field the shown text, so the panel shows the new value before any commit or
+		/// write completes.
 		/// </summary>
 		private void AcceptedButton_Click(object sender, EventArgs e)
 		{
 			// Apply delay time
-			m_P1121Symbol.CurrentValue = EditFieldDelayTime.Text;
+			m_P1121Symbol.CurrentValue = (float)TraversingProfileLimitationHandler.GetRampDownDelayTime();
 			EditFieldP1121.Text = EditFieldDelayTime.Text;
 
 			// Offline the whole symbol set is committed; online only this one symbol is sent to

@@ -194,12 +194,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Li
                 m_P2684Symbol.SymbolDescription.IsHelpLinkRequired = false;
 
                 int i = 0;
-                // The LEDs for 2092 and 2684 bind one bit each (15, 14, 11); the 29400 bindings
-                // pass -1, and their LED states are set from bits 2 and 3 in
-                // HandleHwLimitSwitchActivationLed.
+                // The LEDs for 2092, 2684 and 29400 bind one bit each (15, 14, 11, 2, 3), the bits
+                // HandleHwLimitSwitchActivationLed reads for the 29400 LEDs.
                 PropertyBindings[i] = PropertyBinding.CreatePropertyBinding(true, this, m_R2092Pzd14Symbol, LabelP2092_15, EditFieldP2092_15, true, -1, 15);
-                PropertyBindings[++i] = PropertyBinding.CreatePropertyBinding(true, this, m_R29400Symbol, Label29400_2, EditField29400_2, false, -1, -1);
-                PropertyBindings[++i] = PropertyBinding.CreatePropertyBinding(true, this, m_R29400Symbol, Label29400_3, EditField29400_3, false, -1, -1);
+                PropertyBindings[++i] = PropertyBinding.CreatePropertyBinding(true, this, m_R29400Symbol, Label29400_2, EditField29400_2, false, -1, 2);
+                PropertyBindings[++i] = PropertyBinding.CreatePropertyBinding(true, this, m_R29400Symbol, Label29400_3, EditField29400_3, false, -1, 3);
                 // Runs before the remaining bindings exist; StateChanged at the end of Initialize
                 // refreshes both image groups again.
                 HandleHwLimitSwitchActivationLed();

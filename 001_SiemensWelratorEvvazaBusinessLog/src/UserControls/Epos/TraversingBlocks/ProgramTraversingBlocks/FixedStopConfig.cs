@@ -151,7 +151,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Tr
 				{
 					this.EditField_P2634.ValueChanged -= new EventHandler(this.EditField_P2634_ValueChanged);
 				}
-				if (this.EditField_P2634 != null)
+				if (this.EditField_P2635 != null)
 				{
 					this.EditField_P2635.ValueChanged -= new EventHandler(this.EditField_P2635_ValueChanged);
 				}
