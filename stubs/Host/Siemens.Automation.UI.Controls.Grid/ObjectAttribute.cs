@@ -33,11 +33,15 @@ namespace Siemens.Automation.UI.Controls.Grid
             }
         }
 
+        /// <summary>Writes the value through the property adapter, checked by its validator where it offers one.</summary>
         public virtual void WriteAttribute(object value)
         {
             if (PropertyAdapter != null)
             {
-                PropertyAdapter.PropertyValue = value;
+                // A value the adapter's validator refuses is not written.
+                var validator = (PropertyAdapter as System.IServiceProvider)?.GetService(typeof(IPropertyValidateValue)) as IPropertyValidateValue;
+                if (validator == null || validator.ValidateValue(value, null, System.Globalization.CultureInfo.CurrentCulture, new RolloutInfo()))
+                    PropertyAdapter.PropertyValue = value;
                 return;
             }
             ReferringObject?.GetType().GetProperty(MemberName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(ReferringObject, value, null);
