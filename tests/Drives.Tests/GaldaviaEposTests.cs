@@ -173,6 +173,21 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void Referencing_ModeHidesOneOfTheDirectionPages()
+        {
+            var (project, drive) = Open();
+            using (Page(project, drive, "ActiveReferencing"))
+            {
+                SetParameter(drive, 29240, (ushort)2);
+                Assert.False(drive.AttributeAccess.GetAnyAttribute<bool>("HideApproachDirectionControl"));
+                Assert.True(drive.AttributeAccess.GetAnyAttribute<bool>("HideReferencingDirectionControl"));
+                SetParameter(drive, 29240, (ushort)1);
+                Assert.True(drive.AttributeAccess.GetAnyAttribute<bool>("HideApproachDirectionControl"));
+                Assert.False(drive.AttributeAccess.GetAnyAttribute<bool>("HideReferencingDirectionControl"));
+            }
+        }
+
+        [Fact]
         public void ClockPage_OpensAfterAParameterWrite()
         {
             var (project, drive) = Open();
