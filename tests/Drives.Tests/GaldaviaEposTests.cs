@@ -93,6 +93,8 @@ namespace Drives.Tests
         public void Dialogs_OpenFromTheButtonsOfTheirPages()
         {
             var (project, drive) = Open();
+            SetParameter(drive, 2634, 1500);
+            var dialogs = new List<Form>();
             foreach (var (page, button, dialog) in new[]
             {
                 ("DirectSetpointSpecification", "FixedSetPointConfigurationBtn", "MDIFixedSetpointConfigDlgWindow"),
@@ -101,8 +103,12 @@ namespace Drives.Tests
             })
             {
                 using (Control view = Page(project, drive, page))
-                    Assert.Equal(dialog, Assert.Single(Click(Named(view, button))).GetType().Name);
+                    dialogs.Add(Assert.Single(Click(Named(view, button))));
+                Assert.Equal(dialog, dialogs.Last().GetType().Name);
             }
+            // The fixed-stop dialog shows the drive's p2634 (fixed stop: maximum following error).
+            Assert.Equal("1500", Named(dialogs.Last(), "EditField_P2634").Text);
+            dialogs.ForEach(d => d.Dispose());
         }
 
         [Fact]
