@@ -227,7 +227,7 @@ namespace HostStandIn
             foreach (Grid grid in colon < 0 ? new Grid[0] : Descendants(root).OfType<Grid>().Select(g => g.Body).Distinct())
             {
                 string first = grid.Columns.FirstOrDefault(c => c.Visible)?.Identifier, column = name.Substring(0, colon);
-                object row = grid.Rows.FirstOrDefault(r => Convert.ToString(grid.GetCell(first, r)?.CellData?.DisplayValue) == name.Substring(colon + 1));
+                object row = grid.Rows.Identifiers.FirstOrDefault(r => Convert.ToString(grid.GetCell(first, r)?.CellData?.DisplayValue) == name.Substring(colon + 1));
                 if (row == null || grid.Columns.All(c => c.Identifier != column))
                     continue;
                 grid.ScrollRowInView(row);
