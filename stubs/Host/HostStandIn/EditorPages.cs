@@ -241,14 +241,14 @@ namespace HostStandIn
         private static void Raise(Control control, string method, EventArgs args) =>
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
 
-        /// <summary>The control of that name below root, or held in a field of that name (designers leave some unnamed).</summary>
+        /// <summary>The control of that name below root (an unnamed one by its accessible name), or held in a field of that name (designers leave some unnamed).</summary>
         private static Control Find(Control root, string name)
         {
             var pending = new Queue<Control>(new[] { root });
             while (pending.Count > 0)
             {
                 Control control = pending.Dequeue();
-                if (control.Name == name)
+                if (control.Name == name || (control.Name == "" && control.AccessibleName == name))
                     return control;
                 if (control.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.GetValue(control) is Control field)
                     return field;

@@ -13,8 +13,8 @@ namespace HostStandIn
     /// limits is not taken (the value before the download stays) but listed (number, index, fault 2: limit exceeded); p10 back
     /// to 0 ends it: the drive takes the parameters, write-inhibited (r3996[0] = 1) and not ready (r7855 = 0) for 100 ms per
     /// parameter written, then r3996[0] = 0 and r7855 = 100.</item>
-    /// <item>p970 = 1 (factory settings) or 5 (safety parameters p9500–p9899) while p10 = 30 resets those writable parameters
-    /// to their defaults, then p970 and p10 return to 0.</item>
+    /// <item>p970 = 1 (factory settings) or 5 (safety parameters p9500–p9899, where the password entered in p9761 is the
+    /// drive's p9760) while p10 = 30 resets those writable parameters to their defaults, then p970 and p10 return to 0.</item>
     /// <item>p971 = 1 saves the writable parameters (RAM to ROM), then returns to 0.</item>
     /// <item>p804 = 2 copies the saved parameters to the memory card as backup p802; p804 = 1 loads backup p802 from the card
     /// into the drive (RAM and ROM); p804 returns to 0, or 1001 when the card has no such backup.</item>
@@ -122,7 +122,8 @@ namespace HostStandIn
         private void Reset()
         {
             int what = Value(970);
-            if (Value(10) != 30 || (what != 1 && what != 5))
+            // the safety parameters only with the safety password entered (p9761 as p9760)
+            if (Value(10) != 30 || (what != 1 && what != 5) || (what == 5 && Value(9761) != Value(9760)))
                 return;
             Restore(m_Factory, n => what == 1 || (n >= 9500 && n < 9900));
             Set(970, 0);

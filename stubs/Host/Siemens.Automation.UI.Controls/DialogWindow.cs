@@ -9,7 +9,8 @@ namespace Siemens.Automation.UI.Controls
 
         public DialogWindow()
         {
-            OkButton = new Button { Text = "OK", DialogResult = DialogResult.OK };
+            // The OK button closes the window only with the result its owner gives it (the parts set OK, or close it themselves).
+            OkButton = new Button { Text = "OK" };
             RejectButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
             m_AcknowledgeArea = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 32, Visible = false };
             m_AcknowledgeArea.Controls.Add(RejectButton);

@@ -1,4 +1,4 @@
-// Stand-in for the host framework: the save-file dialog: printed and answered by the start's --answer (cancel/no cancels), else a file in the initial (or temp) folder.
+// Stand-in for the host framework: the save-file dialog: printed and answered by the start's --answer (cancel/no cancels), else a file in the initial folder (the temp folder where that does not exist, as a file dialog opens elsewhere).
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -27,7 +27,7 @@ namespace Siemens.Automation.UI.Controls
             string name = string.IsNullOrEmpty(FileName) ? "export" : FileName;
             if (AddExtension && !string.IsNullOrEmpty(DefaultExt) && !Path.HasExtension(name))
                 name += "." + DefaultExt.TrimStart('.');
-            FileName = Path.IsPathRooted(name) ? name : Path.Combine(string.IsNullOrEmpty(InitialDirectory) ? Path.GetTempPath() : InitialDirectory, name);
+            FileName = Path.IsPathRooted(name) ? name : Path.Combine(string.IsNullOrEmpty(InitialDirectory) || !Directory.Exists(InitialDirectory) ? Path.GetTempPath() : InitialDirectory, name);
             Console.WriteLine("[save file] " + FileName);
             return DialogResult.OK;
         }
