@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using HostStandIn;
 using Siemens.Welrator.Evvaza.EVTALIO.BL.BusinessLogic.DomainLayer.Interfaces;
 using Siemens.Welrator.Evvaza.EVTALIO.BL.FC2Services;
@@ -178,6 +180,113 @@ namespace Drives.Tests
 
             Assert.True(online.WriteSymbolValue("v_p000952", 0));
             Assert.Empty(online.GetFaultHistory());
+        }
+
+        /// <summary>Opens a page of the online drive from the start, takes the steps, answers its dialogs, and returns what the start prints.</summary>
+        private string Page(string answer, params string[] steps) =>
+            Sample.Run(m_Project, "Drive_1", answer, new[] { "online", "page" }.Concat(steps).Concat(new[] { "png", Sample.Png() }).ToArray());
+
+        private static IEnumerable<Control> All(Control control) => control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        /// <summary>A page of the online object, as the host shows it while online.</summary>
+        private Control OnlinePage(string id)
+        {
+            Online();
+            var online = (OnlineService)m_Project.Context.DlcManager.Load(OnlineService.DlcName);
+            return EditorPages.CreatePage(m_Project, ((CoreObject)online.FindOnlineObject(Drive.Core)).ConfigObject, id);
+        }
+
+        [Fact]
+        public void AlarmPages_AcknowledgeMovesTheFaultToTheHistory_ExportWritesItAsCsv_DeleteClearsIt()
+        {
+            Device[1, 945, 0] = 7900;
+            Device[1, 949, 0] = 12;
+            Device[1, 2122, 0] = 1009;
+            string csv = Path.Combine(Path.GetTempPath(), "export.csv");
+            File.Delete(csv);
+
+            Page("yes", "AlarmsUserCTL", "click", "ackButton");
+            Assert.Equal((ushort)0, Device[1, 945, 0]);
+            Assert.Equal((ushort)7900, Device[1, 945, 8]);
+
+            Page("yes", "AlarmsHistoryUserCTL", "click", "expButton");
+            string exported = File.ReadAllText(csv);
+            Assert.Contains("7900", exported);
+            Assert.Contains("1009", exported);
+
+            Page("yes", "AlarmsHistoryUserCTL", "click", "delButton");
+            Assert.Equal((ushort)0, Device[1, 945, 8]);
+        }
+
+        [Fact]
+        public void DiagnosticPages_ShowTheDrivesEnablesSafetyStatusAndChecksums()
+        {
+            Device[1, 46] = 2u;
+            Device[1, 9601] = 1u;
+            Device[1, 9773] = 0x80000001u;
+            Device[1, 9798] = 0x1234u;
+            using (Control page = OnlinePage("DriveEnablesUserCTL"))
+                Assert.Contains("OFF2 enable missing", All(page).OfType<System.Windows.Forms.Label>().Select(l => l.Text));
+            using (Control page = OnlinePage("SafetyDiagnosticsUserCTL"))
+            {
+                List<string> texts = All(page).OfType<System.Windows.Forms.Label>().Select(l => l.Text).ToList();
+                Assert.Equal(new[] { "Status bit 1", "Status bit 0", "Label_SI_status_r9773_31", "Label_InternalEvent" }, texts);
+            }
+            using (Control page = OnlinePage("ChecksumMenuUserCTL"))
+                Assert.Equal(new[] { "0X0", "0X0", "0X1234", "0X0" }, All(page).OfType<System.Windows.Forms.TextBox>().Select(t => t.Text));
+        }
+
+        [Fact]
+        public void RamToRomAndFactoryResetPages_SaveAndReset_TheSafetyResetOnlyWithTheDrivesPassword()
+        {
+            Device[1, 505] = 4;
+            Page("yes", "SaveRAMToEEPROMCtl", "click", "m_ButtomSave");
+            Assert.Equal((ushort)4, Device.Saved[(1, 505)][0]);
+
+            Device[1, 9760] = 0x12ABu;
+            Device[1, 9601] = 1u;
+            string refused = Page("yes", "RestoreFactorySettingCtl", "enter", "m_ComboBoxParametersType=ComboboxText_RFS_SIParameters", "click", "m_ButtomStart",
+                "enter", "SI_Password=12", "click", "ButtonOk", "click", "ButtonCancel");
+            Assert.DoesNotContain("progress", refused);
+            Assert.Equal(1u, Device[1, 9601]);
+
+            Page("yes", "RestoreFactorySettingCtl", "enter", "m_ComboBoxParametersType=ComboboxText_RFS_SIParameters", "click", "m_ButtomStart",
+                "enter", "SI_Password=12ab", "click", "ButtonOk");
+            Assert.Equal(0u, Device[1, 9601]);
+            Assert.Equal((ushort)4, Device[1, 505]);
+
+            Page("yes", "RestoreFactorySettingCtl", "enter", "m_ComboBoxParametersType=ComboboxText_RFS_AllParameters", "click", "m_ButtomStart");
+            Assert.Equal((ushort)1, Device[1, 505]);
+            Assert.Equal((ushort)0, Device[1, 10]);
+        }
+
+        [Fact]
+        public void MemoryCardPages_SaveTheDrivesSavedParametersAsABackup_AndLoadItBack_AMissingBackupIsReported()
+        {
+            Device[1, 505] = 4;
+            Page("ok", "LoadFromDriveToMemoryCardCtl", "enter", "m_TextBoxP802=3", "click", "m_ButtonSave");
+            Assert.Equal((ushort)0, Device[1, 804]);
+
+            Device[1, 971] = 1;
+            Page("ok", "LoadFromMemoryCardToDriveCtl", "enter", "m_TextBoxP802=4", "click", "m_ButtonLoad");
+            Assert.Equal((ushort)1001, Device[1, 804]);
+            Page("ok", "LoadFromMemoryCardToDriveCtl", "enter", "m_TextBoxP802=3", "click", "m_ButtonLoad");
+            Assert.Equal((ushort)0, Device[1, 804]);
+            Assert.Equal((ushort)1, Device[1, 505]);
+            Assert.Equal((ushort)1, Device.Saved[(1, 505)][0]);
+        }
+
+        [Fact]
+        public void SafetyCommissioningPage_StartsWithTheDrivesPassword_EndAcceptsTheParameters()
+        {
+            Device[1, 9601] = 1u;
+
+            Page("yes", "SafetyIntegratedCommissioningCtl", "click", "m_SafetyIntegratedCommissioning", "enter", "SI_Password=0", "click", "ButtonOk");
+            Assert.Equal((ushort)95, Device[1, 10]);
+
+            Page("yes", "SafetyIntegratedCommissioningCtl", "click", "m_SafetyIntegratedCommissioning");
+            Assert.Equal((ushort)0, Device[1, 10]);
+            Assert.Equal(9601u, Device[1, 9798]);
         }
     }
 }

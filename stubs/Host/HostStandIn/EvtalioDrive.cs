@@ -16,7 +16,7 @@ namespace HostStandIn
     /// <item>p970 = 1 (factory settings) or 5 (safety parameters p9500–p9899, where the password entered in p9761 is the
     /// drive's p9760) while p10 = 30 resets those writable parameters to their defaults, then p970 and p10 return to 0.</item>
     /// <item>p971 = 1 saves the writable parameters (RAM to ROM), then returns to 0.</item>
-    /// <item>p804 = 2 copies the saved parameters to the memory card as backup p802; p804 = 1 loads backup p802 from the card
+    /// <item>A memory card is inserted (p9400 = 1). p804 = 2 copies the saved parameters to the memory card as backup p802; p804 = 1 loads backup p802 from the card
     /// into the drive (RAM and ROM); p804 returns to 0, or 1001 when the card has no such backup.</item>
     /// <item>p3981 = 1 acknowledges the faults: the fault case of slots 0–7 moves to the history (slots 8–63, the older cases
     /// one case further), its removal time set to the drive's clock; p952 counts the cases; p3981 returns to 0.</item>
@@ -45,6 +45,7 @@ namespace HostStandIn
             m_Writable = writable;
             m_Factory = Copy(writable);
             SaveAll();
+            Set(9400, 1);
             drive.OnWrite(10, (d, o, i) => CommissioningChanged());
             foreach (ushort number in writable.Where(n => n != 10))
                 drive.OnWrite(number, (d, o, i) => Written(number, i, limits));
