@@ -84,7 +84,7 @@ namespace Start
                     int mark = m_Project.Context.Persistence.Mark;
                     Control control = action == "page"
                         ? EditorPages.CreatePage(m_Project, OnlineDevice ?? m_Device, id)
-                        : EditorPages.CreateView(m_Project, m_Device, id);
+                        : EditorPages.CreateView(m_Project, OnlineDevice ?? m_Device, id);
                     // An online page's reads are answered within the drive's read cycle of one second.
                     List<string> shown = EditorPages.Show(control, m_Device + " - " + id, png, steps, OnlineDevice != null ? 1100 : 0);
                     return action + " " + id + (png != null ? " saved to " + png : " closed")

@@ -288,5 +288,30 @@ namespace Drives.Tests
             Assert.Equal((ushort)0, Device[1, 10]);
             Assert.Equal(9601u, Device[1, 9798]);
         }
+    
+        [Fact]
+        public void ParameterListOnline_ShowsTheDrivesValues_WritesAnEditedValueAndTheTelegramToTheDriveOnly()
+        {
+            Device[1, 180] = 2;
+
+            Run("online", "view", "MenuParameterListView", "click", "Value:p180", "enter", "Value=3", "click", "Value:p922", "enter", "Value=999", "png", Sample.Png());
+
+            Assert.Equal((ushort)3, Device[1, 180]);
+            Assert.Equal((ushort)999, Device[1, 922]);
+            Assert.Equal("1", Text(Drive.Core.Attributes["v_p000180"]));
+            Assert.Equal("1", Text(Drive.Core.Attributes["v_p000922"]));
+            Assert.Equal("4", Text(Drive.Core.Attributes["InOutLength"]));
+
+            Device[1, 180] = 4;
+            var online = (OnlineService)m_Project.Context.DlcManager.Load(OnlineService.DlcName);
+            using (Control view = EditorPages.CreateView(m_Project, ((CoreObject)online.FindOnlineObject(Drive.Core)).ConfigObject, "MenuParameterListView"))
+            {
+                var body = All(view).OfType<Siemens.Automation.UI.Controls.Grid.Grid>().First().Body;
+                var rows = Enumerable.Range(0, body.GridData.GetRowCount()).Select(i => (Siemens.Automation.Basics.DataBinding.IPropertyContainer)body.GridData.RowFromIndex(i)).ToList();
+                string Value(string number) => Text(rows.Single(r => Text(r["Number"].PropertyValue) == number)["Value"].PropertyValue);
+                Assert.Equal("4", Value("p180"));
+                Assert.Equal("999", Value("p922"));
+            }
+        }
     }
 }

@@ -52,6 +52,8 @@ namespace HostStandIn
                 return code;
             }
             CoreObject core = m_Owner.Core;
+            // online, a described variable is written to the device
+            m_Owner.DeviceValues?.Write(name, value);
             core.Attributes.TryGetValue(name, out object old);
             // Writing the value an attribute already has changes nothing and tells no one.
             if (core.Attributes.ContainsKey(name) && Equals(old, value))
@@ -75,14 +77,15 @@ namespace HostStandIn
         {
             CoreObject core = m_Owner.Core;
             if (!name.StartsWith(CompositePrefix, StringComparison.Ordinal))
-                return core.Attributes.TryGetValue(name, out object value) ? value : null;
+                return m_Owner.DeviceValues != null && m_Owner.DeviceValues.TryRead(name, out object device) ? device
+                    : core.Attributes.TryGetValue(name, out object value) ? value : null;
             string path = name.Substring(CompositePrefix.Length);
             int slash = path.IndexOf('/');
             string root = slash < 0 ? path : path.Substring(0, slash);
             if (!(core.Attributes.TryGetValue(CompositePrefix + root, out object tree) && tree is CompositeAttribute composite))
                 return null;
             // A described variable's own value is the device's current value of the attribute of its name.
-            if (slash < 0 && core.Attributes.TryGetValue(root, out object current))
+            if (slash < 0 && ((m_Owner.DeviceValues?.TryRead(root, out object current) ?? false) || core.Attributes.TryGetValue(root, out current)))
                 composite.Value = System.Convert.ToString(current, CultureInfo.InvariantCulture);
             return slash < 0 ? composite : composite.Find(path.Substring(slash + 1));
         }

@@ -47,6 +47,9 @@ namespace HostStandIn
                 OperationalMode = Siemens.Welrator.HwConfiguration.Basics.Basics.OperationalModes.Online
                     | Siemens.Welrator.HwConfiguration.Basics.Basics.OperationalModes.ConfigRoutingOnlineOffline
             };
+            // A described device's online object shows the device's values.
+            if (offline.Attributes.ContainsKey(DeviceDescription.PackageAttribute))
+                config.DeviceValues = new DescribedDeviceValues(config, ((StandInConnectionService)context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(offline));
             m_OnlineOf[offline] = online;
             m_OfflineOf[online] = offline;
             context.Project?.CreateAcfs(config);

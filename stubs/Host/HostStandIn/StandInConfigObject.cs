@@ -55,6 +55,8 @@ namespace HostStandIn
         public IEvvazaBasicsFacade EvvazaBasicsFacade => (IEvvazaBasicsFacade)Context.DlcManager.Load(HostStandIn.EvvazaBasicsFacade.DlcName);
         /// <summary>The host's operational mode flags of the object; an online twin is Online, else Offline.</summary>
         public OperationalModes OperationalMode { get; set; } = OperationalModes.Offline;
+        /// <summary>Online: the device's values of the described variables (read from and written to the device), else null.</summary>
+        public DescribedDeviceValues DeviceValues { get; set; }
         /// <summary>The device this object belongs to: itself or the nearest parent with a device type.</summary>
         public StandInConfigObject Device
         {
