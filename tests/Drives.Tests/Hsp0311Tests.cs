@@ -51,6 +51,31 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void Online_OperationValuesShowTheSimulatedDrive_CompareReadsItsIdentity_Offline()
+        {
+            // The drive's state observer is one per process ("should be singleton"); a sample opened by an earlier test left its own.
+            Drive.AcfManager.GetAcfByName("AcfGaNDrive").GetType().GetField("m_StateObserver", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            var online = (OnlineService)m_Project.Context.DlcManager.Load(OnlineService.DlcName);
+            SimulatedDrive device = ((StandInConnectionService)m_Project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(Drive.Core);
+            device[2, 61] = 1500f;
+
+            Assert.True(online.GoOnline(Drive.Core));
+            StandInConfigObject onlineDrive = ((CoreObject)online.FindOnlineObject(Drive.Core)).ConfigObject;
+            using (Control page = EditorPages.CreatePage(m_Project, onlineDrive, "HSP311Control_OperationValues"))
+            {
+                Control panel = page.Controls[0];
+                var speed = (Control)panel.GetType().GetField("edit_p0063", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+                Assert.True(GaldaviaTests.Wait(() => speed.Text.StartsWith("1500")), "p61 shows the drive's value, not the project's " + Drive.Core.Attributes["Id_p61_ActualSpeedValue"]);
+            }
+            var rows = (string[])Call(Drive, "getDownloadCompareState").ReturnValue;
+            Assert.Equal("Text_order_number,\t6BK1 136-6AB00-0BU0,\t6BK1 136-6AB00-0BU0,\t0", rows[0]);
+            Assert.Equal("Text_Firmware_version,\tV1.0.0,\tV1.0,\t0", rows[1]);
+
+            Assert.True(online.GoOffline(Drive.Core));
+            Assert.Null(online.FindOnlineObject(Drive.Core));
+        }
+
+        [Fact]
         public void DownloadCompareState_ReportsOrderNumberAndFirmwareOfTheProject_WithoutOnlineValues()
         {
             var rows = (string[])Call(Drive, "getDownloadCompareState").ReturnValue;

@@ -1,6 +1,7 @@
 using Siemens.Automation.Basics;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.OnlineAccess.OnlineInterface;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
 {
@@ -49,6 +50,26 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
             get
             {
                 return m_OnlineTarget;
+            }
+        }
+
+        private IConnection m_Connection;
+
+        /// <summary>
+        /// The SPS7 connection to the device of the online target, opened on first use and connected again when it
+        /// was lost; null without an online target or when the device offers no SPS7 access.
+        /// </summary>
+        internal ISPS7Connection Connection
+        {
+            get
+            {
+                if (m_OnlineTarget == null)
+                    return null;
+                if (m_Connection == null)
+                    m_Connection = ConnectionService.ConnectToOnline(m_OnlineTarget, "SPS7", OnlineConnectionModes.NormalMode, null);
+                if (m_Connection != null && m_Connection.State != OamConnectionState.Connected)
+                    m_Connection.Connect();
+                return m_Connection as ISPS7Connection;
             }
         }
     }

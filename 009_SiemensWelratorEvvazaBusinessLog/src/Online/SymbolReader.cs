@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.DomainServices;
+using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Diagnostic.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
@@ -10,7 +13,9 @@ using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
 {
     /// <summary>
-    /// Reads drive parameters from the device of the online target, once or cyclically. Without a
+    /// Reads drive parameters from the device of the online target over its SPS7 connection, once or cyclically
+    /// (the cyclic reads run on the thread of the thread synchronizer). A property adapter "Id_p&lt;number&gt;…" of the
+    /// drive's description stands for that parameter of the servo; its value follows the parameter. Without a
     /// connection to the device a read reports NotConnected and leaves the values as they are.
     /// </summary>
     internal class SymbolReader
@@ -20,8 +25,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
         private readonly IConfigBase m_ConfigBase;
         private readonly List<Symbol> m_CyclicSymbols = new List<Symbol>();
         private readonly List<IPropertyAdapter> m_CyclicAdapters = new List<IPropertyAdapter>();
+        private System.Threading.Timer m_Timer;
 
-        /// <summary>Raised when a cyclic read loses its connection.</summary>
+        /// <summary>Raised when a read loses its connection.</summary>
         internal event EventHandler ConnectionAbortedHander;
 
         internal SymbolReader(OnlineAccess onlineAccess, IWorkingContext workingContext, IConfigBase configBase)
@@ -30,6 +36,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
             m_WorkingContext = workingContext;
             m_ConfigBase = configBase;
         }
+
+        private ISynchronizeInvoke ThreadSynchronizer =>
+            (ISynchronizeInvoke)m_WorkingContext.DlcManager.Load("Siemens.Automation.Basics.Synchronizer.ThreadSynchronizer", true);
 
         internal OnlineAccessResult GetAttributes(IList<Symbol> symbols)
         {
@@ -45,17 +54,21 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
         {
             OnlineAccessResult result = Read(symbols);
             if (result.ResultCode == OnlineErrorState.Done)
+            {
                 m_CyclicSymbols.AddRange(symbols);
-            else
-                ConnectionAbortedHander?.Invoke(this, EventArgs.Empty);
+                StartCyclic(pollTime);
+            }
             return result;
         }
 
         internal OnlineAccessResult GetAttributesCyclic(IList<IPropertyAdapter> adapters, uint pollTime)
         {
-            OnlineAccessResult result = Connected();
+            OnlineAccessResult result = Read(adapters);
             if (result.ResultCode == OnlineErrorState.Done)
+            {
                 m_CyclicAdapters.AddRange(adapters);
+                StartCyclic(pollTime);
+            }
             return result;
         }
 
@@ -63,41 +76,110 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
         {
             foreach (Symbol symbol in symbols)
                 m_CyclicSymbols.Remove(symbol);
-            return Done();
+            return EndCyclicWhenEmpty();
         }
 
         internal OnlineAccessResult EndGetAttributesCyclic(IList<IPropertyAdapter> adapters)
         {
             foreach (IPropertyAdapter adapter in adapters)
                 m_CyclicAdapters.Remove(adapter);
-            return Done();
+            return EndCyclicWhenEmpty();
         }
 
         internal OnlineAccessResult EndGetAttributesCyclic()
         {
             m_CyclicSymbols.Clear();
             m_CyclicAdapters.Clear();
+            return EndCyclicWhenEmpty();
+        }
+
+        private void StartCyclic(uint pollTime)
+        {
+            if (m_Timer == null)
+                m_Timer = new System.Threading.Timer(_ =>
+                {
+                    Action read = ReadCyclic;
+                    if (ThreadSynchronizer.InvokeRequired)
+                        ThreadSynchronizer.BeginInvoke(read, new object[0]);
+                    else
+                        read();
+                }, null, pollTime, pollTime);
+        }
+
+        private void ReadCyclic()
+        {
+            if (m_CyclicSymbols.Count > 0)
+                Read(m_CyclicSymbols.ToList());
+            if (m_CyclicAdapters.Count > 0)
+                Read(m_CyclicAdapters.ToList());
+        }
+
+        private OnlineAccessResult EndCyclicWhenEmpty()
+        {
+            if (m_CyclicSymbols.Count == 0 && m_CyclicAdapters.Count == 0 && m_Timer != null)
+            {
+                m_Timer.Dispose();
+                m_Timer = null;
+            }
             return Done();
         }
 
         /// <summary>Reads the symbols' values from the device; without a connection nothing is read.</summary>
         private OnlineAccessResult Read(IList<Symbol> symbols)
         {
-            OnlineAccessResult result = Connected();
-            if (result.ResultCode != OnlineErrorState.Done)
+            ISPS7Connection connection = m_OnlineAccess?.Connection;
+            if (connection == null)
             {
                 foreach (Symbol symbol in symbols)
-                    symbol.LastAccessResult = (byte)result.ResultCode;
+                    symbol.LastAccessResult = (byte)OnlineErrorState.NotConnected;
+                return new OnlineAccessResult { ResultCode = OnlineErrorState.NotConnected, ErrorCode = -1 };
+            }
+            var buffer = new Requestbuffer(connection.PduSize);
+            IList<IOamVariableContainer> vcs = buffer.CreateReadRequestVariableContainers(symbols, connection);
+            foreach (IOamVariableContainer vc in vcs)
+            {
+                IOamVariableContainer request = vc;
+                int error = connection.ControlAndMonitor.VariableController.Read(ref request);
+                if (error != (int)ERROR_CODES.S_OK)
+                {
+                    ConnectionAbortedHander?.Invoke(this, EventArgs.Empty);
+                    return new OnlineAccessResult { ResultCode = OnlineErrorState.NotConnected, ErrorCode = error };
+                }
+            }
+            buffer.InterpretReadResponse(vcs, symbols);
+            return Done();
+        }
+
+        /// <summary>Reads the parameters the adapters stand for and gives each adapter its parameter's value.</summary>
+        private OnlineAccessResult Read(IList<IPropertyAdapter> adapters)
+        {
+            var symbols = adapters.ToDictionary(a => a, a => SymbolOf(m_ConfigBase, a)).Where(p => p.Value != null).ToList();
+            OnlineAccessResult result = Read(symbols.Select(p => p.Value).ToList());
+            foreach (KeyValuePair<IPropertyAdapter, Symbol> pair in symbols.Where(p => p.Value.LastAccessResult == 255 && p.Value.CurrentValue != null))
+            {
+                object old = pair.Key.PropertyValue;
+                object value = pair.Value.CurrentValue is object[] values ? values[0] : pair.Value.CurrentValue;
+                pair.Key.PropertyValue = old == null || old is string ? value : Convert.ChangeType(value, old.GetType(), System.Globalization.CultureInfo.InvariantCulture);
             }
             return result;
         }
 
-        /// <summary>NotConnected without an online target; reading over a connection is the device's online access.</summary>
-        private OnlineAccessResult Connected()
+        /// <summary>The servo parameter a description adapter "Id_p&lt;number&gt;_…" stands for (an element "[i]" for an array), or null.</summary>
+        internal static Symbol SymbolOf(IConfigBase configBase, IPropertyAdapter adapter)
         {
-            if (m_OnlineAccess == null || m_OnlineAccess.OnlineTarget == null)
-                return new OnlineAccessResult { ResultCode = OnlineErrorState.NotConnected, ErrorCode = -1 };
-            throw new NotSupportedException("Parameter access over the online connection of " + m_OnlineAccess.OnlineTarget);
+            System.Text.RegularExpressions.Match name = System.Text.RegularExpressions.Regex.Match(adapter.PropertyName, @"^Id_p(\d+)(?:.*\[(\d+)\])?");
+            var symbols = configBase.AcfManager.GetAcfByName("AcfGaNDrive") as Interfaces.ISymbols;
+            if (!name.Success || symbols == null)
+                return null;
+            try
+            {
+                ushort number = ushort.Parse(name.Groups[1].Value);
+                return name.Groups[2].Success ? symbols.GetSymbol(number, ushort.Parse(name.Groups[2].Value), 1) : symbols.GetSymbol(number);
+            }
+            catch (KeyNotFoundException)
+            {
+                return null;
+            }
         }
 
         private static OnlineAccessResult Done()

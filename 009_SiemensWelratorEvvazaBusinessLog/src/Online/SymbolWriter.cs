@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.DomainServices;
+using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Diagnostic.Online;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
@@ -10,9 +12,9 @@ using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.SymbolProvider;
 namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
 {
     /// <summary>
-    /// Writes drive parameters to the device of the online target, once or cyclically; the end of
-    /// an asynchronous write is reported to EventHandler. Without an online target a write reports
-    /// NotConnected.
+    /// Writes drive parameters to the device of the online target over its SPS7 connection, once or cyclically; the
+    /// result of each asynchronous write is reported to EventHandler. A description adapter stands for its parameter as
+    /// for the reader. Without an online target a write reports NotConnected.
     /// </summary>
     internal class SymbolWriter
     {
@@ -20,6 +22,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
         private readonly IWorkingContext m_WorkingContext;
         private readonly IConfigBase m_ConfigBase;
         private readonly List<Symbol> m_CyclicSymbols = new List<Symbol>();
+        private System.Threading.Timer m_Timer;
 
         /// <summary>Told the result of each asynchronous write.</summary>
         internal EventHandler<CommandEventArg> EventHandler;
@@ -33,20 +36,26 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
 
         internal OnlineAccessResult SetAttributes(IList<Symbol> symbols)
         {
-            return Write(symbols);
+            return Write(symbols, null);
         }
 
         internal OnlineAccessResult SetAttributes(IList<IPropertyAdapter> adapters)
         {
-            return Connected();
+            var symbols = new List<Symbol>();
+            foreach (IPropertyAdapter adapter in adapters)
+            {
+                Symbol symbol = SymbolReader.SymbolOf(m_ConfigBase, adapter);
+                if (symbol == null)
+                    continue;
+                symbol.CurrentValue = adapter.PropertyValue;
+                symbols.Add(symbol);
+            }
+            return Write(symbols, null);
         }
 
         internal OnlineAccessResult SetAttributesAsync(IList<Symbol> symbols)
         {
-            OnlineAccessResult result = Write(symbols);
-            foreach (Symbol symbol in symbols)
-                EventHandler?.Invoke(this, new CommandEventArg(string.Empty, symbol.LastAccessResult, symbol));
-            return result;
+            return Write(symbols, EventHandler);
         }
 
         internal OnlineAccessResult SetAttributeAsync(Symbol symbol)
@@ -56,9 +65,13 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
 
         internal OnlineAccessResult SetAttributesCyclic(IList<Symbol> symbols, uint pollTime)
         {
-            OnlineAccessResult result = Write(symbols);
+            OnlineAccessResult result = Write(symbols, null);
             if (result.ResultCode == OnlineErrorState.Done)
+            {
                 m_CyclicSymbols.AddRange(symbols);
+                if (m_Timer == null)
+                    m_Timer = new System.Threading.Timer(_ => Write(m_CyclicSymbols.ToList(), null), null, pollTime, pollTime);
+            }
             return result;
         }
 
@@ -66,32 +79,45 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
         {
             foreach (Symbol symbol in symbols)
                 m_CyclicSymbols.Remove(symbol);
+            if (m_CyclicSymbols.Count == 0 && m_Timer != null)
+            {
+                m_Timer.Dispose();
+                m_Timer = null;
+            }
             return new OnlineAccessResult { ResultCode = OnlineErrorState.Done };
         }
 
         internal OnlineAccessResult EndSetAttributesCyclic()
         {
-            m_CyclicSymbols.Clear();
-            return new OnlineAccessResult { ResultCode = OnlineErrorState.Done };
+            return EndSetAttributesCyclic(m_CyclicSymbols.ToList());
         }
 
-        private OnlineAccessResult Write(IList<Symbol> symbols)
+        /// <summary>Writes the symbols' values to the device, the access codes going to the symbols (and to the handler).</summary>
+        private OnlineAccessResult Write(IList<Symbol> symbols, EventHandler<CommandEventArg> handler)
         {
-            OnlineAccessResult result = Connected();
-            if (result.ResultCode != OnlineErrorState.Done)
+            ISPS7Connection connection = m_OnlineAccess?.Connection;
+            if (connection == null)
             {
                 foreach (Symbol symbol in symbols)
-                    symbol.LastAccessResult = (byte)result.ResultCode;
-            }
-            return result;
-        }
-
-        /// <summary>NotConnected without an online target; writing over a connection is the device's online access.</summary>
-        private OnlineAccessResult Connected()
-        {
-            if (m_OnlineAccess == null || m_OnlineAccess.OnlineTarget == null)
+                    symbol.LastAccessResult = (byte)OnlineErrorState.NotConnected;
                 return new OnlineAccessResult { ResultCode = OnlineErrorState.NotConnected, ErrorCode = -1 };
-            throw new NotSupportedException("Parameter access over the online connection of " + m_OnlineAccess.OnlineTarget);
+            }
+            if (symbols.Count == 0)
+                return new OnlineAccessResult { ResultCode = OnlineErrorState.Done };
+            lock (m_CyclicSymbols)
+            {
+                var buffer = new Requestbuffer(connection.PduSize);
+                IList<IOamVariableContainer> vcs = buffer.CreateWriteRequestVariableContainers(symbols, connection);
+                foreach (IOamVariableContainer vc in vcs)
+                {
+                    IOamVariableContainer request = vc;
+                    int error = connection.ControlAndMonitor.VariableController.Write(ref request, false);
+                    if (error != (int)ERROR_CODES.S_OK)
+                        return new OnlineAccessResult { ResultCode = OnlineErrorState.WriteFailed, ErrorCode = error };
+                }
+                buffer.InterpretWriteResponse(vcs, symbols, handler);
+            }
+            return new OnlineAccessResult { ResultCode = symbols.All(s => s.LastAccessResult == 255) ? OnlineErrorState.Done : OnlineErrorState.WriteFailed };
         }
     }
 }

@@ -15,7 +15,7 @@ namespace HostStandIn
         /// <summary>The models in order: a device matching none gets an empty drive (every parameter unknown).</summary>
         public static List<Func<CoreObject, SimulatedDrive, bool>> Models { get; } = new List<Func<CoreObject, SimulatedDrive, bool>>
         {
-            Galdavia, Evtalio
+            Galdavia, Evtalio, Hsp0311
         };
 
         public static SimulatedDrive Create(CoreObject device)
@@ -28,8 +28,7 @@ namespace HostStandIn
         private static string Text(CoreObject device, string attribute) =>
             device.Attributes.TryGetValue(attribute, out object value) ? value as string : null;
 
-        /// <summary>GALDAVIA: control unit DO 1 (class 1, CU), servo DO 2 (class 11, SERVO); the IM data r8820 of DO 1
-        /// carries the order number at 12–30 and the firmware version ('V', major, minor) at 50–53.</summary>
+        /// <summary>GALDAVIA: control unit DO 1 (class 1, CU), servo DO 2 (class 11, SERVO); the IM data r8820 of DO 1.</summary>
         private static bool Galdavia(CoreObject device, SimulatedDrive drive)
         {
             string package = Text(device, "CyvetraV90_P_ParameterDescription");
@@ -40,12 +39,32 @@ namespace HostStandIn
                 drive.SeedFromDescription(driveObject, "Data/" + package + "DATA/DESC", "PD0000" + cls + ".Xml");
                 drive.SeedFromDescription(driveObject, "Data/" + package + "OA/" + oa, "PD0000" + cls + ".Xml");
             }
-            drive.WriteText(1, 8820, 12, (Text(device, "OrderNumber") ?? "").PadRight(19).Substring(0, 19));
-            Version firmware = Firmware(device);
-            drive.WriteText(1, 8820, 50, "V");
-            drive.Write(1, 8820, 51, firmware.Major);
-            drive.Write(1, 8820, 52, Math.Max(0, firmware.Minor));
+            ImData(drive, 1, device);
             return true;
+        }
+
+        /// <summary>HSP0311: servo DO 2 (class 0) and encoder DO 3 (class 3) from `data/GaNDrive/DESC`; the IM data r8820 of DO 2 as GALDAVIA's.</summary>
+        private static bool Hsp0311(CoreObject device, SimulatedDrive drive)
+        {
+            string package = Text(device, "GaNDrive_ParameterDescription");
+            if (package == null)
+                return false;
+            drive.SeedFromDescription(2, "Data/" + package + "DESC", "PD000000.Xml");
+            drive.SeedFromDescription(3, "Data/" + package + "DESC", "PD000003.Xml");
+            ImData(drive, 2, device);
+            return true;
+        }
+
+        /// <summary>The IM data r8820 (bytes): the order number at 12–30, the firmware version ('V', major, minor, 0) at 50–53.</summary>
+        private static void ImData(SimulatedDrive drive, ushort driveObject, CoreObject device)
+        {
+            if (drive.Find(driveObject, 8820)?.Values.Length < 54)
+                return;
+            drive.WriteText(driveObject, 8820, 12, (Text(device, "OrderNumber") ?? "").PadRight(19).Substring(0, 19));
+            Version firmware = Firmware(device);
+            drive.WriteText(driveObject, 8820, 50, "V");
+            drive.Write(driveObject, 8820, 51, firmware.Major);
+            drive.Write(driveObject, 8820, 52, Math.Max(0, firmware.Minor));
         }
 
         /// <summary>EVTALIO: drive object 1 with the parameters of the object's device description (each variable's PROFIdrive number,

@@ -38,6 +38,9 @@ namespace HostStandIn
             foreach (KeyValuePair<string, object> attribute in offline.Attributes)
                 online.Attributes[attribute.Key] = attribute.Value;
             online.TypeNames.AddRange(offline.TypeNames);
+            // Its links lead where the offline object's do (into the project).
+            foreach (KeyValuePair<string, List<ICoreObject>> link in offline.Links)
+                online.Links[link.Key] = new List<ICoreObject>(link.Value);
             // The online twin of a drive's head module is the host's online target of it.
             if (offline.TypeNames.Contains("MainNonProgrammableTargetData"))
                 online.TypeNames.Add("MainNonProgrammableOnlineTargetData");

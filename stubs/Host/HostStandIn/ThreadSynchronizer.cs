@@ -16,7 +16,7 @@ namespace HostStandIn
         public override bool Attach(IWorkingContext workingContext)
         {
             m_Thread = Thread.CurrentThread;
-            m_Context = SynchronizationContext.Current ?? WindowsContext();
+            m_Context = SynchronizationContext.Current as System.Windows.Forms.WindowsFormsSynchronizationContext ?? WindowsContext() ?? SynchronizationContext.Current;
             return base.Attach(workingContext);
         }
 
