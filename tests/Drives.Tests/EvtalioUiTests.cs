@@ -186,6 +186,9 @@ namespace Drives.Tests
             Assert.Equal((ushort)999, device[1, 922]);
             Assert.Equal("999", Convert.ToString(data.ReadSymbolValue("v_p000922"), CultureInfo.InvariantCulture));
             Assert.Equal("1", Convert.ToString(Drive.Core.Attributes["v_p000922"], CultureInfo.InvariantCulture));
+            // A parameter the drive does not have is answered with an error and reads as no value.
+            Assert.True(device.Remove(1, 10));
+            Assert.Null(data.ReadSymbolValue("v_p000010"));
 
             Assert.True(online.GoOffline(Drive.Core));
             Assert.Null(online.FindOnlineObject(Drive.Core));

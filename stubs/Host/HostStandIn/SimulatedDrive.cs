@@ -42,6 +42,9 @@ namespace HostStandIn
         public void Define(ushort driveObject, ushort number, Type type, params object[] values) =>
             m_Parameters[(driveObject, number)] = new Parameter(type, values.Select(v => Convert(type, v)).ToArray());
 
+        /// <summary>Removes a parameter (a drive without it); false when it had none.</summary>
+        public bool Remove(ushort driveObject, ushort number) => m_Parameters.Remove((driveObject, number));
+
         /// <summary>The parameter, or null when the drive object has no such parameter.</summary>
         public Parameter Find(ushort driveObject, ushort number) =>
             m_Parameters.TryGetValue((driveObject, number), out Parameter parameter) ? parameter : null;
