@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Drives.Tests
 {
-    /// <summary>The GALDAVIA drive's diagnosis extension and trace strategy (011 SystemDiagnosis, Trace) offline, as the start runs them.</summary>
+    /// <summary>The GALDAVIA drive's diagnosis extension and trace strategy (011 SystemDiagnosis, Trace), as the start runs them offline and online.</summary>
     public class GaldaviaTraceTests
     {
         private static string Start(Project project, string device, params string[] actions)
@@ -15,6 +15,74 @@ namespace Drives.Tests
             for (int i = 0; i < actions.Length;)
                 output.Add(start.Run(actions, ref i));
             return string.Join("\n", output);
+        }
+
+        private static SimulatedDrive DriveOf(Project project) =>
+            ((StandInConnectionService)project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(project.Device("DriveUnit").Core);
+
+        [Fact]
+        public void Diagnose_Online_AnswersFromTheDrivesParameters()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 2139] = 8; // a fault
+            drive.WriteText(1, 8820, 32, "ST-0815");
+            drive.WriteText(1, 8806, 0, "Conveyor");
+            drive.WriteText(1, 8806, 32, "Hall 2");
+            drive.WriteText(1, 8930, 0, "driveunit");
+            foreach ((ushort p, byte[] bytes) in new[] { ((ushort)8931, new byte[] { 192, 168, 0, 12 }), ((ushort)8932, new byte[] { 192, 168, 0, 1 }),
+                ((ushort)8933, new byte[] { 255, 255, 255, 0 }), ((ushort)8935, new byte[] { 0, 28, 6, 171, 205, 239 }) })
+                for (ushort i = 0; i < bytes.Length; i++)
+                    drive.Write(1, p, i, bytes[i]);
+
+            string[] output = Start(project, "DriveUnit", "online", "diagnose", "OperatingMode", "diagnose", "DiagComponentStateDetail", "diagnose", "DiagOrderId",
+                "diagnose", "DiagSerialNumber", "diagnose", "DiagTagFunction", "diagnose", "DiagTagLocation", "diagnose", "DiagNameOfCPU", "diagnose", "DiagIpAdresse",
+                "diagnose", "DiagRouterDefault", "diagnose", "DiagSubNetworkMask", "diagnose", "DiagMacAddress").Replace("\0", "").Split('\n');
+
+            Assert.Equal(new[]
+            {
+                "DriveUnit: Connected",
+                "diagnose OperatingMode = Fault (Normal (0))",
+                "diagnose DiagComponentStateDetail = Defective (Normal (0))",
+                "diagnose DiagOrderId = 6SL3 210-5FE10-4UF0  (Normal (0))",
+                "diagnose DiagSerialNumber = ST-0815 (Normal (0))",
+                "diagnose DiagTagFunction = Conveyor (Normal (0))",
+                "diagnose DiagTagLocation = Hall 2 (Normal (0))",
+                "diagnose DiagNameOfCPU = driveunit (Normal (0))",
+                "diagnose DiagIpAdresse = 192.168.0.12 (Normal (0))",
+                "diagnose DiagRouterDefault = 192.168.0.1 (Normal (0))",
+                "diagnose DiagSubNetworkMask = 255.255.255.0 (Normal (0))",
+                "diagnose DiagMacAddress = 00-1C-06-AB-CD-EF (Normal (0))",
+            }, output);
+        }
+
+        [Fact]
+        public void Trace_Online_InstallStartUpload_RecordsTheTracedParametersAroundTheFaultTrigger()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 21] = 1500.5f;
+            var start = new Start.Actions(project, project.Device("DriveUnit"));
+            string Run(params string[] actions)
+            {
+                var output = new List<string>();
+                for (int i = 0; i < actions.Length;)
+                    output.Add(start.Run(actions, ref i));
+                return string.Join("\n", output);
+            }
+            Run("online", "trace", "add", "r21", "trace", "add", "r2139", "trace", "recording", "cycle=1", "trace", "recording", "duration=8",
+                "trace", "recording", "pretrigger=2", "trace", "mode", "OnError");
+
+            Assert.Equal("trace install: True, Trace_Job_Ready, record r21, r2139 (32 bits)\ntrace start: activated True, reading True, PreTrigger",
+                Run("trace", "install", "trace", "start"));
+            // the signals as the drive takes them: parameter << 16 | DO << 10 | index; the fault bit of r2139 triggers
+            Assert.Equal((uint)(21 << 16 | 2 << 10), drive[1, 4730]);
+            Assert.Equal((uint)(2139 << 16 | 2 << 10), drive[1, 4731]);
+            drive[2, 2139] = 8;
+            string upload = Run("trace", "upload");
+            Assert.Equal("trace stop: reading stopped True, deactivated True, Stop", Run("trace", "stop"));
+
+            Assert.StartsWith("trace upload: Complete, 8 sample(s), trigger at 2\n0: 1500.5, 0\n1: 1500.5, 0\n2: 1500.5, 8", upload.Replace("\r", ""));
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace HostStandIn
         private static string Text(CoreObject device, string attribute) =>
             device.Attributes.TryGetValue(attribute, out object value) ? value as string : null;
 
-        /// <summary>GALDAVIA: control unit DO 1 (class 1, CU), servo DO 2 (class 11, SERVO); the IM data r8820 of DO 1.</summary>
+        /// <summary>GALDAVIA: control unit DO 1 (class 1, CU), servo DO 2 (class 11, SERVO); the IM data r8820 of DO 1; the trace (<see cref="DriveTrace"/>).</summary>
         private static bool Galdavia(CoreObject device, SimulatedDrive drive)
         {
             string package = Text(device, "CyvetraV90_P_ParameterDescription");
@@ -40,6 +40,7 @@ namespace HostStandIn
                 drive.SeedFromDescription(driveObject, "Data/" + package + "OA/" + oa, "PD0000" + cls + ".Xml");
             }
             ImData(drive, 1, device);
+            DriveTrace.Attach(drive);
             return true;
         }
 

@@ -85,6 +85,24 @@ namespace HostStandIn
             reactions.Add(reaction);
         }
 
+        private readonly Dictionary<ushort, List<Action<SimulatedDrive, ushort, ushort>>> m_ReadReactions = new Dictionary<ushort, List<Action<SimulatedDrive, ushort, ushort>>>();
+
+        /// <summary>Adds a reaction to reads of a parameter number (on any drive object), run before the drive answers: called with the drive, the drive object and the index read.</summary>
+        public void OnRead(ushort number, Action<SimulatedDrive, ushort, ushort> reaction)
+        {
+            if (!m_ReadReactions.TryGetValue(number, out List<Action<SimulatedDrive, ushort, ushort>> reactions))
+                m_ReadReactions[number] = reactions = new List<Action<SimulatedDrive, ushort, ushort>>();
+            reactions.Add(reaction);
+        }
+
+        /// <summary>Runs the reactions to a read of the parameter (a connection calls it before it answers the read).</summary>
+        public void Reading(ushort driveObject, ushort number, ushort index)
+        {
+            if (m_ReadReactions.TryGetValue(number, out List<Action<SimulatedDrive, ushort, ushort>> reactions))
+                foreach (Action<SimulatedDrive, ushort, ushort> reaction in reactions.ToList())
+                    reaction(this, driveObject, index);
+        }
+
         /// <summary>Defines the parameters a description file lists (the PD format: Number, DataType, ArrayLength, DefaultValue…) on one drive object.</summary>
         public void SeedFromDescription(ushort driveObject, string package, string file)
         {

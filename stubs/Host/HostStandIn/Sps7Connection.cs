@@ -43,6 +43,7 @@ namespace HostStandIn
             {
                 int at = element * 12;
                 ushort count = Word(request, at + 4), driveObject = Word(request, at + 6), number = Word(request, at + 8), index = Word(request, at + 10);
+                Drive.Reading(driveObject, number, index);
                 SimulatedDrive.Parameter parameter = Drive.Find(driveObject, number);
                 if (parameter == null || index + count > parameter.Values.Length)
                 {

@@ -98,12 +98,13 @@ namespace HostStandIn
 
         /// <summary>Whether the step takes an argument.</summary>
         public static bool TakesArgument(string step) =>
-            new[] { "add", "copy", "cut", "paste", "delete", "mode", "trigger", "event", "bit", "threshold" }.Contains(step);
+            new[] { "add", "copy", "cut", "paste", "delete", "mode", "trigger", "event", "bit", "threshold", "recording" }.Contains(step);
 
         /// <summary>
         /// Steps: add PARAM (types it into the signal grid's new row), copy/cut/delete N (row N), paste [N] (over row N,
         /// or at the end with 0), mode/event NAME (picks the trigger mode or event), trigger PARAM (types the trigger tag),
-        /// bit N (clicks bit N of the trigger's bit pattern), threshold single|lower|upper=VALUE (types the event's limit);
+        /// bit N (clicks bit N of the trigger's bit pattern), threshold single|lower|upper=VALUE (types the event's limit),
+        /// recording cycle|duration|pretrigger=VALUE (sets the recording's field, in ms, as its up/down buttons do);
         /// signals prints the configuration; install, start, stop and upload run the trace job on the device.
         /// </summary>
         public string Run(string step, string argument)
@@ -150,6 +151,12 @@ namespace HostStandIn
                     Control box = Find<Control>(m_Window).First(c => string.Equals(c.Name, "textBox" + bound[0] + "Threshold", StringComparison.OrdinalIgnoreCase));
                     box.Text = bound[1];
                     Leave(box);
+                    break;
+                case "recording":
+                    string[] field = argument.Split('=');
+                    var upDown = (NumericUpDown)Find<Control>(m_Window).First(c => string.Equals(c.Name, "numericUpDown" + field[0], StringComparison.OrdinalIgnoreCase));
+                    upDown.Value = decimal.Parse(field[1], CultureInfo.InvariantCulture);
+                    Leave(upDown);
                     break;
                 case "trigger":
                     Control tag = Find<Control>(m_Window).First(c => c.Name == "TriggerTag");
