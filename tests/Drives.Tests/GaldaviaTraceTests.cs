@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using HostStandIn;
@@ -15,6 +16,19 @@ namespace Drives.Tests
             for (int i = 0; i < actions.Length;)
                 output.Add(start.Run(actions, ref i));
             return string.Join("\n", output);
+        }
+
+        /// <summary>The start's actions on the drive, one run (its trace editor stays open between calls).</summary>
+        private static Func<string[], string> Actions(Project project)
+        {
+            var start = new Start.Actions(project, project.Device("DriveUnit"));
+            return actions =>
+            {
+                var output = new List<string>();
+                for (int i = 0; i < actions.Length;)
+                    output.Add(start.Run(actions, ref i));
+                return string.Join("\n", output).Replace("\r", "");
+            };
         }
 
         private static SimulatedDrive DriveOf(Project project) =>
@@ -62,27 +76,39 @@ namespace Drives.Tests
             Project project = Sample.Open("GALDAVIA");
             SimulatedDrive drive = DriveOf(project);
             drive[2, 21] = 1500.5f;
-            var start = new Start.Actions(project, project.Device("DriveUnit"));
-            string Run(params string[] actions)
-            {
-                var output = new List<string>();
-                for (int i = 0; i < actions.Length;)
-                    output.Add(start.Run(actions, ref i));
-                return string.Join("\n", output);
-            }
-            Run("online", "trace", "add", "r21", "trace", "add", "r2139", "trace", "recording", "cycle=1", "trace", "recording", "duration=8",
-                "trace", "recording", "pretrigger=2", "trace", "mode", "OnError");
+            Func<string[], string> Run = Actions(project);
+            Run(new[] { "online", "trace", "add", "r21", "trace", "add", "r2139", "trace", "recording", "cycle=1", "trace", "recording", "duration=8",
+                "trace", "recording", "pretrigger=2", "trace", "mode", "OnError" });
 
             Assert.Equal("trace install: True, Trace_Job_Ready, record r21, r2139 (32 bits)\ntrace start: activated True, reading True, PreTrigger",
-                Run("trace", "install", "trace", "start"));
+                Run(new[] { "trace", "install", "trace", "start" }));
             // the signals as the drive takes them: parameter << 16 | DO << 10 | index; the fault bit of r2139 triggers
             Assert.Equal((uint)(21 << 16 | 2 << 10), drive[1, 4730]);
             Assert.Equal((uint)(2139 << 16 | 2 << 10), drive[1, 4731]);
             drive[2, 2139] = 8;
-            string upload = Run("trace", "upload");
-            Assert.Equal("trace stop: reading stopped True, deactivated True, Stop", Run("trace", "stop"));
+            string upload = Run(new[] { "trace", "upload" });
+            Assert.Equal("trace stop: reading stopped True, deactivated True, Stop", Run(new[] { "trace", "stop" }));
 
-            Assert.StartsWith("trace upload: Complete, 8 sample(s), trigger at 2\n0: 1500.5, 0\n1: 1500.5, 0\n2: 1500.5, 8", upload.Replace("\r", ""));
+            Assert.StartsWith("trace upload: Complete, 8 sample(s), trigger at 2\n0: 1500.5, 0\n1: 1500.5, 0\n2: 1500.5, 8", upload);
+        }
+
+        [Fact]
+        public void Trace_Online_ATraceOnTheDrive_BecomesAJobWithTheDrivesConfiguration()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            // a trace installed earlier: the block header, immediate trigger, r21 of DO 2, 6 ms of 1 ms samples, its name
+            drive.WriteText(1, 4768, 0, "HSP185V2");
+            drive[1, 4768, 10] = 1;
+            drive[1, 4730] = 21 << 16 | 2 << 10;
+            drive[1, 4720] = 1;
+            drive[1, 4721] = 6;
+            drive.WriteText(1, 4769, 0, "Earlier");
+            drive[2, 21] = 1500.5f;
+
+            string output = Actions(project)(new[] { "online", "trace", "start", "trace", "upload" });
+
+            Assert.Contains("trace upload: Complete, 6 sample(s), trigger at 0\n0: 1500.5\n", output);
         }
 
         [Fact]

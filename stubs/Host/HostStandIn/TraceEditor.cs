@@ -41,8 +41,8 @@ namespace HostStandIn
             m_Project = project;
             string strategy = (string)project.Registry.Entries(Project.DeviceType(device), "TraceStrategy").First().Attribute("class");
             m_Strategy = (ITraceDeviceStrategy)project.Context.DlcManager.Load(strategy);
-            m_Strategy.Initialize(device.Core, CreateOnlineJob, job => { if (job == m_Job) m_Job = null; });
             Configuration = new TraceRecord("Trace_1", device.Core);
+            m_Strategy.Initialize(device.Core, CreateOnlineJob, job => { if (job == m_Job) m_Job = null; });
             Logic = m_Strategy.CreateConfigurationLogic();
             // the configuration is part of the project: each change is stored as the device's attribute (one undoable write)
             Logic.DeviceDataChanged += (sender, e) =>
