@@ -37,7 +37,7 @@ namespace Drives.Tests
             string printed = Run("set", "v_p000505=2", "download", "MESSAGE_DESC_RAM_TO_ROM=True");
 
             Assert.Contains("download: done", printed);
-            Assert.Contains("CATEGORY_MESSAGE_DESC_RAM_TO_ROM: MESSAGE_DESC_RAM_TO_ROM (Drive_1) LoadIfOK = True", printed);
+            Assert.Contains("CATEGORY_MESSAGE_DESC_RAM_TO_ROM: MESSAGE_DESC_RAM_TO_ROM (Drive_1) ready = True", printed);
             Assert.Equal((ushort)2, Device[1, 505]);
             Assert.Equal((ushort)0, Device[1, 10]);
             Assert.Equal((ushort)100, Device[1, 7855]);
@@ -96,7 +96,7 @@ namespace Drives.Tests
 
             string refused = Run("upload");
             Assert.Contains("upload: stopped by the checks", refused);
-            Assert.Contains("MESSAGE_DESC_TELEGRAM_CONFIGURATION (Drive_1) Warning", refused);
+            Assert.Contains("MESSAGE_DESC_TELEGRAM_CONFIGURATION (Drive_1) warning", refused);
             Assert.Equal("1", Text(Drive.Core.Attributes["v_p000922"]));
 
             string printed = Run("upload", "MESSAGE_DESC_TELEGRAM_CONFIGURATION=True");

@@ -170,8 +170,12 @@ namespace HostStandIn
 
             public bool ReadyForLoad => Messages.All(m => m.ReadyForLoad == LoadMessageStatus.CONFIRMED);
 
+            /// <summary>A status as the load dialog shows it (the enum has several names per value).</summary>
+            private static string Status(LoadMessageStatus status) =>
+                status == LoadMessageStatus.CONFIRMED ? "ready" : status == LoadMessageStatus.APPLICATION_WARNING ? "warning" : "error";
+
             public IEnumerable<string> Lines => m_Lines.SelectMany(l => l.Messages.Select(m => l.Name + ": " + m.MessageId
-                + (m.Parameters?.Length > 0 ? " (" + string.Join(", ", m.Parameters) + ")" : "") + " " + m.ReadyForLoad + (m.InputValue != null ? " = " + m.InputValue : "")));
+                + (m.Parameters?.Length > 0 ? " (" + string.Join(", ", m.Parameters) + ")" : "") + " " + Status(m.ReadyForLoad) + (m.InputValue != null ? " = " + m.InputValue : "")));
         }
 
         private sealed class CategoryLine : ILoadMessageCategoryLine
