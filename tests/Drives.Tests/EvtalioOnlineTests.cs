@@ -104,7 +104,7 @@ namespace Drives.Tests
             Assert.Equal("999", Text(Drive.Core.Attributes["v_p000922"]));
             Assert.Equal("3", Text(Drive.Core.Attributes["v_p000505"]));
             Assert.Equal("42.5", Text(Drive.Core.Attributes["v_p000344_0002"]));
-            Assert.Equal(false, Drive.Core.Attributes["v_UploadingStarted"]);
+            Assert.False((bool)Drive.Core.Attributes["v_UploadingStarted"]);
         }
 
         [Fact]
