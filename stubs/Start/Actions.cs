@@ -254,8 +254,20 @@ namespace Start
         private string Command(string id)
         {
             ICommandProcessor processor = Services.CommandProcessor;
-            ICommand command = processor.Execute(processor.CreateCommand(id, new List<object> { m_Device.Core }));
+            ICommand command = processor.CreateCommand(id, new List<object> { m_Device.Core });
+            // As the host's menus and toolbars: a command its target shows disabled or hidden is not run.
+            var ui = new CommandUIState();
+            if (((HostStandIn.CommandProcessor)processor).FindTarget(command)?.UpdateCommandUI(command, ui) == true && !(ui.Enabled && ui.Visible))
+                return "command " + id + ": " + (ui.Visible ? "disabled" : "hidden");
+            command = processor.Execute(command);
             return "command " + id + " = " + command.CommandResult;
+        }
+
+        /// <summary>The UI state a command target sets for a command (shown and enabled unless it says otherwise).</summary>
+        private sealed class CommandUIState : ICommandUIUpdate
+        {
+            public bool Enabled { get; set; } = true;
+            public bool Visible { get; set; } = true;
         }
 
         /// <summary>online / offline: through the online service, which tells the registered notifications.</summary>

@@ -74,6 +74,83 @@ namespace Drives.Tests
             Assert.Null(online.FindOnlineObject(Drive.Core));
         }
 
+        private const string Toolbar = "Siemens.Welrator.HwConfiguration.EditorSupport.Toolbar.HSP311.";
+
+        /// <summary>The simulated drive of the sample module; the state observer (one per process) is cleared of an earlier test's sample.</summary>
+        private SimulatedDrive Online()
+        {
+            Drive.AcfManager.GetAcfByName("AcfGaNDrive").GetType().GetField("m_StateObserver", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            return ((StandInConnectionService)m_Project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(Drive.Core);
+        }
+
+        /// <summary>The drive state the state observer holds now (its flags' names).</summary>
+        private string DriveState()
+        {
+            object observer = Drive.AcfManager.GetAcfByName("AcfGaNDrive").GetType().GetField("m_StateObserver", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            return observer.GetType().GetProperty("DriveState", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(observer).ToString();
+        }
+
+        [Fact]
+        public void Online_AValueWrittenFromTheDriveOptimizationPage_ReachesTheDrive_AndIsReadBack()
+        {
+            SimulatedDrive device = Online();
+
+            string shown = Sample.Run(m_Project, "GaNDrive_1", "ok", "online", "page", "HSP311Control_CommissioningDriveOptimization",
+                "enter", "textBox_p1460=0.7", "click", "regelparam_transfer", "png", Sample.Png(),
+                "page", "HSP311Control_CommissioningDriveOptimization", "png", Sample.Png(), "offline");
+
+            Assert.Equal(0.7f, device[2, 1460]);
+            // the page opened next reads the drive's value into its read-back field
+            Assert.EndsWith("png\n  GaNDrive_1.Id_p1460_SpeedContr_PropGain_IBNread = 0.7\nGaNDrive_1: Offline", shown);
+        }
+
+        [Fact]
+        public void ToolbarCommands_DisabledOffline_OnlineTheStateObserverShowsTheDrivesFault_UntilQuitErrorsAcknowledgesIt_RamToRomSaves()
+        {
+            SimulatedDrive device = Online();
+            device[2, 967] = 0x000F;
+            Assert.Equal("command " + Toolbar + "QuitErrors: disabled", Run("command", Toolbar + "QuitErrors"));
+
+            Run("online");
+            Assert.True(GaldaviaTests.Wait(() => DriveState().Contains("Fault")), DriveState());
+            int logged = FeedbackContext.Messages.Count;
+
+            Assert.Equal("command " + Toolbar + "QuitErrors = Success", Run("command", Toolbar + "QuitErrors"));
+            Assert.Equal((ushort)0x0007, device[2, 967]);
+            Assert.True(GaldaviaTests.Wait(() => !DriveState().Contains("Fault")), DriveState());
+            Assert.Equal("Online, ReadyTurnOn, ReadyToRun, Running", DriveState());
+            Assert.Equal("command " + Toolbar + "RAMtoROM = Success", Run("command", Toolbar + "RAMtoROM"));
+            Assert.Equal((ushort)0, device[2, 971]);
+            Assert.Equal(new[] { "GaNDrive.Messages Text_FunctionFinished: Text_QuitErrors, GaNDrive_1, ", "GaNDrive.Messages Text_FunctionFinished: Text_ProgCaptRamToRom, GaNDrive_1, " },
+                FeedbackContext.Messages.Skip(logged).Select(m => m.Text));
+
+            Run("offline");
+            Assert.Equal("command " + Toolbar + "RAMtoROM: disabled", Run("command", Toolbar + "RAMtoROM"));
+        }
+
+        [Fact]
+        public void DriveCommandSequence_RunsEachFunctionOnTheDrive_InOrder()
+        {
+            SimulatedDrive device = Online();
+            device[2, 1460] = 0.9f;
+            device[2, 2111] = 3;
+            device[2, 947, 1] = 7016;
+            Run("online");
+            object acf = Drive.AcfManager.GetAcfByName("AcfGaNDrive");
+            MethodInfo execute = acf.GetType().GetInterfaces().Single(i => i.Name == "IDriveCommand").GetMethods()
+                .Single(m => m.Name == "Execute" && m.GetParameters().Length == 2 && m.GetParameters()[0].ParameterType == typeof(IList<string>));
+            int logged = FeedbackContext.Messages.Count;
+
+            execute.Invoke(acf, new object[] { new List<string> { "ClearWarnings", "ClearAlarms", "SafetyCopyParams", "SafetyReinitParams", "CalcControlSettings", "ResetToFactory", "RamToRom", "ResetDrive", "QuittAlarms" }, null });
+
+            Assert.Equal(0.3f, device[2, 1460]);
+            Assert.Equal((ushort)0, device[2, 2111]);
+            Assert.Equal((ushort)0, device[2, 947, 1]);
+            Assert.Equal(new object[] { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 }, new[] { device[2, 970], device[2, 971], device[2, 972], device[2, 9700], device[2, 9701] });
+            Assert.Equal("GaNDrive.Messages Text_FunctionFinished: Text_QuitErrors, GaNDrive_1, ", FeedbackContext.Messages.Skip(logged).Single().Text);
+            Run("offline");
+        }
+
         [Fact]
         public void DownloadCompareState_ReportsOrderNumberAndFirmwareOfTheProject_WithoutOnlineValues()
         {

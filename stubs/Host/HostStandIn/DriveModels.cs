@@ -49,9 +49,14 @@ namespace HostStandIn
             string package = Text(device, "GaNDrive_ParameterDescription");
             if (package == null)
                 return false;
-            drive.SeedFromDescription(2, "Data/" + package + "DESC", "PD000000.Xml");
-            drive.SeedFromDescription(3, "Data/" + package + "DESC", "PD000003.Xml");
-            ImData(drive, 2, device);
+            void Seed()
+            {
+                drive.SeedFromDescription(2, "Data/" + package + "DESC", "PD000000.Xml");
+                drive.SeedFromDescription(3, "Data/" + package + "DESC", "PD000003.Xml");
+                ImData(drive, 2, device);
+            }
+            Seed();
+            Hsp0311Reactions.Add(drive, Seed);
             return true;
         }
 

@@ -2020,7 +2020,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
                             }
                         }
                     }
-                    else
+                    else if (writeAccessResult.ResultCode != OnlineErrorState.Done)
                     {
                         // Any other result code is logged as a hexadecimal number, for example
                         // "0x1A Hex".
@@ -2067,7 +2067,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
                             }
                         }
                     }
-                    else
+                    else if (readAccessResult.ResultCode != OnlineErrorState.Done)
                     {
                         String[] commentParms = { "0x" + readAccessResult.ResultCode.ToString("X") + " Hex" };
                         feedbackContext.Log("GaNDrive.Messages", "Text_ErrorReadTemplateParam", DisplayStrategy.Comment | DisplayStrategy.ErrorList | DisplayStrategy.ReturnString, new MessageCellParameters(null, commentParms));
