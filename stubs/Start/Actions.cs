@@ -110,6 +110,14 @@ namespace Start
                     return Diagnose(args[i++]);
                 case "trace":
                     return Trace(args, ref i);
+                case "function":
+                    {
+                        string name = args[i++];
+                        var arguments = new List<string>();
+                        while (i < args.Count && args[i].Contains("="))
+                            arguments.Add(args[i++]);
+                        return Function(name, arguments);
+                    }
                 default:
                     throw new ArgumentException("Unknown action " + action);
             }
@@ -261,6 +269,26 @@ namespace Start
                 return "command " + id + ": " + (ui.Visible ? "disabled" : "hidden");
             command = processor.Execute(command);
             return "command " + id + " = " + command.CommandResult;
+        }
+
+        /// <summary>
+        /// function NAME [KEY:TYPE=VALUE…]: the host's online function (e.g. a reset to factory settings from the online
+        /// and diagnostics view) on the device's online object: each of its ACFs that provides online functions does it.
+        /// </summary>
+        private string Function(string name, IEnumerable<string> arguments)
+        {
+            var data = new NameObjectCollection();
+            foreach (string argument in arguments)
+            {
+                int eq = argument.IndexOf('=');
+                string[] key = argument.Substring(0, eq).Split(':');
+                data.Add(key[0], Project.Value(key.Length > 1 ? key[1] : null, argument.Substring(eq + 1)));
+            }
+            StandInConfigObject device = OnlineDevice ?? m_Device;
+            List<Siemens.Automation.DomainServices.IOnlineFunctionProvider> providers = device.Acfs.Acfs.OfType<Siemens.Automation.DomainServices.IOnlineFunctionProvider>().ToList();
+            foreach (Siemens.Automation.DomainServices.IOnlineFunctionProvider provider in providers)
+                provider.DoOperation(name, data, device.Core);
+            return "function " + name + (providers.Count == 0 ? ": no provider" : ": done");
         }
 
         /// <summary>The UI state a command target sets for a command (shown and enabled unless it says otherwise).</summary>

@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using HostStandIn;
+using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
@@ -149,6 +150,56 @@ namespace Drives.Tests
             Assert.Equal(new object[] { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 }, new[] { device[2, 970], device[2, 971], device[2, 972], device[2, 9700], device[2, 9701] });
             Assert.Equal("GaNDrive.Messages Text_FunctionFinished: Text_QuitErrors, GaNDrive_1, ", FeedbackContext.Messages.Skip(logged).Single().Text);
             Run("offline");
+        }
+
+        [Fact]
+        public void ManualControl_TakesControl_PowersOnForLoadIdentification_StopsItWithOff2_AndReleasesControl()
+        {
+            SimulatedDrive device = Online();
+            Run("online");
+            object acf = Drive.AcfManager.GetAcfByName("AcfGaNDrive");
+            var mcp = (MCP)acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetProperty("DrvMCP").GetValue(acf);
+            Assert.True(GaldaviaTests.Wait(() => DriveState().Contains("Online")), DriveState());
+            Assert.Equal(LDMState.FAILED, Execute(mcp, MCPCommand.LDM_START));
+
+            Assert.Equal(MCPResult.Success, mcp.TryRequestControl(500));
+            Assert.Equal(MCPResult.AlreadyReleased, mcp.TryRequestControl(500));
+            Assert.Equal(1000f, device[2, 8984]);
+            mcp.ExecuteCmd(MCPCommand.PWR_ON);
+            Assert.Equal((ushort)0x0037, device[2, 899]);
+            Assert.Equal(LDMState.RUN, Execute(mcp, MCPCommand.LDM_START));
+            Assert.Equal(LDMState.INACTIVE, Execute(mcp, MCPCommand.LDM_STOP));
+            Execute(mcp, MCPCommand.OFF2);
+            Assert.Equal((ushort)0x0020, device[2, 899]);
+            Assert.True(GaldaviaTests.Wait(() => DriveState() == "Online"), DriveState());
+
+            mcp.ReleaseControl();
+            Assert.Equal(0f, device[2, 8980]);
+            Assert.Equal(MCPState.PLCControl, mcp.State);
+            Run("offline");
+        }
+
+        private static LDMState Execute(MCP mcp, MCPCommand command)
+        {
+            mcp.ExecuteCmd(command);
+            return mcp.ReadLDMState();
+        }
+
+        [Fact]
+        public void OnlineFunctionResetToFactory_FromTheStart_ResetsTheDrivesParameters_ItsIdentificationOnlyWhenAsked_AsTheCompareShows()
+        {
+            SimulatedDrive device = Online();
+            device[2, 1460] = 0.9f;
+
+            string shown = Sample.Run(m_Project, "GaNDrive_1", null, "online", "function", "DiagFctResetToFactory", "method", "getDownloadCompareState",
+                "function", "DiagFctResetToFactory", "RetainIMData:bool=false", "method", "getDownloadCompareState", "offline");
+
+            Assert.Equal(0.3f, device[2, 1460]);
+            Assert.Equal(string.Join("\n", "GaNDrive_1: Connected", "function DiagFctResetToFactory: done",
+                "method getDownloadCompareState = [Text_order_number,\t6BK1 136-6AB00-0BU0,\t6BK1 136-6AB00-0BU0,\t0, Text_Firmware_version,\tV1.0.0,\tV1.0,\t0, (null), (null)]",
+                "function DiagFctResetToFactory: done",
+                "method getDownloadCompareState = [Text_order_number,\t,\t6BK1 136-6AB00-0BU0,\t-1, Text_Firmware_version,\t\00.0.0,\tV1.0,\t1, (null), (null)]",
+                "GaNDrive_1: Offline"), shown);
         }
 
         [Fact]

@@ -50,14 +50,16 @@ namespace HostStandIn
             string package = Text(device, "GaNDrive_ParameterDescription");
             if (package == null)
                 return false;
-            void Seed()
+            void Seed(bool identity)
             {
                 drive.SeedFromDescription(2, "Data/" + package + "DESC", "PD000000.Xml");
                 drive.SeedFromDescription(3, "Data/" + package + "DESC", "PD000003.Xml");
-                ImData(drive, 2, device);
+                if (identity)
+                    ImData(drive, 2, device);
             }
-            Seed();
-            Hsp0311Reactions.Add(drive, Seed);
+            Seed(true);
+            drive.FactoryReset = Seed;
+            Hsp0311Reactions.Add(drive);
             return true;
         }
 

@@ -14,7 +14,7 @@ namespace HostStandIn
     {
         private const ushort Servo = 2;
 
-        public static void Add(SimulatedDrive drive, Action reseed)
+        public static void Add(SimulatedDrive drive)
         {
             // Returns a command parameter to 0 once the drive has done what the value asked, after the given work.
             void Command(ushort number, Action<SimulatedDrive> work) => drive.OnWrite(number, (d, o, i) =>
@@ -30,7 +30,7 @@ namespace HostStandIn
             Command(9701, null);
             Command(972, null);
             // The factory settings: every parameter back to its description default, the identity kept.
-            Command(970, d => reseed());
+            Command(970, d => d.FactoryReset(true));
             Command(3981, d => d.Write(Servo, 967, 0, Convert.ToInt32(d[Servo, 967]) & ~0x0008));
             // The fault buffer is cleared with its case counter.
             drive.OnWrite(952, (d, o, i) =>

@@ -35,6 +35,9 @@ namespace HostStandIn
         /// <summary>The device's name (its project object's).</summary>
         public string Name { get; }
 
+        /// <summary>Resets the drive to its factory settings, keeping its identification data when true; set by its model (null: the drive has none).</summary>
+        public Action<bool> FactoryReset { get; set; }
+
         /// <summary>The drive objects and numbers of all parameters.</summary>
         public IEnumerable<(ushort DriveObject, ushort Number)> Parameters => m_Parameters.Keys;
 

@@ -33,6 +33,7 @@ namespace HostStandIn
             {
                 case "SPS7": return new Sps7Connection(target, mode, drive);
                 case "Pnio": return new PnioConnection(target, mode, specificData, drive);
+                case "DCP": return new DcpConnection(target, mode, drive);
                 default: return new StandInConnection(target, protocol, mode, specificData, drive);
             }
         }
