@@ -291,7 +291,7 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void AllPanels_OpenOffline_WithTheProjectsValues()
+        public void AllPanels_OpenOfflineAndOnline_WithTheProjectsValues()
         {
             XElement factory = m_Project.Registry.Entries("HSP0311", "UserControlFactory").Single();
             string[] pages = factory.Elements("Page").Select(p => (string)p.Attribute("id")).ToArray();
@@ -299,6 +299,13 @@ namespace Drives.Tests
             foreach (string page in pages)
                 using (Control view = EditorPages.CreatePage(m_Project, Drive, page))
                     Assert.IsAssignableFrom<ICustomControlInitialize>(Assert.Single(view.Controls.Cast<Control>()));
+            Online();
+            Run("online");
+            StandInConfigObject onlineDrive = ((CoreObject)((OnlineService)m_Project.Context.DlcManager.Load(OnlineService.DlcName)).FindOnlineObject(Drive.Core)).ConfigObject;
+            foreach (string page in pages)
+                using (Control view = EditorPages.CreatePage(m_Project, onlineDrive, page))
+                    Assert.IsAssignableFrom<ICustomControlInitialize>(Assert.Single(view.Controls.Cast<Control>()));
+            Run("offline");
 
             using (Control temperatures = EditorPages.CreatePage(m_Project, Drive, "HSP311Control_Diag_Temperatures"))
             {
