@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using HostStandIn;
 using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 using Siemens.Automation.CommonServices;
+using LED = Siemens.Automation.UI.Controls.LED;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Xunit;
@@ -115,10 +116,17 @@ namespace Drives.Tests
             Run("online");
             Assert.True(GaldaviaTests.Wait(() => DriveState().Contains("Fault")), DriveState());
             int logged = FeedbackContext.Messages.Count;
+            StandInConfigObject onlineDrive = ((CoreObject)((OnlineService)m_Project.Context.DlcManager.Load(OnlineService.DlcName)).FindOnlineObject(Drive.Core)).ConfigObject;
+            using (Control page = EditorPages.CreatePage(m_Project, onlineDrive, "HSP311Control_Diag_ZSW"))
+            {
+                var fault = (LED)Field(page, "led_p0967_3");
+                Assert.True(GaldaviaTests.Wait(() => fault.State), "the status word page's fault LED shows bit 3 of the drive's p967");
 
-            Assert.Equal("command " + Toolbar + "QuitErrors = Success", Run("command", Toolbar + "QuitErrors"));
-            Assert.Equal((ushort)0x0007, device[2, 967]);
-            Assert.True(GaldaviaTests.Wait(() => !DriveState().Contains("Fault")), DriveState());
+                Assert.Equal("command " + Toolbar + "QuitErrors = Success", Run("command", Toolbar + "QuitErrors"));
+                Assert.Equal((ushort)0x0007, device[2, 967]);
+                Assert.True(GaldaviaTests.Wait(() => !DriveState().Contains("Fault") && !fault.State), DriveState());
+                Assert.True(((LED)Field(page, "led_p0967_2")).State);
+            }
             Assert.Equal("Online, ReadyTurnOn, ReadyToRun, Running", DriveState());
             Assert.Equal("command " + Toolbar + "RAMtoROM = Success", Run("command", Toolbar + "RAMtoROM"));
             Assert.Equal((ushort)0, device[2, 971]);

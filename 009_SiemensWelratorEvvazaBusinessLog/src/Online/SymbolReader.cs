@@ -153,12 +153,15 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
         /// <summary>Reads the parameters the adapters stand for and gives each adapter its parameter's value.</summary>
         private OnlineAccessResult Read(IList<IPropertyAdapter> adapters)
         {
-            var symbols = adapters.ToDictionary(a => a, a => SymbolOf(m_ConfigBase, a)).Where(p => p.Value != null).ToList();
-            OnlineAccessResult result = Read(symbols.Select(p => p.Value).ToList());
-            foreach (KeyValuePair<IPropertyAdapter, Symbol> pair in symbols.Where(p => p.Value.LastAccessResult == 255 && p.Value.CurrentValue != null))
+            var symbols = adapters.Select(a => { Symbol symbol = SymbolOf(m_ConfigBase, a); int bit = -1; return (Key: a, Value: symbol ?? BitOf(m_ConfigBase, a, out bit), Bit: bit); })
+                .Where(p => p.Value != null).ToList();
+            OnlineAccessResult result = Read(symbols.Select(p => p.Value).Distinct().ToList());
+            foreach (var pair in symbols.Where(p => p.Value.LastAccessResult == 255 && p.Value.CurrentValue != null))
             {
                 object old = pair.Key.PropertyValue;
                 object value = pair.Value.CurrentValue is object[] values ? values[0] : pair.Value.CurrentValue;
+                if (pair.Bit >= 0)
+                    value = (Convert.ToInt64(value) >> pair.Bit) & 1;
                 pair.Key.PropertyValue = old == null || old is string ? value : Convert.ChangeType(value, old.GetType(), System.Globalization.CultureInfo.InvariantCulture);
             }
             return result;
@@ -175,6 +178,24 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
             {
                 ushort number = ushort.Parse(name.Groups[1].Value);
                 return name.Groups[2].Success ? symbols.GetSymbol(number, ushort.Parse(name.Groups[2].Value), 1) : symbols.GetSymbol(number);
+            }
+            catch (KeyNotFoundException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>The servo parameter of a bit adapter "Id_&lt;number&gt;_…_Bits[bit]" (a bit of a status or control word, read only), or null.</summary>
+        private static Symbol BitOf(IConfigBase configBase, IPropertyAdapter adapter, out int bit)
+        {
+            System.Text.RegularExpressions.Match name = System.Text.RegularExpressions.Regex.Match(adapter.PropertyName, @"^Id_(\d+)_\w*Bits\[(\d+)\]$");
+            var symbols = configBase.AcfManager.GetAcfByName("AcfGaNDrive") as Interfaces.ISymbols;
+            bit = name.Success ? int.Parse(name.Groups[2].Value) : -1;
+            if (!name.Success || symbols == null)
+                return null;
+            try
+            {
+                return symbols.GetSymbol(ushort.Parse(name.Groups[1].Value));
             }
             catch (KeyNotFoundException)
             {
