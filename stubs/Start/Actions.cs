@@ -30,6 +30,7 @@ namespace Start
         public string Run(IList<string> args, ref int i)
         {
             string action = args[i++];
+            int mark0 = m_Project.Context.Persistence.Mark;
             switch (action)
             {
                 case "compile":
@@ -103,6 +104,14 @@ namespace Start
                     return Product();
                 case "todata":
                     return ToData();
+                case "download":
+                    return string.Join(Environment.NewLine, LoadFramework.Download(m_Project, m_Device)) + Written(mark0);
+                case "upload":
+                {
+                    bool intoNew = i < args.Count && args[i] == "new";
+                    i += intoNew ? 1 : 0;
+                    return string.Join(Environment.NewLine, LoadFramework.Upload(m_Project, m_Device, intoNew)) + Written(mark0);
+                }
                 default:
                     throw new ArgumentException("Unknown action " + action);
             }

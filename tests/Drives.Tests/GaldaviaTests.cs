@@ -67,7 +67,7 @@ namespace Drives.Tests
             var offline = (string[])Call(drive, "getDownloadCompareState").ReturnValue;
             var extended = (string[])Call(drive, "getExtendedDownloadCompareState", ("OnlineTarget", drive)).ReturnValue;
 
-            Assert.Equal(new[] { "Text_order_number,\t,\t6SL3210-5FE10-4UF0,\t-1", "Text_Firmware_version,\t,\tV1.0,\t-4" }, offline);
+            Assert.Equal(new[] { "Text_order_number,\t,\t6SL3 210-5FE10-4UFx,\t-1", "Text_Firmware_version,\t,\tV1.0,\t-4" }, offline);
             Assert.Equal(offline, extended.Take(2));
         }
 

@@ -9,7 +9,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx
         DOSERVO = 11,
         DRIVEUNIT = DOSERVO,
         DOENC = 300,
-        DOAPPLICATION = 1
+        /// <summary>Used as the drive object id of the application (the servo, DO 2), whose r3996 tells a running process.</summary>
+        DOAPPLICATION = 2
     }
 
     /// <summary>Data types of the drive's parameters.</summary>
@@ -105,10 +106,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
         APP_STAT1 = 3996
     }
 
-    /// <summary>Error codes of drive commands.</summary>
+    /// <summary>Error codes of drive commands: a command's steps report the drive's access code, 255 (valid) when it succeeded.</summary>
     internal enum DriveErrorType
     {
-        NO_ERROR = 0
+        NO_ERROR = 255
     }
 }
 

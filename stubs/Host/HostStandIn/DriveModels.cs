@@ -45,7 +45,71 @@ namespace HostStandIn
             drive.WriteText(1, 8820, 50, "V");
             drive.Write(1, 8820, 51, firmware.Major);
             drive.Write(1, 8820, 52, Math.Max(0, firmware.Minor));
+            GaldaviaReactions(drive);
             return true;
+        }
+
+        /// <summary>GALDAVIA's reactions where 011 polls for them. Memories: the factory settings (as seeded), the permanent
+        /// memory (the factory settings until a save) and the memory card, which holds the same until a transfer.</summary>
+        private static void GaldaviaReactions(SimulatedDrive drive)
+        {
+            drive.Write(1, 9400, 0, 1); // a memory card is inserted and recognized
+            drive.Write(2, 899, 0, 0x201); // status r899: ready to switch on, control requested (by the controller)
+            foreach (string memory in new[] { "Factory", "ROM", "Card" })
+                drive.Store(memory);
+            // A command parameter written with its start value: the drive does the work and sets it back to 0.
+            void Command(ushort driveObject, ushort number, ushort start, Action<SimulatedDrive> work) =>
+                drive.OnWrite(number, (d, o, i) =>
+                {
+                    if (o != driveObject || System.Convert.ToInt32(d[o, number]) != start)
+                        return;
+                    d.Write(o, number, 0, 0);
+                    work(d);
+                });
+            Command(1, 977, 1, d => d.Store("ROM"));                                  // save the parameters (RAM to ROM)
+            drive.OnWrite(976, (d, o, i) =>                                         // factory setting, only after p9 = 30
+            {
+                if (o == 1 && System.Convert.ToInt32(d[1, 976]) == 1)
+                {
+                    if (System.Convert.ToInt32(d[1, 9]) == 30)
+                        d.Restore("Factory");
+                    d.Write(1, 976, 0, 0);
+                    d.Write(1, 9, 0, 0);
+                }
+            });
+            Command(1, 804, 1, d => d.Copy("ROM", "Card"));                          // ROM to card
+            Command(1, 804, 2, d => d.Copy("Card", "ROM"));                          // card to ROM
+            Command(1, 972, 1, d => { d.Restore("ROM"); d.Restart(); });               // restart: the RAM holds what was saved
+            drive.OnWrite(9400, (d, o, i) => { if (System.Convert.ToInt32(d[1, 9400]) == 2) d.Write(1, 9400, 0, 3); }); // card may be removed
+            Command(2, 3981, 1, d => d.Write(2, 2139, 0, System.Convert.ToUInt32(d[2, 2139]) & ~8u));                 // acknowledge the faults
+            Command(1, 2147, 1, d =>                                                  // clear the fault history
+            {
+                foreach (ushort number in new ushort[] { 945, 947, 948, 949, 2109 })
+                    for (ushort index = 0; d.Find(2, number) != null && index < d.Find(2, number).Values.Length; index++)
+                        d.Write(2, number, index, 0);
+            });
+            // master control (p3980 > 1 while the PC holds it): the control request passes to the PC, whose control word p3982
+            // switches on (bit 0: ready, r899 bit 1) and enables the operation (bit 3: running, r899 bit 2)
+            drive.OnWrite(3980, (d, o, i) =>
+            {
+                bool pc = System.Convert.ToInt32(d[2, 3980]) > 1;
+                d.Write(2, 899, 0, pc ? System.Convert.ToUInt32(d[2, 899]) & ~0x200u : (System.Convert.ToUInt32(d[2, 899]) | 0x200u) & ~6u);
+            });
+            drive.OnWrite(3982, (d, o, i) =>
+            {
+                uint word = System.Convert.ToUInt32(d[2, 3982]), status = System.Convert.ToUInt32(d[2, 899]);
+                if (System.Convert.ToInt32(d[2, 3980]) > 1)
+                    d.Write(2, 899, 0, status & ~6u | ((word & 1) << 1) | ((word & 9) == 9 ? 4u : 0u));
+            });
+            // one-button tuning: the speed controller's gain and integral time and the position gain from the load's
+            // inertia ratio p29022 and the dynamic factor p29023
+            Command(2, 29021, 1, d =>
+            {
+                double ratio = System.Convert.ToDouble(d[2, 29022]), dynamic = System.Convert.ToDouble(d[2, 29023]);
+                d.Write(2, 29120, 0, 0.48 * (1 + ratio) * dynamic);
+                d.Write(2, 29121, 0, 15.0 / dynamic);
+                d.Write(2, 29110, 0, 0.3 * dynamic);
+            });
         }
 
         /// <summary>EVTALIO: drive object 1 with the parameters of the object's device description (each variable's PROFIdrive number,

@@ -131,6 +131,7 @@ namespace HostStandIn
                 var seen = new List<Form>();
                 Control busy = null;
                 Exception failed = null;
+                System.Diagnostics.Stopwatch progress = null;
                 using (var timer = new Timer { Interval = 100 })
                 {
                     // A step runs posted, outside the tick: a dialog it opens keeps it waiting while the timer goes on.
@@ -168,6 +169,9 @@ namespace HostStandIn
                             log.Add("dialog " + dialog.GetType().Name + " shown" + (file != null ? " saved to " + file : ""));
                         }
                         else if (busy == target)
+                            return;
+                        // A progress the step opened is shown modal by the host: the user waits for its end (at most a minute).
+                        else if (FeedbackContext.Progresses > 0 && (progress ??= System.Diagnostics.Stopwatch.StartNew()).ElapsedMilliseconds < 60000)
                             return;
                         else if (pending.Count > 0)
                         {

@@ -19,6 +19,9 @@ namespace HostStandIn
         /// <summary>Every message logged through any context, in order.</summary>
         public static List<MessageCell> Messages { get; } = new List<MessageCell>();
 
+        /// <summary>The progresses logged as started (message StartProgress) and not yet ended (EndProgress).</summary>
+        public static int Progresses { get; private set; }
+
         public MultiLanguageString Title { get; private set; }
 
         public void SetTitle(string titleId, Type resourceType, object[] parameters) => Title = new MultiLanguageString(titleId, resourceType, parameters);
@@ -29,6 +32,8 @@ namespace HostStandIn
             string text = serviceId + " " + messageId + (values.Length > 0 ? ": " + string.Join(", ", values.Select(v => Convert.ToString(v))) : "");
             var cell = new MessageCell(text, displayStrategy) { Id = new FeedbackId(serviceId, messageId), DynamicParameters = values };
             Messages.Add(cell);
+            if (displayStrategy == DisplayStrategy.Progress)
+                Progresses = Math.Max(0, Progresses + (messageId == "StartProgress" ? 1 : messageId == "EndProgress" ? -1 : 0));
             Console.WriteLine("message [" + displayStrategy + "] " + text);
             return cell;
         }

@@ -82,6 +82,33 @@ namespace HostStandIn
             reactions.Add(reaction);
         }
 
+        private readonly Dictionary<string, Dictionary<(ushort, ushort), object[]>> m_Memories = new Dictionary<string, Dictionary<(ushort, ushort), object[]>>();
+
+        /// <summary>Keeps a copy of all parameter values under a memory's name (e.g. the drive's permanent memory or its card).</summary>
+        public void Store(string memory) =>
+            m_Memories[memory] = m_Parameters.ToDictionary(p => p.Key, p => (object[])p.Value.Values.Clone());
+
+        /// <summary>Copies what one memory keeps into another.</summary>
+        public void Copy(string from, string to) =>
+            m_Memories[to] = m_Memories[from].ToDictionary(p => p.Key, p => (object[])p.Value.Clone());
+
+        /// <summary>Takes the values kept in a memory back (to parameters that still exist); false when the memory holds nothing.</summary>
+        public bool Restore(string memory)
+        {
+            if (!m_Memories.TryGetValue(memory, out Dictionary<(ushort, ushort), object[]> values))
+                return false;
+            foreach (KeyValuePair<(ushort, ushort), object[]> entry in values)
+                if (m_Parameters.TryGetValue(entry.Key, out Parameter parameter))
+                    Array.Copy(entry.Value, parameter.Values, Math.Min(entry.Value.Length, parameter.Values.Length));
+            return true;
+        }
+
+        /// <summary>Raised when the drive restarts: its connections break off.</summary>
+        public event Action<SimulatedDrive> Restarting;
+
+        /// <summary>Restarts the drive: the connections to it break off (see <see cref="Restarting"/>).</summary>
+        public void Restart() => Restarting?.Invoke(this);
+
         /// <summary>Defines the parameters a description file lists (the PD format: Number, DataType, ArrayLength, DefaultValue…) on one drive object.</summary>
         public void SeedFromDescription(ushort driveObject, string package, string file)
         {

@@ -1,5 +1,6 @@
 // Stand-in for the host framework: the connection service: opens connections by protocol to the device stand-in (a simulated drive) of an online target and closes them.
 using System.Collections.Generic;
+using System.Linq;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
@@ -21,8 +22,22 @@ namespace HostStandIn
             var online = (OnlineService)WorkingContext.DlcManager.Load(OnlineService.DlcName);
             var device = (CoreObject)online.FindOfflineObject(target);
             if (!m_Drives.TryGetValue(device, out SimulatedDrive drive))
+            {
                 m_Drives[device] = drive = DriveModels.Create(device);
+                drive.Restarting += Restarting;
+            }
             return drive;
+        }
+
+        /// <summary>A restarting drive breaks off its connections: they are no longer connected and who watches them is told (Aborted).</summary>
+        private void Restarting(SimulatedDrive drive)
+        {
+            foreach (StandInConnection connection in Open.Where(c => c.Drive == drive).ToList())
+            {
+                connection.Disconnect();
+                foreach (System.Tuple<ICoreObject, string, ConnectionStateCallback> callback in StateCallbacks.Where(c => c.Item1 == connection.Target && c.Item2 == connection.Protocol).ToList())
+                    callback.Item3(connection.Target, connection.Protocol, TargetConnectionState.Aborted);
+            }
         }
 
         /// <summary>The connection the protocol asks for: SPS7 variable access, PNIO data sets, else a plain connection to the drive.</summary>

@@ -6,9 +6,10 @@ using Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider;
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online.Functions
 {
     /// <summary>
-    /// Reads the values of the drive's writable parameters from the online drive. The symbols the
-    /// drive delivered are kept by identification in <see cref="UploadedSymbols"/>; a symbol whose
-    /// read failed is left out, and then <see cref="Success"/> is false.
+    /// Reads the values of the drive's writable parameters from the online drive. Copies of the
+    /// symbols the drive delivered, holding the values read now, are kept by identification in
+    /// <see cref="UploadedSymbols"/> (a download compares two of them); a symbol whose read failed
+    /// is left out, and then <see cref="Success"/> is false.
     /// </summary>
     internal class Upload
     {
@@ -27,7 +28,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online.Functions
             {
                 if (entry.Value.LastAccessResult == Symbol.SymbolAccessResult.Success && entry.Value.CurrentValue != null)
                 {
-                    UploadedSymbols[entry.Key] = entry.Value;
+                    UploadedSymbols[entry.Key] = new Symbol(null, true, entry.Value.SymbolDescription, entry.Value.DOId, entry.Value.ArrayIndex, entry.Value.Count)
+                    {
+                        CurrentValue = entry.Value.CurrentValue
+                    };
                 }
                 else
                 {
