@@ -8,6 +8,8 @@ namespace Drives.Tests
     /// <summary>The GALDAVIA drive (011) online through the start: load service, drive commands, state observer, master control.</summary>
     public class GaldaviaOnlineTests
     {
+        private const string G = "Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.";
+
         private static SimulatedDrive DriveOf(Project project) =>
             ((StandInConnectionService)project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(project.Find("Drive_1/DriveUnit"));
 
@@ -17,10 +19,10 @@ namespace Drives.Tests
             Project project = Sample.Open("GALDAVIA");
             SimulatedDrive drive = DriveOf(project);
 
-            string output = Sample.Run(project, "DriveUnit", null, "download");
+            string output = Sample.Run(project, "DriveUnit", null, "download", "offline");
 
             Assert.Contains("load message OfflineOnlineDifferents\n  [LoadIfOK] DriveUnit: CyvetraV90.Messages Text_MotorId_NoMotorOnline: 1FL6022-2AF21-1AA1", output);
-            Assert.EndsWith("download done", output);
+            Assert.Contains("download done", output);
             Assert.Equal(60f, drive[2, 1217]);
             Assert.Equal((ushort)10021, drive[2, 29000]);
         }
@@ -32,11 +34,117 @@ namespace Drives.Tests
             SimulatedDrive drive = DriveOf(project);
             drive[2, 1217] = 250f;
 
-            string output = Sample.Run(project, "DriveUnit", null, "upload", "method", "V90GetParameters", "1217=");
+            string output = Sample.Run(project, "DriveUnit", null, "upload", "offline", "method", "V90GetParameters", "1217=");
 
             Assert.DoesNotContain("Text_OnlineOfflineIncompatible", output);
             Assert.Contains("upload done", output);
             Assert.EndsWith("method V90GetParameters = 250", output);
+        }
+    
+        /// <summary>The online drive's ACF (the pages' while online).</summary>
+        private static object OnlineAcf(Project project) =>
+            ((CoreObject)((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).FindOnlineObject(project.Find("Drive_1/DriveUnit"))).ConfigObject.AcfManager.GetAcfByName("AcfCyvetraV90");
+
+        /// <summary>The flags of an ACF's drive state observer (r899, r2139, r4730).</summary>
+        private static string State(object acf)
+        {
+            object observer = acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetProperty("StateObserver").GetValue(acf);
+            return observer.GetType().GetProperty("DriveState", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(observer).ToString();
+        }
+
+        [Fact]
+        public void MasterControl_TakenOnTheGetControlPage_RefusesOfflineAndTheClose_ReleasedBothGo()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+
+            string taken = Sample.Run(project, "DriveUnit", "ok", "online", "page", "CyvetraV90GetControlUserCTL",
+                "click", "buttonGet", "click", "OkButton", "click", "buttonOn", "png", Sample.Png(), "offline");
+
+            Assert.Contains("\nclose refused\n", taken);
+            Assert.EndsWith("DriveUnit: OnlineTarget (refused)", taken);
+            Assert.Equal((short)12, drive[2, 3980]);
+            object acf = OnlineAcf(project);
+            Assert.True(GaldaviaTests.Wait(() => State(acf).Contains("Running")), State(acf));
+            Assert.Contains("Commissioning", State(acf));
+            Assert.Contains(G + "BusinessLogic.GALDAVIA.Online.CanCloseCheck: ShowErrorMessage", ((DlcManager)project.Context.DlcManager).Close());
+
+            string released = Sample.Run(project, "DriveUnit", "ok", "page", "CyvetraV90GetControlUserCTL", "click", "buttonRelease", "png", Sample.Png(), "offline");
+
+            Assert.DoesNotContain("close refused", released);
+            Assert.EndsWith("DriveUnit: Offline", released);
+            Assert.Equal((short)0, drive[2, 3980]);
+            Assert.Equal("Offline", State(acf));
+        }
+    
+        /// <summary>Runs the start's actions; fails on a drive command's error message.</summary>
+        private static string Run(Project project, params string[] actions)
+        {
+            int logged = FeedbackContext.Messages.Count;
+            string output = Sample.Run(project, "DriveUnit", "ok", actions);
+            Assert.DoesNotContain(FeedbackContext.Messages.Skip(logged), m => m.Text.Contains("Text_Error_Function"));
+            return output;
+        }
+
+        [Fact]
+        public void Commands_SaveCardTransfersFactoryResetAndRestart_FromThePagesButtons()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 1217] = 250f;
+
+            Run(project, "online", "page", "CyvetraV90RamToRomUserCTL", "click", "buttonMyAction", "png", Sample.Png(),
+                "page", "CyvetraV90DriveToCardUserCTL", "click", "buttonMyAction", "png", Sample.Png());
+            Assert.Equal((ushort)0, drive[1, 977]);
+            Assert.Equal((ushort)0, drive[1, 804]);
+            drive[2, 1217] = 300f;
+            Run(project, "page", "CyvetraV90ResetToFactoryUserCTL", "click", "buttonMyAction", "png", Sample.Png());
+            Assert.Equal(100f, drive[2, 1217]);
+            Assert.Equal((ushort)0, drive[1, 976]);
+
+            Run(project, "page", "CyvetraV90CardToDriveUserCTL", "click", "buttonMyAction", "png", Sample.Png(),
+                "page", "CyvetraV90NewStartUserCTL", "click", "buttonMyAction", "png", Sample.Png(), "offline");
+
+            Assert.Equal(250f, drive[2, 1217]);
+            Assert.Equal((ushort)0, drive[1, 972]);
+        }
+
+        [Fact]
+        public void Commands_AcknowledgeClearHistoryRemoveCardAndTuning_FromThePagesButtons_StateFollowsTheFault()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 2139] = 8u;
+            drive[2, 945, 0] = 7900;
+
+            Run(project, "online");
+            object acf = OnlineAcf(project);
+            Assert.True(GaldaviaTests.Wait(() => State(acf).Contains("Fault")), State(acf));
+            Run(project, "page", "CyvetraV90AlarmsUserCTL", "click", "button1", "png", Sample.Png());
+            Assert.True(GaldaviaTests.Wait(() => !State(acf).Contains("Fault")), State(acf));
+            Assert.Equal((ushort)0, drive[2, 3981]);
+
+            Run(project, "page", "CyvetraV90AlarmsHistoryUserCTL", "click", "button1", "png", Sample.Png(),
+                "page", "CyvetraV90CardToDriveUserCTL", "click", "buttonRemovedCard", "png", Sample.Png(),
+                "page", "CyvetraV90AutotuningUserCTL", "png", Sample.Png(), "page", "CyvetraV90AutotuningExecutionUserCTL", "click", "buttonExecute", "png", Sample.Png(), "offline");
+
+            Assert.Equal((ushort)0, drive[2, 945, 0]);
+            Assert.Equal((ushort)3, drive[1, 9400]);
+            Assert.Equal((ushort)0, drive[2, 29021]);
+            Assert.Equal(0.48 * (1 + (float)drive[2, 29022]) * (float)drive[2, 29023], (float)drive[2, 29120], 3);
+        }
+
+        [Fact]
+        public void Download_OfAChangedControlMode_SavesAndRestartsTheDrive()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+
+            Run(project, "method", "V90SetParameters", "29003=1", "download", "offline");
+
+            Assert.Equal((ushort)1, drive[2, 29003]);
+            Assert.True(drive.Restore("ROM"));
+            Assert.Equal((ushort)1, drive[2, 29003]);
         }
     }
 }

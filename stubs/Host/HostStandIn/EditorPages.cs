@@ -187,6 +187,13 @@ namespace HostStandIn
                             {
                                 Save(control, form.ClientSize, pngFile);
                                 form.Close();
+                                // A page may refuse to close (e.g. while it holds the drive): the start goes on, the page is disposed at its end.
+                                if (form.Visible)
+                                {
+                                    log.Add("close refused");
+                                    form.Hide();
+                                    Application.ExitThread();
+                                }
                             }
                         }
                     };

@@ -43,6 +43,7 @@ namespace HostStandIn
                 post.Init(load.Id, load.Command, load.Paths, load.Headline, load.Connection, load.State, load.Data, load.Data);
                 done &= post.Check(load.Id) && post.DoAction(load.Id);
             }
+            Settle();
             services.OfType<IDownload>().ToList().ForEach(s => s.Dispose());
             services.OfType<IPostDownload>().ToList().ForEach(s => s.Dispose());
             services.OfType<ICheckBeforeDownload>().ToList().ForEach(s => s.Dispose());
@@ -97,6 +98,18 @@ namespace HostStandIn
             services.OfType<ICheckBeforeUpload>().ToList().ForEach(s => s.Dispose());
             lines.Add("upload " + (done ? "done" : "failed"));
             return lines;
+        }
+
+        /// <summary>The load's dialog stays until the work the load started on the main thread (its progresses) is done: a second without one.</summary>
+        private static void Settle()
+        {
+            var quiet = System.Diagnostics.Stopwatch.StartNew();
+            for (var all = System.Diagnostics.Stopwatch.StartNew(); quiet.ElapsedMilliseconds < 1000 && all.ElapsedMilliseconds < 120000; System.Threading.Thread.Sleep(20))
+            {
+                System.Windows.Forms.Application.DoEvents();
+                if (FeedbackContext.Progresses > 0)
+                    quiet.Restart();
+            }
         }
 
         /// <summary>One load: its id, command, connection (the online twin and the offline target), messages and progress.</summary>

@@ -9,8 +9,8 @@ namespace Siemens.Automation.UI.Controls
 
         public DialogWindow()
         {
-            OkButton = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            RejectButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            OkButton = new Button { Name = nameof(OkButton), Text = "OK", DialogResult = DialogResult.OK };
+            RejectButton = new Button { Name = nameof(RejectButton), Text = "Cancel", DialogResult = DialogResult.Cancel };
             m_AcknowledgeArea = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 32, Visible = false };
             m_AcknowledgeArea.Controls.Add(RejectButton);
             m_AcknowledgeArea.Controls.Add(OkButton);
