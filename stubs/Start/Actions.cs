@@ -10,6 +10,9 @@ using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
 using Siemens.Welrator.HwConfiguration.Application.ProductPackageInfo;
 using Siemens.Welrator.Tech.Base.ESDataAdaption.Interfaces;
+using Siemens.Automation.DomainServices;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.HwConfiguration.Diagnostic.Online;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 
@@ -104,6 +107,14 @@ namespace Start
                     return Product();
                 case "todata":
                     return ToData();
+                case "function":
+                {
+                    string name = args[i++];
+                    var arguments = new List<string>();
+                    while (i < args.Count && args[i].Contains("="))
+                        arguments.Add(args[i++]);
+                    return Function(name, arguments);
+                }
                 case "download":
                     return string.Join(Environment.NewLine, LoadFramework.Download(m_Project, m_Device)) + Written(mark0);
                 case "upload":
@@ -112,6 +123,10 @@ namespace Start
                     i += intoNew ? 1 : 0;
                     return string.Join(Environment.NewLine, LoadFramework.Upload(m_Project, m_Device, intoNew)) + Written(mark0);
                 }
+                case "diagnose":
+                    return Diagnose(args[i++]);
+                case "trace":
+                    return Trace(args, ref i);
                 default:
                     throw new ArgumentException("Unknown action " + action);
             }
@@ -152,6 +167,33 @@ namespace Start
             if (!m_Device.BaseActions.CallMethod(data))
                 return "method " + name + ": not registered";
             return "method " + name + " = " + Show(data.ReturnValue) + Written(mark);
+        }
+
+        /// <summary>function NAME [KEY:TYPE=VALUE…]: the host's online function on the online device (else the device): each of its ACFs that provides online functions runs it.</summary>
+        private string Function(string name, IEnumerable<string> arguments)
+        {
+            StandInConfigObject device = OnlineDevice ?? m_Device;
+            var argument = new NameObjectCollection();
+            foreach (string text in arguments)
+            {
+                int eq = text.IndexOf('=');
+                string[] key = text.Substring(0, eq).Split(':');
+                argument.Add(key[0], Project.Value(key.Length > 1 ? key[1] : null, text.Substring(eq + 1)));
+            }
+            var lines = new List<string>();
+            foreach (Siemens.Automation.DomainServices.IOnlineFunctionProvider provider in device.Acfs.Acfs.OfType<Siemens.Automation.DomainServices.IOnlineFunctionProvider>())
+            {
+                try
+                {
+                    provider.DoOperation(name, argument, device.Core);
+                    lines.Add("function " + name + " done");
+                }
+                catch (NotSupportedException)
+                {
+                    lines.Add("function " + name + ": not supported");
+                }
+            }
+            return lines.Count == 0 ? "function " + name + ": no provider" : string.Join(Environment.NewLine, lines);
         }
 
         /// <summary>KEY:object=PATH: the config object of the project object at PATH, as the host hands it.</summary>
@@ -267,6 +309,35 @@ namespace Start
             bool done = online ? service.GoOnline(m_Device.Core) : service.GoOffline(m_Device.Core);
             return m_Device.Core.Name + ": " + service.GetOnlineState(m_Device.Core) + (done ? "" : " (refused)");
         }
+
+        /// <summary>
+        /// diagnose ATTR: asks the device type's diagnosis extension for the attribute of the device (its online object
+        /// when online), as the host's system diagnosis does: whether it supports it, then a read whose result comes as an event.
+        /// </summary>
+        private string Diagnose(string attribute)
+        {
+            var extension = (ISdalExtension)m_Project.Context.DlcManager.Load(
+                (string)m_Project.Registry.Entries(Project.DeviceType(m_Device.Device), "DiagnosisExtension").First().Attribute("class"));
+            ICoreObject core = Services.Online.FindOnlineObject(m_Device.Core) ?? m_Device.Core;
+            if (!extension.SupportsAttribute(core, attribute))
+                return "diagnose " + attribute + ": not supported";
+            string shown = null;
+            extension.AsyncGetAttribute(core, attribute, (sender, e) =>
+                shown = "diagnose " + attribute + " = " + (e.ErrorResult.ResultCode == OnlineErrorState.Good ? Show(e.Result) : "(none)") + " (" + e.ErrorResult + ")");
+            extension.EndSequence(core, attribute);
+            return shown;
+        }
+
+        /// <summary>trace STEP [ARG]: one step of the host's trace editor on the device (see HostStandIn.TraceEditor).</summary>
+        private string Trace(IList<string> args, ref int i)
+        {
+            m_Trace = m_Trace ?? TraceEditor.Open(m_Project, m_Device);
+            string step = args[i++];
+            string argument = TraceEditor.TakesArgument(step) && i < args.Count ? args[i++] : null;
+            return m_Trace.Run(step, argument);
+        }
+
+        private TraceEditor m_Trace;
 
         private static string Show(object value) =>
             value == null ? "(null)"

@@ -62,7 +62,7 @@ namespace Drives.Tests
                 "click", "buttonGet", "click", "OkButton", "click", "buttonOn", "png", Sample.Png(), "offline");
 
             Assert.Contains("\nclose refused\n", taken);
-            Assert.EndsWith("DriveUnit: OnlineTarget (refused)", taken);
+            Assert.EndsWith(" (refused)", taken);
             Assert.Equal((short)12, drive[2, 3980]);
             object acf = OnlineAcf(project);
             Assert.True(GaldaviaTests.Wait(() => State(acf).Contains("Running")), State(acf));

@@ -15,7 +15,7 @@ namespace HostStandIn
     /// the project's values reach it only through writes. Reactions (<see cref="OnWrite"/>) let a written parameter
     /// change others, as the drive does where a job polls for it.
     /// </summary>
-    public class SimulatedDrive
+    public class SimulatedDrive : Siemens.Automation.OnlineAccess.OnlineInterface.IEthernetDiscoverNode
     {
         /// <summary>One parameter of a drive object: its value type and its values (one per index; a scalar has one).</summary>
         public sealed class Parameter
@@ -41,6 +41,9 @@ namespace HostStandIn
         /// <summary>Adds (or replaces) a parameter with its value type and values; values are converted to the type.</summary>
         public void Define(ushort driveObject, ushort number, Type type, params object[] values) =>
             m_Parameters[(driveObject, number)] = new Parameter(type, values.Select(v => Convert(type, v)).ToArray());
+
+        /// <summary>Removes a parameter (a drive without it); false when it had none.</summary>
+        public bool Remove(ushort driveObject, ushort number) => m_Parameters.Remove((driveObject, number));
 
         /// <summary>The parameter, or null when the drive object has no such parameter.</summary>
         public Parameter Find(ushort driveObject, ushort number) =>
@@ -108,6 +111,16 @@ namespace HostStandIn
 
         /// <summary>Restarts the drive: the connections to it break off (see <see cref="Restarting"/>).</summary>
         public void Restart() => Restarting?.Invoke(this);
+
+        /// <summary>A reset to factory settings over DCP: the drive's permanent memory and its parameters get the factory
+        /// settings (its memory "Factory", where its model keeps one), then it restarts.</summary>
+        public void ResetToFactory(Siemens.Automation.OnlineAccess.OnlineInterface.ResetToFactorySuboptions suboptions,
+            Siemens.Automation.OnlineAccess.OnlineInterface.ResetToFactoryBlockQualifier blockQualifier)
+        {
+            if (Restore("Factory"))
+                Store("ROM");
+            Restart();
+        }
 
         /// <summary>Defines the parameters a description file lists (the PD format: Number, DataType, ArrayLength, DefaultValue…) on one drive object.</summary>
         public void SeedFromDescription(ushort driveObject, string package, string file)
