@@ -41,6 +41,104 @@ namespace Drives.Tests
             Assert.EndsWith("method V90GetParameters = 250", output);
         }
     
+        [Fact]
+        public void MainUpload_CreatesANewOfflineDriveInTheProject_WithTheDrivesValues()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            DriveOf(project)[2, 1217] = 250f;
+            int devices = project.Devices.Count;
+
+            string output = Sample.Run(project, "DriveUnit", null, "upload", "new", "offline");
+
+            Assert.Contains("upload: new device DriveUnit in GALDAVIA\n", output);
+            StandInConfigObject created = project.Devices.Last();
+            Assert.Equal(devices + 1, project.Devices.Count);
+            Assert.Same(project.Root, created.Core.Parent);
+            var data = created.EvvazaBasicsFacade.CreateMethodData("V90GetParameters");
+            data.Arguments.Add("1217", null);
+            Assert.True(created.BaseActions.CallMethod(data));
+            Assert.Equal(250f, data.ReturnValue);
+        }
+
+        [Fact]
+        public void Online_CompareStateFromTheDrivesIdentity_ResetToFactoryOverTheConnectionsNode()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 1217] = 250f;
+
+            string output = Sample.Run(project, "DriveUnit", null, "online", "method", "getDownloadCompareState",
+                "function", "DiagFctResetToFactory", "RetainIMData:bool=false", "offline");
+
+            Assert.Contains("method getDownloadCompareState = [Text_order_number,\t6SL3 210-5FE10-4UFx,\t6SL3 210-5FE10-4UFx,\t0, Text_Firmware_version,\tV1.0,\tV1.0,\t0]", output);
+            Assert.Contains("function DiagFctResetToFactory done", output);
+            Assert.Equal(100f, drive[2, 1217]);
+        }
+
+        [Fact]
+        public void OnlinePage_ComparesEachFieldWithTheProject_AFieldWrittenToTheDriveBecomesIdentical()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 1216] = 100f;
+            var online = (OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName);
+            Assert.True(online.GoOnline(project.Device("DriveUnit").Core));
+            StandInConfigObject onlineDrive = ((CoreObject)online.FindOnlineObject(project.Device("DriveUnit").Core)).ConfigObject;
+
+            using (System.Windows.Forms.Control page = EditorPages.CreatePage(project, onlineDrive, "CyvetraV90MotorBrakeUserCTL"))
+            {
+                // p1216: drive and project 100; p1217: the drive's default 100, the project 60
+                Assert.True(GaldaviaTests.Wait(() => Compare(page, 1216) == "identical" && Compare(page, 1217) == "different"), Compare(page, 1216) + " " + Compare(page, 1217));
+                // the project's value typed into the online field is written to the drive: identical
+                System.Windows.Forms.Control field = Descendants(page).Single(c => c.Name == "EditField1217");
+                field.Text = "60";
+                foreach (string step in new[] { "OnLeave", "OnValidated" })
+                    typeof(System.Windows.Forms.Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(field, new object[] { System.EventArgs.Empty });
+                Assert.True(GaldaviaTests.Wait(() => 60f.Equals(drive[2, 1217]) && Compare(page, 1217) == "identical"), Compare(page, 1217));
+            }
+            Assert.True(online.GoOffline(project.Device("DriveUnit").Core));
+        }
+
+        [Fact]
+        public void Part001PageOnline_ShowsTheDrivesGearAndItsLimit_AFieldIsWrittenToTheDrive()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 29248] = 2;
+            var online = (OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName);
+            Assert.True(online.GoOnline(project.Device("DriveUnit").Core));
+            StandInConfigObject onlineDrive = ((CoreObject)online.FindOnlineObject(project.Device("DriveUnit").Core)).ConfigObject;
+
+            using (System.Windows.Forms.Control page = EditorPages.CreatePage(project, onlineDrive, "CyvetraV90MechanicalSystemCTL"))
+            {
+                System.Windows.Forms.Control Field(string name) => Descendants(page).Single(c => c.Name == name);
+                Assert.True(GaldaviaTests.Wait(() => Field("EditField29248").Text == "2"), Field("EditField29248").Text);
+                Assert.Equal((int.MaxValue / 2).ToString(), Field("EditMaxLUPerLoadRev").Text);
+                Field("EditField29247").Text = "5000";
+                foreach (string step in new[] { "OnLeave", "OnValidated" })
+                    typeof(System.Windows.Forms.Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Field("EditField29247"), new object[] { System.EventArgs.Empty });
+                Assert.True(GaldaviaTests.Wait(() => System.Convert.ToInt64(drive[2, 29247]) == 5000), System.Convert.ToString(drive[2, 29247]));
+            }
+            Assert.True(online.GoOffline(project.Device("DriveUnit").Core));
+        }
+
+        /// <summary>The compare state of the page's comparison control of a servo parameter.</summary>
+        private static string Compare(System.Windows.Forms.Control page, ushort number)
+        {
+            const System.Reflection.BindingFlags Internal = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+            foreach (System.Windows.Forms.Control control in Descendants(page).Where(c => c.GetType().Name == "ComparisonCtl"))
+            {
+                object binding = control.GetType().GetField("m_PropertyBinding", Internal).GetValue(control);
+                object symbol = binding.GetType().GetProperty("Symbol", Internal).GetValue(binding);
+                if ((ushort)symbol.GetType().GetProperty("ParameterNumber", Internal).GetValue(symbol) == number)
+                    return control.GetType().GetProperty("CompareState", Internal).GetValue(control).ToString();
+            }
+            return "no comparison of p" + number;
+        }
+
+        private static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control control) =>
+            control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
         /// <summary>The online drive's ACF (the pages' while online).</summary>
         private static object OnlineAcf(Project project) =>
             ((CoreObject)((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).FindOnlineObject(project.Find("Drive_1/DriveUnit"))).ConfigObject.AcfManager.GetAcfByName("AcfCyvetraV90");

@@ -1,4 +1,6 @@
 // Stand-in for the host framework: the configuration basics facade: config objects of core objects, method data and the common services.
+using System.Collections.Generic;
+using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
@@ -45,8 +47,19 @@ namespace HostStandIn
             var core = new CoreObject(parameters?["Name"] as string ?? typeInfo.Name, parent?.CoreObject as CoreObject);
             if (parameters?["PositionNumber"] != null)
                 core.Attributes["PositionNumber"] = parameters["PositionNumber"];
+            // The new object starts with its type's attributes (the catalogue's: order number, firmware, subtype…).
+            foreach (KeyValuePair<string, string> attribute in (typeInfo as ConfigObjectTypeInfo)?.TypeAttributes ?? new Dictionary<string, string>())
+                core.Attributes[attribute.Key] = attribute.Value;
             var config = new StandInConfigObject(core, typeInfo as ConfigObjectTypeInfo ?? new ConfigObjectTypeInfo(typeInfo.Name, typeInfo.Version), context);
             context.Project?.ConfigObjects.Add(config);
+            // A device of a registered type (the type of a device of the project) gets the type's ACFs.
+            StandInConfigObject device = context.Project?.Devices.FirstOrDefault(d => d.ConfigObjectType == typeInfo);
+            if (device != null)
+            {
+                core.Attributes["DeviceType"] = Project.DeviceType(device);
+                context.Project.Devices.Add(config);
+                context.Project.CreateAcfs(config);
+            }
             return config;
         }
     }

@@ -63,6 +63,9 @@ namespace HostStandIn
                 foreach (IMainUpload main in services.OfType<IMainUpload>())
                 {
                     var feedback = new FeedbackContext();
+                    // The upload goes into the project (its root object, with its config object).
+                    if (project.Root.ConfigObject == null)
+                        new StandInConfigObject(project.Root, new ConfigObjectTypeInfo("Project", new Siemens.Automation.Basics.DlcVersion(1, 0, 0, 0)), project.Context);
                     load.Command.CommandObjects.Add(project.Root);
                     main.Init(load.Id, load.Data.LoadType, load.Command, feedback, load.Paths.DisplayStrategy, null, load.Headline, load.Connection, project.Root, load.State);
                     main.CheckBeforeUpload(load.Id);

@@ -28,9 +28,17 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
         /// </summary>
         public long CalculateMaxLuPerLoadRevolution()
         {
-            long loadRevolutions = Convert.ToInt64(m_SymbolsHandler.GetValue(DoTypeServo, LoadRevolutions));
-            long motorRevolutions = Convert.ToInt64(m_SymbolsHandler.GetValue(DoTypeServo, MotorRevolutions));
+            long loadRevolutions = Value(LoadRevolutions);
+            long motorRevolutions = Value(MotorRevolutions);
             return Math.Min(int.MaxValue, int.MaxValue * motorRevolutions / loadRevolutions);
+        }
+
+        /// <summary>A servo parameter's value; online, one not read yet is read from the drive first.</summary>
+        private long Value(ushort number)
+        {
+            if (m_SymbolsHandler.GetValue(DoTypeServo, number) == null)
+                m_SymbolsHandler.ReadSync(DoTypeServo, number);
+            return Convert.ToInt64(m_SymbolsHandler.GetValue(DoTypeServo, number));
         }
     }
 }
