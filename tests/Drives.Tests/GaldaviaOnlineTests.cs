@@ -70,7 +70,7 @@ namespace Drives.Tests
             string output = Sample.Run(project, "DriveUnit", null, "online", "method", "getDownloadCompareState",
                 "function", "DiagFctResetToFactory", "RetainIMData:bool=false", "offline");
 
-            Assert.Contains("method getDownloadCompareState = [Text_order_number,\t6SL3 210-5FE10-4UFx,\t6SL3 210-5FE10-4UFx,\t0, Text_Firmware_version,\tV1.0,\tV1.0,\t0]", output);
+            Assert.Contains("method getDownloadCompareState = [Text_order_number,\t6SL3 210-5FE10-4UF0,\t6SL3 210-5FE10-4UFx,\t0, Text_Firmware_version,\tV1.0,\tV1.0,\t0]", output);
             Assert.Contains("function DiagFctResetToFactory done", output);
             Assert.Equal(100f, drive[2, 1217]);
         }

@@ -28,7 +28,7 @@ namespace HostStandIn
         private static string Text(CoreObject device, string attribute) =>
             device.Attributes.TryGetValue(attribute, out object value) ? value as string : null;
 
-        /// <summary>GALDAVIA: control unit DO 1 (class 1, CU), servo DO 2 (class 11, SERVO); the IM data r8820 of DO 1.</summary>
+        /// <summary>GALDAVIA: control unit DO 1 (class 1, CU), servo DO 2 (class 11, SERVO); the IM data r8820 of DO 1; the trace (<see cref="DriveTrace"/>).</summary>
         private static bool Galdavia(CoreObject device, SimulatedDrive drive)
         {
             string package = Text(device, "CyvetraV90_P_ParameterDescription");
@@ -40,6 +40,7 @@ namespace HostStandIn
                 drive.SeedFromDescription(driveObject, "Data/" + package + "OA/" + oa, "PD0000" + cls + ".Xml");
             }
             ImData(drive, 1, device);
+            DriveTrace.Attach(drive);
             GaldaviaReactions(drive);
             return true;
         }
@@ -124,7 +125,9 @@ namespace HostStandIn
         {
             if (drive.Find(driveObject, 8820)?.Values.Length < 54)
                 return;
-            drive.WriteText(driveObject, 8820, 12, (Text(device, "OrderNumber") ?? "").PadRight(19).Substring(0, 19));
+            // the device reports its concrete order number: a catalogue number's wildcard 'x' stands for its last digit 0
+            string orderNumber = (Text(device, "OrderNumber") ?? "").PadRight(19).Substring(0, 19);
+            drive.WriteText(driveObject, 8820, 12, orderNumber.EndsWith("x") ? orderNumber.Substring(0, 18) + "0" : orderNumber);
             Version firmware = Firmware(device);
             drive.WriteText(driveObject, 8820, 50, "V");
             drive.Write(driveObject, 8820, 51, firmware.Major);
