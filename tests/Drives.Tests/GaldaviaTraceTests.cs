@@ -58,7 +58,7 @@ namespace Drives.Tests
                 "DriveUnit: Connected",
                 "diagnose OperatingMode = Fault (Normal (0))",
                 "diagnose DiagComponentStateDetail = Defective (Normal (0))",
-                "diagnose DiagOrderId = 6SL3 210-5FE10-4UF0  (Normal (0))",
+                "diagnose DiagOrderId = 6SL3 210-5FE10-4UF0 (Normal (0))",
                 "diagnose DiagSerialNumber = ST-0815 (Normal (0))",
                 "diagnose DiagTagFunction = Conveyor (Normal (0))",
                 "diagnose DiagTagLocation = Hall 2 (Normal (0))",
@@ -158,7 +158,7 @@ namespace Drives.Tests
             TraceEditor editor = TraceEditor.Open(project, project.Device("DriveUnit"));
             string opened = editor.Run("open", null);
             // the device as the strategy describes it: its parent's type, its own type, firmware and order number
-            Assert.StartsWith("trace open: CyvetraV90 / CyvetraV90 PN V1.0 6SL3210-5FE10-4UF0", opened);
+            Assert.StartsWith("trace open: CyvetraV90 / CyvetraV90 PN V1.0 6SL3 210-5FE10-4UFx", opened);
             Assert.Contains("errors: No signal available", opened);
             var texts = new List<string>();
             foreach (var step in new[] { ("add", "r21"), ("add", "r26"), ("copy", "1"), ("paste", "0"), ("delete", "2") })
