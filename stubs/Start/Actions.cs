@@ -33,6 +33,7 @@ namespace Start
         public string Run(IList<string> args, ref int i)
         {
             string action = args[i++];
+            int mark0 = m_Project.Context.Persistence.Mark;
             switch (action)
             {
                 case "compile":
@@ -106,18 +107,26 @@ namespace Start
                     return Product();
                 case "todata":
                     return ToData();
+                case "function":
+                {
+                    string name = args[i++];
+                    var arguments = new List<string>();
+                    while (i < args.Count && args[i].Contains("="))
+                        arguments.Add(args[i++]);
+                    return Function(name, arguments);
+                }
+                case "download":
+                    return string.Join(Environment.NewLine, LoadFramework.Download(m_Project, m_Device)) + Written(mark0);
+                case "upload":
+                {
+                    bool intoNew = i < args.Count && args[i] == "new";
+                    i += intoNew ? 1 : 0;
+                    return string.Join(Environment.NewLine, LoadFramework.Upload(m_Project, m_Device, intoNew)) + Written(mark0);
+                }
                 case "diagnose":
                     return Diagnose(args[i++]);
                 case "trace":
                     return Trace(args, ref i);
-                case "function":
-                    {
-                        string name = args[i++];
-                        var arguments = new List<string>();
-                        while (i < args.Count && args[i].Contains("="))
-                            arguments.Add(args[i++]);
-                        return Function(name, arguments);
-                    }
                 default:
                     throw new ArgumentException("Unknown action " + action);
             }
@@ -158,6 +167,33 @@ namespace Start
             if (!m_Device.BaseActions.CallMethod(data))
                 return "method " + name + ": not registered";
             return "method " + name + " = " + Show(data.ReturnValue) + Written(mark);
+        }
+
+        /// <summary>function NAME [KEY:TYPE=VALUE…]: the host's online function on the online device (else the device): each of its ACFs that provides online functions runs it.</summary>
+        private string Function(string name, IEnumerable<string> arguments)
+        {
+            StandInConfigObject device = OnlineDevice ?? m_Device;
+            var argument = new NameObjectCollection();
+            foreach (string text in arguments)
+            {
+                int eq = text.IndexOf('=');
+                string[] key = text.Substring(0, eq).Split(':');
+                argument.Add(key[0], Project.Value(key.Length > 1 ? key[1] : null, text.Substring(eq + 1)));
+            }
+            var lines = new List<string>();
+            foreach (Siemens.Automation.DomainServices.IOnlineFunctionProvider provider in device.Acfs.Acfs.OfType<Siemens.Automation.DomainServices.IOnlineFunctionProvider>())
+            {
+                try
+                {
+                    provider.DoOperation(name, argument, device.Core);
+                    lines.Add("function " + name + " done");
+                }
+                catch (NotSupportedException)
+                {
+                    lines.Add("function " + name + ": not supported");
+                }
+            }
+            return lines.Count == 0 ? "function " + name + ": no provider" : string.Join(Environment.NewLine, lines);
         }
 
         /// <summary>KEY:object=PATH: the config object of the project object at PATH, as the host hands it.</summary>
@@ -269,26 +305,6 @@ namespace Start
                 return "command " + id + ": " + (ui.Visible ? "disabled" : "hidden");
             command = processor.Execute(command);
             return "command " + id + " = " + command.CommandResult;
-        }
-
-        /// <summary>
-        /// function NAME [KEY:TYPE=VALUE…]: the host's online function (e.g. a reset to factory settings from the online
-        /// and diagnostics view) on the device's online object: each of its ACFs that provides online functions does it.
-        /// </summary>
-        private string Function(string name, IEnumerable<string> arguments)
-        {
-            var data = new NameObjectCollection();
-            foreach (string argument in arguments)
-            {
-                int eq = argument.IndexOf('=');
-                string[] key = argument.Substring(0, eq).Split(':');
-                data.Add(key[0], Project.Value(key.Length > 1 ? key[1] : null, argument.Substring(eq + 1)));
-            }
-            StandInConfigObject device = OnlineDevice ?? m_Device;
-            List<Siemens.Automation.DomainServices.IOnlineFunctionProvider> providers = device.Acfs.Acfs.OfType<Siemens.Automation.DomainServices.IOnlineFunctionProvider>().ToList();
-            foreach (Siemens.Automation.DomainServices.IOnlineFunctionProvider provider in providers)
-                provider.DoOperation(name, data, device.Core);
-            return "function " + name + (providers.Count == 0 ? ": no provider" : ": done");
         }
 
         /// <summary>The UI state a command target sets for a command (shown and enabled unless it says otherwise).</summary>

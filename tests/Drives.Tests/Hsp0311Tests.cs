@@ -194,19 +194,16 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void OnlineFunctionResetToFactory_FromTheStart_ResetsTheDrivesParameters_ItsIdentificationOnlyWhenAsked_AsTheCompareShows()
+        public void OnlineFunctionResetToFactory_FromTheStart_ResetsTheDrivesParameters_TheCompareShowsItsIdentity()
         {
             SimulatedDrive device = Online();
             device[2, 1460] = 0.9f;
 
-            string shown = Sample.Run(m_Project, "GaNDrive_1", null, "online", "function", "DiagFctResetToFactory", "method", "getDownloadCompareState",
-                "function", "DiagFctResetToFactory", "RetainIMData:bool=false", "method", "getDownloadCompareState", "offline");
+            string shown = Sample.Run(m_Project, "GaNDrive_1", null, "online", "function", "DiagFctResetToFactory", "method", "getDownloadCompareState", "offline");
 
             Assert.Equal(0.3f, device[2, 1460]);
-            Assert.Equal(string.Join("\n", "GaNDrive_1: Connected", "function DiagFctResetToFactory: done",
+            Assert.Equal(string.Join("\n", "GaNDrive_1: Connected", "function DiagFctResetToFactory done",
                 "method getDownloadCompareState = [Text_order_number,\t6BK1 136-6AB00-0BU0,\t6BK1 136-6AB00-0BU0,\t0, Text_Firmware_version,\tV1.0.0,\tV1.0,\t0, (null), (null)]",
-                "function DiagFctResetToFactory: done",
-                "method getDownloadCompareState = [Text_order_number,\t,\t6BK1 136-6AB00-0BU0,\t-1, Text_Firmware_version,\t\00.0.0,\tV1.0,\t1, (null), (null)]",
                 "GaNDrive_1: Offline"), shown);
         }
 

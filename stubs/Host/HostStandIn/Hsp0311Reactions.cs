@@ -5,8 +5,8 @@ namespace HostStandIn
 {
     /// <summary>
     /// How a simulated HSP0311 drive (servo DO 2) reacts to the writes 009's code polls for: a command parameter returns
-    /// to 0 when the function is done (save p971, factory reset p970, calculation p340, safety copy p9700 and confirm
-    /// p9701, acknowledge p3981, reset p972), the acknowledge clears the fault bit of the status word p967, a zero fault
+    /// to 0 when the function is done (save p971 into the permanent memory, factory settings p970, calculation p340, safety copy p9700 and confirm
+    /// p9701, acknowledge p3981, reset p972: the RAM holds what was saved), the acknowledge clears the fault bit of the status word p967, a zero fault
     /// case counter p952 the fault numbers p947, the manual control's requests (control mode p8980, control word p8981, command p8994) set its
     /// control mode, status words (p899 and p967) and load identification state (p8993).
     /// </summary>
@@ -21,16 +21,20 @@ namespace HostStandIn
             {
                 if (Convert.ToDouble(d[o, number, i]) == 0)
                     return;
-                work?.Invoke(d);
                 d.Write(o, number, i, 0);
+                work?.Invoke(d);
             });
-            Command(971, null);
+            // Memories: the factory settings (as seeded) and the permanent memory (the factory settings until a save).
+            drive.Store("Factory");
+            drive.Store("ROM");
+            Command(971, d => d.Store("ROM"));
             Command(340, null);
             Command(9700, null);
             Command(9701, null);
-            Command(972, null);
+            // The drive's reset: its RAM holds what was saved.
+            Command(972, d => d.Restore("ROM"));
             // The factory settings: every parameter back to its description default, the identity kept.
-            Command(970, d => d.FactoryReset(true));
+            Command(970, d => d.Restore("Factory"));
             Command(3981, d => d.Write(Servo, 967, 0, Convert.ToInt32(d[Servo, 967]) & ~0x0008));
             // The fault buffer is cleared with its case counter.
             drive.OnWrite(952, (d, o, i) =>
