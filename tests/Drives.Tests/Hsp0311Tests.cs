@@ -4,7 +4,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using HostStandIn;
+using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 using Siemens.Automation.CommonServices;
+using LED = Siemens.Automation.UI.Controls.LED;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.HwConfiguration.Basics.Basics.Actions;
 using Xunit;
@@ -72,6 +74,137 @@ namespace Drives.Tests
 
             Assert.True(online.GoOffline(Drive.Core));
             Assert.Null(online.FindOnlineObject(Drive.Core));
+        }
+
+        private const string Toolbar = "Siemens.Welrator.HwConfiguration.EditorSupport.Toolbar.HSP311.";
+
+        /// <summary>The simulated drive of the sample module; the state observer (one per process) is cleared of an earlier test's sample.</summary>
+        private SimulatedDrive Online()
+        {
+            Drive.AcfManager.GetAcfByName("AcfGaNDrive").GetType().GetField("m_StateObserver", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            return ((StandInConnectionService)m_Project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(Drive.Core);
+        }
+
+        /// <summary>The drive state the state observer holds now (its flags' names).</summary>
+        private string DriveState()
+        {
+            object observer = Drive.AcfManager.GetAcfByName("AcfGaNDrive").GetType().GetField("m_StateObserver", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            return observer.GetType().GetProperty("DriveState", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(observer).ToString();
+        }
+
+        [Fact]
+        public void Online_AValueWrittenFromTheDriveOptimizationPage_ReachesTheDrive_AndIsReadBack()
+        {
+            SimulatedDrive device = Online();
+
+            string shown = Sample.Run(m_Project, "GaNDrive_1", "ok", "online", "page", "HSP311Control_CommissioningDriveOptimization",
+                "enter", "textBox_p1460=0.7", "click", "regelparam_transfer", "png", Sample.Png(),
+                "page", "HSP311Control_CommissioningDriveOptimization", "png", Sample.Png(), "offline");
+
+            Assert.Equal(0.7f, device[2, 1460]);
+            // the page opened next reads the drive's value into its read-back field
+            Assert.EndsWith("png\n  GaNDrive_1.Id_p1460_SpeedContr_PropGain_IBNread = 0.7\nGaNDrive_1: Offline", shown);
+        }
+
+        [Fact]
+        public void ToolbarCommands_DisabledOffline_OnlineTheStateObserverShowsTheDrivesFault_UntilQuitErrorsAcknowledgesIt_RamToRomSaves()
+        {
+            SimulatedDrive device = Online();
+            device[2, 967] = 0x000F;
+            Assert.Equal("command " + Toolbar + "QuitErrors: disabled", Run("command", Toolbar + "QuitErrors"));
+
+            Run("online");
+            Assert.True(GaldaviaTests.Wait(() => DriveState().Contains("Fault")), DriveState());
+            int logged = FeedbackContext.Messages.Count;
+            StandInConfigObject onlineDrive = ((CoreObject)((OnlineService)m_Project.Context.DlcManager.Load(OnlineService.DlcName)).FindOnlineObject(Drive.Core)).ConfigObject;
+            using (Control page = EditorPages.CreatePage(m_Project, onlineDrive, "HSP311Control_Diag_ZSW"))
+            {
+                var fault = (LED)Field(page, "led_p0967_3");
+                Assert.True(GaldaviaTests.Wait(() => fault.State), "the status word page's fault LED shows bit 3 of the drive's p967");
+
+                Assert.Equal("command " + Toolbar + "QuitErrors = Success", Run("command", Toolbar + "QuitErrors"));
+                Assert.Equal((ushort)0x0007, device[2, 967]);
+                Assert.True(GaldaviaTests.Wait(() => !DriveState().Contains("Fault") && !fault.State), DriveState());
+                Assert.True(((LED)Field(page, "led_p0967_2")).State);
+            }
+            Assert.Equal("Online, ReadyTurnOn, ReadyToRun, Running", DriveState());
+            Assert.Equal("command " + Toolbar + "RAMtoROM = Success", Run("command", Toolbar + "RAMtoROM"));
+            Assert.Equal((ushort)0, device[2, 971]);
+            Assert.Equal(new[] { "GaNDrive.Messages Text_FunctionFinished: Text_QuitErrors, GaNDrive_1, ", "GaNDrive.Messages Text_FunctionFinished: Text_ProgCaptRamToRom, GaNDrive_1, " },
+                FeedbackContext.Messages.Skip(logged).Select(m => m.Text));
+
+            Run("offline");
+            Assert.Equal("command " + Toolbar + "RAMtoROM: disabled", Run("command", Toolbar + "RAMtoROM"));
+        }
+
+        [Fact]
+        public void DriveCommandSequence_RunsEachFunctionOnTheDrive_InOrder()
+        {
+            SimulatedDrive device = Online();
+            device[2, 1460] = 0.9f;
+            device[2, 2111] = 3;
+            device[2, 947, 1] = 7016;
+            Run("online");
+            object acf = Drive.AcfManager.GetAcfByName("AcfGaNDrive");
+            MethodInfo execute = acf.GetType().GetInterfaces().Single(i => i.Name == "IDriveCommand").GetMethods()
+                .Single(m => m.Name == "Execute" && m.GetParameters().Length == 2 && m.GetParameters()[0].ParameterType == typeof(IList<string>));
+            int logged = FeedbackContext.Messages.Count;
+
+            execute.Invoke(acf, new object[] { new List<string> { "ClearWarnings", "ClearAlarms", "SafetyCopyParams", "SafetyReinitParams", "CalcControlSettings", "ResetToFactory", "RamToRom", "ResetDrive", "QuittAlarms" }, null });
+
+            Assert.Equal(0.3f, device[2, 1460]);
+            Assert.Equal((ushort)0, device[2, 2111]);
+            Assert.Equal((ushort)0, device[2, 947, 1]);
+            Assert.Equal(new object[] { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 }, new[] { device[2, 970], device[2, 971], device[2, 972], device[2, 9700], device[2, 9701] });
+            Assert.Equal("GaNDrive.Messages Text_FunctionFinished: Text_QuitErrors, GaNDrive_1, ", FeedbackContext.Messages.Skip(logged).Single().Text);
+            Run("offline");
+        }
+
+        [Fact]
+        public void ManualControl_TakesControl_PowersOnForLoadIdentification_StopsItWithOff2_AndReleasesControl()
+        {
+            SimulatedDrive device = Online();
+            Run("online");
+            object acf = Drive.AcfManager.GetAcfByName("AcfGaNDrive");
+            var mcp = (MCP)acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetProperty("DrvMCP").GetValue(acf);
+            Assert.True(GaldaviaTests.Wait(() => DriveState().Contains("Online")), DriveState());
+            Assert.Equal(LDMState.FAILED, Execute(mcp, MCPCommand.LDM_START));
+
+            Assert.Equal(MCPResult.Success, mcp.TryRequestControl(500));
+            Assert.Equal(MCPResult.AlreadyReleased, mcp.TryRequestControl(500));
+            Assert.Equal(1000f, device[2, 8984]);
+            mcp.ExecuteCmd(MCPCommand.PWR_ON);
+            Assert.Equal((ushort)0x0037, device[2, 899]);
+            Assert.Equal(LDMState.RUN, Execute(mcp, MCPCommand.LDM_START));
+            Assert.Equal(LDMState.INACTIVE, Execute(mcp, MCPCommand.LDM_STOP));
+            Execute(mcp, MCPCommand.OFF2);
+            Assert.Equal((ushort)0x0020, device[2, 899]);
+            Assert.True(GaldaviaTests.Wait(() => DriveState() == "Online"), DriveState());
+
+            mcp.ReleaseControl();
+            Assert.Equal(0f, device[2, 8980]);
+            Assert.Equal(MCPState.PLCControl, mcp.State);
+            Run("offline");
+        }
+
+        private static LDMState Execute(MCP mcp, MCPCommand command)
+        {
+            mcp.ExecuteCmd(command);
+            return mcp.ReadLDMState();
+        }
+
+        [Fact]
+        public void OnlineFunctionResetToFactory_FromTheStart_ResetsTheDrivesParameters_TheCompareShowsItsIdentity()
+        {
+            SimulatedDrive device = Online();
+            device[2, 1460] = 0.9f;
+
+            string shown = Sample.Run(m_Project, "GaNDrive_1", null, "online", "function", "DiagFctResetToFactory", "method", "getDownloadCompareState", "offline");
+
+            Assert.Equal(0.3f, device[2, 1460]);
+            Assert.Equal(string.Join("\n", "GaNDrive_1: Connected", "function DiagFctResetToFactory done",
+                "method getDownloadCompareState = [Text_order_number,\t6BK1 136-6AB00-0BU0,\t6BK1 136-6AB00-0BU0,\t0, Text_Firmware_version,\tV1.0.0,\tV1.0,\t0, (null), (null)]",
+                "GaNDrive_1: Offline"), shown);
         }
 
         [Fact]
@@ -163,7 +296,7 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void AllPanels_OpenOffline_WithTheProjectsValues()
+        public void AllPanels_OpenOfflineAndOnline_WithTheProjectsValues()
         {
             XElement factory = m_Project.Registry.Entries("HSP0311", "UserControlFactory").Single();
             string[] pages = factory.Elements("Page").Select(p => (string)p.Attribute("id")).ToArray();
@@ -171,6 +304,13 @@ namespace Drives.Tests
             foreach (string page in pages)
                 using (Control view = EditorPages.CreatePage(m_Project, Drive, page))
                     Assert.IsAssignableFrom<ICustomControlInitialize>(Assert.Single(view.Controls.Cast<Control>()));
+            Online();
+            Run("online");
+            StandInConfigObject onlineDrive = ((CoreObject)((OnlineService)m_Project.Context.DlcManager.Load(OnlineService.DlcName)).FindOnlineObject(Drive.Core)).ConfigObject;
+            foreach (string page in pages)
+                using (Control view = EditorPages.CreatePage(m_Project, onlineDrive, page))
+                    Assert.IsAssignableFrom<ICustomControlInitialize>(Assert.Single(view.Controls.Cast<Control>()));
+            Run("offline");
 
             using (Control temperatures = EditorPages.CreatePage(m_Project, Drive, "HSP311Control_Diag_Temperatures"))
             {

@@ -117,6 +117,7 @@ namespace HostStandIn
             drive.SeedFromDescription(2, "Data/" + package + "DESC", "PD000000.Xml");
             drive.SeedFromDescription(3, "Data/" + package + "DESC", "PD000003.Xml");
             ImData(drive, 2, device);
+            Hsp0311Reactions.Add(drive);
             return true;
         }
 
