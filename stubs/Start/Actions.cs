@@ -33,6 +33,7 @@ namespace Start
         public string Run(IList<string> args, ref int i)
         {
             string action = args[i++];
+            int mark0 = m_Project.Context.Persistence.Mark;
             switch (action)
             {
                 case "compile":
@@ -106,16 +107,21 @@ namespace Start
                     return Product();
                 case "todata":
                     return ToData();
+                case "function":
+                {
+                    string name = args[i++];
+                    var arguments = new List<string>();
+                    while (i < args.Count && args[i].Contains("="))
+                        arguments.Add(args[i++]);
+                    return Function(name, arguments);
+                }
                 case "download":
+                    return string.Join(Environment.NewLine, LoadFramework.Download(m_Project, m_Device, Inputs(args, ref i))) + Written(mark0);
                 case "upload":
                 {
-                    var inputs = new Dictionary<string, string>();
-                    while (i < args.Count && args[i].Contains("="))
-                    {
-                        inputs[args[i].Substring(0, args[i].IndexOf('='))] = args[i].Substring(args[i].IndexOf('=') + 1);
-                        i++;
-                    }
-                    return Load(action == "download", inputs);
+                    bool intoNew = i < args.Count && args[i] == "new";
+                    i += intoNew ? 1 : 0;
+                    return string.Join(Environment.NewLine, LoadFramework.Upload(m_Project, m_Device, intoNew, Inputs(args, ref i))) + Written(mark0);
                 }
                 case "diagnose":
                     return Diagnose(args[i++]);
@@ -161,6 +167,33 @@ namespace Start
             if (!m_Device.BaseActions.CallMethod(data))
                 return "method " + name + ": not registered";
             return "method " + name + " = " + Show(data.ReturnValue) + Written(mark);
+        }
+
+        /// <summary>function NAME [KEY:TYPE=VALUE…]: the host's online function on the online device (else the device): each of its ACFs that provides online functions runs it.</summary>
+        private string Function(string name, IEnumerable<string> arguments)
+        {
+            StandInConfigObject device = OnlineDevice ?? m_Device;
+            var argument = new NameObjectCollection();
+            foreach (string text in arguments)
+            {
+                int eq = text.IndexOf('=');
+                string[] key = text.Substring(0, eq).Split(':');
+                argument.Add(key[0], Project.Value(key.Length > 1 ? key[1] : null, text.Substring(eq + 1)));
+            }
+            var lines = new List<string>();
+            foreach (Siemens.Automation.DomainServices.IOnlineFunctionProvider provider in device.Acfs.Acfs.OfType<Siemens.Automation.DomainServices.IOnlineFunctionProvider>())
+            {
+                try
+                {
+                    provider.DoOperation(name, argument, device.Core);
+                    lines.Add("function " + name + " done");
+                }
+                catch (NotSupportedException)
+                {
+                    lines.Add("function " + name + ": not supported");
+                }
+            }
+            return lines.Count == 0 ? "function " + name + ": no provider" : string.Join(Environment.NewLine, lines);
         }
 
         /// <summary>KEY:object=PATH: the config object of the project object at PATH, as the host hands it.</summary>
@@ -261,22 +294,33 @@ namespace Start
             return lines.Count == 0 ? "todata: no sync service is responsible for " + m_Device.Core.Name : string.Join(Environment.NewLine, lines);
         }
 
-        /// <summary>download / upload [MESSAGE_ID=INPUT…]: the host's load through the device type's registered load services; the inputs answer
-        /// load messages (e.g. an option or a warning to confirm); prints the load messages, the feedback and the attributes the load wrote.</summary>
-        private string Load(bool download, IDictionary<string, string> inputs)
+        /// <summary>download / upload [MESSAGE_ID=INPUT…]: the inputs a user gives to load messages (an option), by message id.</summary>
+        private static Dictionary<string, string> Inputs(IList<string> args, ref int i)
         {
-            int mark = m_Project.Context.Persistence.Mark;
-            LoadFramework.Result result = download ? LoadFramework.Download(m_Project, m_Device, inputs) : LoadFramework.Upload(m_Project, m_Device, inputs);
-            return (download ? "download: " : "upload: ") + (result.Done ? "done" : result.Transferred ? "failed" : "stopped by the checks")
-                + string.Concat(result.Messages.Select(m => Environment.NewLine + "  " + m)) + Written(mark);
+            var inputs = new Dictionary<string, string>();
+            for (; i < args.Count && args[i].Contains("="); i++)
+                inputs[args[i].Substring(0, args[i].IndexOf('='))] = args[i].Substring(args[i].IndexOf('=') + 1);
+            return inputs;
         }
 
         /// <summary>command ID: runs the command on the device through the command processor.</summary>
         private string Command(string id)
         {
             ICommandProcessor processor = Services.CommandProcessor;
-            ICommand command = processor.Execute(processor.CreateCommand(id, new List<object> { m_Device.Core }));
+            ICommand command = processor.CreateCommand(id, new List<object> { m_Device.Core });
+            // As the host's menus and toolbars: a command its target shows disabled or hidden is not run.
+            var ui = new CommandUIState();
+            if (((HostStandIn.CommandProcessor)processor).FindTarget(command)?.UpdateCommandUI(command, ui) == true && !(ui.Enabled && ui.Visible))
+                return "command " + id + ": " + (ui.Visible ? "disabled" : "hidden");
+            command = processor.Execute(command);
             return "command " + id + " = " + command.CommandResult;
+        }
+
+        /// <summary>The UI state a command target sets for a command (shown and enabled unless it says otherwise).</summary>
+        private sealed class CommandUIState : ICommandUIUpdate
+        {
+            public bool Enabled { get; set; } = true;
+            public bool Visible { get; set; } = true;
         }
 
         /// <summary>online / offline: through the online service, which tells the registered notifications.</summary>

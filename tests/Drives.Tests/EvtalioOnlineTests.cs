@@ -36,8 +36,8 @@ namespace Drives.Tests
         {
             string printed = Run("set", "v_p000505=2", "download", "MESSAGE_DESC_RAM_TO_ROM=True");
 
-            Assert.Contains("download: done", printed);
-            Assert.Contains("CATEGORY_MESSAGE_DESC_RAM_TO_ROM: MESSAGE_DESC_RAM_TO_ROM (Drive_1) ready = True", printed);
+            Assert.Contains("download done", printed);
+            Assert.Contains("MESSAGE_DESC_RAM_TO_ROM", printed);
             Assert.Equal((ushort)2, Device[1, 505]);
             Assert.Equal((ushort)0, Device[1, 10]);
             Assert.Equal((ushort)100, Device[1, 7855]);
@@ -45,7 +45,7 @@ namespace Drives.Tests
             Assert.Equal((ushort)2, Device.Saved[(1, 505)][0]);
 
             // without the option the drive keeps its saved parameters
-            Assert.Contains("download: done", Run("set", "v_p000505=3", "download"));
+            Assert.Contains("download done", Run("set", "v_p000505=3", "download"));
             Assert.Equal((ushort)3, Device[1, 505]);
             Assert.Equal((ushort)2, Device.Saved[(1, 505)][0]);
         }
@@ -53,11 +53,13 @@ namespace Drives.Tests
         [Fact]
         public void Download_ReportsTheParametersTheDriveRefused_AndFails()
         {
+            int logged = FeedbackContext.Messages.Count;
             string printed = Run("set", "v_p000344_0001=60000", "set", "v_p000505=2", "download");
 
-            Assert.Contains("download: failed", printed);
-            Assert.Contains("FEEDBACK_MESSAGE_FAILED_PARAMETERS: 344, 1, 2", printed);
-            Assert.Contains("FEEDBACK_MESSAGE_DOWNLOAD_NOT_SUCCESSFUL", printed);
+            Assert.Contains("download failed", printed);
+            List<string> feedback = FeedbackContext.Messages.Skip(logged).Select(m => m.Text).ToList();
+            Assert.Contains("FC2BusinessLogic.FeedbackService FEEDBACK_MESSAGE_FAILED_PARAMETERS: 344, 1, 2", feedback);
+            Assert.Contains("FC2BusinessLogic.FeedbackService FEEDBACK_MESSAGE_DOWNLOAD_NOT_SUCCESSFUL", feedback);
             Assert.Equal(10f, Device[1, 344, 1]);
             Assert.Equal((ushort)0, Device[1, 10]);
         }
@@ -81,7 +83,7 @@ namespace Drives.Tests
 
             string printed = Run("set", "v_p000505=2", "download", "MESSAGE_DESC_RAM_TO_ROM=True");
 
-            Assert.Contains("download: stopped by the checks", printed);
+            Assert.Contains("download not confirmed", printed);
             Assert.Contains(message, printed);
             Assert.DoesNotContain("RAM_TO_ROM", printed);
             Assert.Equal((ushort)1, Device[1, 505]);
@@ -95,12 +97,12 @@ namespace Drives.Tests
             Device[1, 344, 2] = 42.5f;
 
             string refused = Run("upload");
-            Assert.Contains("upload: stopped by the checks", refused);
-            Assert.Contains("MESSAGE_DESC_TELEGRAM_CONFIGURATION (Drive_1) warning", refused);
+            Assert.Contains("upload not confirmed", refused);
+            Assert.Contains("MESSAGE_DESC_TELEGRAM_CONFIGURATION", refused);
             Assert.Equal("1", Text(Drive.Core.Attributes["v_p000922"]));
 
             string printed = Run("upload", "MESSAGE_DESC_TELEGRAM_CONFIGURATION=True");
-            Assert.Contains("upload: done", printed);
+            Assert.Contains("upload done", printed);
             Assert.Equal("999", Text(Drive.Core.Attributes["v_p000922"]));
             Assert.Equal("3", Text(Drive.Core.Attributes["v_p000505"]));
             Assert.Equal("42.5", Text(Drive.Core.Attributes["v_p000344_0002"]));
@@ -246,12 +248,12 @@ namespace Drives.Tests
             Device[1, 9760] = 0x12ABu;
             Device[1, 9601] = 1u;
             string refused = Page("yes", "RestoreFactorySettingCtl", "enter", "m_ComboBoxParametersType=ComboboxText_RFS_SIParameters", "click", "m_ButtomStart",
-                "enter", "SI_Password=12", "click", "ButtonOk", "click", "ButtonCancel");
+                "enter", "SI_Password=12", "click", "OkButton", "click", "RejectButton");
             Assert.DoesNotContain("progress", refused);
             Assert.Equal(1u, Device[1, 9601]);
 
             Page("yes", "RestoreFactorySettingCtl", "enter", "m_ComboBoxParametersType=ComboboxText_RFS_SIParameters", "click", "m_ButtomStart",
-                "enter", "SI_Password=12ab", "click", "ButtonOk");
+                "enter", "SI_Password=12ab", "click", "OkButton");
             Assert.Equal(0u, Device[1, 9601]);
             Assert.Equal((ushort)4, Device[1, 505]);
 
@@ -281,7 +283,7 @@ namespace Drives.Tests
         {
             Device[1, 9601] = 1u;
 
-            Page("yes", "SafetyIntegratedCommissioningCtl", "click", "m_SafetyIntegratedCommissioning", "enter", "SI_Password=0", "click", "ButtonOk");
+            Page("yes", "SafetyIntegratedCommissioningCtl", "click", "m_SafetyIntegratedCommissioning", "enter", "SI_Password=0", "click", "OkButton");
             Assert.Equal((ushort)95, Device[1, 10]);
 
             Page("yes", "SafetyIntegratedCommissioningCtl", "click", "m_SafetyIntegratedCommissioning");

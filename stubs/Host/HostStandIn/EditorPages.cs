@@ -131,6 +131,7 @@ namespace HostStandIn
                 var seen = new List<Form>();
                 Control busy = null;
                 Exception failed = null;
+                System.Diagnostics.Stopwatch progress = null;
                 using (var timer = new Timer { Interval = 100 })
                 {
                     // A step runs posted, outside the tick: a dialog it opens keeps it waiting while the timer goes on.
@@ -169,6 +170,9 @@ namespace HostStandIn
                         }
                         else if (busy == target)
                             return;
+                        // A progress the step opened is shown modal by the host: the user waits for its end (at most a minute).
+                        else if (FeedbackContext.Progresses > 0 && (progress ??= System.Diagnostics.Stopwatch.StartNew()).ElapsedMilliseconds < 60000)
+                            return;
                         else if (pending.Count > 0)
                         {
                             KeyValuePair<string, string> step = pending.Dequeue();
@@ -183,6 +187,13 @@ namespace HostStandIn
                             {
                                 Save(control, form.ClientSize, pngFile);
                                 form.Close();
+                                // A page may refuse to close (e.g. while it holds the drive): the start goes on, the page is disposed at its end.
+                                if (form.Visible)
+                                {
+                                    log.Add("close refused");
+                                    form.Hide();
+                                    Application.ExitThread();
+                                }
                             }
                         }
                     };

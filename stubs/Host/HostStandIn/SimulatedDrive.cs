@@ -15,7 +15,7 @@ namespace HostStandIn
     /// the project's values reach it only through writes. Reactions (<see cref="OnWrite"/>) let a written parameter
     /// change others, as the drive does where a job polls for it.
     /// </summary>
-    public class SimulatedDrive
+    public class SimulatedDrive : Siemens.Automation.OnlineAccess.OnlineInterface.IEthernetDiscoverNode
     {
         /// <summary>One parameter of a drive object: its value type and its values (one per index; a scalar has one).</summary>
         public sealed class Parameter
@@ -89,6 +89,43 @@ namespace HostStandIn
             if (!m_Reactions.TryGetValue(number, out List<Action<SimulatedDrive, ushort, ushort>> reactions))
                 m_Reactions[number] = reactions = new List<Action<SimulatedDrive, ushort, ushort>>();
             reactions.Add(reaction);
+        }
+
+        private readonly Dictionary<string, Dictionary<(ushort, ushort), object[]>> m_Memories = new Dictionary<string, Dictionary<(ushort, ushort), object[]>>();
+
+        /// <summary>Keeps a copy of all parameter values under a memory's name (e.g. the drive's permanent memory or its card).</summary>
+        public void Store(string memory) =>
+            m_Memories[memory] = m_Parameters.ToDictionary(p => p.Key, p => (object[])p.Value.Values.Clone());
+
+        /// <summary>Copies what one memory keeps into another.</summary>
+        public void Copy(string from, string to) =>
+            m_Memories[to] = m_Memories[from].ToDictionary(p => p.Key, p => (object[])p.Value.Clone());
+
+        /// <summary>Takes the values kept in a memory back (to parameters that still exist); false when the memory holds nothing.</summary>
+        public bool Restore(string memory)
+        {
+            if (!m_Memories.TryGetValue(memory, out Dictionary<(ushort, ushort), object[]> values))
+                return false;
+            foreach (KeyValuePair<(ushort, ushort), object[]> entry in values)
+                if (m_Parameters.TryGetValue(entry.Key, out Parameter parameter))
+                    Array.Copy(entry.Value, parameter.Values, Math.Min(entry.Value.Length, parameter.Values.Length));
+            return true;
+        }
+
+        /// <summary>Raised when the drive restarts: its connections break off.</summary>
+        public event Action<SimulatedDrive> Restarting;
+
+        /// <summary>Restarts the drive: the connections to it break off (see <see cref="Restarting"/>).</summary>
+        public void Restart() => Restarting?.Invoke(this);
+
+        /// <summary>A reset to factory settings over DCP: the drive's permanent memory and its parameters get the factory
+        /// settings (its memory "Factory", where its model keeps one), then it restarts.</summary>
+        public void ResetToFactory(Siemens.Automation.OnlineAccess.OnlineInterface.ResetToFactorySuboptions suboptions,
+            Siemens.Automation.OnlineAccess.OnlineInterface.ResetToFactoryBlockQualifier blockQualifier)
+        {
+            if (Restore("Factory"))
+                Store("ROM");
+            Restart();
         }
 
         private readonly Dictionary<ushort, List<Action<SimulatedDrive, ushort, ushort>>> m_ReadReactions = new Dictionary<ushort, List<Action<SimulatedDrive, ushort, ushort>>>();

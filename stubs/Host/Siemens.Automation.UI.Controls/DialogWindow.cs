@@ -10,8 +10,8 @@ namespace Siemens.Automation.UI.Controls
         public DialogWindow()
         {
             // The OK button closes the window only with the result its owner gives it (the parts set OK, or close it themselves).
-            OkButton = new Button { Text = "OK" };
-            RejectButton = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            OkButton = new Button { Name = nameof(OkButton), Text = "OK" };
+            RejectButton = new Button { Name = nameof(RejectButton), Text = "Cancel", DialogResult = DialogResult.Cancel };
             m_AcknowledgeArea = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 32, Visible = false };
             m_AcknowledgeArea.Controls.Add(RejectButton);
             m_AcknowledgeArea.Controls.Add(OkButton);

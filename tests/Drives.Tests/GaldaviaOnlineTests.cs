@@ -1,0 +1,248 @@
+using System.Linq;
+using HostStandIn;
+using Siemens.Automation.ObjectFrame;
+using Xunit;
+
+namespace Drives.Tests
+{
+    /// <summary>The GALDAVIA drive (011) online through the start: load service, drive commands, state observer, master control.</summary>
+    public class GaldaviaOnlineTests
+    {
+        private const string G = "Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.";
+
+        private static SimulatedDrive DriveOf(Project project) =>
+            ((StandInConnectionService)project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(project.Find("Drive_1/DriveUnit"));
+
+        [Fact]
+        public void Download_ChecksAsLoadMessages_WritesTheOfflineParameters()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+
+            string output = Sample.Run(project, "DriveUnit", null, "download", "offline");
+
+            Assert.Contains("load message OfflineOnlineDifferents\n  [LoadIfOK] DriveUnit: CyvetraV90.Messages Text_MotorId_NoMotorOnline: 1FL6022-2AF21-1AA1", output);
+            Assert.Contains("download done", output);
+            Assert.Equal(60f, drive[2, 1217]);
+            Assert.Equal((ushort)10021, drive[2, 29000]);
+        }
+
+        [Fact]
+        public void Upload_TakesTheDrivesValuesIntoTheOfflineParameters()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 1217] = 250f;
+
+            string output = Sample.Run(project, "DriveUnit", null, "upload", "offline", "method", "V90GetParameters", "1217=");
+
+            Assert.DoesNotContain("Text_OnlineOfflineIncompatible", output);
+            Assert.Contains("upload done", output);
+            Assert.EndsWith("method V90GetParameters = 250", output);
+        }
+    
+        [Fact]
+        public void MainUpload_CreatesANewOfflineDriveInTheProject_WithTheDrivesValues()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            DriveOf(project)[2, 1217] = 250f;
+            int devices = project.Devices.Count;
+
+            string output = Sample.Run(project, "DriveUnit", null, "upload", "new", "offline");
+
+            Assert.Contains("upload: new device DriveUnit in GALDAVIA\n", output);
+            StandInConfigObject created = project.Devices.Last();
+            Assert.Equal(devices + 1, project.Devices.Count);
+            Assert.Same(project.Root, created.Core.Parent);
+            var data = created.EvvazaBasicsFacade.CreateMethodData("V90GetParameters");
+            data.Arguments.Add("1217", null);
+            Assert.True(created.BaseActions.CallMethod(data));
+            Assert.Equal(250f, data.ReturnValue);
+        }
+
+        [Fact]
+        public void Online_CompareStateFromTheDrivesIdentity_ResetToFactoryOverTheConnectionsNode()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 1217] = 250f;
+
+            string output = Sample.Run(project, "DriveUnit", null, "online", "method", "getDownloadCompareState",
+                "function", "DiagFctResetToFactory", "RetainIMData:bool=false", "offline");
+
+            Assert.Contains("method getDownloadCompareState = [Text_order_number,\t6SL3 210-5FE10-4UF0,\t6SL3 210-5FE10-4UFx,\t0, Text_Firmware_version,\tV1.0,\tV1.0,\t0]", output);
+            Assert.Contains("function DiagFctResetToFactory done", output);
+            Assert.Equal(100f, drive[2, 1217]);
+        }
+
+        [Fact]
+        public void OnlinePage_ComparesEachFieldWithTheProject_AFieldWrittenToTheDriveBecomesIdentical()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 1216] = 100f;
+            var online = (OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName);
+            Assert.True(online.GoOnline(project.Device("DriveUnit").Core));
+            StandInConfigObject onlineDrive = ((CoreObject)online.FindOnlineObject(project.Device("DriveUnit").Core)).ConfigObject;
+
+            using (System.Windows.Forms.Control page = EditorPages.CreatePage(project, onlineDrive, "CyvetraV90MotorBrakeUserCTL"))
+            {
+                // p1216: drive and project 100; p1217: the drive's default 100, the project 60
+                Assert.True(GaldaviaTests.Wait(() => Compare(page, 1216) == "identical" && Compare(page, 1217) == "different"), Compare(page, 1216) + " " + Compare(page, 1217));
+                // the project's value typed into the online field is written to the drive: identical
+                System.Windows.Forms.Control field = Descendants(page).Single(c => c.Name == "EditField1217");
+                field.Text = "60";
+                foreach (string step in new[] { "OnLeave", "OnValidated" })
+                    typeof(System.Windows.Forms.Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(field, new object[] { System.EventArgs.Empty });
+                Assert.True(GaldaviaTests.Wait(() => 60f.Equals(drive[2, 1217]) && Compare(page, 1217) == "identical"), Compare(page, 1217));
+            }
+            Assert.True(online.GoOffline(project.Device("DriveUnit").Core));
+        }
+
+        [Fact]
+        public void Part001PageOnline_ShowsTheDrivesGearAndItsLimit_AFieldIsWrittenToTheDrive()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 29248] = 2;
+            var online = (OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName);
+            Assert.True(online.GoOnline(project.Device("DriveUnit").Core));
+            StandInConfigObject onlineDrive = ((CoreObject)online.FindOnlineObject(project.Device("DriveUnit").Core)).ConfigObject;
+
+            using (System.Windows.Forms.Control page = EditorPages.CreatePage(project, onlineDrive, "CyvetraV90MechanicalSystemCTL"))
+            {
+                System.Windows.Forms.Control Field(string name) => Descendants(page).Single(c => c.Name == name);
+                Assert.True(GaldaviaTests.Wait(() => Field("EditField29248").Text == "2"), Field("EditField29248").Text);
+                Assert.Equal((int.MaxValue / 2).ToString(), Field("EditMaxLUPerLoadRev").Text);
+                Field("EditField29247").Text = "5000";
+                foreach (string step in new[] { "OnLeave", "OnValidated" })
+                    typeof(System.Windows.Forms.Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Field("EditField29247"), new object[] { System.EventArgs.Empty });
+                Assert.True(GaldaviaTests.Wait(() => System.Convert.ToInt64(drive[2, 29247]) == 5000), System.Convert.ToString(drive[2, 29247]));
+            }
+            Assert.True(online.GoOffline(project.Device("DriveUnit").Core));
+        }
+
+        /// <summary>The compare state of the page's comparison control of a servo parameter.</summary>
+        private static string Compare(System.Windows.Forms.Control page, ushort number)
+        {
+            const System.Reflection.BindingFlags Internal = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
+            foreach (System.Windows.Forms.Control control in Descendants(page).Where(c => c.GetType().Name == "ComparisonCtl"))
+            {
+                object binding = control.GetType().GetField("m_PropertyBinding", Internal).GetValue(control);
+                object symbol = binding.GetType().GetProperty("Symbol", Internal).GetValue(binding);
+                if ((ushort)symbol.GetType().GetProperty("ParameterNumber", Internal).GetValue(symbol) == number)
+                    return control.GetType().GetProperty("CompareState", Internal).GetValue(control).ToString();
+            }
+            return "no comparison of p" + number;
+        }
+
+        private static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control control) =>
+            control.Controls.Cast<System.Windows.Forms.Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        /// <summary>The online drive's ACF (the pages' while online).</summary>
+        private static object OnlineAcf(Project project) =>
+            ((CoreObject)((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).FindOnlineObject(project.Find("Drive_1/DriveUnit"))).ConfigObject.AcfManager.GetAcfByName("AcfCyvetraV90");
+
+        /// <summary>The flags of an ACF's drive state observer (r899, r2139, r4730).</summary>
+        private static string State(object acf)
+        {
+            object observer = acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetProperty("StateObserver").GetValue(acf);
+            return observer.GetType().GetProperty("DriveState", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(observer).ToString();
+        }
+
+        [Fact]
+        public void MasterControl_TakenOnTheGetControlPage_RefusesOfflineAndTheClose_ReleasedBothGo()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+
+            string taken = Sample.Run(project, "DriveUnit", "ok", "online", "page", "CyvetraV90GetControlUserCTL",
+                "click", "buttonGet", "click", "OkButton", "click", "buttonOn", "png", Sample.Png(), "offline");
+
+            Assert.Contains("\nclose refused\n", taken);
+            Assert.EndsWith(" (refused)", taken);
+            Assert.Equal((short)12, drive[2, 3980]);
+            object acf = OnlineAcf(project);
+            Assert.True(GaldaviaTests.Wait(() => State(acf).Contains("Running")), State(acf));
+            Assert.Contains("Commissioning", State(acf));
+            Assert.Contains(G + "BusinessLogic.GALDAVIA.Online.CanCloseCheck: ShowErrorMessage", ((DlcManager)project.Context.DlcManager).Close());
+
+            string released = Sample.Run(project, "DriveUnit", "ok", "page", "CyvetraV90GetControlUserCTL", "click", "buttonRelease", "png", Sample.Png(), "offline");
+
+            Assert.DoesNotContain("close refused", released);
+            Assert.EndsWith("DriveUnit: Offline", released);
+            Assert.Equal((short)0, drive[2, 3980]);
+            Assert.Equal("Offline", State(acf));
+        }
+    
+        /// <summary>Runs the start's actions; fails on a drive command's error message.</summary>
+        private static string Run(Project project, params string[] actions)
+        {
+            int logged = FeedbackContext.Messages.Count;
+            string output = Sample.Run(project, "DriveUnit", "ok", actions);
+            Assert.DoesNotContain(FeedbackContext.Messages.Skip(logged), m => m.Text.Contains("Text_Error_Function"));
+            return output;
+        }
+
+        [Fact]
+        public void Commands_SaveCardTransfersFactoryResetAndRestart_FromThePagesButtons()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 1217] = 250f;
+
+            Run(project, "online", "page", "CyvetraV90RamToRomUserCTL", "click", "buttonMyAction", "png", Sample.Png(),
+                "page", "CyvetraV90DriveToCardUserCTL", "click", "buttonMyAction", "png", Sample.Png());
+            Assert.Equal((ushort)0, drive[1, 977]);
+            Assert.Equal((ushort)0, drive[1, 804]);
+            drive[2, 1217] = 300f;
+            Run(project, "page", "CyvetraV90ResetToFactoryUserCTL", "click", "buttonMyAction", "png", Sample.Png());
+            Assert.Equal(100f, drive[2, 1217]);
+            Assert.Equal((ushort)0, drive[1, 976]);
+
+            Run(project, "page", "CyvetraV90CardToDriveUserCTL", "click", "buttonMyAction", "png", Sample.Png(),
+                "page", "CyvetraV90NewStartUserCTL", "click", "buttonMyAction", "png", Sample.Png(), "offline");
+
+            Assert.Equal(250f, drive[2, 1217]);
+            Assert.Equal((ushort)0, drive[1, 972]);
+        }
+
+        [Fact]
+        public void Commands_AcknowledgeClearHistoryRemoveCardAndTuning_FromThePagesButtons_StateFollowsTheFault()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            drive[2, 2139] = 8u;
+            drive[2, 945, 0] = 7900;
+
+            Run(project, "online");
+            object acf = OnlineAcf(project);
+            Assert.True(GaldaviaTests.Wait(() => State(acf).Contains("Fault")), State(acf));
+            Run(project, "page", "CyvetraV90AlarmsUserCTL", "click", "button1", "png", Sample.Png());
+            Assert.True(GaldaviaTests.Wait(() => !State(acf).Contains("Fault")), State(acf));
+            Assert.Equal((ushort)0, drive[2, 3981]);
+
+            Run(project, "page", "CyvetraV90AlarmsHistoryUserCTL", "click", "button1", "png", Sample.Png(),
+                "page", "CyvetraV90CardToDriveUserCTL", "click", "buttonRemovedCard", "png", Sample.Png(),
+                "page", "CyvetraV90AutotuningUserCTL", "png", Sample.Png(), "page", "CyvetraV90AutotuningExecutionUserCTL", "click", "buttonExecute", "png", Sample.Png(), "offline");
+
+            Assert.Equal((ushort)0, drive[2, 945, 0]);
+            Assert.Equal((ushort)3, drive[1, 9400]);
+            Assert.Equal((ushort)0, drive[2, 29021]);
+            Assert.Equal(0.48 * (1 + (float)drive[2, 29022]) * (float)drive[2, 29023], (float)drive[2, 29120], 3);
+        }
+
+        [Fact]
+        public void Download_OfAChangedControlMode_SavesAndRestartsTheDrive()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+
+            Run(project, "method", "V90SetParameters", "29003=1", "download", "offline");
+
+            Assert.Equal((ushort)1, drive[2, 29003]);
+            Assert.True(drive.Restore("ROM"));
+            Assert.Equal((ushort)1, drive[2, 29003]);
+        }
+    }
+}
