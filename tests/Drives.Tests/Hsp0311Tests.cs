@@ -285,6 +285,20 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void Online_TheDriveOptimizationPagesControllerCalculation_OfTheEnteredLoadInertia_IsTransferredToTheDrive()
+        {
+            SimulatedDrive device = Online();
+
+            string shown = Sample.Run(m_Project, "GaNDrive_1", "ok", "online", "page", "HSP311Control_CommissioningDriveOptimization",
+                "enter", "textBox_p1398=25", "click", "regelparam_calc", "click", "TransmitButton", "click", "regelparam_transfer", "png", Sample.Png(), "offline");
+
+            // the dialog calculates the speed controller from the entered inertia into the online fields; the transfer writes them
+            Assert.Contains("\n  GaNDrive_1.Id_p1460_SpeedContr_PropGain = 0.003097\n", shown);
+            Assert.Equal(0.003097f, device[2, 1460]);
+            Assert.Equal(25f, device[2, 1398]);
+        }
+
+        [Fact]
         public void PanelDialogs_FromTheStart_ControllerCalculationIsTransmittedOnConfirmation_DriveImportIsShown()
         {
             string calculated = Sample.Run(m_Project, "GaNDrive_1", "ok", "page", "HSP311Control_Reg_BasicSetup", "click", "regelparam_calc", "click", "TransmitButton", "png", Sample.Png());
