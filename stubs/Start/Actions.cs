@@ -85,7 +85,7 @@ namespace Start
                     int mark = m_Project.Context.Persistence.Mark;
                     Control control = action == "page"
                         ? EditorPages.CreatePage(m_Project, OnlineDevice ?? m_Device, id)
-                        : EditorPages.CreateView(m_Project, m_Device, id);
+                        : EditorPages.CreateView(m_Project, OnlineDevice ?? m_Device, id);
                     // An online page's reads are answered within the drive's read cycle of one second.
                     List<string> shown = EditorPages.Show(control, m_Device + " - " + id, png, steps, OnlineDevice != null ? 1100 : 0);
                     return action + " " + id + (png != null ? " saved to " + png : " closed")
@@ -116,12 +116,12 @@ namespace Start
                     return Function(name, arguments);
                 }
                 case "download":
-                    return string.Join(Environment.NewLine, LoadFramework.Download(m_Project, m_Device)) + Written(mark0);
+                    return string.Join(Environment.NewLine, LoadFramework.Download(m_Project, m_Device, Inputs(args, ref i))) + Written(mark0);
                 case "upload":
                 {
                     bool intoNew = i < args.Count && args[i] == "new";
                     i += intoNew ? 1 : 0;
-                    return string.Join(Environment.NewLine, LoadFramework.Upload(m_Project, m_Device, intoNew)) + Written(mark0);
+                    return string.Join(Environment.NewLine, LoadFramework.Upload(m_Project, m_Device, intoNew, Inputs(args, ref i))) + Written(mark0);
                 }
                 case "diagnose":
                     return Diagnose(args[i++]);
@@ -292,6 +292,15 @@ namespace Start
                 }
             }
             return lines.Count == 0 ? "todata: no sync service is responsible for " + m_Device.Core.Name : string.Join(Environment.NewLine, lines);
+        }
+
+        /// <summary>download / upload [MESSAGE_ID=INPUT…]: the inputs a user gives to load messages (an option), by message id.</summary>
+        private static Dictionary<string, string> Inputs(IList<string> args, ref int i)
+        {
+            var inputs = new Dictionary<string, string>();
+            for (; i < args.Count && args[i].Contains("="); i++)
+                inputs[args[i].Substring(0, args[i].IndexOf('='))] = args[i].Substring(args[i].IndexOf('=') + 1);
+            return inputs;
         }
 
         /// <summary>command ID: runs the command on the device through the command processor.</summary>

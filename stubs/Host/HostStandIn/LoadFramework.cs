@@ -13,16 +13,17 @@ namespace HostStandIn
     /// Download and upload as the host's load does: the device goes online (its online twin is the online target), each
     /// load service the registry names for the device type ("LoadService") checks first, its load messages are printed
     /// and a message that is not ready for load stops the load unless the start's answer is yes (a message with a
-    /// check-again callback is then given the input "True" and checked again); then the transfer steps.
+    /// check-again callback is then given the input "True" and checked again); inputs given by message id (the start's
+    /// download/upload MESSAGE_ID=INPUT, e.g. an option) are given first; then the transfer steps.
     /// </summary>
     public static class LoadFramework
     {
         private static int s_Id;
 
-        public static List<string> Download(Project project, StandInConfigObject device)
+        public static List<string> Download(Project project, StandInConfigObject device, IDictionary<string, string> inputs = null)
         {
             var lines = new List<string>();
-            var load = new Load(project, device, device.Core, "Download", lines);
+            var load = new Load(project, device, device.Core, "Download", lines) { Inputs = inputs };
             List<object> services = load.Services;
             foreach (ICheckBeforeDownload check in services.OfType<ICheckBeforeDownload>())
             {
@@ -52,10 +53,10 @@ namespace HostStandIn
         }
 
         /// <summary>Uploads into the device; with <paramref name="intoNew"/> the main upload first creates a new offline device in the project for the online one.</summary>
-        public static List<string> Upload(Project project, StandInConfigObject device, bool intoNew)
+        public static List<string> Upload(Project project, StandInConfigObject device, bool intoNew, IDictionary<string, string> inputs = null)
         {
             var lines = new List<string>();
-            var load = new Load(project, device, intoNew ? null : device.Core, "Upload", lines);
+            var load = new Load(project, device, intoNew ? null : device.Core, "Upload", lines) { Inputs = inputs };
             List<object> services = load.Services;
             if (intoNew)
             {
@@ -81,7 +82,7 @@ namespace HostStandIn
                     return lines;
                 }
                 lines.Add("upload: new device " + ((CoreObject)created).Name + " in " + ((CoreObject)created.Parent).Name);
-                load = new Load(project, device, created, "Upload", lines);
+                load = new Load(project, device, created, "Upload", lines) { Inputs = inputs };
                 services = load.Services;
             }
             foreach (ICheckBeforeUpload check in services.OfType<ICheckBeforeUpload>())
@@ -134,7 +135,7 @@ namespace HostStandIn
                 Data = new LoadData(loadType);
                 var processor = (ICommandProcessor)project.Context.DlcManager.Load(CommandProcessor.DlcName);
                 Command = processor.CreateCommand("Application." + loadType, new List<object>());
-                Paths = new MessagePathFactory(new FeedbackContext());
+                Paths = new MessagePathFactory(new FeedbackContext(), device.Core.Name);
                 Services = project.Registry.Entries(Project.DeviceType(device), "LoadService")
                     .Select(e => project.Context.DlcManager.Load((string)e.Attribute("class"))).Cast<object>().ToList();
             }
@@ -148,9 +149,17 @@ namespace HostStandIn
             public LoadProgress State { get; } = new LoadProgress();
             public List<object> Services { get; }
 
+            /// <summary>The user's inputs to load messages by message id (an option such as RAM to ROM), given before the confirmation.</summary>
+            public IDictionary<string, string> Inputs { get; set; }
+
             /// <summary>Prints the load messages; true when one is not ready for load and the start's answer does not confirm it.</summary>
             public bool Refused()
             {
+                foreach (LoadMessage message in Headline.Lines.SelectMany(l => l.Messages).Where(m => Inputs != null && Inputs.ContainsKey(m.MessageId)))
+                {
+                    message.InputValue = Inputs[message.MessageId];
+                    message.CheckAgain?.Invoke(message);
+                }
                 bool confirm = string.Equals(Host.Answer, "yes", StringComparison.OrdinalIgnoreCase);
                 foreach (LoadMessage message in Headline.Lines.SelectMany(l => l.Messages).Where(m => m.ReadyForLoad != LoadMessageStatus.LoadIfOK && confirm))
                 {

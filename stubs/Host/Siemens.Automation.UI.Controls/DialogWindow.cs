@@ -9,7 +9,8 @@ namespace Siemens.Automation.UI.Controls
 
         public DialogWindow()
         {
-            OkButton = new Button { Name = nameof(OkButton), Text = "OK", DialogResult = DialogResult.OK };
+            // The OK button closes the window only with the result its owner gives it (the parts set OK, or close it themselves).
+            OkButton = new Button { Name = nameof(OkButton), Text = "OK" };
             RejectButton = new Button { Name = nameof(RejectButton), Text = "Cancel", DialogResult = DialogResult.Cancel };
             m_AcknowledgeArea = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 32, Visible = false };
             m_AcknowledgeArea.Controls.Add(RejectButton);
