@@ -93,14 +93,22 @@ namespace Drives.Tests
         public void Dialogs_OpenFromTheButtonsOfTheirPages()
         {
             var (project, drive) = Open();
-            string printed = Sample.Run(project, "DriveUnit", "cancel",
-                "page", "CyvetraV90DirectSetpointSpecificationCTL", "click", "FixedSetPointConfigurationBtn", "png", Sample.Png(),
-                "page", "CyvetraV90TraversingBlocksCTL", "click", "TraversingBlockSelectionButton", "png", Sample.Png(),
-                "page", "CyvetraV90ProgramTraversingBlocksCTL", "click", "TraversingBlockSelectionButton", "enter", "EditField_P2634=2000", "png", Sample.Png());
-            foreach (string dialog in new[] { "MDIFixedSetpointConfigDlgWindow", "TraversingBlocksDialogWindow", "FixedStopConfigDialogWindow" })
-                Assert.Contains("dialog " + dialog + " shown", printed);
-            // The fixed-stop dialog's field writes p2634 (fixed stop: maximum following error).
-            Assert.Equal(2000, Convert.ToInt32(Parameter(drive, 2634)));
+            SetParameter(drive, 2634, 1500);
+            var dialogs = new List<Form>();
+            foreach (var (page, button, dialog) in new[]
+            {
+                ("DirectSetpointSpecification", "FixedSetPointConfigurationBtn", "MDIFixedSetpointConfigDlgWindow"),
+                ("TraversingBlocks", "TraversingBlockSelectionButton", "TraversingBlocksDialogWindow"),
+                ("ProgramTraversingBlocks", "TraversingBlockSelectionButton", "FixedStopConfigDialogWindow")
+            })
+            {
+                using (Control view = Page(project, drive, page))
+                    dialogs.Add(Assert.Single(Click(Named(view, button))));
+                Assert.Equal(dialog, dialogs.Last().GetType().Name);
+            }
+            // The fixed-stop dialog shows the drive's p2634 (fixed stop: maximum following error).
+            Assert.Equal("1500", Named(dialogs.Last(), "EditField_P2634").Text);
+            dialogs.ForEach(d => d.Dispose());
         }
 
         [Fact]
