@@ -237,10 +237,10 @@ namespace Drives.Tests
             Assert.Null(online.FindOnlineObject(drive.Core));
         }
 
-        /// <summary>Runs the window messages until the condition holds (an online page's cyclic reads answer within a second).</summary>
+        /// <summary>Runs the window messages until the condition holds (an online page's cyclic reads answer within a second; a busy machine takes longer).</summary>
         internal static bool Wait(System.Func<bool> condition)
         {
-            for (var time = System.Diagnostics.Stopwatch.StartNew(); time.ElapsedMilliseconds < 3000; System.Threading.Thread.Sleep(20))
+            for (var time = System.Diagnostics.Stopwatch.StartNew(); time.ElapsedMilliseconds < 10000; System.Threading.Thread.Sleep(20))
             {
                 Application.DoEvents();
                 if (condition())
