@@ -299,6 +299,24 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void Online_EncoderPoleIdentification_FromTheStart_EntersCommissioningMode_IdentifiesThePolePairsOfTheDrivesMotor()
+        {
+            SimulatedDrive device = Online();
+            // the drive's incremental encoder (its description default names none) and its motor's pole pairs
+            device[2, 404] = 1u;
+            device[2, 314] = (ushort)5;
+
+            // the status word page reads the switching-on-inhibited bit the commissioning page asks for
+            Sample.Run(m_Project, "GaNDrive_1", "yes", "online", "page", "HSP311Control_Diag_ZSW", "png", Sample.Png(),
+                "page", "HSP311Control_CommissioningIdentEncPoles", "click", "buttonStartModuleConnection", "click", "buttonStartEncDetection", "png", Sample.Png(), "offline");
+
+            // in commissioning mode the identification ran on the drive
+            Assert.Equal((ushort)6, device[2, 9990]);
+            Assert.Equal((ushort)5, device[2, 30014]);
+            Assert.Equal(18f, device[2, 30000]);
+        }
+
+        [Fact]
         public void PanelDialogs_FromTheStart_ControllerCalculationIsTransmittedOnConfirmation_DriveImportIsShown()
         {
             string calculated = Sample.Run(m_Project, "GaNDrive_1", "ok", "page", "HSP311Control_Reg_BasicSetup", "click", "regelparam_calc", "click", "TransmitButton", "png", Sample.Png());

@@ -55,9 +55,52 @@ namespace HostStandIn
             // Load identification runs only while the drive is in operation; stopped, it is inactive.
             drive.OnWrite(8994, (d, o, i) =>
                 d.Write(o, 8993, i, Convert.ToDouble(d[o, 8994, i]) != 1 ? 0 : (Convert.ToInt32(d[Servo, 899]) & 0x0004) != 0 ? 1 : 3));
+            // Powered up without a control word the drive inhibits switching on (status word bit 6).
+            drive.Write(Servo, 967, 0, 0x0040);
+            Commissioning(drive);
         }
 
-        /// <summary>The status word of a control word (PROFIdrive): ready to switch on without OFF2/OFF3, ready with ON, in operation with enable; its fault and safety bits stay.</summary>
+        /// <summary>
+        /// The commissioning interface (data set 204) the encoder/pole identification page drives: the device state p9990 is running (3) until
+        /// an enter command p8000 puts the drive into commissioning mode (6), a quit p8001 takes it back; in commissioning mode a job p8002 with
+        /// its command p8005 runs: the pole and encoder identification (256) executes (commissioning state p9991 = 1) and, at the next poll,
+        /// identifies the motor's pole pairs p30014 from its p314 and the step angle p30000 (90° over the pole pairs) and finishes (3) (the
+        /// encoder's p408, p410 and p431 are read as they stand); the acknowledge (1) returns the state to idle (0).
+        /// </summary>
+        private static void Commissioning(SimulatedDrive drive)
+        {
+            const int Running = 3, InCommissioning = 6;
+            drive.Write(Servo, 9990, 0, Running);
+            bool Set(SimulatedDrive d, ushort number) => Convert.ToDouble(d[Servo, number]) != 0;
+            drive.OnWrite(8001, (d, o, i) =>
+            {
+                if (Set(d, 8000))
+                    d.Write(Servo, 9990, 0, InCommissioning);
+                else if (Set(d, 8001))
+                    d.Write(Servo, 9990, 0, Running);
+            });
+            drive.OnWrite(8005, (d, o, i) =>
+            {
+                if (!Set(d, 8002) || Convert.ToInt32(d[Servo, 9990]) != InCommissioning)
+                    return;
+                switch (Convert.ToInt32(d[Servo, 8005]))
+                {
+                    case 1: d.Write(Servo, 9991, 0, 0); break;
+                    case 256: d.Write(Servo, 9991, 0, 1); break;
+                }
+            });
+            drive.OnRead(9991, (d, o, i) =>
+            {
+                if (Convert.ToInt32(d[Servo, 9991]) != 1 || Convert.ToInt32(d[Servo, 8005]) != 256)
+                    return;
+                double polePairs = Convert.ToDouble(d[Servo, 314]);
+                d.Write(Servo, 30014, 0, polePairs);
+                d.Write(Servo, 30000, 0, 90 / polePairs);
+                d.Write(Servo, 9991, 0, 3);
+            });
+        }
+
+        /// <summary>The status word of a control word (PROFIdrive): ready to switch on without OFF2/OFF3 (else switching on inhibited, p967 bit 6), ready with ON, in operation with enable; its fault and safety bits stay.</summary>
         private static void StatusWord(SimulatedDrive drive, int control)
         {
             bool ready = (control & 0x0006) == 0x0006;
@@ -66,7 +109,7 @@ namespace HostStandIn
             int status = (ready ? 0x0001 : 0) | (on ? 0x0002 : 0) | (operating ? 0x0004 : 0)
                 | ((control & 0x0002) != 0 ? 0x0010 : 0) | ((control & 0x0004) != 0 ? 0x0020 : 0);
             drive.Write(Servo, 899, 0, status);
-            drive.Write(Servo, 967, 0, status | (Convert.ToInt32(drive[Servo, 967]) & 0x8008));
+            drive.Write(Servo, 967, 0, status | (ready ? 0 : 0x0040) | (Convert.ToInt32(drive[Servo, 967]) & 0x8008));
         }
     }
 }
