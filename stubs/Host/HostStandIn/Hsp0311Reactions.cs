@@ -63,9 +63,9 @@ namespace HostStandIn
         /// <summary>
         /// The commissioning interface (data set 204) the encoder/pole identification page drives: the device state p9990 is running (3) until
         /// an enter command p8000 puts the drive into commissioning mode (6), a quit p8001 takes it back; in commissioning mode a job p8002 with
-        /// its command p8005 runs: the pole and encoder identification (256) executes (commissioning state p9991 = 1) and, at the next poll,
-        /// identifies the motor's pole pairs p30014 from its p314 and the step angle p30000 (90° over the pole pairs) and finishes (3) (the
-        /// encoder's p408, p410 and p431 are read as they stand); the acknowledge (1) returns the state to idle (0).
+        /// its command p8005 runs: the pole and encoder identification (256) identifies the motor's pole pairs p30014 from its p314 and the
+        /// step angle p30000 (90° over the pole pairs) and finishes (commissioning state p9991 = 3; the encoder's p408, p410 and p431 are
+        /// read as they stand); the acknowledge (1) returns the state to idle (0).
         /// </summary>
         private static void Commissioning(SimulatedDrive drive)
         {
@@ -86,17 +86,13 @@ namespace HostStandIn
                 switch (Convert.ToInt32(d[Servo, 8005]))
                 {
                     case 1: d.Write(Servo, 9991, 0, 0); break;
-                    case 256: d.Write(Servo, 9991, 0, 1); break;
+                    case 256:
+                        double polePairs = Convert.ToDouble(d[Servo, 314]);
+                        d.Write(Servo, 30014, 0, polePairs);
+                        d.Write(Servo, 30000, 0, 90 / polePairs);
+                        d.Write(Servo, 9991, 0, 3);
+                        break;
                 }
-            });
-            drive.OnRead(9991, (d, o, i) =>
-            {
-                if (Convert.ToInt32(d[Servo, 9991]) != 1 || Convert.ToInt32(d[Servo, 8005]) != 256)
-                    return;
-                double polePairs = Convert.ToDouble(d[Servo, 314]);
-                d.Write(Servo, 30014, 0, polePairs);
-                d.Write(Servo, 30000, 0, 90 / polePairs);
-                d.Write(Servo, 9991, 0, 3);
             });
         }
 
