@@ -90,10 +90,7 @@ namespace Drives.Tests
                 // p1216: drive and project 100; p1217: the drive's default 100, the project 60
                 Assert.True(GaldaviaTests.Wait(() => Compare(page, 1216) == "identical" && Compare(page, 1217) == "different"), Compare(page, 1216) + " " + Compare(page, 1217));
                 // the project's value typed into the online field is written to the drive: identical
-                System.Windows.Forms.Control field = Descendants(page).Single(c => c.Name == "EditField1217");
-                field.Text = "60";
-                foreach (string step in new[] { "OnLeave", "OnValidated" })
-                    typeof(System.Windows.Forms.Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(field, new object[] { System.EventArgs.Empty });
+                Type(Descendants(page).Single(c => c.Name == "EditField1217"), "60");
                 Assert.True(GaldaviaTests.Wait(() => 60f.Equals(drive[2, 1217]) && Compare(page, 1217) == "identical"), Compare(page, 1217));
             }
             Assert.True(online.GoOffline(project.Device("DriveUnit").Core));
@@ -114,12 +111,18 @@ namespace Drives.Tests
                 System.Windows.Forms.Control Field(string name) => Descendants(page).Single(c => c.Name == name);
                 Assert.True(GaldaviaTests.Wait(() => Field("EditField29248").Text == "2"), Field("EditField29248").Text);
                 Assert.Equal((int.MaxValue / 2).ToString(), Field("EditMaxLUPerLoadRev").Text);
-                Field("EditField29247").Text = "5000";
-                foreach (string step in new[] { "OnLeave", "OnValidated" })
-                    typeof(System.Windows.Forms.Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Field("EditField29247"), new object[] { System.EventArgs.Empty });
+                Type(Field("EditField29247"), "5000");
                 Assert.True(GaldaviaTests.Wait(() => System.Convert.ToInt64(drive[2, 29247]) == 5000), System.Convert.ToString(drive[2, 29247]));
             }
             Assert.True(online.GoOffline(project.Device("DriveUnit").Core));
+        }
+
+        /// <summary>Types the text into the page's field and leaves it, as a user does.</summary>
+        private static void Type(System.Windows.Forms.Control field, string text)
+        {
+            field.Text = text;
+            foreach (string step in new[] { "OnLeave", "OnValidated" })
+                typeof(System.Windows.Forms.Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(field, new object[] { System.EventArgs.Empty });
         }
 
         /// <summary>The compare state of the page's comparison control of a servo parameter.</summary>
