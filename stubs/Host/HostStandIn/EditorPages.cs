@@ -192,13 +192,18 @@ namespace HostStandIn
                                 {
                                     log.Add("close refused");
                                     form.Hide();
-                                    Application.ExitThread();
                                 }
                             }
                         }
                     };
                     timer.Start();
-                    Application.Run(form);
+                    // Pumped until the window is closed or hidden, not by Application.Run: a page's own DoEvents (e.g. after a
+                    // restart) may run the tick that closes the window and would take the quit message Application.Run waits for.
+                    while (form.Visible)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(10);
+                    }
                 }
                 if (failed != null)
                     System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
