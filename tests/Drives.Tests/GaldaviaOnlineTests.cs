@@ -81,11 +81,7 @@ namespace Drives.Tests
             Project project = Sample.Open("GALDAVIA");
             SimulatedDrive drive = DriveOf(project);
             drive[2, 1216] = 100f;
-            var online = (OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName);
-            Assert.True(online.GoOnline(project.Device("DriveUnit").Core));
-            StandInConfigObject onlineDrive = ((CoreObject)online.FindOnlineObject(project.Device("DriveUnit").Core)).ConfigObject;
-
-            using (System.Windows.Forms.Control page = EditorPages.CreatePage(project, onlineDrive, "CyvetraV90MotorBrakeUserCTL"))
+            using (System.Windows.Forms.Control page = OnlinePage(project, "CyvetraV90MotorBrakeUserCTL"))
             {
                 // p1216: drive and project 100; p1217: the drive's default 100, the project 60
                 Assert.True(GaldaviaTests.Wait(() => Compare(page, 1216) == "identical" && Compare(page, 1217) == "different"), Compare(page, 1216) + " " + Compare(page, 1217));
@@ -93,7 +89,7 @@ namespace Drives.Tests
                 Type(Descendants(page).Single(c => c.Name == "EditField1217"), "60");
                 Assert.True(GaldaviaTests.Wait(() => 60f.Equals(drive[2, 1217]) && Compare(page, 1217) == "identical"), Compare(page, 1217));
             }
-            Assert.True(online.GoOffline(project.Device("DriveUnit").Core));
+            Assert.True(((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).GoOffline(project.Device("DriveUnit").Core));
         }
 
         [Fact]
@@ -102,11 +98,7 @@ namespace Drives.Tests
             Project project = Sample.Open("GALDAVIA");
             SimulatedDrive drive = DriveOf(project);
             drive[2, 29248] = 2;
-            var online = (OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName);
-            Assert.True(online.GoOnline(project.Device("DriveUnit").Core));
-            StandInConfigObject onlineDrive = ((CoreObject)online.FindOnlineObject(project.Device("DriveUnit").Core)).ConfigObject;
-
-            using (System.Windows.Forms.Control page = EditorPages.CreatePage(project, onlineDrive, "CyvetraV90MechanicalSystemCTL"))
+            using (System.Windows.Forms.Control page = OnlinePage(project, "CyvetraV90MechanicalSystemCTL"))
             {
                 System.Windows.Forms.Control Field(string name) => Descendants(page).Single(c => c.Name == name);
                 Assert.True(GaldaviaTests.Wait(() => Field("EditField29248").Text == "2"), Field("EditField29248").Text);
@@ -114,7 +106,15 @@ namespace Drives.Tests
                 Type(Field("EditField29247"), "5000");
                 Assert.True(GaldaviaTests.Wait(() => System.Convert.ToInt64(drive[2, 29247]) == 5000), System.Convert.ToString(drive[2, 29247]));
             }
-            Assert.True(online.GoOffline(project.Device("DriveUnit").Core));
+            Assert.True(((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).GoOffline(project.Device("DriveUnit").Core));
+        }
+
+        /// <summary>Takes the drive online and creates the page on its online object, as the host's editor does.</summary>
+        private static System.Windows.Forms.Control OnlinePage(Project project, string id)
+        {
+            var online = (OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName);
+            Assert.True(online.GoOnline(project.Device("DriveUnit").Core));
+            return EditorPages.CreatePage(project, ((CoreObject)online.FindOnlineObject(project.Device("DriveUnit").Core)).ConfigObject, id);
         }
 
         /// <summary>Types the text into the page's field and leaves it, as a user does.</summary>

@@ -149,13 +149,18 @@ namespace Drives.Tests
             MethodInfo execute = acf.GetType().GetInterfaces().Single(i => i.Name == "IDriveCommand").GetMethods()
                 .Single(m => m.Name == "Execute" && m.GetParameters().Length == 2 && m.GetParameters()[0].ParameterType == typeof(IList<string>));
             int logged = FeedbackContext.Messages.Count;
+            // the command parameters of the functions, as the drive sees them written
+            ushort[] commands = { 2111, 952, 9700, 9701, 340, 970, 971, 972, 3981 };
+            var written = new List<ushort>();
+            foreach (ushort number in commands)
+                device.OnWrite(number, (d, o, i) => { lock (written) written.Add(number); });
 
             execute.Invoke(acf, new object[] { new List<string> { "ClearWarnings", "ClearAlarms", "SafetyCopyParams", "SafetyReinitParams", "CalcControlSettings", "ResetToFactory", "RamToRom", "ResetDrive", "QuittAlarms" }, null });
 
             Assert.Equal(0.3f, device[2, 1460]);
             Assert.Equal((ushort)0, device[2, 2111]);
             Assert.Equal((ushort)0, device[2, 947, 1]);
-            Assert.Equal(new object[] { (ushort)0, (ushort)0, (ushort)0, (ushort)0, (ushort)0 }, new[] { device[2, 970], device[2, 971], device[2, 972], device[2, 9700], device[2, 9701] });
+            Assert.Equal(commands, written.Distinct());
             Assert.Equal("GaNDrive.Messages Text_FunctionFinished: Text_QuitErrors, GaNDrive_1, ", FeedbackContext.Messages.Skip(logged).Single().Text);
             Run("offline");
         }
