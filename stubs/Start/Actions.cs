@@ -127,6 +127,11 @@ namespace Start
                     return Diagnose(args[i++]);
                 case "trace":
                     return Trace(args, ref i);
+                case "drive":
+                {
+                    ushort driveObject = ushort.Parse(args[i++], CultureInfo.InvariantCulture);
+                    return DriveSide(driveObject, args[i++]);
+                }
                 default:
                     throw new ArgumentException("Unknown action " + action);
             }
@@ -347,6 +352,27 @@ namespace Start
                 shown = "diagnose " + attribute + " = " + (e.ErrorResult.ResultCode == OnlineErrorState.Good ? Show(e.Result) : "(none)") + " (" + e.ErrorResult + ")");
             extension.EndSequence(core, attribute);
             return shown;
+        }
+
+        /// <summary>
+        /// drive DO PARAM[INDEX]=VALUE: the device's side, not the host's: sets a value in the device's simulated drive as the
+        /// drive itself does (a fault, an alarm entry, a measured value, the load it turns); no reaction to a host's write runs.
+        /// </summary>
+        private string DriveSide(ushort driveObject, string assignment)
+        {
+            System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(assignment, @"^[pr]?(\d+)(?:\[(\d+)\])?=(.+)$");
+            if (!match.Success)
+                throw new ArgumentException("drive DO PARAM[INDEX]=VALUE: " + assignment);
+            ushort number = ushort.Parse(match.Groups[1].Value, CultureInfo.InvariantCulture);
+            ushort index = match.Groups[2].Success ? ushort.Parse(match.Groups[2].Value, CultureInfo.InvariantCulture) : (ushort)0;
+            SimulatedDrive drive = ((StandInConnectionService)m_Project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(m_Device.Core);
+            SimulatedDrive.Parameter parameter = drive.Find(driveObject, number);
+            if (parameter == null || index >= parameter.Values.Length)
+                return "drive " + driveObject + " " + assignment + ": no such parameter";
+            string text = match.Groups[3].Value;
+            parameter.Values[index] = SimulatedDrive.Convert(parameter.Type, text.StartsWith("0x", StringComparison.OrdinalIgnoreCase)
+                ? (object)long.Parse(text.Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture) : text);
+            return "drive " + driveObject + " " + assignment.Substring(0, assignment.IndexOf('=')) + " = " + Show(parameter.Values[index]);
         }
 
         /// <summary>trace STEP [ARG]: one step of the host's trace editor on the device (see HostStandIn.TraceEditor).</summary>
