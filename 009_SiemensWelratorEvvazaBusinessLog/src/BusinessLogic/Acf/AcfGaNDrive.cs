@@ -2022,7 +2022,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
                     }
                     else if (writeAccessResult.ResultCode != OnlineErrorState.Done)
                     {
-                        // Any other result code is logged as a hexadecimal number, for example
+                        // Any other result code but Done is logged as a hexadecimal number, for example
                         // "0x1A Hex".
                         String[] commentParms = { "0x" + writeAccessResult.ResultCode.ToString("X") + " Hex" };
                         feedbackContext.Log("GaNDrive.Messages", "Text_ErrorWriteTemplateParam", DisplayStrategy.Comment | DisplayStrategy.ErrorList | DisplayStrategy.ReturnString, new MessageCellParameters(null, commentParms));
