@@ -179,6 +179,21 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void DigitalInputs_AboveFirmwareV1_NameTheLimitSwitchFunctions()
+        {
+            var (project, drive) = Open();
+            Sample.Run(project, "DriveUnit", null, "set", "FwVersion=V1.4");
+            SetParameter(drive, 29301, 3);
+            SetParameter(drive, 29302, 4);
+
+            using (Control page = Page(project, drive, "DigitalInputsUser"))
+            {
+                Assert.Equal("Dropdown_DI1_p29301_2", Named(page, "EditFieldP9301").Text);
+                Assert.Equal("Dropdown_DI1_p29301_3", Named(page, "EditFieldP9302").Text);
+            }
+        }
+
+        [Fact]
         public void Referencing_ModeHidesOneOfTheDirectionPages()
         {
             var (project, drive) = Open();

@@ -154,12 +154,12 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void MasterControl_TakenOnTheGetControlPage_RefusesOfflineAndTheClose_ReleasedBothGo()
+        public void MasterControl_TakenAndSwitchedOnOnTheDriveControlPage_RefusesOfflineAndTheClose_ReleasedBothGo()
         {
             Project project = Sample.Open("GALDAVIA");
             SimulatedDrive drive = DriveOf(project);
 
-            string taken = Sample.Run(project, "DriveUnit", "ok", "online", "page", "CyvetraV90GetControlUserCTL",
+            string taken = Sample.Run(project, "DriveUnit", "ok", "online", "page", "CyvetraV90DriveControlUserCTL",
                 "click", "buttonGet", "click", "OkButton", "click", "buttonOn", "png", Sample.Png(), "offline");
 
             Assert.Contains("\nclose refused\n", taken);

@@ -209,6 +209,17 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void PageOpenedAndClosedWithoutAnEdit_KeepsTheDecimalsOfItsRealParameters()
+        {
+            Project project = Sample.Open("GALDAVIA");
+
+            string output = Sample.Run(project, "DriveUnit", null, "method", "V90SetParameters", "1217:float=60.6",
+                "page", "CyvetraV90MotorBrakeUserCTL", "png", Sample.Png(), "method", "V90GetParameters", "1217=0");
+
+            Assert.EndsWith("\nmethod V90GetParameters = 60.6", output);
+        }
+
+        [Fact]
         public void Online_PagesShowTheSimulatedDrivesValues_AnEditIsWrittenToTheDrive_Offline()
         {
             Project project = Sample.Open("GALDAVIA");
@@ -220,11 +231,11 @@ namespace Drives.Tests
             Assert.True(online.GoOnline(drive.Core));
             StandInConfigObject onlineDrive = ((CoreObject)online.FindOnlineObject(drive.Core)).ConfigObject;
             using (Control actual = EditorPages.CreatePage(project, onlineDrive, "CyvetraV90ActualValuesUserCTL"))
-                Assert.True(Wait(() => Field(actual, "EditField0026").Text == "560"), "r26 shows the drive's value");
+                Assert.True(Wait(() => Field(actual, "EditField0026").Text == "560.0"), "r26 shows the drive's value");
             using (Control brake = EditorPages.CreatePage(project, onlineDrive, "CyvetraV90MotorBrakeUserCTL"))
             {
                 // p1217: the drive holds its description default, the project 60.
-                Assert.True(Wait(() => Field(brake, "EditField1217").Text == "100"), "p1217 shows the drive's value");
+                Assert.True(Wait(() => Field(brake, "EditField1217").Text == "100.0"), "p1217 shows the drive's value");
                 Field(brake, "EditField1217").Text = "250";
                 foreach (string step in new[] { "OnLeave", "OnValidated" })
                     typeof(Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)

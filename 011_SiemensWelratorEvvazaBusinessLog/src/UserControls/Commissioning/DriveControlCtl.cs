@@ -13,5 +13,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
             : base(factory)
         {
         }
+
+        /// <summary>The control panel shows its mode, On and Off: shown after Initialize, it starts in Jog.</summary>
+        protected override void OnLoad(System.EventArgs e)
+        {
+            base.OnLoad(e);
+            Mode = OperatingMode.Jog;
+        }
     }
 }
