@@ -188,8 +188,8 @@ namespace Drives.Tests
 
             using (Control page = Page(project, drive, "DigitalInputsUser"))
             {
-                Assert.Equal("Dropdown_DI1_p29301_2", Named(page, "EditFieldP9301").Text);
-                Assert.Equal("Dropdown_DI1_p29301_3", Named(page, "EditFieldP9302").Text);
+                Assert.Equal("Dropdown_DI1_p29301_2", Named(page, "DI 1").Text);
+                Assert.Equal("Dropdown_DI1_p29301_3", Named(page, "DI 2").Text);
             }
         }
 

@@ -215,21 +215,20 @@ namespace Drives.Tests
         {
             Project project = Sample.Open("GALDAVIA");
             SimulatedDrive drive = DriveOf(project);
-            drive[2, 2139] = 8u;
-            drive[2, 945, 0] = 7900;
 
-            Run(project, "online");
+            Assert.EndsWith("diagnose OperatingMode = Fault (Normal (0))", Run(project, "drive", "2", "r2139=0x8", "drive", "2", "r947[8]=7900", "online", "diagnose", "OperatingMode"));
             object acf = OnlineAcf(project);
             Assert.True(GaldaviaTests.Wait(() => State(acf).Contains("Fault")), State(acf));
             Run(project, "page", "CyvetraV90AlarmsUserCTL", "click", "button1", "png", Sample.Png());
             Assert.True(GaldaviaTests.Wait(() => !State(acf).Contains("Fault")), State(acf));
             Assert.Equal((ushort)0, drive[2, 3981]);
+            Assert.EndsWith("diagnose OperatingMode = Run (Normal (0))", Run(project, "diagnose", "OperatingMode"));
 
             Run(project, "page", "CyvetraV90AlarmsHistoryUserCTL", "click", "button1", "png", Sample.Png(),
                 "page", "CyvetraV90CardToDriveUserCTL", "click", "buttonRemovedCard", "png", Sample.Png(),
                 "page", "CyvetraV90AutotuningUserCTL", "png", Sample.Png(), "page", "CyvetraV90AutotuningExecutionUserCTL", "click", "buttonExecute", "png", Sample.Png(), "offline");
 
-            Assert.Equal((ushort)0, drive[2, 945, 0]);
+            Assert.Equal((ushort)0, drive[2, 947, 8]);
             Assert.Equal((ushort)3, drive[1, 9400]);
             Assert.Equal((ushort)0, drive[2, 29021]);
             Assert.Equal(0.48 * (1 + (float)drive[2, 29022]) * (float)drive[2, 29023], (float)drive[2, 29120], 3);
