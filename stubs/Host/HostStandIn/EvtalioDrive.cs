@@ -43,9 +43,9 @@ namespace HostStandIn
         {
             m_Drive = drive;
             m_Writable = writable;
+            Set(9400, 1);
             m_Factory = Copy(writable);
             SaveAll();
-            Set(9400, 1);
             drive.OnWrite(10, (d, o, i) => CommissioningChanged());
             foreach (ushort number in writable.Where(n => n != 10))
                 drive.OnWrite(number, (d, o, i) => Written(number, i, limits));
