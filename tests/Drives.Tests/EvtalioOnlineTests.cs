@@ -260,6 +260,7 @@ namespace Drives.Tests
             Page("yes", "RestoreFactorySettingCtl", "enter", "m_ComboBoxParametersType=ComboboxText_RFS_AllParameters", "click", "m_ButtomStart");
             Assert.Equal((ushort)1, Device[1, 505]);
             Assert.Equal((ushort)0, Device[1, 10]);
+            Assert.Equal((ushort)1, Device[1, 9400]);
         }
 
         [Fact]
@@ -279,16 +280,19 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void SafetyCommissioningPage_StartsWithTheDrivesPassword_EndAcceptsTheParameters()
+        public void SafetyCommissioningPage_EnabledInTheView_StartsWithTheDrivesPasswordOnly_EndAcceptsTheParameters()
         {
-            Device[1, 9601] = 1u;
+            Run("online", "view", "MenuParameterListView", "click", "Value:p9601", "enter", "Value=1", "png", Sample.Png());
+            Assert.Equal(1u, Device[1, 9601]);
 
+            Page("yes", "SafetyIntegratedCommissioningCtl", "click", "m_SafetyIntegratedCommissioning", "enter", "SI_Password=5", "click", "OkButton", "click", "RejectButton");
+            Assert.Equal((ushort)0, Device[1, 10]);
             Page("yes", "SafetyIntegratedCommissioningCtl", "click", "m_SafetyIntegratedCommissioning", "enter", "SI_Password=0", "click", "OkButton");
             Assert.Equal((ushort)95, Device[1, 10]);
 
             Page("yes", "SafetyIntegratedCommissioningCtl", "click", "m_SafetyIntegratedCommissioning");
             Assert.Equal((ushort)0, Device[1, 10]);
-            Assert.Equal(9601u, Device[1, 9798]);
+            Assert.Contains("Drive_1.v_r009798 = 9601", Page("yes", "ChecksumMenuUserCTL"));
         }
     
         [Fact]

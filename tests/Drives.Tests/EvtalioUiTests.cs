@@ -54,7 +54,7 @@ namespace Drives.Tests
                 Assert.Equal(new[] { "Drive", "Motor", "Control and status words" },
                     ((System.Windows.Forms.TreeView)tree).Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text));
                 // the elements of an array are one row, named after the first
-                Assert.Equal(new[] { "p3", "p10", "r65", "r66", "p100", "p180", "p301[0]", "p344[0]", "p505", "p840", "p922", "p1070" },
+                Assert.Equal(new[] { "p3", "p10", "r65", "r66", "p100", "p180", "p301[0]", "p344[0]", "p505", "p840", "p922", "p1070", "p9601" },
                     Rows(Body(view)).Select(r => Cell(r, "Number")));
 
                 tree.SelectedNode = ((System.Windows.Forms.TreeView)tree).Nodes[1];
@@ -91,6 +91,17 @@ namespace Drives.Tests
 
             Assert.Contains("\n  Drive_1.v_p000180 = 3\nundo p180-Number of drive data sets: 1 -> 3", output);
             Assert.Equal("1", Drive.AttributeAccess.GetAnyAttribute<string>("Xdd:v_p000180"));
+        }
+
+        [Fact]
+        public void ParameterList_BicoSourcePickedInTheDialogFromTheStart_IsWritten_AndUndone()
+        {
+            string output = Sample.Run(m_Project, "Drive_1", null, "view", "MenuParameterListView", "click", "Value:p840", "enter", "BicoSearch=r52.2", "click", "OkButton",
+                "click", "Value:p1070", "enter", "BicoSearch=r21", "click", "OkButton", "png", Sample.Png(), "undo");
+
+            Assert.Contains("undo p1070-Main setpoint: 0 -> 86016", output);
+            Assert.Equal("212994", Drive.AttributeAccess.GetAnyAttribute<string>("Xdd:v_p000840"));
+            Assert.Equal("0", Drive.AttributeAccess.GetAnyAttribute<string>("Xdd:v_p001070"));
         }
 
         [Fact]

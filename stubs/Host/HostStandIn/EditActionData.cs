@@ -110,6 +110,7 @@ namespace HostStandIn
         public bool Enable => true;
         public TypeConverter TypeConverter => TypeDescriptor.GetConverter(PropertyType);
         public object TypeEditor => null;
+        public object GetService(Type serviceType) => null;
         public void SetValueWithoutCommand(object value) => m_Owner.AttributeAccess.SetAnyAttribute(m_Attribute,
             value is byte[] bytes && m_Owner.AttributeAccess.GetAnyAttribute<object>(m_Attribute) is Siemens.Automation.ObjectFrame.CoreBlob ? new Siemens.Automation.ObjectFrame.CoreBlob(bytes) : value);
 

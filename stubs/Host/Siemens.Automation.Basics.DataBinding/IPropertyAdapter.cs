@@ -1,10 +1,10 @@
-// Stand-in for the host framework: one bindable property of an owner object.
+// Stand-in for the host framework: one bindable property of an owner object; it provides services (e.g. auto-completion).
 using System;
 using System.ComponentModel;
 
 namespace Siemens.Automation.Basics.DataBinding
 {
-    public interface IPropertyAdapter
+    public interface IPropertyAdapter : IServiceProvider
     {
         string PropertyName { get; }
         object PropertyValue { get; set; }

@@ -39,6 +39,7 @@ namespace Siemens.Automation.FrameApplication.BrowsableGridSupport.Filtering
             public bool Enable => true;
             public TypeConverter TypeConverter => null;
             public object TypeEditor => null;
+            public object GetService(Type serviceType) => null;
             public void SetValueWithoutCommand(object value) => m_Value = value;
             public event EventHandler<PropertyAdapterUpdateEventArgs> PropertyChanged;
         }

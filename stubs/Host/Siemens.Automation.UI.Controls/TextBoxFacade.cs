@@ -1,4 +1,5 @@
-// Stand-in for the host framework: binds a text box to a property adapter: the adapter's value is the text, a typed text is written back.
+// Stand-in for the host framework: binds a text box to a property adapter: the adapter's value is the text, a typed text is written back
+// and filters the adapter's auto-completion (its IAutoCompletionSolutionProvider service).
 using System;
 using Siemens.Automation.Basics.DataBinding;
 
@@ -11,6 +12,7 @@ namespace Siemens.Automation.UI.Controls
         public TextBoxFacade(TextBox textBox) : base(textBox)
         {
             textBox.Validated += OnValidated;
+            textBox.TextChanged += OnTextChanged;
         }
 
         protected TextBox TextBox => (TextBox)Control;
@@ -30,10 +32,19 @@ namespace Siemens.Automation.UI.Controls
                 Adapter.PropertyValue = TextBox.Text;
         }
 
+        private void OnTextChanged(object sender, EventArgs e)
+        {
+            if (!m_Updating && Adapter?.GetService(typeof(IAutoCompletionSolutionProvider)) is IAutoCompletionSolutionProvider completion)
+                completion.SetFilter(new AutoCompletionFilterInfo(TextBox.Text, AutoCompletionFilterReason.TextChanged));
+        }
+
         public override void Dispose()
         {
             if (TextBox != null)
+            {
                 TextBox.Validated -= OnValidated;
+                TextBox.TextChanged -= OnTextChanged;
+            }
             base.Dispose();
         }
     }

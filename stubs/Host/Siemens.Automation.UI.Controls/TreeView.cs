@@ -11,6 +11,7 @@ namespace Siemens.Automation.UI.Controls
         private TreeViewVirtualViewData m_VirtualViewData;
         private bool m_VirtualMode;
         private TreeNodeCollection m_Nodes;
+        private System.Windows.Forms.TreeNode m_Selected;
 
         /// <summary>The tree's nodes; a collection owned by a node shows that node as the root with the collection below it.</summary>
         public new TreeNodeCollection Nodes
@@ -23,6 +24,14 @@ namespace Siemens.Automation.UI.Controls
                     base.Nodes.Add(value.Owner);
                 m_Nodes = value;
             }
+        }
+
+        /// <summary>The selected node; it stays selected when the tree's window is gone (e.g. after its modal dialog closed: Mono's
+        /// tree view then answers the node selected before its window was made).</summary>
+        public new System.Windows.Forms.TreeNode SelectedNode
+        {
+            get => IsHandleCreated ? base.SelectedNode : m_Selected;
+            set => base.SelectedNode = m_Selected = value;
         }
 
         public bool AdaptiveHorizontalScroll { get; set; }
@@ -61,6 +70,7 @@ namespace Siemens.Automation.UI.Controls
         protected override void OnAfterSelect(System.Windows.Forms.TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
+            m_Selected = e.Node;
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 
