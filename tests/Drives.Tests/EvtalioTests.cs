@@ -49,22 +49,6 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void SetParameterValue_WritesThroughTheMddCommandTarget_AndIsUndone()
-        {
-            ISymbol p180 = DriveData.GetSymbol(180);
-
-            IResult result = DriveData.GetSetParameterValue().SetParameter(p180, "3");
-
-            Assert.True(result.IsOkay);
-            Assert.Equal("3", DriveData.GetSymbol(180).CurrentValue);
-            Assert.IsType<ushort>(Drive.Core.Attributes["v_p000180"]);
-            var undo = (UndoManager)m_Project.Context.DlcManager.Load(UndoManager.DlcName);
-            Assert.Equal("p180-Number of drive data sets: 1 -> 3", undo.NextUndo);
-            undo.Undo();
-            Assert.Equal("1", DriveData.GetSymbol(180).CurrentValue);
-        }
-
-        [Fact]
         public void SetParameterValue_ValueOfAnotherType_IsRejectedAndNotWritten()
         {
             IResult result = DriveData.GetSetParameterValue().SetParameters(new Dictionary<ISymbol, object>

@@ -202,6 +202,8 @@ namespace Drives.Tests
             Run(project, "page", "CyvetraV90ResetToFactoryUserCTL", "click", "buttonMyAction", "png", Sample.Png());
             Assert.Equal(100f, drive[2, 1217]);
             Assert.Equal((ushort)0, drive[1, 976]);
+            // the permanent memory too holds the factory settings now: only the card brings the saved 250 back
+            drive.Store("ROM");
 
             Run(project, "page", "CyvetraV90CardToDriveUserCTL", "click", "buttonMyAction", "png", Sample.Png(),
                 "page", "CyvetraV90NewStartUserCTL", "click", "buttonMyAction", "png", Sample.Png(), "offline");
@@ -227,12 +229,28 @@ namespace Drives.Tests
 
             Run(project, "page", "CyvetraV90AlarmsHistoryUserCTL", "click", "button1", "png", Sample.Png(),
                 "page", "CyvetraV90CardToDriveUserCTL", "click", "buttonRemovedCard", "png", Sample.Png(),
-                "page", "CyvetraV90AutotuningUserCTL", "png", Sample.Png(), "page", "CyvetraV90AutotuningExecutionUserCTL", "click", "buttonExecute", "png", Sample.Png(), "offline");
+                "page", "CyvetraV90AutotuningUserCTL", "png", Sample.Png());
 
             Assert.Equal((ushort)0, drive[2, 945, 0]);
             Assert.Equal((ushort)3, drive[1, 9400]);
-            Assert.Equal((ushort)0, drive[2, 29021]);
-            Assert.Equal(0.48 * (1 + (float)drive[2, 29022]) * (float)drive[2, 29023], (float)drive[2, 29120], 3);
+
+            // the one-button tuning: 011 writes its command p29021; the page then shows the gains the drive holds after it
+            // (the drive's load inertia ratio and dynamic factor make them differ from its defaults)
+            drive[2, 29022] = 2f;
+            drive[2, 29023] = 2f;
+            int tunings = 0;
+            drive.OnWrite(29021, (d, o, i) => tunings++);
+            ushort[] gains = { 29120, 29121, 29110 };
+            object[] before = gains.Select(p => drive[2, p]).ToArray();
+            System.Windows.Forms.Control page = EditorPages.CreatePage(project, ((CoreObject)((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).FindOnlineObject(project.Find("Drive_1/DriveUnit"))).ConfigObject, "CyvetraV90AutotuningExecutionUserCTL");
+            var fields = new[] { "EditField29120_0", "EditField29121_0", "EditField29110" }.Select(n => Descendants(page).Single(c => c.Name == n)).ToArray();
+            EditorPages.Show(page, "tuning", Sample.Png(), new[] { new System.Collections.Generic.KeyValuePair<string, string>("click", "buttonExecute") }, 1100);
+            Run(project, "offline");
+
+            Assert.NotEqual(0, tunings);
+            Assert.NotEqual(before, gains.Select(p => drive[2, p]).ToArray());
+            string Text(object value) => System.Convert.ToDouble(value).ToString("0.###", System.Globalization.CultureInfo.InvariantCulture);
+            Assert.Equal(gains.Select(p => Text(drive[2, p])), fields.Select(f => Text(double.Parse(f.Text, System.Globalization.CultureInfo.InvariantCulture))));
         }
 
         [Fact]

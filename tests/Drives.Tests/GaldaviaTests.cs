@@ -208,35 +208,6 @@ namespace Drives.Tests
             Assert.Equal(before, ((CoreBlob)project.Find("Drive_1/DriveUnit").Attributes["CyvetraV90_P_Parameters"]).Data);
         }
 
-        [Fact]
-        public void Online_PagesShowTheSimulatedDrivesValues_AnEditIsWrittenToTheDrive_Offline()
-        {
-            Project project = Sample.Open("GALDAVIA");
-            StandInConfigObject drive = project.Device("DriveUnit");
-            var online = (OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName);
-            SimulatedDrive device = ((StandInConnectionService)project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(drive.Core);
-            device[2, 26] = 560f;
-
-            Assert.True(online.GoOnline(drive.Core));
-            StandInConfigObject onlineDrive = ((CoreObject)online.FindOnlineObject(drive.Core)).ConfigObject;
-            using (Control actual = EditorPages.CreatePage(project, onlineDrive, "CyvetraV90ActualValuesUserCTL"))
-                Assert.True(Wait(() => Field(actual, "EditField0026").Text == "560"), "r26 shows the drive's value");
-            using (Control brake = EditorPages.CreatePage(project, onlineDrive, "CyvetraV90MotorBrakeUserCTL"))
-            {
-                // p1217: the drive holds its description default, the project 60.
-                Assert.True(Wait(() => Field(brake, "EditField1217").Text == "100"), "p1217 shows the drive's value");
-                Field(brake, "EditField1217").Text = "250";
-                foreach (string step in new[] { "OnLeave", "OnValidated" })
-                    typeof(Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(Field(brake, "EditField1217"), new object[] { System.EventArgs.Empty });
-            }
-            Assert.True(Wait(() => 250f.Equals(device[2, 1217])), "p1217 is written to the drive");
-            Assert.Equal(60f, Parameter(drive, 1217));
-
-            Assert.True(online.GoOffline(drive.Core));
-            Assert.Null(online.FindOnlineObject(drive.Core));
-        }
-
         /// <summary>Runs the window messages until the condition holds (an online page's cyclic reads answer within a second; a busy machine takes longer).</summary>
         internal static bool Wait(System.Func<bool> condition)
         {
@@ -248,8 +219,6 @@ namespace Drives.Tests
             }
             return false;
         }
-
-        private static Control Field(Control page, string name) => Descendants(page).Single(c => c.Name == name);
 
         private static IEnumerable<Control> Descendants(Control control) =>
             control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));

@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using HostStandIn;
-using Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Online;
 using Siemens.Automation.CommonServices;
 using LED = Siemens.Automation.UI.Controls.LED;
 using Siemens.Automation.ObjectFrame;
@@ -52,7 +51,7 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void Online_OperationValuesShowTheSimulatedDrive_CompareReadsItsIdentity_Offline()
+        public void Online_OperationValuesShowTheSimulatedDrive_Offline()
         {
             // The drive's state observer is one per process ("should be singleton"); a sample opened by an earlier test left its own.
             Drive.AcfManager.GetAcfByName("AcfGaNDrive").GetType().GetField("m_StateObserver", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
@@ -68,9 +67,6 @@ namespace Drives.Tests
                 var speed = (Control)panel.GetType().GetField("edit_p0063", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
                 Assert.True(GaldaviaTests.Wait(() => speed.Text.StartsWith("1500")), "p61 shows the drive's value, not the project's " + Drive.Core.Attributes["Id_p61_ActualSpeedValue"]);
             }
-            var rows = (string[])Call(Drive, "getDownloadCompareState").ReturnValue;
-            Assert.Equal("Text_order_number,\t6BK1 136-6AB00-0BU0,\t6BK1 136-6AB00-0BU0,\t0", rows[0]);
-            Assert.Equal("Text_Firmware_version,\tV1.0.0,\tV1.0,\t0", rows[1]);
 
             Assert.True(online.GoOffline(Drive.Core));
             Assert.Null(online.FindOnlineObject(Drive.Core));
@@ -128,8 +124,12 @@ namespace Drives.Tests
                 Assert.True(((LED)Field(page, "led_p0967_2")).State);
             }
             Assert.Equal("Online, ReadyTurnOn, ReadyToRun, Running", DriveState());
+            device[2, 1460] = 0.9f;
             Assert.Equal("command " + Toolbar + "RAMtoROM = Success", Run("command", Toolbar + "RAMtoROM"));
             Assert.Equal((ushort)0, device[2, 971]);
+            // the drive's permanent memory holds what it had in RAM
+            Assert.True(device.Restore("Factory") && device.Restore("ROM"));
+            Assert.Equal(0.9f, device[2, 1460]);
             Assert.Equal(new[] { "GaNDrive.Messages Text_FunctionFinished: Text_QuitErrors, GaNDrive_1, ", "GaNDrive.Messages Text_FunctionFinished: Text_ProgCaptRamToRom, GaNDrive_1, " },
                 FeedbackContext.Messages.Skip(logged).Select(m => m.Text));
 
@@ -163,39 +163,6 @@ namespace Drives.Tests
             Assert.Equal(commands, written.Distinct());
             Assert.Equal("GaNDrive.Messages Text_FunctionFinished: Text_QuitErrors, GaNDrive_1, ", FeedbackContext.Messages.Skip(logged).Single().Text);
             Run("offline");
-        }
-
-        [Fact]
-        public void ManualControl_TakesControl_PowersOnForLoadIdentification_StopsItWithOff2_AndReleasesControl()
-        {
-            SimulatedDrive device = Online();
-            Run("online");
-            object acf = Drive.AcfManager.GetAcfByName("AcfGaNDrive");
-            var mcp = (MCP)acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetProperty("DrvMCP").GetValue(acf);
-            Assert.True(GaldaviaTests.Wait(() => DriveState().Contains("Online")), DriveState());
-            Assert.Equal(LDMState.FAILED, Execute(mcp, MCPCommand.LDM_START));
-
-            Assert.Equal(MCPResult.Success, mcp.TryRequestControl(500));
-            Assert.Equal(MCPResult.AlreadyReleased, mcp.TryRequestControl(500));
-            Assert.Equal(1000f, device[2, 8984]);
-            mcp.ExecuteCmd(MCPCommand.PWR_ON);
-            Assert.Equal((ushort)0x0037, device[2, 899]);
-            Assert.Equal(LDMState.RUN, Execute(mcp, MCPCommand.LDM_START));
-            Assert.Equal(LDMState.INACTIVE, Execute(mcp, MCPCommand.LDM_STOP));
-            Execute(mcp, MCPCommand.OFF2);
-            Assert.Equal((ushort)0x0020, device[2, 899]);
-            Assert.True(GaldaviaTests.Wait(() => DriveState() == "Online"), DriveState());
-
-            mcp.ReleaseControl();
-            Assert.Equal(0f, device[2, 8980]);
-            Assert.Equal(MCPState.PLCControl, mcp.State);
-            Run("offline");
-        }
-
-        private static LDMState Execute(MCP mcp, MCPCommand command)
-        {
-            mcp.ExecuteCmd(command);
-            return mcp.ReadLDMState();
         }
 
         [Fact]

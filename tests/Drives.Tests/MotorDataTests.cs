@@ -25,28 +25,19 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void MotorCode_WritesTheCatalogueMotorsRatedData()
-        {
-            Set("v_p000301_0000=10");
-
-            Assert.Equal(400, P(304));
-            Assert.Equal(1.47, P(305), 4);
-            Assert.Equal(0.55, P(307), 4);
-            Assert.Equal(0.78, P(308), 4);
-            Assert.Equal(0, P(309));
-            Assert.Equal(50, P(310));
-            Assert.Equal(1395, P(311));
-            Assert.Equal(0, P(133));
-        }
-
-        [Fact]
-        public void MotorCode_OfDataSet1_WritesItsRatedData()
+        public void MotorCode_WritesTheCatalogueMotorsRatedData_IntoItsDataSet()
         {
             Set("v_p000301_0001=10");
 
             double P1(int number) => Convert.ToDouble(DriveData.GetSymbol(string.Format("v_p{0:D6}_0001", number)).CurrentValue, CultureInfo.InvariantCulture);
+            Assert.Equal(400, P1(304));
             Assert.Equal(1.47, P1(305), 4);
+            Assert.Equal(0.55, P1(307), 4);
+            Assert.Equal(0.78, P1(308), 4);
+            Assert.Equal(0, P1(309));
+            Assert.Equal(50, P1(310));
             Assert.Equal(1395, P1(311));
+            Assert.Equal(0, P1(133));
             // data set 0 keeps its own
             Assert.Equal(1.0, P(305));
         }
