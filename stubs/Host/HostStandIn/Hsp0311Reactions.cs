@@ -7,8 +7,7 @@ namespace HostStandIn
     /// How a simulated HSP0311 drive (servo DO 2) reacts to the writes 009's code polls for: a command parameter returns
     /// to 0 when the function is done (save p971 into the permanent memory, factory settings p970, calculation p340, safety copy p9700 and confirm
     /// p9701, acknowledge p3981, reset p972: the RAM holds what was saved), the acknowledge clears the fault bit of the status word p967, a zero fault
-    /// case counter p952 the fault numbers p947, the manual control's requests (control mode p8980, control word p8981, command p8994) set its
-    /// control mode, status words (p899 and p967) and load identification state (p8993).
+    /// case counter p952 the fault numbers p947.
     /// </summary>
     public static class Hsp0311Reactions
     {
@@ -44,18 +43,7 @@ namespace HostStandIn
                     for (ushort k = 0; k < faults.Values.Length; k++)
                         d.Write(Servo, 947, k, 0);
             });
-            // Manual control: control requested (1) is granted as "automation control and monitoring active" (170), released (2) ends it.
-            drive.OnWrite(8980, (d, o, i) =>
-            {
-                double mode = Convert.ToDouble(d[o, 8980, i]);
-                if (mode == 1 || mode == 2)
-                    d.Write(o, 8980, i, mode == 1 ? 170 : 0);
-            });
-            drive.OnWrite(8981, (d, o, i) => StatusWord(d, Convert.ToInt32(d[o, 8981, i])));
-            // Load identification runs only while the drive is in operation; stopped, it is inactive.
-            drive.OnWrite(8994, (d, o, i) =>
-                d.Write(o, 8993, i, Convert.ToDouble(d[o, 8994, i]) != 1 ? 0 : (Convert.ToInt32(d[Servo, 899]) & 0x0004) != 0 ? 1 : 3));
-            // Powered up without a control word the drive inhibits switching on (status word bit 6).
+            // Powered up the drive inhibits switching on (status word bit 6).
             drive.Write(Servo, 967, 0, 0x0040);
             Commissioning(drive);
         }
@@ -94,18 +82,6 @@ namespace HostStandIn
                         break;
                 }
             });
-        }
-
-        /// <summary>The status word of a control word (PROFIdrive): ready to switch on without OFF2/OFF3 (else switching on inhibited, p967 bit 6), ready with ON, in operation with enable; its fault and safety bits stay.</summary>
-        private static void StatusWord(SimulatedDrive drive, int control)
-        {
-            bool ready = (control & 0x0006) == 0x0006;
-            bool on = ready && (control & 0x0001) != 0;
-            bool operating = on && (control & 0x0008) != 0;
-            int status = (ready ? 0x0001 : 0) | (on ? 0x0002 : 0) | (operating ? 0x0004 : 0)
-                | ((control & 0x0002) != 0 ? 0x0010 : 0) | ((control & 0x0004) != 0 ? 0x0020 : 0);
-            drive.Write(Servo, 899, 0, status);
-            drive.Write(Servo, 967, 0, status | (ready ? 0 : 0x0040) | (Convert.ToInt32(drive[Servo, 967]) & 0x8008));
         }
     }
 }
