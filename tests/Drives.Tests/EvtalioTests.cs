@@ -80,6 +80,7 @@ namespace Drives.Tests
 
             Set("v_p000922=999");
 
+            Assert.Equal("999", Value("Xdd:v_p000922"));
             Assert.Equal("4", Value("Xdd:InOutLength"));
         }
 

@@ -93,6 +93,7 @@ namespace Drives.Tests
         {
             Set("v_p000301_0000=99");
 
+            Assert.Equal(99, P(301));
             Assert.Equal(1.0, P(305), 4);
         }
     }
