@@ -19,7 +19,7 @@ namespace Drives.Tests
             Project project = Sample.Open("GALDAVIA");
             SimulatedDrive drive = DriveOf(project);
 
-            string output = Sample.Run(project, "DriveUnit", null, "download", "offline");
+            string output = Sample.Run(project, "DriveUnit", "yes", "download", "offline");
 
             Assert.Contains("load message OfflineOnlineDifferents\n  [LoadIfOK] DriveUnit: CyvetraV90.Messages Text_MotorId_NoMotorOnline: 1FL6022-2AF21-1AA1", output);
             Assert.Contains("download done", output);
@@ -58,6 +58,32 @@ namespace Drives.Tests
             data.Arguments.Add("1217", null);
             Assert.True(created.BaseActions.CallMethod(data));
             Assert.Equal(250f, data.ReturnValue);
+        }
+
+        [Fact]
+        public void MainUpload_Saved_TheNextRunOpensTheNewDrive()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".xml");
+            System.IO.File.Copy(Sample.ProjectPath("GALDAVIA"), file);
+            Project project = Host.Open(file);
+            DriveOf(project)[2, 1217] = 250f;
+            Sample.Run(project, "DriveUnit", null, "upload", "new", "offline", "save");
+
+            // the new drive lies in the project's root: its path is its name
+            Assert.Equal("method V90GetParameters = 250", Sample.Run(Host.Open(file), "DriveUnit", null, "method", "V90GetParameters", "1217="));
+            System.IO.File.Delete(file);
+        }
+
+        [Fact]
+        public void Download_IntoARunningDrive_IsStoppedUntilTheDriveIsOff()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            DriveOf(project)[2, 29000] = (ushort)10021;
+
+            // r899 bit 2: operation enabled (the drive runs)
+            string output = Sample.Run(project, "DriveUnit", null, "drive", "2", "r899=0x207", "download", "drive", "2", "r899=0x201", "download", "offline");
+
+            Assert.Contains("[APPLICATION_ERROR] DriveUnit: CyvetraV90.Messages Text_BZInRunError\ndownload not confirmed\ndrive 2 r899 = 513\ndownload done", output);
         }
 
         [Fact]
@@ -125,7 +151,7 @@ namespace Drives.Tests
                 typeof(System.Windows.Forms.Control).GetMethod(step, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(field, new object[] { System.EventArgs.Empty });
         }
 
-        /// <summary>The compare state of the page's comparison control of a servo parameter.</summary>
+        /// <summary>The compare icon that the page's comparison control of a servo parameter shows (the host's identical or different icon).</summary>
         private static string Compare(System.Windows.Forms.Control page, ushort number)
         {
             const System.Reflection.BindingFlags Internal = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public;
@@ -134,7 +160,12 @@ namespace Drives.Tests
                 object binding = control.GetType().GetField("m_PropertyBinding", Internal).GetValue(control);
                 object symbol = binding.GetType().GetProperty("Symbol", Internal).GetValue(binding);
                 if ((ushort)symbol.GetType().GetProperty("ParameterNumber", Internal).GetValue(symbol) == number)
-                    return control.GetType().GetProperty("CompareState", Internal).GetValue(control).ToString();
+                {
+                    var icon = (System.Drawing.Bitmap)((System.Windows.Forms.Control)control.GetType().GetField("panel1", Internal).GetValue(control)).BackgroundImage;
+                    int shown = icon.GetPixel(8, 8).ToArgb();
+                    return shown == Siemens.Automation.Basics.Icons.ICO_PE_CompareOffEqual.ToBitmap().GetPixel(16, 16).ToArgb() ? "identical"
+                        : shown == Siemens.Automation.Basics.Icons.ICO_PE_CompareOnUnEqual.ToBitmap().GetPixel(16, 16).ToArgb() ? "different" : "neither icon";
+                }
             }
             return "no comparison of p" + number;
         }
@@ -240,6 +271,7 @@ namespace Drives.Tests
         {
             Project project = Sample.Open("GALDAVIA");
             SimulatedDrive drive = DriveOf(project);
+            drive[2, 29000] = (ushort)10021;
 
             Run(project, "method", "V90SetParameters", "29003=1", "download", "offline");
 

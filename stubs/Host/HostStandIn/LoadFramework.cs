@@ -258,7 +258,8 @@ namespace HostStandIn
         public string MessageId { get; }
         public string[] Parameters { get; }
         public CheckAgain CheckAgain { get; }
-        public LoadMessageStatus ReadyForLoad { get; set; } = LoadMessageStatus.LoadIfOK;
+        /// <summary>A message whose service sets no status is not ready for load (the load stops unless the user confirms it).</summary>
+        public LoadMessageStatus ReadyForLoad { get; set; } = LoadMessageStatus.APPLICATION_ERROR;
         public string InputValue { get; set; }
 
         public override string ToString() =>

@@ -56,8 +56,9 @@ namespace HostStandIn
         }
         public List<StandInConfigObject> Devices { get; } = new List<StandInConfigObject>();
 
+        /// <summary>The device at a path (e.g. `Drive_1/DriveUnit`), else the first of the name.</summary>
         public StandInConfigObject Device(string name) =>
-            Devices.FirstOrDefault(d => d.Core.Name == name) ?? throw new ArgumentException("No device " + name);
+            Devices.FirstOrDefault(d => d.Core == Find(name)) ?? Devices.FirstOrDefault(d => d.Core.Name == name) ?? throw new ArgumentException("No device " + name);
 
         /// <summary>The device type a config object was registered under in the project file.</summary>
         public static string DeviceType(StandInConfigObject device) => device.Core.Get<string>("DeviceType");
@@ -100,16 +101,22 @@ namespace HostStandIn
         /// <summary>Every config object of the project, devices and their items.</summary>
         public List<StandInConfigObject> ConfigObjects { get; } = new List<StandInConfigObject>();
 
-        /// <summary>Writes the project file back (to another path if given): each object's attributes with their types.</summary>
+        /// <summary>Writes the project file back (to another path if given): each object's attributes with their types, and the objects created since it was read.</summary>
         public void Save(string path = null)
         {
             XDocument document = XDocument.Load(Path);
+            var elements = new Dictionary<CoreObject, XElement> { [Root] = document.Root };
             foreach (KeyValuePair<string, CoreObject> entry in m_ByPath)
             {
                 XElement element = document.Root;
                 foreach (string name in entry.Key.Split('/'))
                     element = element.Elements("Object").First(e => (string)e.Attribute("name") == name);
-                foreach (KeyValuePair<string, object> attribute in entry.Value.Attributes)
+                elements[entry.Value] = element;
+            }
+            foreach (KeyValuePair<CoreObject, XElement> entry in Created(Root, elements))
+            {
+                XElement element = entry.Value;
+                foreach (KeyValuePair<string, object> attribute in entry.Key.Attributes)
                 {
                     if (attribute.Key == "Name" || attribute.Key == "DeviceType" || attribute.Value is CompositeAttribute)
                         continue;
@@ -126,6 +133,33 @@ namespace HostStandIn
                 }
             }
             File.WriteAllText(path ?? Path, document.Declaration + "\n" + document.ToString() + "\n", new System.Text.UTF8Encoding(false));
+        }
+
+        /// <summary>The elements of the objects below a core object; an object created during the run gets a new one, as the project file describes an object (type, device type, type attributes, links).</summary>
+        private IEnumerable<KeyValuePair<CoreObject, XElement>> Created(CoreObject parent, Dictionary<CoreObject, XElement> elements)
+        {
+            foreach (CoreObject core in parent.Children.Cast<CoreObject>().ToList())
+            {
+                if (!elements.ContainsKey(core))
+                {
+                    StandInConfigObject config = core.ConfigObject;
+                    var element = new XElement("Object", new XAttribute("name", core.Name), new XAttribute("type", config?.ConfigObjectType.Name ?? "Object"));
+                    if (core.Attributes.TryGetValue("DeviceType", out object deviceType))
+                        element.Add(new XAttribute("deviceType", deviceType));
+                    if (core.TypeNames.Count > 0)
+                        element.Add(new XAttribute("is", string.Join(" ", core.TypeNames)));
+                    foreach (KeyValuePair<string, string> typeAttribute in (config?.ConfigObjectType as ConfigObjectTypeInfo)?.TypeAttributes ?? new Dictionary<string, string>())
+                        element.Add(new XElement("TypeAttribute", new XAttribute("name", typeAttribute.Key), new XAttribute("value", typeAttribute.Value)));
+                    foreach (KeyValuePair<string, List<Siemens.Automation.ObjectFrame.ICoreObject>> link in core.Links)
+                        foreach (CoreObject target in link.Value.Cast<CoreObject>().Where(Contains))
+                            element.Add(new XElement("Link", new XAttribute("relation", link.Key), new XAttribute("target", ObjectPath(target))));
+                    elements[(CoreObject)core.Parent].Add(element);
+                    elements[core] = element;
+                }
+                yield return new KeyValuePair<CoreObject, XElement>(core, elements[core]);
+                foreach (KeyValuePair<CoreObject, XElement> child in Created(core, elements))
+                    yield return child;
+            }
         }
 
         /// <summary>The project file's type name of a value, the reverse of Value.</summary>

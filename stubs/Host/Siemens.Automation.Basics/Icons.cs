@@ -1,4 +1,4 @@
-// Stand-in for the host framework: the host's stock icons (blank 32x32 placeholders).
+// Stand-in for the host framework: the host's stock icons (blank 32x32 placeholders; the compare states one plain colour each).
 using System.Drawing;
 using System.IO;
 
@@ -8,9 +8,9 @@ namespace Siemens.Automation.Basics
     {
         public static Bitmap ICO_PE_ButtonCancel1 => Blank().ToBitmap();
         public static Bitmap ICO_PE_ButtonOK1 => Blank().ToBitmap();
-        public static Icon ICO_PE_CompareOffEqual => Blank();
+        public static Icon ICO_PE_CompareOffEqual => Blank(Color.LimeGreen);
         public static Icon ICO_PE_CompareOnNotCompared => Blank();
-        public static Icon ICO_PE_CompareOnUnEqual => Blank();
+        public static Icon ICO_PE_CompareOnUnEqual => Blank(Color.Orange);
         public static Icon ICO_PE_DownloadReady => Blank();
         public static Icon ICO_PE_Goto => Blank();
         public static Icon ICO_PE_InfoAttention => Blank();
@@ -31,8 +31,8 @@ namespace Siemens.Automation.Basics
         public static Icon ICO_PE_gTbSave => Blank();
         public static Icon ICO_PE_gTbUndo => Blank();
 
-        /// <summary>A transparent 32x32 icon, written as a 32-bit ICO stream.</summary>
-        public static Icon Blank()
+        /// <summary>A transparent (else one-colour) 32x32 icon, written as a 32-bit ICO stream.</summary>
+        public static Icon Blank(Color colour = default(Color))
         {
             const int size = 32;
             var stream = new MemoryStream();
@@ -43,9 +43,9 @@ namespace Siemens.Automation.Basics
             w.Write((short)1); w.Write((short)32); w.Write(40 + xorBytes + andBytes); w.Write(22);
             w.Write(40); w.Write(size); w.Write(size * 2); w.Write((short)1); w.Write((short)32);
             w.Write(0); w.Write(xorBytes + andBytes); w.Write(0); w.Write(0); w.Write(0); w.Write(0);
-            w.Write(new byte[xorBytes]);
+            for (int i = 0; i < size * size; i++) { w.Write(colour.B); w.Write(colour.G); w.Write(colour.R); w.Write(colour.A); }
             byte[] mask = new byte[andBytes];
-            for (int i = 0; i < mask.Length; i++) mask[i] = 0xFF;
+            for (int i = 0; i < mask.Length; i++) mask[i] = colour.A == 0 ? (byte)0xFF : (byte)0;
             w.Write(mask);
             stream.Position = 0;
             return new Icon(stream);

@@ -1,6 +1,7 @@
-// Stand-in for the host framework: the host's text box, a WinForms TextBox with numeric input, unit and replacement text.
+// Stand-in for the host framework: the host's text box, a WinForms TextBox with numeric input (it takes no other text), unit and replacement text.
 using System;
 using System.Globalization;
+using System.Text.RegularExpressions;
 
 namespace Siemens.Automation.UI.Controls
 {
@@ -24,6 +25,21 @@ namespace Siemens.Automation.UI.Controls
         public string UnitText { get; set; }
 
         public event EventHandler ValueChanged;
+
+        private string m_Number = "";
+
+        /// <summary>A numeric field takes only a number (or its start while typed): any other text leaves its last one in it.</summary>
+        protected override void OnTextChanged(EventArgs e)
+        {
+            if ((NumericOnly || Hexadecimal || InputMode != InputMode.Simple)
+                && !Regex.IsMatch(Text, Hexadecimal ? @"^\s*(16#)?[0-9A-Fa-f]*\s*$" : @"^\s*[+-]?[0-9.,'\s]*([eE][+-]?[0-9]*)?\s*$"))
+            {
+                Text = m_Number;
+                return;
+            }
+            m_Number = Text;
+            base.OnTextChanged(e);
+        }
 
         /// <summary>The numeric value of the text: hexadecimal or decimal with DecimalPlaces digits, kept within Minimum..Maximum.</summary>
         public decimal Value
