@@ -112,6 +112,9 @@ namespace HostStandIn
                 ActiveEditorService.Current?.Attach(form);
                 control.Dock = DockStyle.Fill;
                 form.Controls.Add(control);
+                // The window is wide enough for the columns of its grids.
+                form.Load += (sender, e) => form.Width += Descendants(control).OfType<Grid>().Where(g => g.Visible)
+                    .Select(g => (g.RowHeader.RowHeaderVisible ? 30 : 0) + g.Columns.Where(c => c.Visible).Sum(c => c.Width) + 2 - g.Width).DefaultIfEmpty(0).Max(w => Math.Max(0, w));
                 if (pngFile == null && steps.Count == 0)
                 {
                     Application.Run(form);

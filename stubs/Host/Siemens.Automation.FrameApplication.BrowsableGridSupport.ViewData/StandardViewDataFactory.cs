@@ -48,6 +48,10 @@ namespace Siemens.Automation.FrameApplication.BrowsableGridSupport.ViewData
                 HierarchyAssociation[parent] = children;
             }
 
+            /// <summary>The row header's cell as the factory registered for it describes it.</summary>
+            public override object LineNumber(object rowIdentifier) =>
+                m_Factories.ContainsKey(Grid.RowHeaderColumn) ? CellDescriptionFactory(null, null, Grid.RowHeaderColumn, rowIdentifier).DisplayValue : null;
+
             /// <summary>A column's registered factory describes the cell where it is responsible; else the browsable's property adapter is shown.</summary>
             public override CellDescription CellDescriptionFactory(ObjectAttribute objAttribute, ItemHashtable itemHash, string colIdent, object rowIdent)
             {

@@ -292,7 +292,7 @@ namespace Siemens.Automation.UI.Controls.Grid
             {
                 y += RowHeight;
                 if (rowHeaderWidth > 0)
-                    header.Paint(graphics, new Rectangle(bounds.X, y, rowHeaderWidth, RowHeight), r + 1, Font);
+                    header.Paint(graphics, new Rectangle(bounds.X, y, rowHeaderWidth, RowHeight), LineNumber(rows[r]) ?? r + 1, Font);
                 x = bounds.X + rowHeaderWidth;
                 foreach (Column column in columns)
                 {
@@ -305,6 +305,12 @@ namespace Siemens.Automation.UI.Controls.Grid
             using (var pen = new Pen(BorderColor, Math.Max(1, BorderWidth)))
                 graphics.DrawRectangle(pen, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
         }
+
+        /// <summary>The row header's column: the grid data describes its line-number cells under it (e.g. by a line-number cell description factory).</summary>
+        public const string RowHeaderColumn = "_rowheadercolumn_";
+
+        /// <summary>The line number the grid data gives a row; null where it gives none.</summary>
+        private object LineNumber(object row) => (GridData as ViewData)?.LineNumber(row);
 
         protected override void OnMouseDown(MouseEventArgs e)
         {

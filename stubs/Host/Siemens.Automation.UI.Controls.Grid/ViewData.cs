@@ -69,6 +69,9 @@ namespace Siemens.Automation.UI.Controls.Grid
         public virtual CellDescription CellDescriptionFactory(ObjectAttribute objAttribute, ItemHashtable itemHash, string colIdent, object rowIdent) =>
             new CellDescription(objAttribute);
 
+        /// <summary>The row header's line number of a row where the data describes it (a line-number cell description factory), else null.</summary>
+        public virtual object LineNumber(object rowIdentifier) => null;
+
         public int GetRowCount() => m_Rows.Count;
         public object RowFromIndex(int index) => index >= 0 && index < m_Rows.Count ? m_Rows[index] : null;
         public int IndexFromRow(object rowIdentifier) => m_Rows.IndexOf(rowIdentifier);
