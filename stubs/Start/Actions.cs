@@ -74,13 +74,14 @@ namespace Start
                     string id = args[i++];
                     string png = null;
                     var steps = new List<KeyValuePair<string, string>>();
-                    while (i + 1 < args.Count && (args[i] == "png" || args[i] == "click" || args[i] == "enter"))
+                    // the steps up to png FILE, which ends them (an undo after it is the action)
+                    while (png == null && i < args.Count && (args[i] == "undo" || i + 1 < args.Count && (args[i] == "png" || args[i] == "click" || args[i] == "enter" || args[i] == "type")))
                     {
                         if (args[i] == "png")
                             png = args[i + 1];
                         else
-                            steps.Add(new KeyValuePair<string, string>(args[i], args[i + 1]));
-                        i += 2;
+                            steps.Add(new KeyValuePair<string, string>(args[i], args[i] == "undo" ? "" : args[i + 1]));
+                        i += args[i] == "undo" ? 1 : 2;
                     }
                     int mark = m_Project.Context.Persistence.Mark;
                     Control control = action == "page"

@@ -97,11 +97,12 @@ namespace HostStandIn
 
         /// <summary>
         /// Shows the control in a window and takes the user's steps on it, one at a time: ("click", NAME) clicks the control
-        /// of that name, ("enter", "NAME=TEXT") types the text into the field of that name and leaves it. A step acts on the
-        /// dialog the previous one opened, if it is still open. A dialog is shown (saved as PNG-dialogN.png with a PNG file
-        /// name) and, once no step is left for it, answered by the start's answer. With a PNG file name the window is then
-        /// saved and closed, else it runs until closed. The steps and the screenshot wait the given time first (e.g. an
-        /// online page's first read cycle). Returns what happened to the dialogs.
+        /// of that name, ("enter", "NAME=TEXT") types the text into the field of that name and leaves it, ("type", TEXT) types
+        /// keys, ("undo", "") is the host's undo. A step acts on the dialog the previous one opened, if it is still open. A
+        /// dialog is shown (saved as PNG-dialogN.png with a PNG file name) and, once no step is left for it, answered once by
+        /// the start's answer; one still open after that is closed as Cancel. The window is then saved (with a PNG file name)
+        /// and closed; without steps it runs until closed. The steps and the screenshot wait the given time first (e.g. an
+        /// online page's first read cycle). Returns what happened to the steps and dialogs.
         /// </summary>
         public static List<string> Show(Control control, string title, string pngFile, IList<KeyValuePair<string, string>> steps, int settleMilliseconds = 0)
         {
@@ -129,6 +130,7 @@ namespace HostStandIn
                 }
                 var pending = new Queue<KeyValuePair<string, string>>(steps);
                 var seen = new List<Form>();
+                var answered = new List<Form>();
                 Control busy = null;
                 Exception failed = null;
                 System.Diagnostics.Stopwatch progress = null;
@@ -176,23 +178,31 @@ namespace HostStandIn
                         else if (pending.Count > 0)
                         {
                             KeyValuePair<string, string> step = pending.Dequeue();
-                            Post(target, () => { if (!Take(target, step)) log.Add(step.Key + " " + step.Value + ": not accepted"); });
+                            Post(target, () => { string taken = Take(target, step); if (taken != null) log.Add(taken); });
+                        }
+                        // A dialog still open after its answer (e.g. a wrong password) is closed as Cancel, as a user gives up.
+                        else if (dialog != null && answered.Contains(dialog))
+                        {
+                            if (dialog.DialogResult != DialogResult.Cancel)
+                                log.Add("dialog " + dialog.GetType().Name + " still open: closed as Cancel");
+                            dialog.DialogResult = DialogResult.Cancel;
                         }
                         else if (dialog != null)
+                        {
+                            answered.Add(dialog);
                             Post(dialog, () => log.Add("dialog " + dialog.GetType().Name + " answered " + Answer(dialog)));
+                        }
                         else
                         {
                             timer.Stop();
                             if (pngFile != null)
-                            {
                                 Save(control, form.ClientSize, pngFile);
-                                form.Close();
-                                // A page may refuse to close (e.g. while it holds the drive): the start goes on, the page is disposed at its end.
-                                if (form.Visible)
-                                {
-                                    log.Add("close refused");
-                                    form.Hide();
-                                }
+                            form.Close();
+                            // A page may refuse to close (e.g. while it holds the drive): the start goes on, the page is disposed at its end.
+                            if (form.Visible)
+                            {
+                                log.Add("close refused");
+                                form.Hide();
                             }
                         }
                     };
@@ -211,29 +221,80 @@ namespace HostStandIn
             return log;
         }
 
-        /// <summary>A user's step: a click on the named control, or a text typed into the named field, which is then left; false when the field's validation keeps the text from being taken.</summary>
-        private static bool Take(Control root, KeyValuePair<string, string> step)
+        /// <summary>
+        /// A user's step: a click on the named control, a text typed into the named field, which is then left (a combo box's
+        /// choice is committed), keys typed, or the host's undo. Returns what it prints: null for a click or entry taken,
+        /// "NAME: hidden" / "disabled" / "read-only" where no user can act (nothing done), "not accepted" where the field's
+        /// validation keeps the text from being taken.
+        /// </summary>
+        private static string Take(Control root, KeyValuePair<string, string> step)
         {
+            if (step.Key == "type")
+                return TypeKeys(root, step.Value);
+            if (step.Key == "undo")
+            {
+                var undo = (UndoManager)ActiveEditorService.Current.WorkingContext.DlcManager.Load(UndoManager.DlcName);
+                string description = undo.NextUndo;
+                if (!undo.CanUndo)
+                    return "undo: nothing to undo";
+                undo.Undo();
+                return "undo " + description;
+            }
             int eq = step.Value.IndexOf('=');
             string name = step.Key == "enter" && eq > 0 ? step.Value.Substring(0, eq) : step.Value;
             Control control = Find(root, name);
             if (control == null && step.Key == "click" && ClickCell(root, name))
-                return true;
+                return null;
             if (control == null)
                 throw new ArgumentException("No control " + name + " on " + root.GetType().Name);
+            if (!control.Visible || !control.Enabled || (step.Key == "enter" && control.GetType().GetProperty("ReadOnly")?.GetValue(control) as bool? == true))
+                return name + ": " + (!control.Visible ? "hidden" : !control.Enabled ? "disabled" : "read-only");
             if (step.Key == "click")
             {
                 Raise(control, "OnClick", EventArgs.Empty);
-                return true;
+                return null;
             }
             Raise(control, "OnEnter", EventArgs.Empty);
             control.Text = step.Value.Substring(eq + 1);
+            if (control is ComboBox)
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
             Raise(control, "OnLeave", EventArgs.Empty);
             var validating = new System.ComponentModel.CancelEventArgs();
             Raise(control, "OnValidating", validating);
             if (!validating.Cancel)
                 Raise(control, "OnValidated", EventArgs.Empty);
-            return !validating.Cancel;
+            return validating.Cancel ? step.Key + " " + step.Value + ": not accepted" : null;
+        }
+
+        /// <summary>
+        /// type TEXT: the keys of the text (down, press, up) into the focused control, or, where a grid has a current cell and
+        /// nothing else has the focus, into the grid; the grid's part may act on them later (e.g. a go-to after a pause), so the
+        /// step waits for a selection for up to two seconds and prints the row then selected.
+        /// </summary>
+        private static string TypeKeys(Control root, string text)
+        {
+            Control focused = root;
+            while (focused is ContainerControl container && container.ActiveControl != null)
+                focused = container.ActiveControl;
+            Grid grid = focused as Grid ?? (focused == root || !focused.Focused ? Descendants(root).OfType<Grid>().Select(g => g.Body).FirstOrDefault(g => g.ReferenceCell != null) : null);
+            Control target = grid ?? focused;
+            Selection before = grid?.SelectionManager.Selection;
+            foreach (char key in text)
+            {
+                Keys code = char.IsLetterOrDigit(key) ? (Keys)char.ToUpperInvariant(key) : Keys.None;
+                var down = new KeyEventArgs(code);
+                Raise(target, "OnKeyDown", down);
+                if (!down.SuppressKeyPress)
+                    Raise(target, "OnKeyPress", new KeyPressEventArgs(key));
+                Raise(target, "OnKeyUp", new KeyEventArgs(code));
+            }
+            if (grid == null)
+                return "type " + text + " into " + target.Name;
+            for (var wait = System.Diagnostics.Stopwatch.StartNew(); grid.SelectionManager.Selection == before && wait.ElapsedMilliseconds < 2000; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+            object row = grid.SelectionManager.Selection?.FirstSelectedAreaConsideringDefaultSelection?.RowIdentifiers?.FirstOrDefault();
+            string first = grid.Columns.FirstOrDefault(c => c.Visible)?.Identifier;
+            return "type " + text + ": row " + (row == null ? "(none)" : Convert.ToString(grid.GetCell(first, row)?.CellData?.DisplayValue)) + " selected";
         }
 
         /// <summary>A click into the grid cell named COLUMN:TEXT, the cell of that column in the row whose first column shows TEXT; false when there is none.</summary>

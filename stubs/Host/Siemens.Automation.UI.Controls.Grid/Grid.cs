@@ -1,4 +1,4 @@
-// Stand-in for the host framework: the grid control: paints its grid data (a ViewData) as a table of columns and rows.
+// Stand-in for the host framework: the grid control: paints its grid data (a ViewData) as a table of columns and rows, the selected rows highlighted.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -301,6 +301,10 @@ namespace Siemens.Automation.UI.Controls.Grid
                     painter.Paint(graphics, new Rectangle(x, y, column.Width, RowHeight), cell?.CellData?.DisplayValue, Font);
                     x += column.Width;
                 }
+                // a selected row is painted highlighted
+                if (SelectionManager.Selection?.Areas.SelectionAreaList.Cast<SelectionDescription>().Any(d => d.RowIdentifiers?.Contains(rows[r]) == true) == true)
+                    using (var highlight = new SolidBrush(Color.FromArgb(80, SystemColors.Highlight)))
+                        graphics.FillRectangle(highlight, bounds.X + rowHeaderWidth, y, x - bounds.X - rowHeaderWidth, RowHeight);
             }
             using (var pen = new Pen(BorderColor, Math.Max(1, BorderWidth)))
                 graphics.DrawRectangle(pen, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
