@@ -168,25 +168,9 @@ namespace Drives.Tests
         [Fact]
         public void ParameterList_GoTo_TypedParameterNumberSelectsItsRow()
         {
-            using (Control view = ParameterList())
-            using (var form = new Form())
-            {
-                form.Controls.Add(view);
-                form.Show();
-                Grid body = Body(view);
-                Click(body, "Number", Rows(body)[0]);
-                foreach (char key in "p505")
-                    Raise(body, "OnKeyPress", new KeyPressEventArgs(key));
+            string output = Sample.Run(m_Project, "Drive_1", null, "view", "MenuParameterListView", "click", "Number:p10", "type", "p505");
 
-                string Selected() => Cell((IPropertyContainer)body.SelectionManager.Selection.FirstSelectedAreaConsideringDefaultSelection.RowIdentifiers[0], "Number");
-                DateTime end = DateTime.Now.AddSeconds(10);
-                while (Selected() != "p505" && DateTime.Now < end)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
-                Assert.Equal("p505", Selected());
-            }
+            Assert.Contains("\ntype p505: row p505 selected", output);
         }
 
         [Fact]

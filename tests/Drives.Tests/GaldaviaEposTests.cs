@@ -179,6 +179,26 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void DigitalInputs_OneFunctionEnteredOnTwoInputs_IsRefusedByThePagesMessage()
+        {
+            TextWriter console = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            string printed;
+            try
+            {
+                printed = Sample.Run(Sample.Open("GALDAVIA"), "DriveUnit", "no", "page", "CyvetraV90DigitalInputsUserCTL", "enter", "EditFieldP9301=Dropdown_DI1_p29301_4",
+                    "enter", "EditFieldP9302=Dropdown_DI1_p29301_4", "method", "V90GetParameters", "29301=", "method", "V90GetParameters", "29302=");
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("Text_DIInterConnectionMessageInfo", output.ToString());
+            Assert.EndsWith("\nmethod V90GetParameters = 11\nmethod V90GetParameters = 0", printed);
+        }
+
+        [Fact]
         public void Referencing_ModeHidesOneOfTheDirectionPages()
         {
             var (project, drive) = Open();

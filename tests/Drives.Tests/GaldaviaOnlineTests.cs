@@ -160,14 +160,13 @@ namespace Drives.Tests
             SimulatedDrive drive = DriveOf(project);
 
             string taken = Sample.Run(project, "DriveUnit", "ok", "online", "page", "CyvetraV90GetControlUserCTL",
-                "click", "buttonGet", "click", "OkButton", "click", "buttonOn", "png", Sample.Png(), "offline");
+                "click", "buttonGet", "click", "OkButton", "png", Sample.Png(), "offline");
 
             Assert.Contains("\nclose refused\n", taken);
             Assert.EndsWith(" (refused)", taken);
             Assert.Equal((short)12, drive[2, 3980]);
             object acf = OnlineAcf(project);
-            Assert.True(GaldaviaTests.Wait(() => State(acf).Contains("Running")), State(acf));
-            Assert.Contains("Commissioning", State(acf));
+            Assert.True(GaldaviaTests.Wait(() => State(acf).Contains("Commissioning")), State(acf));
             Assert.Contains(G + "BusinessLogic.GALDAVIA.Online.CanCloseCheck: ShowErrorMessage", ((DlcManager)project.Context.DlcManager).Close());
 
             string released = Sample.Run(project, "DriveUnit", "ok", "page", "CyvetraV90GetControlUserCTL", "click", "buttonRelease", "png", Sample.Png(), "offline");
@@ -227,7 +226,9 @@ namespace Drives.Tests
 
             Run(project, "page", "CyvetraV90AlarmsHistoryUserCTL", "click", "button1", "png", Sample.Png(),
                 "page", "CyvetraV90CardToDriveUserCTL", "click", "buttonRemovedCard", "png", Sample.Png(),
-                "page", "CyvetraV90AutotuningUserCTL", "png", Sample.Png(), "page", "CyvetraV90AutotuningExecutionUserCTL", "click", "buttonExecute", "png", Sample.Png(), "offline");
+                "page", "CyvetraV90AutotuningUserCTL", "png", Sample.Png(), "page", "CyvetraV90GetControlUserCTL", "click", "buttonGet", "click", "OkButton", "png", Sample.Png(),
+                "page", "CyvetraV90AutotuningExecutionUserCTL", "click", "buttonExecute", "png", Sample.Png(),
+                "page", "CyvetraV90GetControlUserCTL", "click", "buttonRelease", "png", Sample.Png(), "offline");
 
             Assert.Equal((ushort)0, drive[2, 945, 0]);
             Assert.Equal((ushort)3, drive[1, 9400]);

@@ -209,6 +209,16 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void PageEdit_UndoneWhileThePageIsOpen_TheNextReadGivesTheOldValue()
+        {
+            string output = Sample.Run(Sample.Open("GALDAVIA"), "DriveUnit", null, "page", "CyvetraV90MechanicalSystemCTL", "enter", "EditField29248=4", "undo",
+                "method", "V90GetParameters", "29248=");
+
+            Assert.Contains("\nundo DriveUnit, Text_UndoTextBox Text_Label29248Text_DoubleDot: 1 -> 4", output);
+            Assert.EndsWith("\nmethod V90GetParameters = 1", output);
+        }
+
+        [Fact]
         public void Online_PagesShowTheSimulatedDrivesValues_AnEditIsWrittenToTheDrive_Offline()
         {
             Project project = Sample.Open("GALDAVIA");
