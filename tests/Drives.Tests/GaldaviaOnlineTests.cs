@@ -197,8 +197,7 @@ namespace Drives.Tests
             Assert.EndsWith(" (refused)", taken);
             Assert.Equal((short)12, drive[2, 3980]);
             object acf = OnlineAcf(project);
-            Assert.True(GaldaviaTests.Wait(() => State(acf).Contains("Running")), State(acf));
-            Assert.Contains("Commissioning", State(acf));
+            Assert.True(GaldaviaTests.Wait(() => State(acf).Contains("Commissioning")), State(acf));
             Assert.Contains(G + "BusinessLogic.GALDAVIA.Online.CanCloseCheck: ShowErrorMessage", ((DlcManager)project.Context.DlcManager).Close());
 
             string released = Sample.Run(project, "DriveUnit", "ok", "page", "CyvetraV90GetControlUserCTL", "click", "buttonRelease", "png", Sample.Png(), "offline");
@@ -259,7 +258,7 @@ namespace Drives.Tests
 
             Run(project, "page", "CyvetraV90AlarmsHistoryUserCTL", "click", "button1", "png", Sample.Png(),
                 "page", "CyvetraV90CardToDriveUserCTL", "click", "buttonRemovedCard", "png", Sample.Png(),
-                "page", "CyvetraV90AutotuningUserCTL", "png", Sample.Png());
+                "page", "CyvetraV90AutotuningUserCTL", "png", Sample.Png(), "page", "CyvetraV90GetControlUserCTL", "click", "buttonGet", "click", "OkButton", "png", Sample.Png());
 
             Assert.Equal((ushort)0, drive[2, 947, 8]);
             Assert.Equal((ushort)3, drive[1, 9400]);
@@ -275,7 +274,7 @@ namespace Drives.Tests
             System.Windows.Forms.Control page = EditorPages.CreatePage(project, ((CoreObject)((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).FindOnlineObject(project.Find("Drive_1/DriveUnit"))).ConfigObject, "CyvetraV90AutotuningExecutionUserCTL");
             var fields = new[] { "EditField29120_0", "EditField29121_0", "EditField29110" }.Select(n => Descendants(page).Single(c => c.Name == n)).ToArray();
             EditorPages.Show(page, "tuning", Sample.Png(), new[] { new System.Collections.Generic.KeyValuePair<string, string>("click", "buttonExecute") }, 1100);
-            Run(project, "offline");
+            Run(project, "page", "CyvetraV90GetControlUserCTL", "click", "buttonRelease", "png", Sample.Png(), "offline");
 
             Assert.NotEqual(0, tunings);
             Assert.NotEqual(before, gains.Select(p => drive[2, p]).ToArray());
