@@ -271,13 +271,14 @@ namespace Drives.Tests
             drive.OnWrite(29021, (d, o, i) => tunings++);
             ushort[] gains = { 29120, 29121, 29110 };
             object[] before = gains.Select(p => drive[2, p]).ToArray();
+            Run(project, "page", "CyvetraV90AutotuningExecutionUserCTL", "click", "buttonExecute", "png", Sample.Png());
+            Assert.True(GaldaviaTests.Wait(() => !before.SequenceEqual(gains.Select(p => drive[2, p]))), "the drive tuned");
             System.Windows.Forms.Control page = EditorPages.CreatePage(project, ((CoreObject)((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).FindOnlineObject(project.Find("Drive_1/DriveUnit"))).ConfigObject, "CyvetraV90AutotuningExecutionUserCTL");
             var fields = new[] { "EditField29120_0", "EditField29121_0", "EditField29110" }.Select(n => Descendants(page).Single(c => c.Name == n)).ToArray();
-            EditorPages.Show(page, "tuning", Sample.Png(), new[] { new System.Collections.Generic.KeyValuePair<string, string>("click", "buttonExecute") }, 1100);
+            EditorPages.Show(page, "tuning", Sample.Png(), new System.Collections.Generic.KeyValuePair<string, string>[0], 1100);
             Run(project, "page", "CyvetraV90GetControlUserCTL", "click", "buttonRelease", "png", Sample.Png(), "offline");
 
             Assert.NotEqual(0, tunings);
-            Assert.NotEqual(before, gains.Select(p => drive[2, p]).ToArray());
             string Text(object value) => System.Convert.ToDouble(value).ToString("0.###", System.Globalization.CultureInfo.InvariantCulture);
             Assert.Equal(gains.Select(p => Text(drive[2, p])), fields.Select(f => Text(double.Parse(f.Text, System.Globalization.CultureInfo.InvariantCulture))));
         }
