@@ -74,7 +74,7 @@ namespace Start
                     string id = args[i++];
                     string png = null;
                     var steps = new List<KeyValuePair<string, string>>();
-                    while (i + 1 < args.Count && (args[i] == "png" || args[i] == "click" || args[i] == "enter"))
+                    while (i + 1 < args.Count && (args[i] == "png" || args[i] == "click" || args[i] == "enter" || args[i] == "wait"))
                     {
                         if (args[i] == "png")
                             png = args[i + 1];

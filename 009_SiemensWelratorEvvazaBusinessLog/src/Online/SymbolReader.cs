@@ -153,7 +153,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
         /// <summary>Reads the parameters the adapters stand for and gives each adapter its parameter's value.</summary>
         private OnlineAccessResult Read(IList<IPropertyAdapter> adapters)
         {
-            var symbols = adapters.Select(a => { Symbol symbol = SymbolOf(m_ConfigBase, a); int bit = -1; return (Key: a, Value: symbol ?? BitOf(m_ConfigBase, a, out bit), Bit: bit); })
+            var symbols = adapters.Select(a => { Symbol symbol = SymbolOf(m_ConfigBase, a); int bit = -1; return (Key: a, Value: symbol ?? BitOf(m_ConfigBase, a, out bit), Bit: bit, Word: TraceWord(a)); })
                 .Where(p => p.Value != null).ToList();
             OnlineAccessResult result = Read(symbols.Select(p => p.Value).Distinct().ToList());
             foreach (var pair in symbols.Where(p => p.Value.LastAccessResult == 255 && p.Value.CurrentValue != null))
@@ -162,15 +162,18 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
                 object value = pair.Value.CurrentValue is object[] values ? values[0] : pair.Value.CurrentValue;
                 if (pair.Bit >= 0)
                     value = (Convert.ToInt64(value) >> pair.Bit) & 1;
+                else if (pair.Word >= 0)
+                    value = (Convert.ToInt64(value) >> pair.Word) & 0xFFFF;
                 pair.Key.PropertyValue = old == null || old is string ? value : Convert.ChangeType(value, old.GetType(), System.Globalization.CultureInfo.InvariantCulture);
             }
             return result;
         }
 
-        /// <summary>The servo parameter a description adapter "Id_p&lt;number&gt;_…" stands for (an element "[i]" for an array), or null.</summary>
+        /// <summary>The servo parameter a description adapter "Id_p&lt;number&gt;_…" stands for (an element "[i]" for an array), or null;
+        /// the trace header "Id_9000_DR241_…" to "Id_9003_DR241_…" stands for p9000 to p9003.</summary>
         internal static Symbol SymbolOf(IConfigBase configBase, IPropertyAdapter adapter)
         {
-            System.Text.RegularExpressions.Match name = System.Text.RegularExpressions.Regex.Match(adapter.PropertyName, @"^Id_p(\d+)(?:.*\[(\d+)\])?");
+            System.Text.RegularExpressions.Match name = System.Text.RegularExpressions.Regex.Match(adapter.PropertyName, @"^Id_(?:p|(?=900[0-3]_DR241_))(\d+)(?:.*\[(\d+)\])?");
             var symbols = configBase.AcfManager.GetAcfByName("AcfGaNDrive") as Interfaces.ISymbols;
             if (!name.Success || symbols == null)
                 return null;
@@ -184,6 +187,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online
                 return null;
             }
         }
+
+        /// <summary>The word of a trace element p9010[i] an adapter stands for (the project's choice of the layout: the current
+        /// "…SegmentDataCur[i]" is the low word, the speed "…SegmentDataSpeed[i]" the high word): its shift, -1 for other adapters.</summary>
+        private static int TraceWord(IPropertyAdapter adapter) =>
+            adapter.PropertyName.StartsWith("Id_p9010_DR241_SegmentDataSpeed[", StringComparison.Ordinal) ? 16
+            : adapter.PropertyName.StartsWith("Id_p9010_DR241_SegmentDataCur[", StringComparison.Ordinal) ? 0 : -1;
 
         /// <summary>The servo parameter of a bit adapter "Id_&lt;number&gt;_…_Bits[bit]" (a bit of a status or control word, read only), or null.</summary>
         private static Symbol BitOf(IConfigBase configBase, IPropertyAdapter adapter, out int bit)

@@ -6,11 +6,13 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
+using Siemens.Welrator.HwConfiguration.Basics.Meta;
 
 namespace HostStandIn
 {
-    /// <summary>Read from <c>&lt;Item name="…" type="…" value="…"&gt;</c> elements nested as the tree is.</summary>
-    public class CompositeAttribute : ICompositeAttribute
+    /// <summary>Read from <c>&lt;Item name="…" type="…" value="…"&gt;</c> elements nested as the tree is; an item is also a
+    /// type attribute (name and value), as parts cast e.g. MIN_VALUE.</summary>
+    public class CompositeAttribute : ICompositeAttribute, ITypeAttributeInfo
     {
         public CompositeAttribute(string name, string type, string value)
         {

@@ -109,7 +109,7 @@ namespace HostStandIn
             });
         }
 
-        /// <summary>HSP0311: servo DO 2 (class 0) and encoder DO 3 (class 3) from `data/GaNDrive/DESC`; the IM data r8820 of DO 2 as GALDAVIA's.</summary>
+        /// <summary>HSP0311: servo DO 2 (class 0) and encoder DO 3 (class 3) from `data/GaNDrive/DESC`; the IM data r8820 of DO 2 as GALDAVIA's; the object's encoder type p404.</summary>
         private static bool Hsp0311(CoreObject device, SimulatedDrive drive)
         {
             string package = Text(device, "GaNDrive_ParameterDescription");
@@ -118,6 +118,9 @@ namespace HostStandIn
             drive.SeedFromDescription(2, "Data/" + package + "DESC", "PD000000.Xml");
             drive.SeedFromDescription(3, "Data/" + package + "DESC", "PD000003.Xml");
             ImData(drive, 2, device);
+            // the drive has the encoder its object names (the encoder type p404; the description's default names none)
+            if (device.Attributes.TryGetValue("Id_p404_Encoder_Type_Config", out object encoder))
+                drive.Write(2, 404, 0, encoder);
             Hsp0311Reactions.Add(drive);
             return true;
         }

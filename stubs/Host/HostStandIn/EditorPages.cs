@@ -131,7 +131,7 @@ namespace HostStandIn
                 var seen = new List<Form>();
                 Control busy = null;
                 Exception failed = null;
-                System.Diagnostics.Stopwatch progress = null;
+                System.Diagnostics.Stopwatch progress = null, waiting = null;
                 using (var timer = new Timer { Interval = 100 })
                 {
                     // A step runs posted, outside the tick: a dialog it opens keeps it waiting while the timer goes on.
@@ -173,6 +173,18 @@ namespace HostStandIn
                         // A progress the step opened is shown modal by the host: the user waits for its end (at most a minute).
                         else if (FeedbackContext.Progresses > 0 && (progress ??= System.Diagnostics.Stopwatch.StartNew()).ElapsedMilliseconds < 60000)
                             return;
+                        // ("wait", NAME): the user waits until the named control can be used (at most a minute), e.g. for a job's end.
+                        else if (pending.Count > 0 && pending.Peek().Key == "wait")
+                        {
+                            Control awaited = Find(target, pending.Peek().Value);
+                            bool ready = awaited != null && awaited.Enabled && awaited.Visible;
+                            if (ready || (waiting ??= System.Diagnostics.Stopwatch.StartNew()).ElapsedMilliseconds > 60000)
+                            {
+                                log.AddRange(ready ? new string[0] : new[] { "wait " + pending.Peek().Value + ": not available" });
+                                pending.Dequeue();
+                                waiting = null;
+                            }
+                        }
                         else if (pending.Count > 0)
                         {
                             KeyValuePair<string, string> step = pending.Dequeue();
