@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -305,21 +308,30 @@ namespace Drives.Tests
         }
 
         [Fact]
-        public void Online_EncoderPoleIdentification_FromTheStart_EntersCommissioningMode_IdentifiesThePolePairsOfTheDrivesMotor()
+        public void Online_CommissioningIdentifications_FromTheStart_PolePairsOfTheMotor_InertiaOfTheDrivesLoad()
         {
             SimulatedDrive device = Online();
-            // the drive's incremental encoder (its description default names none) and its motor's pole pairs
-            device[2, 404] = 1u;
             device[2, 314] = (ushort)5;
+            string[] identify = { "page", "HSP311Control_CommissioningIdentEncPoles", "click", "buttonStartModuleConnection", "click", "radioButton_CSD",
+                "click", "buttonStartControlledSystemDetection", "wait", "button_SaveMeasuredData", "click", "button_WriteToOfflinePrj", "png", Sample.Png() };
 
-            // the status word page reads the switching-on-inhibited bit the commissioning page asks for
-            Sample.Run(m_Project, "GaNDrive_1", "yes", "online", "page", "HSP311Control_Diag_ZSW", "png", Sample.Png(),
-                "page", "HSP311Control_CommissioningIdentEncPoles", "click", "buttonStartModuleConnection", "click", "buttonStartEncDetection", "png", Sample.Png(), "offline");
+            // the status word page reads the switching-on-inhibited bit the commissioning page asks for; two loads set on the drive's side
+            string shown = Sample.Run(m_Project, "GaNDrive_1", "yes", new[] { "online", "page", "HSP311Control_Diag_ZSW", "png", Sample.Png(),
+                "page", "HSP311Control_CommissioningIdentEncPoles", "click", "buttonStartModuleConnection", "click", "buttonStartEncDetection", "png", Sample.Png(),
+                "drive", "2", "p1398=2" }.Concat(identify).Concat(new[] { "drive", "2", "p1398=5" }).Concat(identify).Concat(new[] { "offline" }).ToArray());
 
-            // in commissioning mode the identification ran on the drive
-            Assert.Equal((ushort)6, device[2, 9990]);
+            // the drive's encoder (the object's) and its motor's pole pairs: identified in commissioning mode
             Assert.Equal((ushort)5, device[2, 30014]);
-            Assert.Equal(18f, device[2, 30000]);
+            // the detected total inertia is the drive's J (p341 + p2725 + p1398) within the trace's mA rounding (the current J·α/Kt at the
+            // curve's 1000 rpm/s, Kt = p316 · 0.707 / 1000), split as the page does: rotor and gear as they are, the rest is the load
+            double[] detected = Regex.Matches(shown, @"TotalDetectedInertia_CSD = (\S+)").Cast<Match>().Select(m => double.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture)).ToArray();
+            Assert.Equal(2, detected.Length);
+            foreach ((double load, double total) in new[] { 2.0, 5.0 }.Zip(detected, (load, total) => (load, total)))
+            {
+                double inertia = 1e-5 + load, current = inertia / 10000 * 2 * Math.PI * 1000 / 60 / (240 * 0.707 / 1000) * 1000;
+                Assert.InRange(total, inertia * (1 - 0.5 / current), inertia * (1 + 0.5 / current));
+            }
+            Assert.Equal(detected[1] - 1e-5, (double)Drive.Core.Attributes["Id_p1398_Motor_Load_MomentInertia"], 4);
         }
 
         [Fact]

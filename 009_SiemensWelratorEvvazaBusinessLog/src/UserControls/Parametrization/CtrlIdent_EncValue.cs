@@ -571,11 +571,14 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                                 BitIndex             : -1
                                 );
 
+            // online: read cyclically; the value shows in the text box and in the detected-value label (a value, not the
+            // binding's title); no unit reference
+            m_textboxDetectedValue.TextChanged += (sender, e) => m_labelDetectedValue.Text = m_textboxDetectedValue.Text;
             return PropertyBindingMDD.CreatePropertyBinding(
                                 bCyclicRead             : true,
                                 control            : a_Control,
                                 PropAdapt            : getPropertyAdapter(m_propertyContainer, m_PropName),
-                                titleControl   : m_labelDetectedValue,
+                                titleControl   : null,
                                 editControl         : m_textboxDetectedValue,
                                 BitIndex             : -1
                                 );
