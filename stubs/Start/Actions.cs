@@ -75,7 +75,7 @@ namespace Start
                     string png = null;
                     var steps = new List<KeyValuePair<string, string>>();
                     // the steps up to png FILE, which ends them (an undo after it is the action)
-                    while (png == null && i < args.Count && (args[i] == "undo" || i + 1 < args.Count && (args[i] == "png" || args[i] == "click" || args[i] == "enter" || args[i] == "type")))
+                    while (png == null && i < args.Count && (args[i] == "undo" || i + 1 < args.Count && (args[i] == "png" || args[i] == "click" || args[i] == "enter" || args[i] == "type" || args[i] == "wait")))
                     {
                         if (args[i] == "png")
                             png = args[i + 1];
