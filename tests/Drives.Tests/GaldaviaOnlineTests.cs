@@ -191,16 +191,18 @@ namespace Drives.Tests
             SimulatedDrive drive = DriveOf(project);
 
             string taken = Sample.Run(project, "DriveUnit", "ok", "online", "page", "CyvetraV90DriveControlUserCTL",
-                "click", "buttonGet", "click", "OkButton", "click", "buttonOn", "png", Sample.Png(), "offline");
+                "click", "buttonGet", "click", "OkButton", "wait", "buttonOn", "click", "buttonOn", "png", Sample.Png(), "offline");
 
             Assert.Contains("\nclose refused\n", taken);
             Assert.EndsWith(" (refused)", taken);
             Assert.Equal((short)12, drive[2, 3980]);
+            Assert.Equal(6, System.Convert.ToInt32(drive[2, 899]) & 6); // switched on, operation enabled
             object acf = OnlineAcf(project);
             Assert.True(GaldaviaTests.Wait(() => State(acf).Contains("Commissioning")), State(acf));
             Assert.Contains(G + "BusinessLogic.GALDAVIA.Online.CanCloseCheck: ShowErrorMessage", ((DlcManager)project.Context.DlcManager).Close());
 
-            string released = Sample.Run(project, "DriveUnit", "ok", "page", "CyvetraV90GetControlUserCTL", "click", "buttonRelease", "png", Sample.Png(), "offline");
+            string released = Sample.Run(project, "DriveUnit", "ok", "page", "CyvetraV90DriveControlUserCTL", "wait", "buttonOff", "click", "buttonOff",
+                "wait", "buttonRelease", "click", "buttonRelease", "png", Sample.Png(), "offline");
 
             Assert.DoesNotContain("close refused", released);
             Assert.EndsWith("DriveUnit: Offline", released);
