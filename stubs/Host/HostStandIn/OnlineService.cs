@@ -38,8 +38,8 @@ namespace HostStandIn
             foreach (KeyValuePair<string, object> attribute in offline.Attributes)
                 online.Attributes[attribute.Key] = attribute.Value;
             online.TypeNames.AddRange(offline.TypeNames);
-            // An HSP0311 drive's online object answers the result of the last write of its data set 204 (1: done; the simulated
-            // drive takes every write), not the project's value.
+            // An HSP0311 drive's online object answers the result of the last write of its data set 204 (1: done, none failed
+            // yet; see Sps7Connection), not the project's value.
             if (online.Attributes.ContainsKey("ErrorWriteDataSet204"))
                 online.Attributes["ErrorWriteDataSet204"] = 1.0;
             // Its links lead where the offline object's do (into the project).

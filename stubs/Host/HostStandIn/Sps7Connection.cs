@@ -1,6 +1,7 @@
 // Stand-in for the host framework: an SPS7 connection to a simulated drive: its variable controller answers variable containers from the drive's parameter table.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
@@ -89,6 +90,11 @@ namespace HostStandIn
                 value += 4 + size * count + size * count % 2;
             }
             container.RawResultBuffer = result;
+            // An HSP0311 drive's online object answers the result of the last write of its data set 204 (the commissioning
+            // interface p8000-p8010): 1 done, 0 failed.
+            if (Target is CoreObject online && online.Attributes.ContainsKey("ErrorWriteDataSet204")
+                && Enumerable.Range(0, container.NumberOfVariables).Any(e => Word(request, e * 12 + 8) >= 8000 && Word(request, e * 12 + 8) <= 8010))
+                online.Attributes["ErrorWriteDataSet204"] = result.All(r => r == Valid) ? 1.0 : 0.0;
             return 0;
         }
 
