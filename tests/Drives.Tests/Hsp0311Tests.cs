@@ -279,12 +279,14 @@ namespace Drives.Tests
         {
             SimulatedDrive device = Online();
             device[2, 314] = (ushort)5;
-            string[] identify = { "page", "HSP311Control_CommissioningIdentEncPoles", "click", "buttonStartModuleConnection", "click", "radioButton_CSD",
-                "click", "buttonStartControlledSystemDetection", "wait", "button_SaveMeasuredData", "click", "button_WriteToOfflinePrj", "png", Sample.Png() };
+            // the drive stays in commissioning mode; the user waits for the job's end and the load inertia's mark (read back from the drive)
+            string[] identify = { "page", "HSP311Control_CommissioningIdentEncPoles", "wait", "radioButton_CSD", "click", "radioButton_CSD", "wait", "buttonStartControlledSystemDetection",
+                "click", "buttonStartControlledSystemDetection", "wait", "button_SaveMeasuredData", "wait", "sysValMotorLoadMomentInertia.EncVal_TransferredPanel",
+                "click", "button_WriteToOfflinePrj", "png", Sample.Png() };
 
             // the status word page reads the switching-on-inhibited bit the commissioning page asks for; two loads set on the drive's side
             string shown = Sample.Run(m_Project, "GaNDrive_1", "yes", new[] { "online", "page", "HSP311Control_Diag_ZSW", "png", Sample.Png(),
-                "page", "HSP311Control_CommissioningIdentEncPoles", "click", "buttonStartModuleConnection", "click", "buttonStartEncDetection", "png", Sample.Png(),
+                "page", "HSP311Control_CommissioningIdentEncPoles", "click", "buttonStartModuleConnection", "wait", "buttonStartEncDetection", "click", "buttonStartEncDetection", "wait", "buttonSaveDetectedValues", "png", Sample.Png(),
                 "drive", "2", "p1398=2" }.Concat(identify).Concat(new[] { "drive", "2", "p1398=5" }).Concat(identify).Concat(new[] { "offline" }).ToArray());
 
             // the drive's encoder (the object's) and its motor's pole pairs: identified in commissioning mode

@@ -333,16 +333,23 @@ namespace HostStandIn
         private static void Raise(Control control, string method, EventArgs args) =>
             typeof(Control).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
 
-        /// <summary>The control of that name below root (an unnamed one by its accessible name), or held in a field of that name (designers leave some unnamed).</summary>
+        /// <summary>
+        /// The control of that name below root (an unnamed one by its accessible name), or held in a field of that name (designers
+        /// leave some unnamed); FIELD.MEMBER: the control a member of the field's object holds (e.g. a row of controls that is no control).
+        /// </summary>
         private static Control Find(Control root, string name)
         {
+            string[] path = name.Split('.');
             var pending = new Queue<Control>(new[] { root });
             while (pending.Count > 0)
             {
                 Control control = pending.Dequeue();
                 if (control.Name == name || (control.Name == "" && control.AccessibleName == name))
                     return control;
-                if (control.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.GetValue(control) is Control field)
+                object held = control.GetType().GetField(path[0], BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)?.GetValue(control);
+                foreach (string member in path.Skip(1))
+                    held = held?.GetType().GetProperty(member)?.GetValue(held);
+                if (held is Control field)
                     return field;
                 foreach (Control child in control.Controls)
                     pending.Enqueue(child);
