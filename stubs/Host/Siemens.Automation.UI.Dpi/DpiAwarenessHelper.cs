@@ -60,6 +60,9 @@ namespace Siemens.Automation.UI.Dpi
         public static void ApplyAutoScaleMode(ContainerControl control, AutoScaleMode mode = AutoScaleMode.Dpi) => control.AutoScaleMode = mode;
 
         public static void ApplyAutoScaleDimension(ContainerControl control) => control.AutoScaleDimensions = new SizeF(96f, 96f);
-        public static void ApplyAutoScaleDimension(ContainerControl control, SizeF designDimensions) => control.AutoScaleDimensions = designDimensions;
+        /// <summary>A design laid out at 96 DPI: the dimensions the control's own mode measures at 96 DPI, so it scales from 96 DPI to
+        /// the screen's as the overload above; the designer's values are no measure of that mode (set before: Dpi or None).</summary>
+        public static void ApplyAutoScaleDimension(ContainerControl control, SizeF designDimensions) =>
+            control.AutoScaleDimensions = new SizeF(control.CurrentAutoScaleDimensions.Width / Factor, control.CurrentAutoScaleDimensions.Height / Factor);
     }
 }
