@@ -214,6 +214,15 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void MechanicalSystem_ZeroInTheGear_IsRefusedAsOutOfRange()
+        {
+            string printed = Sample.Run(Sample.Open("GALDAVIA"), "DriveUnit", null, "page", "CyvetraV90MechanicalSystemCTL", "enter", "EditField29248=0",
+                "method", "V90GetParameters", "29248=");
+            Assert.Contains("enter EditField29248=0: not accepted", printed);
+            Assert.EndsWith("\nmethod V90GetParameters = 1", printed);
+        }
+
+        [Fact]
         public void Referencing_ModeHidesOneOfTheDirectionPages()
         {
             var (project, drive) = Open();
