@@ -79,9 +79,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
                     QuittAlarms(FinishedHandler);
                     break;
                 case "ClearAlarms":
-                    // This step gets no completion handler, so nothing here advances m_Index;
-                    // commands after ClearAlarms are not reached through this path.
                     new ClearAlarmHistory(m_OnlineAccess, m_Reader, m_WorkingContext, m_Symbols);
+                    FinishedHandler(null, new CommandEventArg("OK", (int)DriveErrorType.NO_ERROR, null));
                     break;
 
                 case "RamToRom":
