@@ -78,13 +78,25 @@ namespace HostStandIn
             Command(1, 804, 2, d => d.Copy("Card", "ROM"));                          // card to ROM
             Command(1, 972, 1, d => { d.Restore("ROM"); d.Restart(); });               // restart: the RAM holds what was saved
             drive.OnWrite(9400, (d, o, i) => { if (System.Convert.ToInt32(d[1, 9400]) == 2) d.Write(1, 9400, 0, 3); }); // card may be removed
-            Command(2, 3981, 1, d => d.Write(2, 2139, 0, System.Convert.ToUInt32(d[2, 2139]) & ~8u));                 // acknowledge the faults
-            Command(1, 2147, 1, d =>                                                  // clear the fault history
+            // the fault buffer (64 entries: the current faults 0..7, the history from 8 on) takes each entry from the old
+            // buffer, and its change counter r944 counts the change
+            void FaultBuffer(SimulatedDrive d, Func<object[], int, object> entry)
             {
-                foreach (ushort number in new ushort[] { 945, 947, 948, 949, 2109 })
-                    for (ushort index = 0; d.Find(2, number) != null && index < d.Find(2, number).Values.Length; index++)
-                        d.Write(2, number, index, 0);
+                foreach (ushort number in new ushort[] { 945, 947, 948, 949, 2109, 2130, 2133, 2136 }.Where(n => d.Find(2, n) != null))
+                {
+                    object[] old = (object[])d.Find(2, number).Values.Clone();
+                    for (ushort index = 0; index < old.Length; index++)
+                        d.Write(2, number, index, entry(old, index));
+                }
+                d.Write(2, 944, 0, System.Convert.ToInt32(d[2, 944]) + 1);
+            }
+            Command(2, 3981, 1, d =>                                                  // acknowledge: the current faults go into the history
+            {
+                d.Write(2, 2139, 0, System.Convert.ToUInt32(d[2, 2139]) & ~8u);
+                if (System.Convert.ToInt32(d[2, 947]) != 0)
+                    FaultBuffer(d, (old, index) => index < 8 ? 0 : old[index - 8]);
             });
+            Command(1, 2147, 1, d => FaultBuffer(d, (old, index) => 0));              // clear the fault buffer
             // master control (p3980 > 1 while the PC holds it): the control request passes to the PC, whose control word p3982
             // switches on (bit 0: ready, r899 bit 1) and enables the operation (bit 3: running, r899 bit 2)
             drive.OnWrite(3980, (d, o, i) =>
