@@ -250,17 +250,18 @@ namespace Drives.Tests
             Project project = Sample.Open("GALDAVIA");
             SimulatedDrive drive = DriveOf(project);
 
-            Assert.EndsWith("diagnose OperatingMode = Fault (Normal (0))", Run(project, "drive", "2", "r2139=0x8", "drive", "2", "r947[8]=7900", "online", "diagnose", "OperatingMode"));
+            Assert.EndsWith("diagnose OperatingMode = Fault (Normal (0))", Run(project, "drive", "2", "r2139=0x8", "drive", "2", "r947[0]=7900", "online", "diagnose", "OperatingMode"));
             object acf = OnlineAcf(project);
             Assert.True(GaldaviaTests.Wait(() => State(acf).Contains("Fault")), State(acf));
             Run(project, "page", "CyvetraV90AlarmsUserCTL", "click", "button1", "png", Sample.Png());
             Assert.True(GaldaviaTests.Wait(() => !State(acf).Contains("Fault")), State(acf));
             Assert.Equal((ushort)0, drive[2, 3981]);
+            Assert.Equal(new object[] { (ushort)0, (ushort)7900 }, new[] { drive[2, 947, 0], drive[2, 947, 8] }); // into the history
             Assert.EndsWith("diagnose OperatingMode = Run (Normal (0))", Run(project, "diagnose", "OperatingMode"));
 
-            Run(project, "page", "CyvetraV90AlarmsHistoryUserCTL", "click", "button1", "png", Sample.Png(),
+            Assert.DoesNotContain("button1: not available", Run(project, "page", "CyvetraV90AlarmsHistoryUserCTL", "click", "button1", "wait", "button1", "png", Sample.Png(),
                 "page", "CyvetraV90CardToDriveUserCTL", "click", "buttonRemovedCard", "png", Sample.Png(),
-                "page", "CyvetraV90AutotuningUserCTL", "png", Sample.Png(), "page", "CyvetraV90GetControlUserCTL", "click", "buttonGet", "click", "OkButton", "png", Sample.Png());
+                "page", "CyvetraV90AutotuningUserCTL", "png", Sample.Png(), "page", "CyvetraV90GetControlUserCTL", "click", "buttonGet", "click", "OkButton", "png", Sample.Png()));
 
             Assert.Equal((ushort)0, drive[2, 947, 8]);
             Assert.Equal((ushort)3, drive[1, 9400]);
