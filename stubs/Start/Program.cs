@@ -24,6 +24,8 @@ namespace Start
                 return 2;
             }
             Project project = Host.Open(rest[0]);
+            // The host's synchronizer is its UI thread's: the main thread holds it from the moment the project is open.
+            project.Context.DlcManager.Load(ThreadSynchronizer.DlcName);
             if (rest.Count == 1)
             {
                 foreach (StandInConfigObject device in project.Devices)
