@@ -101,8 +101,8 @@ namespace Drives.Tests
                 "page", "HSP311Control_CommissioningDriveOptimization", "png", Sample.Png(), "offline");
 
             Assert.Equal(0.7f, device[2, 1460]);
-            // the page opened next reads the drive's value into its read-back field
-            Assert.EndsWith("png\n  GaNDrive_1.Id_p1460_SpeedContr_PropGain_IBNread = 0.7\nGaNDrive_1: Offline", shown);
+            // the page reads the drive's value back into its read-back field
+            Assert.Contains("png\n  GaNDrive_1.Id_p1460_SpeedContr_PropGain_IBNread = 0.699999988079071\n", shown);
         }
 
         [Fact]

@@ -108,7 +108,7 @@ namespace HostStandIn
         {
             var log = new List<string>();
             var size = new Size(Math.Max(control.Width, 640), Math.Max(control.Height, 480));
-            using (var form = new Form { Text = title, ClientSize = size, StartPosition = FormStartPosition.CenterScreen })
+            using (var form = new PageWindow { Text = title, ClientSize = size, StartPosition = FormStartPosition.CenterScreen })
             {
                 ActiveEditorService.Current?.Attach(form);
                 control.Dock = DockStyle.Fill;
@@ -393,6 +393,13 @@ namespace HostStandIn
                 }
                 bitmap.Save(pngFile, ImageFormat.Png);
             }
+        }
+
+        /// <summary>A page's window: closed, it validates no field (Mono's form validates every one, each binding then writing its
+        /// shown text); the host validates the field being left, and each step leaves the field it enters.</summary>
+        private sealed class PageWindow : Form
+        {
+            public override bool ValidateChildren() => true;
         }
 
         /// <summary>Paints a control at an offset through its own paint methods, then its children.</summary>
