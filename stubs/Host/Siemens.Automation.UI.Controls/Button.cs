@@ -1,5 +1,6 @@
 // Stand-in for the host framework: the host's button, a WinForms Button that can show an icon per state.
 using System.Drawing;
+using System.Windows.Forms;
 
 namespace Siemens.Automation.UI.Controls
 {
@@ -28,6 +29,16 @@ namespace Siemens.Automation.UI.Controls
         {
             base.OnEnabledChanged(e);
             ShowCurrentIcon();
+        }
+
+        /// <summary>Mono's button leaves out a text taller than its client area less 8 px (e.g. the designers' 20 px high
+        /// buttons): the host's button shows it.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (ClientSize.Height - 8 < Font.Height)
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
         }
 
         /// <summary>Shows the icon of the current state: disabled, else normal.</summary>
