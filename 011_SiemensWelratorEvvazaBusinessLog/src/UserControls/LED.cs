@@ -159,11 +159,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
             }
         }
 
-        /// <summary>
-        /// The kind of LED (standard or rotating) the page shows when online.
-        /// </summary>
-        internal LED_Types Type { get; set; }
-
         internal LED()
         {
             // A fixed 16 by 16 size, not DPI scaled unlike the text box.

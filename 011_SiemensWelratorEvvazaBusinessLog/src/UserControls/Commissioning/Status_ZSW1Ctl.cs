@@ -20,6 +20,7 @@ using PictureBox = Siemens.Automation.UI.Controls.PictureBox;
 
 namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commissioning
 {
+    using LED = Siemens.Automation.UI.Controls.LED;
     // PRQA S 3239 5 # Partial access of the linked library
     internal class Status_ZSW1Ctl : UserControlBase, ICustomControlInitialize
     {
