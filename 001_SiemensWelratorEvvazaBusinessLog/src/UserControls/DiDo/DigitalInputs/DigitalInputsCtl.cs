@@ -586,6 +586,26 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.DiDo.Di
                     EditFieldP9304.SelectionChangeCommitted -= new EventHandler(EditFieldP9304OnSelectionChangeCommitted);
                     EditFieldP9304.Enter -= new EventHandler(this.EditFieldP9304_Enter);
                 }
+
+                if (m_r0722Bit0Symbol != null)
+                {
+                    m_r0722Bit0Symbol.ValueChangedEvent -= DInputsLEDstatus_ValueChangedEvent;
+                }
+
+                if (m_r0722Bit1Symbol != null)
+                {
+                    m_r0722Bit1Symbol.ValueChangedEvent -= DInputsLEDstatus_ValueChangedEvent;
+                }
+
+                if (m_r0722Bit2Symbol != null)
+                {
+                    m_r0722Bit2Symbol.ValueChangedEvent -= DInputsLEDstatus_ValueChangedEvent;
+                }
+
+                if (m_r0722Bit3Symbol != null)
+                {
+                    m_r0722Bit3Symbol.ValueChangedEvent -= DInputsLEDstatus_ValueChangedEvent;
+                }
             }
             // Base disposal runs last, so handlers are detached while the child controls still
             // exist.
