@@ -128,8 +128,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Li
                 // value does not write the value back or commit.
                 UpdateLedStatus();
 
-                // Subscribe only after the initial sync above. Moving this earlier would turn the
-                // first read into a write.
+                // Subscribe only after the initial sync above.
                 CheckBox2575.CheckedChanged += CheckBox2575_CheckedChanged;
 
                 m_P2572Symbol.ValueChangedEvent += Symbol_ValueChangedEvent;
@@ -170,11 +169,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Li
         private void UpdateLedStatus()
         {            
             // Any nonzero value counts as active, while LedStatusCheck writes only 65536 or 0.
-            // When the read value disagrees with the check box, assigning Checked below raises
-            // CheckedChanged (once subscribed) and writes 65536 or 0 back. For example, a stored
-            // value of 1 with the box unchecked becomes 65536.
+            // Assigning Checked below only refreshes the display and does not write the stored
+            // value back.
             Int32 lP2575 = Common.Utility.GetCurrentValue(Symbols, SymbolReader, 2, 2575, IsOnline);
 
+            m_UpdatingLedStatus = true;
             if (lP2575 != 0)
             {
                 CheckBox2575.Checked = true;
@@ -187,6 +186,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Li
                 Led2575.State = false;
                 pictureBoxJerkActivation.BackgroundImage = DpiWrapper.GetScaledImagesForHDPI(V90PNResources.Jerk_Inactive);
             }
+            m_UpdatingLedStatus = false;
 
             // The time fields are hidden whenever jerk limitation is off.
             LabelJerkAccelerationTime.Visible = LabelJerkDelayTime.Visible = EditFieldJerkDelayTime.Visible = EditFieldJerkAccelerationTime.Visible = CheckBox2575.Checked;
@@ -199,6 +199,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Li
         /// <param name="e">Contains the event data.</param>
         private void CheckBox2575_CheckedChanged(Object sender, EventArgs e)
         {
+            if (m_UpdatingLedStatus)
+            {
+                return;
+            }
             LedStatusCheck();
         }
 
@@ -501,6 +505,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Li
         private Symbol m_P2574Symbol = null;
         private Symbol m_P2575Symbol = null;
         private ToolTipInfo m_ToolTipInfo;
+        private Boolean m_UpdatingLedStatus = false;
         private PictureBox pictureBoxJerkInfo;
         private PictureBox pictureBoxStLine;
         private Label LabelJerkInfo;
