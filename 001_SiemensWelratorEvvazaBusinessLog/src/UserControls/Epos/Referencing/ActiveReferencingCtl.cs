@@ -130,10 +130,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Re
             {
                 this.Label_ExternalReferencecam.EnabledChanged -= new EventHandler(this.Label_ExternalReferencecam_EnabledChanged);
                 Label_ExternalReferencecam.Visible = true;
-                // The lamp's Enabled is left as it was here; only the label is re-enabled.
+                // Both the label and the lamp are re-enabled here.
                 EditField_2092_2.Visible = true;
 
                 this.Label_ExternalReferencecam.Enabled = true;
+                EditField_2092_2.Enabled = true;
 
                 this.StLine2092.Visible = true;
             }
@@ -206,7 +207,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Re
 
         private void EditField29240_SelectedIndexChanged(object sender, EventArgs e)
         {
-            this.UpdateControlModePropertyAdapter();
+            this.EnableControls();
+            this.Label_ExternalReferencecam.EnabledChanged += new EventHandler(this.Label_ExternalReferencecam_EnabledChanged);
         }
 
         private void LedStatus_ValueChangedEvent(object sender, EventArgs e)
