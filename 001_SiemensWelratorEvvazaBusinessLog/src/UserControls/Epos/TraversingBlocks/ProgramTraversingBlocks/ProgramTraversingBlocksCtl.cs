@@ -129,6 +129,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.Epos.Tr
             {
                 CreateCommand("Siemens.Welrator.Evvaza.GALDAVIA.UpdateControl");
             }
+            else if (!IsOnline)
+            {
+                IsAlreadyloadedInOlineState = false;
+            }
         }
 
         /// <summary>
