@@ -221,7 +221,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.GRID.Gr
         private object SplitValueForTransition(object value)
         {
             // Mask the value to get only bits
-            return GetTransitionValue((ushort)((255) & (System.Convert.ToInt32(value))));
+            return GetTransitionValue((ushort)((240) & (System.Convert.ToInt32(value))));
         }
 
         /// <summary>
