@@ -70,7 +70,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.GRID.Gr
         {
             // The lock rules depend on the Job value in the same row. A missing or empty Job
             // converts to 0, and 0 locks nothing.
-            short jobValue = Convert.ToInt16(m_TraversingBlockDataRow["Job"]?.ParameterIndexValue?.ToString());
+            string jobText = m_TraversingBlockDataRow["Job"]?.ParameterIndexValue?.ToString();
+            short jobValue = string.IsNullOrEmpty(jobText) ? (short)0 : Convert.ToInt16(jobText);
             switch (PropertyName)
             {
                 case "Parameter":
