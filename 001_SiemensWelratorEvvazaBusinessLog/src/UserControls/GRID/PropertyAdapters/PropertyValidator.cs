@@ -16,6 +16,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.GRID.Pr
     {
         private readonly Symbol m_Symbol;
         private readonly string m_PropertyName;
+        private CultureInfo m_CultureInfo;
 
         internal string InputRegex { get; set; }
 
@@ -31,6 +32,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.GRID.Pr
             // Clears any previous error first, so a column with no rule below reports Ok rather
             // than a stale error.
             ResetErrorInfo(errorInfo);
+            m_CultureInfo = cultureInfo;
             switch (m_PropertyName)
             {
                 case "Parameter":
@@ -42,7 +44,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.GRID.Pr
 
                 case "Acceleration":
                 case "Deceleration":
-                    // Unsigned number with an optional fraction using the current culture's
+                    // Unsigned number with an optional fraction using the given culture's
                     // decimal separator, e.g. "2,5" passes under a culture using a comma.
                     InputRegex = "^[0-9]\\d*(" + Regex.Escape(cultureInfo.NumberFormat.NumberDecimalSeparator) + "\\d+)?$";
                     return NumberValidator(inputValue, errorInfo);
@@ -108,7 +110,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.GRID.Pr
         private bool ValidateInputFormat(object inputValue, IErrorInfo errorInfo)
         {
             var validValue = Regex.IsMatch
-                                 (Convert.ToString(inputValue, CultureInfo.CurrentCulture), InputRegex);
+                                 (Convert.ToString(inputValue, m_CultureInfo ?? CultureInfo.CurrentCulture), InputRegex);
             if (validValue)
             {
                 errorInfo.ErrorDescription = string.Empty;
@@ -125,9 +127,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UI.UserControls.GRID.Pr
         {
             var minValue = GetSymbolMinValue();
             var maxValue = GetSymbolMaxValue();
-            // Converted with the current culture, matching the decimal separator the format rule
+            // Converted with the culture passed to ValidateValue, matching the decimal separator the format rule
             // was built from.
-            var tmpValue = Convert.ToDecimal(value);
+            var tmpValue = Convert.ToDecimal(value, m_CultureInfo ?? CultureInfo.CurrentCulture);
             // The error is set first and cleared only when the value lies inside the inclusive
             // range [min, max].
             errorInfo.ErrorDescription = string.Format(new MultiLanguageString("Text_OutOfRange", typeof(Resources.V90PNResources)).ToString(), minValue, maxValue);
