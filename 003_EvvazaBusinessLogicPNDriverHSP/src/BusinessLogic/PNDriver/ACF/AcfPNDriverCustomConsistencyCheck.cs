@@ -486,8 +486,12 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP.BusinessLogic.PNDriver.ACF
             int cpuMaxOut = controllerInterfaceSubmodule.AttributeAccess.GetAnyAttribute<int>("PnIsoTpaMaxOutCopyLen", ac.GetNew(), 16000000);
             PipLengths pipLengths = CollectPipLengths(controllerInterfaceSubmodule);
             ILocationNavigator locationNavigator = GeneralUtilities.GetLocationNavigator(controllerInterfaceSubmodule, LogicalNetEditor, IdGeneralSection, "", null);
-            // CollectPipLengths can return null. That would throw here, unlike in CheckTDC, which
-            // guards against it.
+            // CollectPipLengths can return null. The check is then skipped, as in CheckTDC.
+            if (pipLengths == null)
+            {
+                return;
+            }
+
             if (pipLengths.InputLength > cpuMaxIn)
             {
                 methodData.Log(controllerInterfaceSubmodule, ServiceId, "CC_PNCONTROLLER_ERROR_CHECK_INPUT_PIP_SIZE_AGAINST_CPU_LIMIT", new MessageCellParameters(locationNavigator, null), null);
@@ -618,6 +622,10 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP.BusinessLogic.PNDriver.ACF
         {
             IConfigObjectCollection controllerPorts = NavigationUtilities.GetPortModules(controllerInterface);
             IConfigObjectCollection devicePorts = NavigationUtilities.GetPortModules(deviceInterface);
+            if ((controllerPorts == null) || (devicePorts == null))
+            {
+                return false;
+            }
 
             bool controllerIdle = false;
             bool deviceIdle = false;
