@@ -38,16 +38,21 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP.BusinessLogic.PNDriver.Serialize
             // inside would make LoadXml throw, because the loaded text needs a root element.
             asom.LoadXml(node.InnerXml);
 
-            // SelectNodes returns a snapshot list, so nodes removed or replaced later in the loop
-            // are still visited. The null check only guards the call, since an empty list simply
-            // skips the loop.
+            // The selected nodes are copied into a list before the loop, so nodes removed or replaced
+            // later in the loop are still visited. The null check only guards the call, since an
+            // empty list simply skips the loop.
             XmlNodeList objectNodes = asom.SelectNodes("//Object");
             if(objectNodes == null)
             {
                 systemDataFeedback.Log("CC_COMPILE_ERROR_ERRORID", s_ErrorPNDriverXml);
                 return null;
             }
-            foreach(XmlNode objectItem in objectNodes)
+            List<XmlNode> objectList = new List<XmlNode>();
+            foreach(XmlNode item in objectNodes)
+            {
+                objectList.Add(item);
+            }
+            foreach(XmlNode objectItem in objectList)
             {
                 bool considerObject = false;
                 XmlNode n = objectItem.SelectSingleNode("./ClassRID");
