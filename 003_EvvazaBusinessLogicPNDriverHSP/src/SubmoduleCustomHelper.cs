@@ -115,7 +115,7 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP
                         int positionNumber = submodule.GetPositionNumber();
                         // Matches each existing submodule to the uploaded element with the same
                         // subslot number; when there is none, submodAo is null, is still passed to
-                        // the replacement check and is added to the set as null.
+                        // the replacement check and is not added to the set.
                         var submodAo = uploadModuleDataAo.Elements.
                             FirstOrDefault(ao => ao.GetAdapterAttributeInt32(AdapterAttributes.AsSubSlotNumber) == positionNumber);
 
@@ -126,7 +126,10 @@ namespace Evvaza.BusinessLogic.PNDriver.HSP
                             bReplaceSubModules = true;
                         }
 
-                        preparedSubmodAos.Add(submodAo);
+                        if (submodAo != null)
+                        {
+                            preparedSubmodAos.Add(submodAo);
+                        }
                     }
 
                     if (bReplaceSubModules)
