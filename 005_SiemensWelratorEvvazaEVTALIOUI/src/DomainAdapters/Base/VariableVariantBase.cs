@@ -274,7 +274,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.DomainAdapters.Base
             // Hex text is only turned back into a number when the edit format asks for hex and the
             // text starts with a lower-case "0x".
             if (this.EditFormat != null && this.EditFormat.Contains("X")
-                && Regex.IsMatch(str, "^(0x)[A-Fa-f0-9]*$"))
+                && Regex.IsMatch(str, "^(0x)[A-Fa-f0-9]+$"))
             {
                 // The result is always a uint, whatever the parameter's data type is.
                 value = System.Convert.ToUInt32(str, 16);
