@@ -248,12 +248,12 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.BackupRestore
 
         private void GetToolTipInfo(IDomainVariant variant, System.Windows.Forms.Control control)
         {
-            // The variant's help text is placed into the tooltip XML unescaped.
+            // The variant's help text is placed into the tooltip XML escaped.
             CascadingToolTip cascadingToolTip =
                     ("<?xml version=\"1.0\" encoding=\"utf-16\"?>" +
                      "<CascadingTooltip>" +
                      "<body>" +
-                     $"<p>{variant.Help}</p>" +
+                     $"<p>{System.Security.SecurityElement.Escape(variant.Help?.ToString())}</p>" +
                      "</body>" +
                      "</CascadingTooltip>").CreateFromXml<CascadingToolTip>();
 
