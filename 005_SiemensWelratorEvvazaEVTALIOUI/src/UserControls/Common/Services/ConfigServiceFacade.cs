@@ -196,14 +196,17 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Common.Services
       /// </param>
       public void SynchronizeVariant(IList<IDomainVariant> cswVariants)
       {
-         // Each element is cast with "as", so an element that is not an IVariableVariant reaches
-         // the single-variant overload as null.
+         // Each element is cast with "as", so an element that is not an IVariableVariant is
+         // skipped.
          if (IsOnline)
          {
             foreach (var variant in cswVariants)
             {
                var variableVariant = variant as IVariableVariant;
-               SynchronizeVariant(variableVariant);
+               if (variableVariant != null)
+               {
+                  SynchronizeVariant(variableVariant);
+               }
             }
          }
       }
@@ -264,7 +267,11 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Common.Services
          var memoryCardInfo = DomainVariantFactory.GetVariable(m_ParamP9400) as IVariableVariant;
          // Refreshes the variable from the device first when online, so the check uses the live
          // value rather than the stored one.
-         SynchronizeVariant(memoryCardInfo);
+         if (memoryCardInfo != null)
+         {
+            SynchronizeVariant(memoryCardInfo);
+         }
+
          if (memoryCardInfo?.Value.ToString() == "0")
          {
             returnValue = false;
