@@ -171,9 +171,9 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Diagnostics.ControlSta
         /// <param name="variant">The new selected variant.</param>
         private void GetToolTipInfo(IVariableVariant variant)
         {
-            // Help is put into the XML without escaping, so markup characters in the help text
-            // become part of the tooltip document.
-            string xml = string.Format(@"<?xml version=""1.0"" encoding=""utf-16""?><CascadingTooltip><body><p>{0}</p></body></CascadingTooltip>", variant.Help);
+            // Help is escaped before it is put into the XML, so markup characters in the help text
+            // stay plain text in the tooltip document.
+            string xml = string.Format(@"<?xml version=""1.0"" encoding=""utf-16""?><CascadingTooltip><body><p>{0}</p></body></CascadingTooltip>", System.Security.SecurityElement.Escape(variant.Help));
             CascadingToolTip tip = xml.CreateFromXml<CascadingToolTip>();
             TipInfo information = TipInfoFactory.CreateTipInfo(tip);
             ToolTipInfo toolTipInfo = new ToolTipInfo(new MultiLanguageString(variant.ParameterNumber + " " + variant.Label), information);
