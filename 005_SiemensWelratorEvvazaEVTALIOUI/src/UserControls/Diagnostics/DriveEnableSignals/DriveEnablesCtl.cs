@@ -157,6 +157,8 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Diagnostics.DriveEnabl
         {
             // A new group box is made each time this runs. Anything shown in an earlier group box
             // is not carried over.
+            this.Controls.Remove(this.m_MissingEnablesGroupBox);
+            this.m_MissingEnablesCount = 0;
             this.m_MissingEnablesGroupBox = new Siemens.Automation.UI.Controls.GroupBox();
             this.m_MissingEnablesGroupBox.Location = new System.Drawing.Point(13, 125);
             this.CreateDriveEnablesControl();
@@ -866,44 +868,44 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Diagnostics.DriveEnabl
                     this.m_MissingEnablesGroupBox.Size = new Size(370, 330);
                     break;
                 case 12: // Bit 12
-                    temp = new Point(10, 420);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 350);
+                    temp = new Point(10, 320);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 355);
                     break;
                 case 13: // Bit 13
-                    temp = new Point(10, 445);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 370);
+                    temp = new Point(10, 345);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 380);
                     break;
                 case 14: // Bit 14
-                    temp = new Point(10, 470);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 390);
+                    temp = new Point(10, 370);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 405);
                     break;
                 case 15: // Bit 15
-                    temp = new Point(10, 495);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 410);
-                    break;
-                case 16: // Bit 16
-                    temp = new Point(10, 520);
+                    temp = new Point(10, 395);
                     this.m_MissingEnablesGroupBox.Size = new Size(370, 430);
                     break;
+                case 16: // Bit 16
+                    temp = new Point(10, 420);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 455);
+                    break;
                 case 17: // Bit 17
-                    temp = new Point(10, 545);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 450);
+                    temp = new Point(10, 445);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 480);
                     break;
                 case 18: // Bit 18
-                    temp = new Point(10, 570);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 470);
+                    temp = new Point(10, 470);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 505);
                     break;
                 case 19: // Bit 19
-                    temp = new Point(10, 595);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 490);
+                    temp = new Point(10, 495);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 530);
                     break;
                 case 20: // Bit 20
-                    temp = new Point(10, 620);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 510);
+                    temp = new Point(10, 520);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 555);
                     break;
                 case 21: // Bit 21
-                    temp = new Point(10, 645);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 530);
+                    temp = new Point(10, 545);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 580);
                     break;
                 default:
                     // Counts of 22 and above go to the last table.
@@ -927,44 +929,44 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Diagnostics.DriveEnabl
             switch (m_MissingEnablesCount)
             {
                 case 22: // Bit 22
-                    temp = new Point(10, 670);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 550);
+                    temp = new Point(10, 570);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 605);
                     break;
                 case 23: // Bit 23
-                    temp = new Point(10, 695);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 570);
-                    break;
-                case 24: // Bit 24
-                    temp = new Point(10, 720);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 590);
-                    break;
-                case 25: // Bit 25
-                    temp = new Point(10, 745);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 610);
-                    break;
-                case 26: // Bit 26
-                    temp = new Point(10, 770);
+                    temp = new Point(10, 595);
                     this.m_MissingEnablesGroupBox.Size = new Size(370, 630);
                     break;
+                case 24: // Bit 24
+                    temp = new Point(10, 620);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 655);
+                    break;
+                case 25: // Bit 25
+                    temp = new Point(10, 645);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 680);
+                    break;
+                case 26: // Bit 26
+                    temp = new Point(10, 670);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 705);
+                    break;
                 case 27: // Bit 27
-                    temp = new Point(10, 795);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 650);
+                    temp = new Point(10, 695);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 730);
                     break;
                 case 28: // Bit 28
-                    temp = new Point(10, 820);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 670);
+                    temp = new Point(10, 720);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 755);
                     break;
                 case 29: // Bit 29
-                    temp = new Point(10, 845);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 690);
+                    temp = new Point(10, 745);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 780);
                     break;
                 case 30: // Bit 30
-                    temp = new Point(10, 870);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 710);
+                    temp = new Point(10, 770);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 805);
                     break;
                 case 31: // Bit 31
-                    temp = new Point(10, 895);
-                    this.m_MissingEnablesGroupBox.Size = new Size(370, 730);
+                    temp = new Point(10, 795);
+                    this.m_MissingEnablesGroupBox.Size = new Size(370, 830);
                     break;
             }
 
