@@ -353,9 +353,9 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Diagnostics.SafetyDiag
 
     private static TipInfo GetTipInfo(string helptext)
     {
-      // The help text is inserted into the XML without escaping, so a '<' or '&' in it can make
-      // the parse fail.
-      var tooltip = XmlSerializableExtensions.CreateFromXml<CascadingToolTip>(string.Format(@"<?xml version=""1.0"" encoding=""utf-16""?><CascadingTooltip><body><p>{0}</p></body></CascadingTooltip>", helptext));
+      // The help text is escaped before it is inserted into the XML, so a '<' or '&' in it is
+      // kept as text.
+      var tooltip = XmlSerializableExtensions.CreateFromXml<CascadingToolTip>(string.Format(@"<?xml version=""1.0"" encoding=""utf-16""?><CascadingTooltip><body><p>{0}</p></body></CascadingTooltip>", System.Security.SecurityElement.Escape(helptext)));
 
 
       TipInfo tipInfo = TipInfoFactory.CreateTipInfo(tooltip);
