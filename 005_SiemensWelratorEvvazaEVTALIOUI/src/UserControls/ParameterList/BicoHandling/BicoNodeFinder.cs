@@ -46,9 +46,9 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.BicoHand
                 {
                     return treeNode;
                 }
-                // The child start index is used for every root, not only the root at startIndex,
-                // so continuing a search this way skips the first children of later roots as well.
-                for (int j = childNodeStartIndex; j < treeNode.Nodes.Count; j++)
+                // The child start index is used only for the root at startIndex; later roots are
+                // searched from their first child.
+                for (int j = i == startIndex ? childNodeStartIndex : 0; j < treeNode.Nodes.Count; j++)
                 {
                     TreeNode childNode = treeNode.Nodes[j];
                     if (childNode.Text.ToLower(CultureInfo.InvariantCulture).Contains(searchText))
@@ -111,7 +111,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.BicoHand
                         // The first child, and the last child when nothing larger was found, are
                         // returned as they are. Because of that, a typed value below every child
                         // gives the first child.
-                        return j == 0 || j == childElementsCount - 1
+                        return j == 0 || GetParamNumberFromNodeText(childElement.Text) <= typedNumber
                             ? childElement
                             : rootNode.Nodes[j - 1];
                     }
