@@ -127,7 +127,12 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.ControlW
                         // F3 continues after the selected node: next sibling under the same
                         // parent, or, for a root node, the next root from its first child; with no
                         // further match it wraps to the start.
-                        if (treeView.SelectedNode.Parent != null)
+                        if (treeView.SelectedNode == null)
+                        {
+                            parentIdx = 0;
+                            childIdx = 0;
+                        }
+                        else if (treeView.SelectedNode.Parent != null)
                         {
                             parentIdx = treeView.SelectedNode.Parent.Index;
                             childIdx = treeView.SelectedNode.Index + 1;
