@@ -243,6 +243,9 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.ControlW
             if (!disposing) 
                 return;
 
+            if (this.m_GoToService is null)
+                return;
+
             this.m_GoToService.Dispose();
 
             var grid = (Siemens.Automation.UI.Controls.Grid.Grid)this.Control;
