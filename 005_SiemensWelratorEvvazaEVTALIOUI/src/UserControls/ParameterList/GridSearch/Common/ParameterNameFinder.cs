@@ -47,12 +47,16 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.GridSear
                     {
                         if (comparer.Compare(child, value) == 0)
                         {
-                            // A matching child returns its parent row, and the break only leaves
-                            // the child loop, so the outer loop keeps going and a later matching
-                            // row replaces this result.
+                            // A matching child returns its parent row; the search stops at the
+                            // first row found.
                             foundRow = row;
                             break;
                         }
+                    }
+
+                    if (foundRow != null)
+                    {
+                        break;
                     }
                 }
             }
