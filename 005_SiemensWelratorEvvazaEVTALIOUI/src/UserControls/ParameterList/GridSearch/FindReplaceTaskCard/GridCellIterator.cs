@@ -64,10 +64,10 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.GridSear
         public IPropertyAdapter GetNextAdapter(SearchDirection direction)
         {
             var adapter = RetrieveNextAdapterForCurrentRow(direction);
-            // When the current row has no cells left, iteration moves one row and starts from the
-            // first column, or the last column going up; on the last row no step is taken and null
-            // ends the search.
-            if (adapter == null && !IsLastRow())
+            // When the current row has no cells left, iteration moves row by row, each time starting
+            // from the first column, or the last column going up; on the last row no step is taken
+            // and null ends the search.
+            while (adapter == null && !IsLastRow())
             {
                 MoveToNextRow(direction, true);
                 m_CurrentColumnIndex = direction == SearchDirection.Up ? m_VisibleColumns.Count - 1 : 0;
