@@ -105,10 +105,15 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.GridSear
                         }
                     }
 
-                    // If the first hit in a cell is not a whole word, the rest of the cell is
-                    // skipped, even if a later hit would be one.
-                    IsSearchEnded = true;
-                    return null;
+                    // If a hit in a cell is not a whole word, the search goes on with the rest of the cell.
+                    m_NextStartIndex += delta;
+                    FindResult nextResult = Find(textToFind, wholeWordsOnly, matchCase, direction);
+                    if (nextResult == null)
+                    {
+                        IsSearchEnded = true;
+                    }
+
+                    return nextResult;
                 }
                 else
                 {
