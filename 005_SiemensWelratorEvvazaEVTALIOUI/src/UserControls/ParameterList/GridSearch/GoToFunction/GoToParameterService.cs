@@ -51,6 +51,11 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.GridSear
 
         private void OnGridBodyKeyPressed(IEventMessage eventMessage)
         {
+            if (m_Disposed)
+            {
+                return;
+            }
+
             var keyEventArgs = (KeyPressEventArgs)eventMessage.EventArgs;
 
             var gridBody = m_GoToConfiguration.GridBody;
