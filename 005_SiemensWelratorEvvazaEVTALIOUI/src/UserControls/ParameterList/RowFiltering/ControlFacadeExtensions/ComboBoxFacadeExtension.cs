@@ -26,6 +26,8 @@ internal class ComboBoxFacadeExtension : ComboBoxFacade
     protected override void OnAdapterChanged(IPropertyAdapter oldAdapter, IPropertyAdapter newAdapter)
     {
         base.OnAdapterChanged(oldAdapter, newAdapter);
+        ((Control)base.Control).KeyDown -= ComboBox_FirstLevelKeyDown;
+        ((Control)base.Control).KeyPress -= Control_KeyPress;
         // The handlers are attached only when the adapter offers input validation, because both
         // handlers cast that service without a null check.
         if (((IServiceProvider)base.Adapter)?.GetService(typeof(IPropertyValidateInput)) != null)
