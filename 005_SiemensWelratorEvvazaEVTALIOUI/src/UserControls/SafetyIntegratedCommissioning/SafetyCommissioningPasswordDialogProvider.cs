@@ -151,10 +151,9 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.SafetyIntegratedCommis
                 this.EnteredPassword = this.m_TextBoxPassword.Text;
             }
 
-            // Both texts are copied only when both differ from the stored values. If only one
-            // changed, the properties keep their old pair until PasswordMatchValidate stores the
-            // current text.
-            if (this.ConfirmPassword != this.m_TextBoxConfirmPassword.Text && this.RepeatPassword != this.m_TextBoxRepeatPassword.Text)
+            // Both texts are copied when either differs from the stored values, so the properties
+            // always hold the current pair.
+            if (this.ConfirmPassword != this.m_TextBoxConfirmPassword.Text || this.RepeatPassword != this.m_TextBoxRepeatPassword.Text)
             {
                 this.ConfirmPassword = this.m_TextBoxConfirmPassword.Text;
                 this.RepeatPassword = this.m_TextBoxRepeatPassword.Text;
