@@ -37,8 +37,13 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.ViewServices
 			foreach (var subscription in m_Subscriptions)
 			{
 				// Every subscription is cast to the IEventMessage form, so only subscriptions
-				// created with T = IEventMessage are delivered; another T makes this cast throw.
-				NotifySubscriber((ISubscription<IEventMessage>)subscription, eventMsg);
+				// created with T = IEventMessage are delivered; another T is skipped.
+				var messageSubscription = subscription as ISubscription<IEventMessage>;
+				if (messageSubscription == null)
+				{
+					continue;
+				}
+				NotifySubscriber(messageSubscription, eventMsg);
 			}
 		}
 		#endregion
