@@ -17,6 +17,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.ViewServices.Notification
 		private IChangeNotificationService<T> m_NotificationService;
 		private HashSet<T> m_Subscriptions;
 		private HashSet<T> m_Changes;
+		private readonly object m_ChangesLock = new object();
 		private const int PublishInterval = 100; //in milli seconds
 		private Timer m_NotificationTimer;
 
@@ -71,11 +72,15 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.ViewServices.Notification
 		{
 			// The timer is stopped first so a batch is published at most once per start; the next
 			// change restarts it.
-			m_NotificationTimer.Stop();
-			// The pending changes are copied before clearing so handlers get a stable list while
-			// new changes gather into a fresh batch.
-			var changeList = new List<T>(m_Changes);
-			m_Changes.Clear();
+			List<T> changeList;
+			lock (m_ChangesLock)
+			{
+				m_NotificationTimer.Stop();
+				// The pending changes are copied before clearing so handlers get a stable list while
+				// new changes gather into a fresh batch.
+				changeList = new List<T>(m_Changes);
+				m_Changes.Clear();
+			}
 			var changeInfo = new ChangeInfoEventArgs<IList<T>>(changeList);
 			// When a marshalling target is needed the event is queued on the synchronizer's thread
 			// and this method returns without also raising it here.
@@ -92,18 +97,21 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.ViewServices.Notification
 		{
 			// Changes for objects no longer subscribed are ignored, but the timer check below
 			// still runs.
-			if (m_Subscriptions.Contains(e.Object))
+			lock (m_ChangesLock)
 			{
-				m_Changes.Add(e.Object);
-			}
-
-			// The timer starts on the first pending change and is not restarted by later ones, so
-			// changes within 100 ms of the first share one batch.
-			if (m_Changes.Count > 0)
-			{
-				if (!(m_NotificationTimer.Enabled))
+				if (m_Subscriptions.Contains(e.Object))
 				{
-					m_NotificationTimer.Start();
+					m_Changes.Add(e.Object);
+				}
+
+				// The timer starts on the first pending change and is not restarted by later ones, so
+				// changes within 100 ms of the first share one batch.
+				if (m_Changes.Count > 0)
+				{
+					if (!(m_NotificationTimer.Enabled))
+					{
+						m_NotificationTimer.Start();
+					}
 				}
 			}
 		}
