@@ -66,7 +66,10 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.ViewServices.Notification
 			}
 
 			m_Subscriptions.Remove(obj);
-			m_NotificationService.Unsubscribe(obj.DomainVariant);
+			if (!m_Subscriptions.Any(x => Equals(x.DomainVariant, obj.DomainVariant)))
+			{
+				m_NotificationService.Unsubscribe(obj.DomainVariant);
+			}
 		}
 
 		private void NotificationServiceOnOnAnythingChanged(object sender, ChangeInfoEventArgs<IList<IDomainVariant>> e)
