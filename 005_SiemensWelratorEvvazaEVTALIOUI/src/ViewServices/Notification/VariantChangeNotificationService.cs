@@ -88,7 +88,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.ViewServices.Notification
 		{
 			// The property name of the adapter is used as the subscription key, matching the
 			// variant name used when registering.
-			if (sender is IPropertyAdapter propertyAdapter &&
+			if (m_Subscriptions != null && sender is IPropertyAdapter propertyAdapter &&
 				m_Subscriptions.ContainsKey(propertyAdapter.PropertyName))
 			{
 				var handler = m_Subscriptions[propertyAdapter.PropertyName];
@@ -115,7 +115,11 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.ViewServices.Notification
 
 			if (isDisposing)
 			{
-				// Attribute registrations made with the notification service are not undone here.
+				// Attribute registrations made with the notification service are undone here.
+				foreach (var name in m_Subscriptions.Keys)
+				{
+					m_NotificationService.UnRegisterAttributeChanged(name, OnDomainVariantChanged);
+				}
 				m_NotificationService = null;
 				m_Synchronizer = null;
 				m_Subscriptions.Clear();
