@@ -100,7 +100,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.Views
 
             if (disposing)
             {
-                m_ParameterListControl.Dispose();
+                m_ParameterListControl?.Dispose();
             }
 
             base.Dispose(disposing);
