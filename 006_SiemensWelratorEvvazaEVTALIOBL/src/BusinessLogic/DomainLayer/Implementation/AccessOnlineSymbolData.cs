@@ -354,8 +354,8 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.BusinessLogic.DomainLayer.Implement
 		#region [M] Drivedata and Diagnosis
 
 		/// <summary>
-		/// Always returns true. The write result is ignored, and when the 91 polls of about 100 ms
-		/// each run out, no error is reported.
+		/// Returns false if the write fails or symbol 971 does not read back 0 within the 91 polls
+		/// of about 100 ms each.
 		/// </summary>
 		bool IAccessOnlineSymbolData.ForceRamToRom()
 		{
@@ -363,21 +363,27 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.BusinessLogic.DomainLayer.Implement
 
 			ISymbol preDefineDO = Mediator.OnlineData.GetSymbol(971);
 			preDefineDO.SetValue(1);
-			Mediator.DataTransporter.WriteSync(new List<ISymbol> { preDefineDO });
+			if (!Mediator.DataTransporter.WriteSync(new List<ISymbol> { preDefineDO }))
+			{
+				PostOperation();
+				return false;
+			}
 
+			bool done = false;
 			for (int i = 0; i <= CONST_RAM_TO_ROM_TIMEOUT; i++)
 			{
 				System.Threading.Thread.Sleep(CONST_SLEEP_TIME);
 				object r_Val = Mediator.DataTransporter.ReadSymbolValue(preDefineDO).ParameterValue;
 				if (r_Val != null && Convert.ToInt16(r_Val) == 0)
 				{
+					done = true;
 					break;
 				}
 			}
 			// Outside a finally block, so an exception before this point leaves the connection
 			// held and logging stopped.
 			PostOperation();
-			return true;
+			return done;
 		}
 
 		List<Alarm> IAccessOnlineSymbolData.GetActiveAlarms()
