@@ -79,9 +79,8 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.BusinessLogic.DomainLayer.Implement
         /// </summary>
         private double GetFactorForTwoRefParam(FormulaParameter formulaParameter)
         {
-            // The first reference is read directly, so the p002003 to x002003 redirect applies
-            // only to the second reference.
-            double refParam1Value = GetSymbolValue(formulaParameter.ReferenceParameter1);
+            // Both references are read through the p002003 to x002003 redirect.
+            double refParam1Value = GetReferenceParameterValue(formulaParameter.ReferenceParameter1);
 
             double refParam2Value = GetReferenceParameterValue(formulaParameter.ReferenceParameter2);
 
