@@ -235,6 +235,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation
 
             // A fresh converter means the results of each batch start empty.
             m_ResponseBufferToValueConverter = new ResponseBufferToValueConverter();
+            bool allOkay = true;
             foreach (ISymbol symbol in symbols)
             {
                 // Cancelling returns true, so the caller cannot tell a cancel apart from a batch
@@ -244,12 +245,13 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation
                     return true;
                 }
                 UpdateProgressValue();
-                 // Each symbol overwrites the result, so only the last symbol's outcome is
-                 // returned. An empty list returns the IsOkay of a fresh Result.
+                 // Any failed symbol makes the whole batch fail. An empty list returns the
+                 // IsOkay of a fresh Result.
                  result = ReadFromDevice(symbol);
+                 allOkay &= result.IsOkay;
             }
 
-            return result.IsOkay;
+            return allOkay && result.IsOkay;
         }
 
         /// <summary>
@@ -266,12 +268,12 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation
                 return false;
             }
 
-            // Only the last symbol's success is returned; a failure on an earlier symbol is
-            // overwritten.
+            // Success is returned only when every symbol was written; a failure on any symbol
+            // is kept.
             foreach (ISymbol symbol in symbols)
             {
                 UpdateProgressValue();
-               isSuccess =  WriteToDevice(symbol);
+               isSuccess =  WriteToDevice(symbol) && isSuccess;
             }
 
             return isSuccess;
