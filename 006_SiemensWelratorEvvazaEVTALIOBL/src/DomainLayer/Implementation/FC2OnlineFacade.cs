@@ -47,12 +47,14 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation
                 {
                     symbol
                 };
-                Mediator.DataTransporter.WriteSync(syncReadWriteSymbols);
+                if (!Mediator.DataTransporter.WriteSync(syncReadWriteSymbols))
+                {
+                    return false;
+                }
             }
 
             // The loop polls up to 91 times at 100 ms each, about 9 s. If the value never returns
-            // to 0, the loop simply ends, and true is returned either way, as is the outcome of
-            // the write.
+            // to 0, the loop ends and false is returned.
             for (Int32 Iter = 0; Iter <= CONST_RAM_TO_ROM_TIMEOUT; ++Iter)
             {
                 Thread.Sleep(100);
@@ -61,10 +63,10 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation
                 if (parameterValue != null &&
                     Convert.ToInt16(parameterValue) == 0) // Wait till P971 become 0, Task is completed
                 {
-                    break;
+                    return true;
                 }
             }
-            return true;
+            return false;
         }
 
         bool IFC2OnlineFacade.CheckDeviceCompatabality(IConfigObject configObject)
