@@ -96,10 +96,13 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation
                 var addressList = new uint[2];
                 addressList[0] = 2371;
                 addressList[1] = DsNumber;
-                dataBuffer = ReadDataRecordOMSInt(addressList);
+                var data = ReadDataRecordOMSInt(addressList);
 
-                if (dataBuffer != null)
+                if (data != null)
                 {
+                    var count = Math.Min(data.Length, dataBuffer.Length);
+                    Array.Copy(data, dataBuffer, count);
+                    dataBufferLen = count;
                     return true;
                 }
             }
