@@ -24,6 +24,10 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.LoadManager
 
         void ICheckBeforeUpload.CheckBeforeUpload(int id)
         {
+            LoadProperties = m_UpLoadProperties[id];
+            OnlineTarget = LoadProperties.OnlineTarget;
+            OfflineTarget = LoadProperties.OfflineTarget;
+            OnlineFacade = LoadProperties.OnlineFacade;
             // Messages from an earlier run of the check are cleared first, so repeated checks do
             // not pile up duplicate entries.
             m_UpLoadProperties[id].ClearChildrenMessageList();
@@ -165,7 +169,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.LoadManager
 
         bool IUpload.PostUploadAction(int id)
         {
-            return OnlineFacade.ReleaseOnlineConnection();
+            return m_UpLoadProperties[id].OnlineFacade.ReleaseOnlineConnection();
         }
 
         bool IUpload.Upload(int id)
