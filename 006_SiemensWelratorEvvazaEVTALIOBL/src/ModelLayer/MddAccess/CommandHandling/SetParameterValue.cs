@@ -89,6 +89,13 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.ModelLayer.MddAccess.CommandHandlin
             // Instantiate the command.
             if (m_CommandProcessor != null)
             {
+                if (mddItem.SymbolSubType == SymbolSubType.ENUMERATED && !mddItem.GetEnumeratedChildren().ContainsKey(newValue.ToString()))
+                {
+                    var attributeAccess = new AttributeAccessCode();
+                    attributeAccess.Set(AttributeAccessCode.AccessCode.InvalidValue);
+                    return GetResult(new CommandResult(CommandReturnCodes.Error) { ReturnValue = attributeAccess });
+                }
+
                 var command = m_CommandProcessor.CreateCommand(CommandSetProperty);
 
                 command.CommandTarget = new MddCommandTarget(m_ConfigObject);
