@@ -140,11 +140,14 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.ModelLayer.MddAccess.Implementation
     public virtual object GetConnectedBico()
     {
       // Returns the matching target symbol by address, or the raw number when nothing matches. The
-      // base class returns no targets, so this call fails unless a subclass overrides
-      // GetConnectableBicos.
+      // base class returns no targets, so this call returns the raw number unless a subclass
+      // overrides GetConnectableBicos.
       var currentValue = Convert.ToInt64((this as ISymbol).CurrentValue);
 
       IList<ISymbol> symbols = GetConnectableBicos();
+
+      if (symbols == null)
+        return currentValue;
 
       // Every target must implement IMddBico, otherwise the cast in the loop throws.
       foreach (IMddBico symbol in symbols)
