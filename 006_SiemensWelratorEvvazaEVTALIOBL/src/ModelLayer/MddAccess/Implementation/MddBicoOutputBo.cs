@@ -41,7 +41,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.ModelLayer.MddAccess.Implementation
                     var convertedValue = System.Convert.ToInt64(brackets[1]);
                     // Shifts a one-bit mask left until it hits a set bit, counting how many shifts
                     // it took.
-                    for (long n = 1; (convertedValue & n) == 0; n <<= 1)
+                    for (long n = 1; convertedValue != 0 && (convertedValue & n) == 0; n <<= 1)
                     {
                         data++;
                         if (data < 0)
