@@ -62,10 +62,9 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.DL.MotorData.Mpk
                         }
                     }
 
-                    // Paths are built from the full entry name, while the copy is written under
-                    // its file name alone, so names with folders yield paths that differ from the
-                    // written file.
-                    filePaths.Add(Path.Combine(temporaryDirectoryPath, fileName));
+                    // Paths are built from the file name alone, matching where the copy is
+                    // written.
+                    filePaths.Add(Path.Combine(temporaryDirectoryPath, Path.GetFileName(fileName)));
                 }
             }
 
