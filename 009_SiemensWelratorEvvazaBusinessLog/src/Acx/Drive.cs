@@ -843,8 +843,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
                 {
                     // Unlike addSymbolCurrent, this has no check for duplicates, so a repeated
                     // parameter number makes Add throw. A DefaultValue that is not an object[] is
-                    // stored as null.
-                    m_dict.Add(symbol.ParameterNumber, symbol.DefaultValue as object[]);
+                    // stored as a one-element array.
+                    m_dict.Add(symbol.ParameterNumber, symbol.DefaultValue as object[] ?? new object[] { symbol.DefaultValue });
                 }
             }
         }
