@@ -273,10 +273,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
 
                 // The existing file's read-only flag blocks overwriting it, and the method then
                 // returns false.
-                if (File.Exists(System.IO.Path.Combine(new String[] { installdrivepath + filename })))
+                if (File.Exists(System.IO.Path.Combine(new String[] { installdrivepath, filename })))
                 {
                     // check if file already exists if yes then check the read only flag
-                    System.IO.FileInfo fInfo = new System.IO.FileInfo(System.IO.Path.Combine(new String[] { installdrivepath + filename }));
+                    System.IO.FileInfo fInfo = new System.IO.FileInfo(System.IO.Path.Combine(new String[] { installdrivepath, filename }));
                     bReadOnly = fInfo.IsReadOnly;
                 }
 
@@ -285,7 +285,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
 				if (!bReadOnly)
 				{
 					// copy file to target path 
-					File.Copy(path, System.IO.Path.Combine(new String[] { installdrivepath + filename }), true);
+					File.Copy(path, System.IO.Path.Combine(new String[] { installdrivepath, filename }), true);
 					retval = true;
 				}
 
@@ -890,7 +890,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Acx
                         trans = docs.CoreObject.Persistence.BeginTransaction();
                     }
 
-                    docs.AttributeAccess.SetAnyAttribute<bool>("Manual_Writing", true);
+                    docs.AttributeAccess.SetAnyAttribute<bool>("Manual_Writing", false);
 
                     if (trans != null)
                     {
