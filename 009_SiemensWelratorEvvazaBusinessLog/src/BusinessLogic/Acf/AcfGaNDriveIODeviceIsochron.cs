@@ -334,7 +334,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
                     ioDeviceInterfaceSubmodule.AttributeAccess.SetAnyAttribute<long>("PnIsoToRanges", (long)lktp.ToMax);
 
                     ioDeviceInterfaceSubmodule.AttributeAccess.SetAnyAttribute<long>("PnIsoT_IO_InputValid", 0);
-                    ioDeviceInterfaceSubmodule.AttributeAccess.SetAnyAttribute<long>("PnIsoT_IO_OutputValid", PnIsoToValid);
+                    ioDeviceInterfaceSubmodule.AttributeAccess.SetAnyAttribute<long>("PnIsoT_IO_OutputValid", pnIsoToValid);
                     ioDeviceInterfaceSubmodule.AttributeAccess.SetAnyAttribute<long>("PnIsoT_IO_BASE", devkgv);
 
                     // Adjusts the master's send clock inside the same transaction, before the
