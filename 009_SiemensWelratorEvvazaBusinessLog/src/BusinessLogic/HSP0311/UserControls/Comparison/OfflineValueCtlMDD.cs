@@ -224,6 +224,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.Us
         /// </summary>
         protected override void Dispose(bool Disposing)
         {
+            base.Dispose(Disposing);
         }
 
         #endregion
