@@ -630,15 +630,22 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Extension.OBT
                 }
             }
 
-            // The averages are only divided when both windows contain samples.
-            if (l_iStartCount > 0 && l_iConstCount > 0)
+            // Each average is divided when its own window contains samples.
+            if (l_iStartCount > 0)
             {
                 l_tEvaluationResult.fAverageStartCurrent = l_tEvaluationResult.fAverageStartCurrent / l_iStartCount;
                 l_tEvaluationResult.fAverageStartFrequency = l_tEvaluationResult.fAverageStartFrequency / l_iStartCount;
+            }
 
+            if (l_iConstCount > 0)
+            {
                 l_tEvaluationResult.fAverageCurrentConst /= l_iConstCount;
                 l_tEvaluationResult.fAverageFrequencyConst = l_tEvaluationResult.fAverageFrequencyConst / l_iConstCount;
                 l_tEvaluationResult.fAverageAccConst = l_tEvaluationResult.fAverageAccConst / l_iConstCount;
+            }
+
+            if (l_iStartCount > 0 && l_iConstCount > 0)
+            {
         
                 // Friction is only derived when the motor is running in the constant window and
                 // the standstill current is below the constant-speed current. Otherwise the
