@@ -98,11 +98,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Extension.OBT
         public SpeedSetPoint GetSpeedPointByTime(double Time)
         {
             SpeedSetPoint retSetPoint = new SpeedSetPoint(0.0, 0.0);
-            // Only times strictly between two points are interpolated; a time at a point or
+            // Times between two points, the points included, are interpolated; a time
             // outside the curve returns speed 0 with time 0.
             for (int index = 0; index < (this._curvePoints.Count - 1); index++)
             {
-                if ((this._curvePoints[index].Time < Time) && (this._curvePoints[index + 1].Time > Time))
+                if ((this._curvePoints[index].Time <= Time) && (this._curvePoints[index + 1].Time >= Time))
                 {
                     double gradient = (this._curvePoints[index + 1].Speed - this._curvePoints[index].Speed) / (this._curvePoints[index + 1].Time - this._curvePoints[index].Time);
                     retSetPoint.Time = Time;
