@@ -96,6 +96,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online.Functions
             m_Writer = new SymbolWriter(m_OnlineAccess, m_WorkingContext, null);
             m_Writer.EventHandler += new EventHandler<CommandEventArg>(WriteEvent);
 
+            m_SymbolsToRead = new List<Symbol>(1);
+            m_SymbolsToRead.Add(m_CurrentSymbol);
             m_step = 1;
             var result = m_Writer.SetAttributeAsync(m_CurrentSymbol);
             if (result.ErrorCode != 0)
@@ -108,8 +110,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online.Functions
             // reports 2 again.
             m_CurrentSymbol.CurrentValue = Symbol.ConvertTo(m_CurrentSymbol.DataType, 1);
             m_CurrentSymbol.ValueChangedEvent += new EventHandler(ReadEvent);
-            m_SymbolsToRead = new List<Symbol>(1);
-            m_SymbolsToRead.Add(m_CurrentSymbol);
 
             if (m_Synchronizer == null)
             {
@@ -167,7 +167,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online.Functions
                     if (m_progress.IsCancelRequested)
                     {
                         finish(null, new CommandEventArg("ABORT", -1, null));
-                        break;
+                        return;
                     }
                     System.Threading.Thread.Sleep(100);
                     // Progress update failures are ignored so the restart sequence goes on.
@@ -211,7 +211,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.Online.Functions
                     if (m_progress.IsCancelRequested)
                     {
                         finish(null, new CommandEventArg("ABORT", -1, null));
-                        break;
+                        return;
                     }
                     System.Threading.Thread.Sleep(100);
                     try
