@@ -311,14 +311,16 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics
             Enabled = IsOnline;
 
             // m_Faults and m_Warnings are created only inside the parameters != null branch of
-            // Initialize. If Initialize ran with null parameters, these calls would find them
-            // null.
-            m_Faults.SetGridOnlineColor(IsOnline);
-            m_Warnings.SetGridOnlineColor(IsOnline);
+            // Initialize. If Initialize ran with null parameters, they are null and are skipped.
+            if (m_Faults != null && m_Warnings != null)
+            {
+                m_Faults.SetGridOnlineColor(IsOnline);
+                m_Warnings.SetGridOnlineColor(IsOnline);
+            }
 
             // The info icon under the fault table shows only while the drive reports
-            // DriveState.SafetyMsg.
-            icon_info.Visible = StateObserver.CheckDriveState(DriveState.SafetyMsg);
+            // DriveState.SafetyMsg; without a state observer (null parameters) it stays hidden.
+            icon_info.Visible = StateObserver != null && StateObserver.CheckDriveState(DriveState.SafetyMsg);
 
             if (!IsOnline)
             {
@@ -329,8 +331,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics
                                                    new GridItem(1, NoOnlineInfo)
                                                };
 
-                m_Faults.Refresh(emptyData);
-                m_Warnings.Refresh(emptyData);
+                if (m_Faults != null && m_Warnings != null)
+                {
+                    m_Faults.Refresh(emptyData);
+                    m_Warnings.Refresh(emptyData);
+                }
             }
 
             base.StateChanged(sender, e);
