@@ -157,8 +157,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics
                 if (encPropAdapter != null)
                 {
                     // This runs after the bindings above, so it can hide fields that were already
-                    // bound. Setting box_EncoderSignals.Visible assumes the signal box was
-                    // created, which needs the hall or AB feature flag.
+                    // bound. Setting box_EncoderSignals.Visible is skipped when the signal box
+                    // was not created, which happens without the hall or AB feature flag.
                     switch (Convert.ToInt16(encPropAdapter.PropertyValue))
                     {
                         //EnDat2.1/Analog
@@ -170,12 +170,14 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics
                             this.title_p7810_1.Visible = false;
                             this.edit_p979_5.Visible = false;
                             this.title_p979_5.Visible = false;
-                            this.box_EncoderSignals.Visible = true;
+                            if (this.box_EncoderSignals != null) this.box_EncoderSignals.Visible = true;
                             break;
                         //EnDat2.1/2.2
                         case (Int16)EncoderType.eEncType_Endat21_22:
                         case (Int16)EncoderType.eEncType_EndatSSIHiperface:
-                            this.box_EncoderSignals.Visible = true;
+                        //HallEnc
+                        case (Int16)EncoderType.eEncType_HallEnc:
+                            if (this.box_EncoderSignals != null) this.box_EncoderSignals.Visible = true;
                             break;
                         //IncEnc_A_B
                         case (Int16)EncoderType.eEncType_IncEnc_A_B:
@@ -183,13 +185,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics
                         case (Int16)EncoderType.eEncType_IncEnc_Trk0_A_B:
                         //IncEnc_Trk0_Trk1_A_B
                         case (Int16)EncoderType.eEncType_IncEnc_Trk0_Trk1_A_B:
-                        //HallEnc
-                        case (Int16)EncoderType.eEncType_HallEnc:
                         //None
                         default:
-                            // Incremental, hall, no encoder and any unknown type all hide the
+                            // Incremental, no encoder and any unknown type all hide the
                             // signal box.
-                            this.box_EncoderSignals.Visible = false;
+                            if (this.box_EncoderSignals != null) this.box_EncoderSignals.Visible = false;
                             break;
                     }
                 }
