@@ -188,7 +188,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                     break;
 
                 case GrpBoxEventHandler.evhndl_RadioBtnOBT:
-                    radioButton_CommIdentEncPoles.CheckedChanged += a_EvHandler;
+                    radioButton_CSD.CheckedChanged += a_EvHandler;
                     break;               
             }
         }
@@ -395,6 +395,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
             switch (a_NewIcon)
             {
                 case ConnectionIcon.eConnIco_Disconnected:
+                    panel_DisConnected.Visible   = true;
                     panel_Connected.Visible      = false;                    
                     panel_Heartbeat.Visible      = false;
                     break;
