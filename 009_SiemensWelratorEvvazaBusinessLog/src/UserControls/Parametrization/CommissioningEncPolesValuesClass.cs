@@ -223,8 +223,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
             encValEncoderCountDirection.EncVal_TransferredPanel.Visible = a_NewTransferredState;
             encValHallValue.EncVal_TransferredPanel.Visible = a_NewTransferredState;
             // No lights for polepairs of stepper (forced alignment)
-            encValPolePairCountStep.Visible = a_NewTransferredState;
-            encValMotorStepAngle.Visible = a_NewTransferredState;
+            encValPolePairCountStep.EncVal_TransferredPanel.Visible = false;
+            encValMotorStepAngle.EncVal_TransferredPanel.Visible = a_NewTransferredState;
         }
 
         /// <summary>
