@@ -497,9 +497,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
 					boxCommIdentConnection.SetAvailableCommissioningFunctions(true, m_Feature_OBT_Available);
 				}
 			}
-			// This call runs even when parameters is null. At that point m_CommComHndl has not
-			// been created by this method.
-			this.StateChanged(null, null);
+			// This call runs only when m_CommComHndl has been created by this method.
+			if (m_CommComHndl != null)
+			{
+				this.StateChanged(null, null);
+			}
 
 			this.ResumeLayout();
 		}
@@ -1272,7 +1274,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
 						// The load is compared exactly with the XDD default. Only an untouched
 						// default switches to twice the offline rotor inertia. For example, a
 						// rotor of 3 kgcm² gives a load of 0.0006 kgm².
-						if (a_LoadMomentInertia_kgm2 == DefaultLoadMomentInertia)
+						if (a_LoadMomentInertia_kgm2 == DefaultLoadMomentInertia / 10000)
 						{
 							CurCalcSpeedParams.P1398_Motor_MomentInertia_kgm2 = (ReadOfflineDoubleValue(
 							                                                                            m_ePropAdaptIx.
@@ -1484,9 +1486,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
 			this.CurCtrlLoopDet.MotorConstant = MotorConstant;
 			EvaluationResult_t EvalResult = this.CurCtrlLoopDet.DoEvaluation(TraceSpeedSetpointCurve, TraceMeasuredList, 0.2, boxControlledSystemDetection.checkbox_RevertDirection.Checked);
 
-			// NaN is detected through its string form. Any NaN inertia takes the error branch
-			// regardless of eResultValid.
-			if (EvalResult.fMomentOfInertia_kgm2.ToString() != "NaN")
+			// Any NaN inertia takes the error branch regardless of eResultValid.
+			if (!double.IsNaN(EvalResult.fMomentOfInertia_kgm2))
 			{
 				if ((EvalResult.eResultValid == ResultValid_e.RESULT_VALID)
 				    || (EvalResult.eResultValid == ResultValid_e.RESULT_WARNING_CALCULATE_FRICTION))
