@@ -129,6 +129,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                 return false;
         }
 
+        private static double ParseEditText(string text)
+        {
+            double value;
+            return Double.TryParse(text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out value) ? value : Double.NaN;
+        }
+
         #endregion
 
 
@@ -293,8 +299,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
 
             // Each limit check below reads MinVal and MaxVal with the invariant culture but the
             // typed text with the current culture, so a decimal comma in the box is accepted on a
-            // German system. Text that is not a number makes Double.Parse throw rather than mark
-            // the field as out of range.
+            // German system. Text that is not a number is treated like a value outside the
+            // limits.
             if (PropertyBindingsMDD != null)
             {
                 // drivelength schreiben
@@ -313,8 +319,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                 adapterList.Add(pa_DR240_Length);
 
                 // schreiben
-                if (Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1460_PropGainIBN).MinVal, System.Globalization.CultureInfo.InvariantCulture) <= Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1460_PropGainIBN).EditControl.Text, System.Globalization.CultureInfo.CurrentCulture) &&
-                    Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1460_PropGainIBN).MaxVal, System.Globalization.CultureInfo.InvariantCulture) >= Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1460_PropGainIBN).EditControl.Text, System.Globalization.CultureInfo.CurrentCulture))
+                if (Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1460_PropGainIBN).MinVal, System.Globalization.CultureInfo.InvariantCulture) <= ParseEditText(GetMddProperty(PropAdaptIBN_IxElement.Id1460_PropGainIBN).EditControl.Text) &&
+                    Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1460_PropGainIBN).MaxVal, System.Globalization.CultureInfo.InvariantCulture) >= ParseEditText(GetMddProperty(PropAdaptIBN_IxElement.Id1460_PropGainIBN).EditControl.Text))
                 {
                     adapterList.Add(GetMddPropertyAdapter(PropAdaptIBN_IxElement.Id1460_PropGainIBN));
                 }
@@ -324,8 +330,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                     // several fields fail, the last one checked gets the focus.
                     errControl = GetMddProperty(PropAdaptIBN_IxElement.Id1460_PropGainIBN).EditControl;
                 }
-                if (Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1462_ReAdjustTimeIBN).MinVal, System.Globalization.CultureInfo.InvariantCulture) <= Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1462_ReAdjustTimeIBN).EditControl.Text, System.Globalization.CultureInfo.CurrentCulture) &&
-                    Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1462_ReAdjustTimeIBN).MaxVal, System.Globalization.CultureInfo.InvariantCulture) >= Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1462_ReAdjustTimeIBN).EditControl.Text, System.Globalization.CultureInfo.CurrentCulture))
+                if (Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1462_ReAdjustTimeIBN).MinVal, System.Globalization.CultureInfo.InvariantCulture) <= ParseEditText(GetMddProperty(PropAdaptIBN_IxElement.Id1462_ReAdjustTimeIBN).EditControl.Text) &&
+                    Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1462_ReAdjustTimeIBN).MaxVal, System.Globalization.CultureInfo.InvariantCulture) >= ParseEditText(GetMddProperty(PropAdaptIBN_IxElement.Id1462_ReAdjustTimeIBN).EditControl.Text))
                 {
                     adapterList.Add(GetMddPropertyAdapter(PropAdaptIBN_IxElement.Id1462_ReAdjustTimeIBN));
                 }
@@ -336,8 +342,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
 
                 if (IsOBTavailable())
                 {
-                    if (Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1496_FeedForwardInertiaCSD).MinVal, System.Globalization.CultureInfo.InvariantCulture) <= Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1496_FeedForwardInertiaCSD).EditControl.Text, System.Globalization.CultureInfo.CurrentCulture) &&
-                        Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1496_FeedForwardInertiaCSD).MaxVal, System.Globalization.CultureInfo.InvariantCulture) >= Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1496_FeedForwardInertiaCSD).EditControl.Text, System.Globalization.CultureInfo.CurrentCulture))
+                    if (Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1496_FeedForwardInertiaCSD).MinVal, System.Globalization.CultureInfo.InvariantCulture) <= ParseEditText(GetMddProperty(PropAdaptIBN_IxElement.Id1496_FeedForwardInertiaCSD).EditControl.Text) &&
+                        Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1496_FeedForwardInertiaCSD).MaxVal, System.Globalization.CultureInfo.InvariantCulture) >= ParseEditText(GetMddProperty(PropAdaptIBN_IxElement.Id1496_FeedForwardInertiaCSD).EditControl.Text))
                     {
                         adapterList.Add(GetMddPropertyAdapter(PropAdaptIBN_IxElement.Id1496_FeedForwardInertiaCSD));
                     }
@@ -345,8 +351,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                     {
                         errControl = GetMddProperty(PropAdaptIBN_IxElement.Id1496_FeedForwardInertiaCSD).EditControl;
                     }
-                    if (Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1398_MotorLoadMomInertiaCSD).MinVal, System.Globalization.CultureInfo.InvariantCulture) <= Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1398_MotorLoadMomInertiaCSD).EditControl.Text, System.Globalization.CultureInfo.CurrentCulture) &&
-                        Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1398_MotorLoadMomInertiaCSD).MaxVal, System.Globalization.CultureInfo.InvariantCulture) >= Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1398_MotorLoadMomInertiaCSD).EditControl.Text, System.Globalization.CultureInfo.CurrentCulture))
+                    if (Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1398_MotorLoadMomInertiaCSD).MinVal, System.Globalization.CultureInfo.InvariantCulture) <= ParseEditText(GetMddProperty(PropAdaptIBN_IxElement.Id1398_MotorLoadMomInertiaCSD).EditControl.Text) &&
+                        Double.Parse(GetMddProperty(PropAdaptIBN_IxElement.Id1398_MotorLoadMomInertiaCSD).MaxVal, System.Globalization.CultureInfo.InvariantCulture) >= ParseEditText(GetMddProperty(PropAdaptIBN_IxElement.Id1398_MotorLoadMomInertiaCSD).EditControl.Text))
                     {
                         adapterList.Add(GetMddPropertyAdapter(PropAdaptIBN_IxElement.Id1398_MotorLoadMomInertiaCSD));
                     }
