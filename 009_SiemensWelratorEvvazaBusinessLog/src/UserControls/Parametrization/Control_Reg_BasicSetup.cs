@@ -36,6 +36,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
         private bool Feat_Motor_Stepper = false;
         private bool Feat_Motor_MHB_PI = false;
         private bool Feat_OBT = false;
+        private bool m_p1511Bound = false;
         private System.Windows.Forms.Timer m_progressTimer;
 
         #endregion
@@ -139,6 +140,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                                             (propMode_Config != null) && (Convert.ToInt16(propMode_Config.PropertyValue) == 100)))
                 {
                     AddMddProperty(ControlRegVars.eId_p1511_Additional_Torque, "Id_p1511_Additional_Torque", label_p1511, textBox_p1511, true);
+                    m_p1511Bound = true;
                 }
                 else
                 {
@@ -217,12 +219,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                         // The mirror case: rows move back down 22 px only when p1511 was hidden,
                         // and the Visible flags are set after, so a tick that finds p1511 already
                         // shown leaves the layout unchanged.
-                        if (!label_p1511.Visible)
+                        if (m_p1511Bound && !label_p1511.Visible)
                         {
-                            setSpacing(label_p1511.Visible);
+                            setSpacing(!label_p1511.Visible);
                         }     
-                        label_p1511.Visible = true;
-                        textBox_p1511.Visible = true;
+                        label_p1511.Visible = m_p1511Bound;
+                        textBox_p1511.Visible = m_p1511Bound;
                         label_p1398.Visible = true;
                         textBox_p1398.Visible = true;
                         // p1399 is shown again only with the OBT flag. The motor type 27 and mode
