@@ -130,7 +130,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
             // With no value set, the model counts as I2t, so the extra lines stay hidden.
             ThmalModelType view = ThmalModelType.I2t;
 
-            if (m_ThermalModelType.CurrentValue != null)
+            if (m_ThermalModelType != null && m_ThermalModelType.CurrentValue != null)
             {
                 // A value outside 0 to 2 still casts without error. It never equals IQEnc, so the
                 // lines stay hidden.
@@ -180,7 +180,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                 // A new delegate with the same target and method removes the handler added in
                 // Initialize. Without this, the symbol keeps the panel alive and calls into it
                 // after disposal.
-                m_ThermalModelType.ValueChangedEvent -= new EventHandler(ThermalModelType_ValueChangedEvent);
+                if (m_ThermalModelType != null)
+                {
+                    m_ThermalModelType.ValueChangedEvent -= new EventHandler(ThermalModelType_ValueChangedEvent);
+                }
                 base.Dispose(disposing);
             }
         }
