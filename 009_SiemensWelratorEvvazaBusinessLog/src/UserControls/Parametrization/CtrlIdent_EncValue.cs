@@ -517,6 +517,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                 Transaction transaction = CreateOfflineTransaction(offlineConfigObject);
                 if (transaction != null)
                 {
+                    try
+                    {
                     AttributeAccessCode accessFlags = new AttributeAccessCode();
                     IAttributeProperties myProps = offlineConfigObject.AttributeAccess.GetAttributeProperties(m_OfflinePropName);
                     // Unlike the read path, myProps is not checked here, so the offline attribute
@@ -544,6 +546,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                     }
                     // Commit
                     transaction.Commit();
+                    }
+                    catch
+                    {
+                        transaction.Abort();
+                        throw;
+                    }
 
                     // reset transferred CheckBox
                     SetCheckedState(ParamCheckedState.ChkState_Unchecked);
