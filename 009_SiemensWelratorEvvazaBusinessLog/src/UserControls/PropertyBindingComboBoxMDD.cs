@@ -227,7 +227,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
 					// value.
 					if (cancelEventArgs.Cancel)
 					{
-						this.ComboBox.SelectedValue = Convert.ToInt32(this.CurrentSymbolValue);
+						this.ComboBox.SelectedValue = Convert.ToUInt32(this.CurrentSymbolValue);
 						this.m_bchanging = false;
 						return;
 					}
