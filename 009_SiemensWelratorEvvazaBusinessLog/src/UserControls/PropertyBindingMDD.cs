@@ -953,12 +953,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
 
                 decimal value = Convert.ToDecimal(((Siemens.Automation.UI.Controls.TextBox)(m_EditControl)).Value);
                 String sError = GetErrorMessage(MinVal, MaxVal, value);
-                // While an error tip is already shown, a still-invalid value falls through to the
-                // else branch, which hides the tip and accepts the value, so a second attempt is
-                // not blocked.
-                if (sError != null && m_RolloutTipInfo == null)
+                // A still-invalid value replaces any error tip already shown and is blocked again.
+                if (sError != null)
                 {
                     m_EditControl.BackColor = Siemens.Automation.UI.Theming.ThemeManager.Instance.GetTheme().Color.RolloutErrorInput;
+                    if (m_RolloutTipInfo != null)
+                        m_RolloutTipInfo.HideRollOutTip();
                     m_RolloutTipInfo = new Siemens.Automation.UI.Controls.RolloutInfo();
                     m_RolloutTipInfo.ErrorText = sError;
                     m_RolloutTipInfo.ErrorState = Siemens.Automation.Basics.DataBinding.ErrorState.Error;
@@ -1026,7 +1026,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
 
             if (m_EditControl.GetType() == typeof(Siemens.Automation.UI.Controls.TextBox))
             {
-                if (IsString)
+                if (!IsString)
                 {
                     // The text box holding the parameter type is written through ConvertTo by the
                     // Type string, and only when it differs from the current value at the shown
