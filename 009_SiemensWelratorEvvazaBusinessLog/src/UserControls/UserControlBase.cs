@@ -739,9 +739,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
                     m_PropertyViewControlWrapper.SectionChanged -=
                         new PVCSectionChangedEventHandler(PVCWrapper_SectionChanged);
                 m_PropertyViewControlWrapper = null;
-                // Drives dereferences the symbols. Disposing with Disposing true therefore expects
-                // baseInitialize to have run.
-                Drives.DriveSetupChanged -= DriveSetupChanged;
+                // Drives dereferences the symbols, which are only set once baseInitialize has
+                // run.
+                if (m_Symbols != null)
+                    Drives.DriveSetupChanged -= DriveSetupChanged;
             }
             base.Dispose(Disposing);
         }
