@@ -129,20 +129,18 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx
                     try
                     {
                         int tempValue = value;
-                        // For example, "/1/%1%u%8" splits on '%' into "/1/", "1", "u" and "8", so
-                        // the shift is 1 byte, the prefix is "u" and the width is 8 bits.
-                        string[] arrayString = match.ToString().Split('%');
-
+                        // For example, "/1/%1%u%8" gives the shift 1 byte (0 where it is left
+                        // out), the prefix "u" and the width 8 bits.
                         // to get the "special" informations extracted from the match like: shift / prefix / unit / separator
-                        int shift = System.Convert.ToInt16(arrayString[1]);
-                        string prefix = arrayString[2];
+                        int shift = match.Groups[2].Success ? System.Convert.ToInt16(match.Groups[2].Value.Substring(1)) : 0;
+                        string prefix = match.Groups[3].Value;
 
                         int unit = 0;
                         // The "e" prefix carries no width, so unit stays 0 and the mask below
                         // clears the whole value.
                         if (prefix != "e")
                         {
-                            unit = System.Convert.ToInt16(arrayString[3]);
+                            unit = System.Convert.ToInt16(match.Groups[4].Value);
                         }
 
                         // resets match value (fan-function is 16 bit - so we shift the value)
