@@ -216,7 +216,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx
       // The dictionary is created even for a null parameter list, so Count and the indexer see an
       // empty container rather than null.
       this.m_SymbolDescriptions = new Dictionary<uint, SymbolDescription>(parameters == null ? 0 : parameters.Count);
-      getSymbolDescriptions(parameters, doType);
+      if (parameters != null)
+        getSymbolDescriptions(parameters, doType);
     }
 
 
