@@ -193,13 +193,14 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Acx
 
         /// <summary>
         /// Reloads texts of all object type descriptions only when the culture's language differs
-        /// from the last loaded one; unlike PowerModules it leaves the power module cache alone.
+        /// from the last loaded one; like PowerModules it then drops the power module cache.
         /// </summary>
         internal void initTexts()
         {
             string language = Utilities.LanguageDir(System.Globalization.CultureInfo.CurrentCulture.ThreeLetterISOLanguageName.ToUpper(CultureInfo.InvariantCulture));
             if (language != m_Language)
             {                
+                m_PowerModules = null;
                 m_Language = language;
                 foreach (DOTypeDescription description in this.Values)
                 {
