@@ -95,6 +95,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.Acf
         // telegram value last read from the drive
         private ushort OnlineTelegramValue;
 
+        // separate property adapter for the ToDo parameters
+        private IPropertyAdapter m_MToDoPropertyAdapter;
+
         #region handle Extended download cmp State
 
         /// <summary>
@@ -1056,7 +1059,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.Acf
         {
             get
             {
-                return (m_Symbols != null) ? m_Symbols.PropertyAdapter : null;
+                return m_MToDoPropertyAdapter;
             }
             set
             {
@@ -1064,7 +1067,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.Acf
                 {
                     ((ISymbols)this).getSymbolDescriptions();
                 }
-                m_Symbols.PropertyAdapter = value;
+                m_MToDoPropertyAdapter = value;
             }
         }
 
