@@ -315,11 +315,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.Acf
 								//Calculate Max Ti Min
 								_titoDevice.TiMin = (int)Math.Ceiling((decimal)titoValuesList.Max(a => a.TiMin) / tiobaseDevice) * tiobaseDevice;
 								//Calculate Min Ti Max
-								_titoDevice.TiMax = (int)Math.Ceiling((decimal)titoValuesList.Min(a => a.TiMax) / tiobaseDevice) * tiobaseDevice;
+								_titoDevice.TiMax = (int)Math.Floor((decimal)titoValuesList.Min(a => a.TiMax) / tiobaseDevice) * tiobaseDevice;
 								//Calculate Max To Min
 								_titoDevice.ToMin = (int)Math.Ceiling((decimal)titoValuesList.Max(a => a.ToMin) / tiobaseDevice) * tiobaseDevice;
 								//Calculate Min To Max
-								_titoDevice.ToMax = (int)Math.Ceiling((decimal)titoValuesList.Min(a => a.ToMax) / tiobaseDevice) * tiobaseDevice;
+								_titoDevice.ToMax = (int)Math.Floor((decimal)titoValuesList.Min(a => a.ToMax) / tiobaseDevice) * tiobaseDevice;
 							}
 							GetOrSetAttributesForTiTo(interfaceSubmodule, accessCode, _titoDevice, tiobaseDevice, controllerInterfaceSubmodule);
 						}
