@@ -140,8 +140,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
 
             //the need for encoder bit within 404/411
             uint driveOperationMode = Convert.ToUInt32(GetCurrentValue(404));
-            // NeedEncoder is always reported as the constant 1 and does not depend on 404.
-            dictionaryVar.Add(IDoParameterExtension.NeedEncoder, new ToDoParameter(IDoParamDataTypes.TODO_PARAMETER, DriveSystemSensor));
+            // NeedEncoder is the sensor bit masked from 404.
+            uint needsEncoder = driveOperationMode & DriveSystemSensor;
+            dictionaryVar.Add(IDoParameterExtension.NeedEncoder, new ToDoParameter(IDoParamDataTypes.TODO_PARAMETER, needsEncoder));
 
             ////the need for drive system ready (Sensor) - bit (if set, we expect the drive AND its sensor to be in sensor mode) within 404/411
             uint needsDriveSystemReady = driveOperationMode & 2u;
