@@ -43,8 +43,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
 		{
 			if(onlineAccess == null)
 			{
-				m_bIsOnline = false;
-				this.setDriveState();
+				this.Cancel();
 				return;
 			}
 			if(m_bIsOnline)
