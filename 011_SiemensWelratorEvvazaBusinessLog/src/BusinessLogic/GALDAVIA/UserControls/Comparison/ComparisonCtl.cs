@@ -56,7 +56,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
 				if(this.m_OfflineValueControl == null)
 				{
 					this.m_OfflineValueControl = ValueControl();
-					if(DropDownClosed != null)
+					if(DropDownClosed != null && this.m_OfflineValueControl != null)
 					{
 						Siemens.Automation.UI.Controls.ComboBox cb = this.m_OfflineValueControl.PropertyBinding.EditControl as Siemens.Automation.UI.Controls.ComboBox;
 						if(cb != null)
@@ -273,10 +273,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
 			//compute position of new form
 			Point FormBottomLeft = new Point();
 			OfflineValueCtl control = OfflineValueControl;
-			// This subscribes again on every click, so the handler runs once per click made so
-			// far.
-			if(this.OfflineValueChanged != null)
+			// An earlier subscription is removed first, so the handler runs once per value
+			// change.
+			if(this.OfflineValueChanged != null && control != null)
 			{
+				control.PropertyBinding.Symbol.ValueChangedEvent -= this.OfflineValueChanged;
 				control.PropertyBinding.Symbol.ValueChangedEvent += this.OfflineValueChanged;
 			}
 			if (control != null)
