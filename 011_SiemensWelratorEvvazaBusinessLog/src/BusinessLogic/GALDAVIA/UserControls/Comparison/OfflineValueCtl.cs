@@ -32,6 +32,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
         private Size m_MinimumSize = new Size(22, 22);
 
         /// <summary>
+        /// Set when the drop-down has been closed, until the Dispose that follows the close.
+        /// </summary>
+        private bool m_Closed;
+
+        /// <summary>
         /// Ctor for this Class
         /// </summary>
         /// <param name="parentPropertyBinding"></param>
@@ -201,12 +206,27 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
             return false;
         }
 
+        /// <see cref="System.Windows.Forms.Form.OnFormClosed"/>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            // Closing a drop-down disposes it right after this; see Dispose.
+            m_Closed = true;
+            base.OnFormClosed(e);
+        }
+
         /// <summary>
-        /// disposes the control
+        /// disposes the control. The Dispose that follows a close keeps the drop-down, because the
+        /// comparison control shows it again on its next click; its owner's Dispose releases it.
         /// </summary>
         /// <param name="Disposing">true for Disposing; false otherwise.</param>
         protected override void Dispose(bool Disposing)
         {
+            if (m_Closed)
+            {
+                m_Closed = false;
+                return;
+            }
+            base.Dispose(Disposing);
         }
     }
 
