@@ -41,7 +41,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper
         {
             String strXml =
                 @"<?xml version=""1.0"" encoding=""utf-16""?><CascadingTooltip xmlns=""http://www.siemens.com/Industry/2009/10/0/Automation/FormattedText"" xmlns:xs=""http://www.w3.org/2001/XMLSchema"" xmlns:html=""http://www.w3.org/1999/xhtml"" xmlns:fn=""http://www.w3.org/2005/xpath-functions""><body xmlns=""""><p>"
-                + additionalText
+                + System.Security.SecurityElement.Escape(additionalText)
                 + @"</p><p><img src=""file:///Resources/images/tooltip-icon-facts.ico"" />"
                 + "<a href=\"" + helpFileName + "\">"
                 + captionForLink
