@@ -288,6 +288,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA
 
             checkOperatingMode(id, OnlineSymbolReader, false);
 
+            if (m_LoadDataDict[id].OnlineSymbols == null)
+                return;
+
             CheckMotorId(id, OnlineSymbolReader);
             checkBuggyParameters(id, OnlineSymbolReader);
 
@@ -648,6 +651,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA
         {
             var OnlineSymbolReader = m_LoadDataDict[id].OnlineSymbols as ISymbolReader;
             checkOperatingMode(id, OnlineSymbolReader, true);
+
+            if (m_LoadDataDict[id].OnlineSymbols == null)
+                return;
 
             // Must come before checkTelegrammId, because it sets OnlineFwVersion.
             checkMlfbAndFW(id, OnlineSymbolReader);
