@@ -149,9 +149,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online.Functions
             m_Writer.EventHandler -= this.WriteEvent;
             m_Reader.ConnectionAbortedHander -= this.ConnectionAborted;
             m_Reader.EndReadCyclic(m_SymbolsToRead);
-            // Only "ABORT" and "Error" skip the success path; any other message, including a
-            // failed write with an empty message, goes through the success handling.
-            if ((eventArgs.Message != "ABORT") && (eventArgs.Message != "Error"))
+            // "ABORT", "Error" and any non-zero error code skip the success path.
+            if ((eventArgs.Message != "ABORT") && (eventArgs.Message != "Error") && (eventArgs.Errorcode == (int)DriveErrorType.NO_ERROR))
             {
                 if (null == m_SuccessSymbol)
                 {
@@ -187,16 +186,24 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online.Functions
         void SuccessEvent(object sender, EventArgs eventArgs)
         {
             m_SuccessSymbol.ValueChangedEvent -= SuccessEvent;
-            // The final progress is shown only when the success symbol reads 0, but the callback
-            // always reports success.
-            if ((UInt16)Symbol.ConvertTo(DriveSpecificType.WORD, m_SuccessSymbol.CurrentValue) == 0)
+            // The final progress and success are reported only when the success symbol reads 0;
+            // otherwise the read value is reported as the error code.
+            UInt16 successValue = (UInt16)Symbol.ConvertTo(DriveSpecificType.WORD, m_SuccessSymbol.CurrentValue);
+            if (successValue == 0)
             {
                 m_feedBackAdapter.LogContinueFiniteProgress(0, m_Text, m_progressCoreText, "", 100 + (m_step * 100));
                 Thread.Sleep(2000);
             }
             if (null != m_FinishCallback)
             {
-                m_FinishCallback(sender, new CommandEventArg("Success", (int)DriveErrorType.NO_ERROR, m_SuccessSymbol));
+                if (successValue == 0)
+                {
+                    m_FinishCallback(sender, new CommandEventArg("Success", (int)DriveErrorType.NO_ERROR, m_SuccessSymbol));
+                }
+                else
+                {
+                    m_FinishCallback(sender, new CommandEventArg("Error", successValue, m_SuccessSymbol));
+                }
             }
         }
 
