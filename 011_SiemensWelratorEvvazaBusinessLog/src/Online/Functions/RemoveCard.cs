@@ -61,10 +61,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online.Functions
             if (!m_feedBackAdapter.LogContinueFiniteProgress(0, m_Text, m_progressCoreText, m_detailedProgressText, 0))
             {
                 finish(null, new CommandEventArg("ABORT", (int)DriveErrorType.NO_ERROR, m_Symbol));
+                return;
             }
 
-            // The status is still evaluated after an abort, so the callback can be invoked more
-            // than once in a single event.
+            // The status is evaluated only when the progress report did not end with an abort.
             if (m_Symbol.CurrentValue != null)
             {
                 // A status of 0 means the card was not recognized, reported as "FALSE".
