@@ -341,8 +341,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online.Functions
 
         }
         /// <summary>
-        /// The timer is disposed here without being set to null, so m_Timer can still reach a
-        /// disposed timer afterwards.
+        /// The timer is disposed here and set to null, so m_Timer cannot reach a disposed timer
+        /// afterwards.
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
@@ -352,6 +352,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online.Functions
                 if (m_Timer != null)
                 {
                     m_Timer.Dispose();
+                    m_Timer = null;
                 }
             }
         }
