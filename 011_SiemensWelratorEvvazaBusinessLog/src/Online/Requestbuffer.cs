@@ -437,9 +437,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
 
         /// <summary>
         /// Writes count values starting at values[valueIndex], each high byte first. The buffer is
-        /// rounded up to an even length, and the padding byte is left as 0. Except for REAL, each
-        /// value must be boxed as the exact CLR type the case unboxes. Otherwise the cast throws
-        /// InvalidCastException.
+        /// rounded up to an even length, and the padding byte is left as 0. Except for REAL, BOOL,
+        /// and BYTE (which also takes SByte), each value must be boxed as the exact CLR type the
+        /// case unboxes. Otherwise the cast throws InvalidCastException.
         /// </summary>
         private byte[] CreateValueBuffer(object[] values, int valueIndex, DriveSpecificType dataType, int count, UInt16 valueSize)
         {
@@ -451,7 +451,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
             {
                 case DriveSpecificType.BYTE:
                     for (int i = 0; i < count; i++)
-                        new byte[] { (byte)values[i + valueIndex] }.CopyTo(valueBuffer, i);
+                        new byte[] { values[i + valueIndex] is sbyte ? unchecked((byte)(sbyte)values[i + valueIndex]) : (byte)values[i + valueIndex] }.CopyTo(valueBuffer, i);
                     break;
 
                 case DriveSpecificType.CHAR:
@@ -494,6 +494,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
                         GetReverseBuffer(
                           System.BitConverter.GetBytes(System.Convert.ToSingle(values[i + valueIndex])), 0, valueSize).
                           CopyTo(valueBuffer, i * valueSize);
+                    break;
+
+                case DriveSpecificType.BOOL:
+                    for (int i = 0; i < count; i++)
+                        valueBuffer[i] = System.Convert.ToBoolean(values[i + valueIndex]) ? (byte)1 : (byte)0;
                     break;
 
                 default:
@@ -551,10 +556,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
                     int sizeOfValueElement = (int)getPDUDataSize(dataType);
 
 
-                    // Reserves the response value header for this element. The subtraction below
-                    // reserves it again, so each element is budgeted with two headers before its
-                    // data.
-                    remainingSize -= STATIC_SPS7_PROTOCOL_ELEMENT_SIZE;
+                    // Reserves the request address element for this element. The subtraction below
+                    // reserves the response value header, so each element is budgeted with both
+                    // before its data.
+                    remainingSize -= STATIC_SPS7_PROTOCOL_REQUESTELEMENT_SIZE;
 
                     // check if another PDU response is needed
                     // Value size for actual element;
@@ -696,6 +701,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
                         // is expected to start with the next part of the same symbol at index 0.
                         object[] valueArray = new object[symbol.Count];
                         int valueindex = 0;
+                        symbol.LastAccessResult = 255;
                         do
                         {
                             if (readProtocolElement.IsValid)
@@ -708,6 +714,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
                             else
                             {
                                 symbol.LastAccessResult = System.Convert.ToByte(readProtocolElement.AccessCode);
+                                // An error element that is not the last one in its container
+                                // means the symbol does not continue in the next container.
+                                if (index < vc.RawResultBuffer.Length)
+                                    break;
                             }
 
                             // Once the array is full, readProtocolElement is not advanced. The
@@ -725,11 +735,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
                                 readProtocolElement = new SPS7ReadProtocolElement(vc.RawResultBuffer, ref index, symbol.ParameterNumber, symbol.DataType);
                             }
                         } while (valueindex < symbol.Count);
-                        // The status is set to 255 after an array read even if one element
-                        // reported an error earlier. The array is stored even if it is only partly
-                        // filled.
+                        // The status keeps the code of any element that reported an error. The
+                        // array is stored even if it is only partly filled.
                         symbol.CurrentValue = valueArray;
-                        symbol.LastAccessResult = 255;
                     }
 
                     if (vc == null)
