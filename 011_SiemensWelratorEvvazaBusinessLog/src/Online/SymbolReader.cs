@@ -184,7 +184,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
                     if (c.ControlAndMonitor.VariableController.Read(ref v) != (int)ERROR_CODES.S_OK)
                     {
                         ConnectionAborted();
-                        return result;
+                        return new OnlineAccessResult() { ErrorCode = -1, ResultCode = OnlineErrorState.WrongParameterError };
                     }
                     result = new OnlineAccessResult() { ErrorCode = (int)ERROR_CODES.S_OK, ResultCode = OnlineErrorState.NoError };
 
