@@ -141,7 +141,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SymbolProvider
                 if (value == null)
                 {
                     m_propertyAdapterReferences--;
-                    if (m_propertyAdapterReferences == 0)
+                    if (m_propertyAdapterReferences == 0 && m_ToDoPropertyAdapter != null)
                     {
                         m_ToDoPropertyAdapter.PropertyChanged -= ParametersChanged;
                     }
