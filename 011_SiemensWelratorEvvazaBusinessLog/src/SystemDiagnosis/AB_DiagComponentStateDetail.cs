@@ -60,6 +60,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SystemDiagnosis
                 return new OnlineAccessResult() { ErrorCode = 0, ResultCode = Automation.DomainServices.OnlineErrorState.SuccessFul };
             }
 
+            stateDetail = ComponentStateDetail.Ok;
+
             //Value could not be read
             if (m_Symbol.CurrentValue == null)
             {
