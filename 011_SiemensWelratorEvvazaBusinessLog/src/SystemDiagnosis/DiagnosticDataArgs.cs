@@ -216,7 +216,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.SystemDiagnosis
                 if (m_ReadOnlyResultList == null)
                 {
                     // Built once and cached. A null buffer gives an empty list.
-                    m_ReadOnlyResultList = System.Collections.ArrayList.ReadOnly(new System.Collections.ArrayList(Buffer));
+                    m_ReadOnlyResultList = System.Collections.ArrayList.ReadOnly(Buffer == null ? new System.Collections.ArrayList() : new System.Collections.ArrayList(Buffer));
                 }
 
                 return m_ReadOnlyResultList;
