@@ -52,9 +52,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic.Con
         {
             if (disposing)
             {
-                // Throws if Dispose runs before ControlInfoProvider, because the panel is still
-                // null.
-                m_SignalsUserControl.Dispose();
+                // The panel is still null if Dispose runs before ControlInfoProvider.
+                if (m_SignalsUserControl != null)
+                    m_SignalsUserControl.Dispose();
             }
         }
 
