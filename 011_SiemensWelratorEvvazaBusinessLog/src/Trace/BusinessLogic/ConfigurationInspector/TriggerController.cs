@@ -51,9 +51,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic.Con
         {
             if (disposing)
             {
-                // Dispose before ControlInfoProvider throws, since the panel is only created
-                // there.
-                m_TriggerUserControl.Dispose();
+                // The panel is only created in ControlInfoProvider, so it may still be null
+                // here.
+                if (m_TriggerUserControl != null)
+                {
+                    m_TriggerUserControl.Dispose();
+                }
             }
         }
         public void Dispose()
