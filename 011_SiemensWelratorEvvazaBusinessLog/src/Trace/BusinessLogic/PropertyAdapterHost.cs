@@ -130,9 +130,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic
                 {
                     if (propertyType.IsPrimitive)
                     {
-                        // The boxed int 0 is stored for every primitive type, so a double property
-                        // starts as an int until it is first set.
-                        m_HostedPropertyValues.Add(propertyName, 0);
+                        // Each primitive type starts at its own boxed default, e.g. 0.0 for a
+                        // double property.
+                        m_HostedPropertyValues.Add(propertyName, Activator.CreateInstance(propertyType));
                     }
                     else if (propertyType == typeof(string))
                     {
