@@ -153,7 +153,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
                 }
                 // A bit-addressed signal gets its own symbol built from the matched word symbol's
                 // description; if no word symbol matched, currentSymbol is null here.
-                if (bitOffset > -1)
+                if (bitOffset > -1 && currentSymbol != null)
                 {
                     // The constructor sets the symbol field directly, so loading a row records no
                     // undo text and sends no update.
