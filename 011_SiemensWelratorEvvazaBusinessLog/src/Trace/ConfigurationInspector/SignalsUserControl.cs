@@ -220,6 +220,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
 
       private void Body_DeleteRequested( object sender, SelectEventArgs e )
       {
+         if( IsReadOnly )
+         {
+            return;
+         }
          // Each selected area is deleted separately, using the row identifiers of that area.
          foreach( SelectionDescription selArea in e.SelectedAreas.SelectionAreaList )
          {
@@ -233,6 +237,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
       /// </summary>
       void GridCutCopyPaste_CutRequested( object sender, SelectEventArgs e )
       {
+         if( IsReadOnly )
+         {
+            return;
+         }
          ArrayList selectedAreas = e.SelectedAreas.SelectionAreaList;
          // The clipboard is cleared even when nothing is selected, so a cut with an empty
          // selection leaves the clipboard empty.
@@ -258,8 +266,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
                      listToDelete.Add( (SignalGridRow)o );
                   }
                }
-               m_SignalsViewData.DeleteRows( listToDelete );
             }
+            m_SignalsViewData.DeleteRows( listToDelete );
          }
       }
 
@@ -268,16 +276,23 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.ConfigurationInsp
       /// </summary>
       void GridCutCopyPaste_PasteRequested( object sender, SelectEventArgs e )
       {
-         if( e.SelectedAreas != null )
+         if( e.SelectedAreas != null && !IsReadOnly )
          {
             ArrayList selectedAreas = e.SelectedAreas.SelectionAreaList;
 
             if( selectedAreas.Count > 0 )
             {
-               // The paste goes onto the first row of the first selected area. This requires that
-               // identifier to be a SignalGridRow; if the "as" cast gives null, Index throws.
+               // The paste goes onto the first row of the first selected area. If that identifier
+               // is not a SignalGridRow, the rows are appended at the current row count.
                SignalGridRow rowToPasteOver = ( (AreaDescription)selectedAreas[0]).RowIdentifiers[0] as SignalGridRow;
-               m_SignalsViewData.PasteRows( rowToPasteOver.Index, false /*CutOperation*/);
+               if( rowToPasteOver != null )
+               {
+                  m_SignalsViewData.PasteRows( rowToPasteOver.Index, false /*CutOperation*/);
+               }
+               else
+               {
+                  m_SignalsViewData.PasteRows( m_SignalsViewData.GetRowCount(), true );
+               }
             }
             else
             {
