@@ -101,11 +101,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace
                     {
 
 
-                        // A device core object that is an IServiceProvider only enables this
-                        // lookup. The service itself is still requested from this container's
-                        // GetService, not from the core object.
+                        // A device core object that is an IServiceProvider is asked for the
+                        // working context provider as a service.
                         System.IServiceProvider serviceProvider = ((ITraceConfigurationReadOnly)m_TraceConfiguration).DeviceCoreObject as System.IServiceProvider;
-                        IWorkingContextProvider workingContextProvider = serviceProvider != null ? GetService(typeof(IWorkingContextProvider)) as IWorkingContextProvider : null;
+                        IWorkingContextProvider workingContextProvider = serviceProvider != null ? serviceProvider.GetService(typeof(IWorkingContextProvider)) as IWorkingContextProvider : null;
                         // Falls back to the device core object acting as the provider itself.
                         if (workingContextProvider == null)
                         {
