@@ -313,7 +313,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.Helper
                     }
                     else if (value % m_TriggerCycle != 0)
                     {
-                        m_TriggerDuration = Math.Min(Convert.ToDecimal(value / m_TriggerCycle) * m_TriggerCycle, 3600000);
+                        m_TriggerDuration = Math.Min(Math.Round(value / m_TriggerCycle) * m_TriggerCycle, 3600000);
                     }
                     else
                     {
