@@ -129,6 +129,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.TraceHandling
             //Get Trigger
             Symbol TriggerNumber = m_Symbols.getSymbol(1, 4719);
             SymbolReader.readSync(TriggerNumber);
+            SymbolReader.readSync(this.m_TracePretriggerSymbol);
             if (TriggerNumber.CurrentValues != null)
                 m_TriggerIndex = Convert.ToInt16(TriggerNumber.CurrentValues[0]);
 
