@@ -55,33 +55,32 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.TraceHandling
         }
 
         /// <summary>
-        /// The signal check looks at the first left signal and the first right signal only. If they
-        /// differ in address, data type, color or comment, the result is false. Otherwise both
-        /// loops end. Empty signal lists skip this check.
+        /// The signal check compares the left and right signals pairwise in order. If the counts
+        /// differ or any pair differs in address, data type, color or comment, the result is false.
+        /// Two empty signal lists pass this check.
         /// </summary>
         internal bool Compare(ITraceConfigurationReadOnly leftConfiguration, ITraceConfigurationReadOnly rightConfiguration)
         {
             // compare Signals 
+            var rightSignals = rightConfiguration.Signals.GetEnumerator();
             foreach (ITraceConfigurationSignal ls in leftConfiguration.Signals)
             {
-                foreach (ITraceConfigurationSignal rs in rightConfiguration.Signals)
-                {
-                    if (ls.Address != rs.Address)
-                        return false;
-                    if (ls.DataType != rs.DataType)
-                        return false;
-                    if (ls.DisplayColor != rs.DisplayColor)
-                        return false;
-                    if (ls.Comment != rs.Comment)
-                        return false;
+                if (!rightSignals.MoveNext())
+                    return false;
+                ITraceConfigurationSignal rs = (ITraceConfigurationSignal)rightSignals.Current;
+                if (ls.Address != rs.Address)
+                    return false;
+                if (ls.DataType != rs.DataType)
+                    return false;
+                if (ls.DisplayColor != rs.DisplayColor)
+                    return false;
+                if (ls.Comment != rs.Comment)
+                    return false;
 
-                    match = true;
-                    break;
-                }
-
-                if (match == true)
-                    break;
+                match = true;
             }
+            if (rightSignals.MoveNext())
+                return false;
 
             // If a configuration or its device data is null, its side keeps its field values,
             // which are zero by default.
