@@ -187,7 +187,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.UserControls.Conf
 					if (symbol.DisplayName.ToLower(CultureInfo.CurrentCulture) == filtertexts[0]
 					    || symbol.DisplayNameNumeric.ToLower(CultureInfo.CurrentCulture) == filtertexts[0])
 					{
-						if (sd.Bits != null)
+						if (sd != null && sd.Bits != null)
 						{
 							firstLevelMatch = symbol;
 							break;
@@ -199,7 +199,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.UserControls.Conf
 					foreach (TraceableSymbol symbol in m_Symbols.TraceableSymbols)
 					{
 						SymbolDescription sd = symbol.SymbolDescription;
-						AutoCompletionSolution acs = new AutoCompletionSolution(symbol, sd.Bits != null && symbol.TraceableSymbolIdentification.BitIndex == -1 && !m_bIgnoreSecondLevel);
+						AutoCompletionSolution acs = new AutoCompletionSolution(symbol, sd != null && sd.Bits != null && symbol.TraceableSymbolIdentification.BitIndex == -1 && !m_bIgnoreSecondLevel);
 						acs.CreateSolution(m_Columns);
 						m_Solutions.Add(acs);
 					}
@@ -217,7 +217,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.UserControls.Conf
 			{
 				SymbolDescription sd = symbol.SymbolDescription;
 				// Containment match on name or number; empty text matches everything. Symbols
-				// without a description fall through to the exact-match check.
+				// without a description are not listed.
 				if ((string.IsNullOrEmpty(filterText) || symbol.DisplayName.ToLower(CultureInfo.CurrentCulture).Contains(filterText)
 														|| symbol.DisplayNameNumeric.ToLower(CultureInfo.CurrentCulture).Contains(filterText)))
 				{
@@ -229,7 +229,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.UserControls.Conf
 						continue;
 					}
 				}
-				if (filtertexts != null && filtertexts.Length > 0)
+				if (sd != null && filtertexts != null && filtertexts.Length > 0)
 				{
 					if (symbol.DisplayName.ToLower(CultureInfo.CurrentCulture) == filtertexts[0]
 					    || symbol.DisplayNameNumeric.ToLower(CultureInfo.CurrentCulture).Equals(filtertexts[0]))
