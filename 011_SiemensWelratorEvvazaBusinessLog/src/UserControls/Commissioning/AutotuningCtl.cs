@@ -281,9 +281,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
 
 			if (this.m_ComparisonState == null)
 			{
-				// Slots 3 to 7 are the 29023 bits 0, 1, 2 and 7 plus 29025 bit 0. Only their
-				// compare icons feed the summary icon that sits next to the advanced checkbox.
-				for (int i = 3; i < 8; i++)
+				// Slots 3 to 14 are the 29023 bits, the 29025 bits, 29022 and 29028 of the advanced
+				// panel. Only their compare icons feed the summary icon that sits next to the advanced checkbox.
+				for (int i = 3; i < 15; i++)
 				{
 					if (this.PropertyBindings[i].CompareIconControl != null)
 					{
