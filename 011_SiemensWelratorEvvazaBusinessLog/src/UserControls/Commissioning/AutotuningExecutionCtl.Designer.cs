@@ -426,15 +426,19 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
 		internal override void AddOnOffIconicButtons()
 		{
 			base.AddOnOffIconicButtons();
-			if (Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper.Utilities.GetCurrentValue(Symbols, SymbolReader, 2, 29003, base.IsOnline) == 2)
-			{
-				PropertyBindings[4].CompareIconControl.Visible = false;
-				PropertyBindings[5].CompareIconControl.Visible = false;
-				PropertyBindings[6].CompareIconControl.Visible = false;
-			}
 			if (PropertyBindings == null)
 			{
 				return;
+			}
+			if (Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Helper.Utilities.GetCurrentValue(Symbols, SymbolReader, 2, 29003, base.IsOnline) == 2)
+			{
+				for (int j = 4; j <= 6; j++)
+				{
+					if (PropertyBindings[j] != null && PropertyBindings[j].CompareIconControl != null)
+					{
+						PropertyBindings[j].CompareIconControl.Visible = false;
+					}
+				}
 			}
 			if (m_ComparisonState == null)
 			{
