@@ -174,6 +174,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Commission
                 // On error, OK is disabled, the box turns red and the tip is shown. The tip
                 // reference is then reused by EditID_Enter and EditID_Leave.
                 textBoxTime.BackColor = ThemeManager.Instance.GetTheme().Color.RolloutErrorInput;
+                if (m_RolloutTipInfo != null)
+                {
+                    m_RolloutTipInfo.HideRollOutTip();
+                }
                 m_RolloutTipInfo = new RolloutInfo();
                 m_RolloutTipInfo.ErrorText = error;
                 m_RolloutTipInfo.ErrorState = ErrorState.Error;
