@@ -135,11 +135,13 @@ public class ErrorTuningDlg : DialogWindow
         DpiAwarenessHelper.ApplyAutoScaleMode(this, AutoScaleMode.None);
         base.StartPosition = FormStartPosition.CenterScreen;
         base.Size = new System.Drawing.Size(460, 256);
+        labelError.Width = base.ClientSize.Width - labelError.Left - pictureBox1.Left;
+        labelErrorDetails.MaximumSize = new System.Drawing.Size(base.ClientSize.Width - labelErrorDetails.Left - pictureBox1.Left, 0);
         base.Controls.Add(pictureBox1);
         base.Controls.Add(labelErrorDetails);
         base.Controls.Add(labelError);
         this.MinimumSize = base.Size;
-        this.MaximumSize = base.Size;
+        this.MaximumSize = new System.Drawing.Size(base.Size.Width, 0);
         base.ShowAcknowledgeArea = true;
         base.HelpButton = false;
         base.AcceptButton = base.OkButton;
