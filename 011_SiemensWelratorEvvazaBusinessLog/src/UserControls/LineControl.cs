@@ -296,9 +296,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
             set 
             {
                 m_LineStyle = value;
-                // Bounds is in parent coordinates but is used here as a client rectangle, so only
-                // the overlapping part gets invalidated.
-                this.Invalidate(this.Bounds);
+                // The whole client area is invalidated so the new style is repainted.
+                this.Invalidate();
             }
         }
 
@@ -311,7 +310,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
             set
             {
                 m_StartLineCap = value;
-                this.Invalidate(this.Bounds);
+                this.Invalidate();
             }
         }
 
@@ -324,7 +323,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
             set
             {
                 m_EndLineCap = value;
-                this.Invalidate(this.Bounds); 
+                this.Invalidate(); 
             }
         }
 
@@ -456,9 +455,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
         private void AdjustBottomEdge()
         {
             Int32 maxY = Math.Max(Point1.Y, Point2.Y) + m_EdgeOffset;
-            // Height is measured from the rebased points, so the bottom margin also equals
-            // m_EdgeOffset.
-            Height = maxY;
+            // Height is measured from the rebased points, scaled like the drawn line, so the
+            // bottom margin equals the scaled m_EdgeOffset.
+            Height = DpiAwarenessHelper.GetScaledValue(maxY);
         }
 
         private void AdjustLeftEdge()
@@ -485,7 +484,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
         private void AdjustRightEdge()
         {            
             Int32 maxX = Math.Max(Point1.X, Point2.X) + m_EdgeOffset;            
-            Width = maxX;
+            Width = DpiAwarenessHelper.GetScaledValue(maxX);
         }
         #endregion
     }
