@@ -221,6 +221,25 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Parametriz
 
 		private void ReadClockCyclic(object state)
 		{
+			if (IsDisposed || !IsHandleCreated)
+			{
+				return;
+			}
+
+			// The timer runs on a thread-pool thread; the controls are updated on the UI thread.
+			if (InvokeRequired)
+			{
+				try
+				{
+					BeginInvoke(new Action<object>(ReadClockCyclic), state);
+				}
+				catch (InvalidOperationException)
+				{
+					// The handle was destroyed between the check and the call.
+				}
+				return;
+			}
+
 			//Get current Default TimeZone and reset it so that we can get the latest TimeZone from system.
 			typeof(TimeZone).GetField("currentTimeZone", BindingFlags.NonPublic | BindingFlags.Static | BindingFlags.Instance).SetValue(null, null);
 			Automation.UI.Win32.Kernel32.TimeZoneInformation currentTimeZoneInfo = TimeZoneSettingUtility.GetSystemTimeZoneInformation();
