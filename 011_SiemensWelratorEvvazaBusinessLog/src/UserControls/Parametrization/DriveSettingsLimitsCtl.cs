@@ -121,13 +121,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Parametriz
 		{
 			if (disposing)
 			{
-				// Dispose indexes PropertyBindings directly, so it relies on Initialize having
-				// filled the array.
-				if (base.PropertyBindings[2].EditControl != null)
+				// Dispose skips the bindings when Initialize has not filled the array.
+				if (base.PropertyBindings != null && base.PropertyBindings[2] != null && base.PropertyBindings[2].EditControl != null)
 				{
 					base.PropertyBindings[2].EditControl.Validating -= CheckSign2;
 				}
-				if (base.PropertyBindings[3].EditControl != null)
+				if (base.PropertyBindings != null && base.PropertyBindings[3] != null && base.PropertyBindings[3].EditControl != null)
 				{
 					base.PropertyBindings[3].EditControl.Validating -= CheckSign3;
 				}
