@@ -307,6 +307,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Parametriz
                 return;
             }
 
+            if (this.PropertyBindings == null)
+            {
+                return;
+            }
+
             if (IsOnline)
             {
                 this.PropertyBindings[0].UIReadOnly = true;
@@ -788,7 +793,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls.Parametriz
         {
             // Detaches the symbol handlers so the symbols no longer reference this control after
             // it is disposed.
-            if (disposing)
+            if (disposing && this.PropertyBindings != null)
             {
                 // Remove the ValueChanged event handling
                 foreach (PropertyBinding bind in this.PropertyBindings)
