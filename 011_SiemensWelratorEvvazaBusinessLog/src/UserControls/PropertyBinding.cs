@@ -142,8 +142,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
 		internal bool UIReadOnly
 		{
 			get { return m_UIReadOnly || m_Control.CorePersistanceIsReadOnly; }
-			// The setter does not check the current state beyond enabled. Setting false, or
-			// setting true while undeterminated or readOnly, leaves the state enabled.
+			// The setter does not check the current state beyond enabled. Setting false leaves
+			// the state enabled, and setting true while undeterminated or readOnly keeps that state.
 			set 
 			{ 
 				m_UIReadOnly = value;
@@ -152,7 +152,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
 				{
 					m_State = state.readOnly;
 				}
-				else
+				else if (!m_UIReadOnly)
 				{
 					m_State = state.enabled;
 				}
