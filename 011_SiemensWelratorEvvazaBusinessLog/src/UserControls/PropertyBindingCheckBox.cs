@@ -112,12 +112,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
                     CheckBox.FlatAppearance.MouseOverBackColor = GetEnabledBackColor();
 					break;
 				case state.readOnly:
+					CheckBox.Enabled = false;
 					CheckBox.FlatAppearance.BorderColor = GetDisabledBackColor();
                     CheckBox.FlatAppearance.MouseOverBackColor = GetDisabledBackColor();
 					break;
 				case state.undeterminated:
-					// Only the undetermined state disables the box. The readOnly state changes
-					// colours only and leaves Enabled as it was.
+					// The undetermined state disables the box, as the readOnly state also does.
 					EditControl.Enabled = false;
                     CheckBox.FlatAppearance.BorderColor = GetDisabledBackColor();
                     CheckBox.FlatAppearance.MouseOverBackColor = GetDisabledBackColor();
