@@ -125,9 +125,16 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
             // displayed value stays as it was.
             if (setState())
             {
-                // Convert.ToDecimal throws for a value that cannot be converted to decimal,
-                // including a string symbol whose text is not numeric.
-                TextBox.Value = Convert.ToDecimal(this.CurrentSymbolValue);
+                // String symbols are shown as text; Convert.ToDecimal throws for a value that
+                // cannot be converted to decimal.
+                if (m_SymbolDescription.DataType == DriveSpecificType.STRING)
+                {
+                    TextBox.Text = Convert.ToString(this.CurrentSymbolValue);
+                }
+                else
+                {
+                    TextBox.Value = Convert.ToDecimal(this.CurrentSymbolValue);
+                }
                 stateChanged();
                 TextBox.Invalidate();
             }
