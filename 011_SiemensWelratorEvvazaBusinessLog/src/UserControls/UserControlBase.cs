@@ -98,6 +98,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
 
         private IViewFrame m_ViewFrame;
 
+        private bool m_OuterFrameClosingHooked;
+
         #endregion
 
 
@@ -502,9 +504,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
                         }
                     }
                 }
-                // The += writes the 5-pixel margin back into the cached field, so every read adds
-                // another 5. For example, 140 becomes 145 on the first read and 150 on the second.
-                return m_ProposedHeight += 5;  // Just for better grafical view, avoid too small the distance from last control to the top of space in Property View of Tia, which will be changed with the variable control selection.
+                // The 5-pixel margin is added to the returned value only, so every read gives the
+                // same result. For example, 140 is returned as 145 on each read.
+                return m_ProposedHeight + 5;  // Just for better grafical view, avoid too small the distance from last control to the top of space in Property View of Tia, which will be changed with the variable control selection.
             }
         }
 
@@ -665,6 +667,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
                 if (m_ViewFrame != null)
                 {
                     m_ViewFrame.Closing -= new CancelEventHandler(this.ViewFrame_Closing);
+                    if (m_OuterFrameClosingHooked)
+                    {
+                        m_ViewFrame.ParentFrame.ParentFrame.ParentFrame.ParentFrame.ParentFrame.Closing -= new CancelEventHandler(this.ViewFrame_Closing);
+                        m_OuterFrameClosingHooked = false;
+                    }
                     if (MastercontrolController != null)
                     {
                         MastercontrolController.EventHandler -= new EventHandler<EventArgs>(this.MasterControlChanged);
@@ -1004,6 +1011,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
                         // outer frame is blocked while entries are invalid. The chain must have
                         // five levels, or this line throws.
                         m_ViewFrame.ParentFrame.ParentFrame.ParentFrame.ParentFrame.ParentFrame.Closing += new CancelEventHandler(this.ViewFrame_Closing);
+                        m_OuterFrameClosingHooked = true;
                     }
                 }
             }
