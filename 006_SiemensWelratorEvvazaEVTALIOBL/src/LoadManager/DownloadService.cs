@@ -19,6 +19,10 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.LoadManager
 
         void ICheckBeforeDownload.CheckBeforeDownload(int id)
         {
+            LoadProperties = m_DownloadProperties[id];
+            OnlineTarget = LoadProperties.OnlineTarget;
+            OfflineTarget = LoadProperties.OfflineTarget;
+            OnlineFacade = LoadProperties.OnlineFacade;
             m_DownloadProperties[id].ClearChildrenMessageList();
 
             if (!CheckPhysicalDeviceAvilableInSameSlot(m_DownloadProperties[id]))
@@ -154,7 +158,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.LoadManager
 
         bool IDownload.PostTargetDownload(int id)
         {
-            return OnlineFacade.ReleaseOnlineConnection();
+            return m_DownloadProperties[id].OnlineFacade.ReleaseOnlineConnection();
         }
 
         bool IDownload.PreDeviceDownload(int id)
