@@ -70,6 +70,11 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.DomainAdapters
         {
             var connectableBicoSymbols = ((IMddBico)Symbol).GetConnectableBicos();
             IList<IBicoOutputVariant> bicos = new List<IBicoOutputVariant>(GetPreferredBicos());
+            if (connectableBicoSymbols == null)
+            {
+                return bicos;
+            }
+
             foreach (IMddBico item in connectableBicoSymbols)
             {
                 var bico = VariantFactory.Create(item, null);
