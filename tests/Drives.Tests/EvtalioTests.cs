@@ -62,6 +62,15 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void SetParameterValue_NumberOutsideTheEnumeration_IsRejectedAndNotWritten()
+        {
+            IResult result = DriveData.GetSetParameterValue().SetParameter(DriveData.GetSymbol(922), "2");
+
+            Assert.Equal(ResponseCode.InvalidValue, result.ResponseCode);
+            Assert.Equal("1", Value("Xdd:v_p000922"));
+        }
+
+        [Fact]
         public void TelegramSelection_FollowsP922WhileOffline()
         {
             Set("v_p000922=999");
