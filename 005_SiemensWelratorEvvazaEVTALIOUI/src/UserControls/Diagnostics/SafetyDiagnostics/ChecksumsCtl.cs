@@ -427,9 +427,9 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Diagnostics.SafetyDiag
         /// </returns>
         private TipInfo GetTipInfo(string helptext)
         {
-            // The help text is placed unchanged inside a single paragraph of the cascading tooltip
-            // XML before it is parsed.
-            string content = string.Format("<?xml version=\"1.0\" encoding=\"utf-16\"?><CascadingTooltip><body><p>{0}</p></body></CascadingTooltip>", helptext);
+            // The help text is escaped and placed inside a single paragraph of the cascading
+            // tooltip XML before it is parsed.
+            string content = string.Format("<?xml version=\"1.0\" encoding=\"utf-16\"?><CascadingTooltip><body><p>{0}</p></body></CascadingTooltip>", System.Security.SecurityElement.Escape(helptext));
             CascadingToolTip ctip = content.CreateFromXml<CascadingToolTip>();
             return TipInfoFactory.CreateTipInfo(ctip);
         }
