@@ -186,10 +186,10 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.Diagnostics.DriveEnabl
                 // Current R46 value
                 this.m_R46PreviousValue = bitEnumR46Var.Value.ToString();
 
-                // constructing cascading tool tip for the user control using the xml help provided by udt (bitenum)
+                // constructing cascading tool tip for the user control using the help provided by udt (bitenum), escaped
                 CascadingToolTip cascadingToolTip = string.Format(
                                                         "<?xml version=\"1.0\" encoding=\"utf-16\"?><CascadingTooltip><body><p>{0}</p></body></CascadingTooltip>",
-                                                        bitEnumR46.Help).CreateFromXml<CascadingToolTip>();
+                                                        System.Security.SecurityElement.Escape(bitEnumR46.Help)).CreateFromXml<CascadingToolTip>();
 
                 // One tip built from the parameter help is shared by every row. Each row adds its
                 // own full label as the headline.
