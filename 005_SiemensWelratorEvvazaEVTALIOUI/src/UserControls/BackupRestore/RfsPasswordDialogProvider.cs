@@ -246,9 +246,9 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.BackupRestore
 		/// <param name="control">The control.</param>
 		private void GetToolTipInfo(Control control)
 		{
-			// The help text is embedded unescaped in the tooltip XML, so characters such as '<' or
-			// '&' in it would change the parsed document.
-			string p9761HelpInfo = $"<?xml version=\"1.0\" encoding=\"utf-16\"?><CascadingTooltip><body><p>{m_P9761Help}</p></body></CascadingTooltip>";
+			// The help text is escaped before it is embedded in the tooltip XML, so characters such
+			// as '<' or '&' in it stay text.
+			string p9761HelpInfo = $"<?xml version=\"1.0\" encoding=\"utf-16\"?><CascadingTooltip><body><p>{System.Security.SecurityElement.Escape(m_P9761Help)}</p></body></CascadingTooltip>";
 			CascadingToolTip memoryInfo = p9761HelpInfo.CreateFromXml<CascadingToolTip>();
 
 			TipInfo personInfoTip = TipInfoFactory.CreateTipInfo(memoryInfo);
