@@ -458,9 +458,9 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.SafetyIntegratedCommis
 
         private void GetToolTipInfo(IDomainVariant variant, Control control)
         {
-            // The variant's help text goes inside the paragraph of the tooltip XML, and its label
-            // becomes the tooltip title.
-            CascadingToolTip resultTooltip = ($"<?xml version=\"1.0\" encoding=\"utf-16\"?><CascadingTooltip><body><p>{variant.Help}</p></body></CascadingTooltip>").CreateFromXml<CascadingToolTip>();
+            // The variant's help text goes escaped inside the paragraph of the tooltip XML, and its
+            // label becomes the tooltip title.
+            CascadingToolTip resultTooltip = ($"<?xml version=\"1.0\" encoding=\"utf-16\"?><CascadingTooltip><body><p>{System.Security.SecurityElement.Escape(variant.Help)}</p></body></CascadingTooltip>").CreateFromXml<CascadingToolTip>();
             TipInfo resultTip = TipInfoFactory.CreateTipInfo(resultTooltip);
             new ToolTipInfo(new MultiLanguageString(variant.Label), resultTip).AutoConnect(control);
         }
