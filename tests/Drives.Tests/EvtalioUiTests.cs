@@ -299,6 +299,15 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void ControlStatusWord_OpensWithAHelpTextHoldingMarkupCharacters()
+        {
+            ((CompositeAttribute)((CompositeAttribute)Drive.Core.Attributes["Xdd:v_r000052"]).Find("HELP")).Value = "Ready & enabled: r52 < 0x10";
+
+            using (Control page = Page("CtrlStatusWrdUserCTL"))
+                Assert.Equal("Status word 1", Named<System.Windows.Forms.ComboBox>(page, "ControlStatusWordSelectionCombo_0").Text);
+        }
+
+        [Fact]
         public void ControlStatusWord_OffersTheWordsOfItsMenu_DisabledOffline()
         {
             using (Control page = Page("CtrlStatusWrdUserCTL"))
