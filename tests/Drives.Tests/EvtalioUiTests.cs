@@ -308,6 +308,41 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void SafetyCommissioning_NewPasswordCorrectedAfterAMismatch_IsTheOneWrittenToTheDrive()
+        {
+            var online = (OnlineService)m_Project.Context.DlcManager.Load(OnlineService.DlcName);
+            SimulatedDrive device = ((StandInConnectionService)m_Project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(Drive.Core);
+            device[1, 9601] = 1;
+            Assert.True(online.GoOnline(Drive.Core));
+            int oks = 0;
+            EventHandler answer = (s, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.AccessibleName == "SIPassword_Dialog").ToList())
+                {
+                    // password 0: the current password and the new one twice, first mistyped, then corrected in one box; OK as by the Enter key
+                    List<System.Windows.Forms.TextBox> boxes = All(dialog).OfType<System.Windows.Forms.TextBox>().Where(b => b.AccessibleName == "SI_Password").ToList();
+                    boxes[0].Text = "0";
+                    boxes[1].Text = "12";
+                    boxes[2].Text = oks++ == 0 ? "13" : "12";
+                    Raise(Named<Control>(dialog, "ButtonOk"), "OnClick", EventArgs.Empty);
+                }
+            };
+            Application.Idle += answer;
+            try
+            {
+                using (Control page = EditorPages.CreatePage(m_Project, ((CoreObject)online.FindOnlineObject(Drive.Core)).ConfigObject, "SafetyIntegratedCommissioningCtl"))
+                    Raise(All(page).Single(c => c.Name == "m_SafetyIntegratedCommissioning"), "OnClick", EventArgs.Empty);
+            }
+            finally
+            {
+                Application.Idle -= answer;
+            }
+
+            Assert.Equal(2, oks);
+            Assert.Equal(0x12u, Convert.ToUInt32(device[1, 9762], CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
         public void ControlStatusWord_OffersTheWordsOfItsMenu_DisabledOffline()
         {
             using (Control page = Page("CtrlStatusWrdUserCTL"))
