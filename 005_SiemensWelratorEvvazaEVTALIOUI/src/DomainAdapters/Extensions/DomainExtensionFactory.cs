@@ -53,16 +53,16 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.DomainAdapters.Extensions
                 converter = TypeDescriptor.GetConverter(typeof(T));
                 data = (T)converter.ConvertFromInvariantString(val.ToString());
             }
-            catch (Exception e) when (e.InnerException is OverflowException || e.InnerException is FormatException)
+            catch (Exception e) when (e.InnerException is OverflowException || e.InnerException is FormatException || e.InnerException is ArgumentOutOfRangeException)
             {
                 if (e.InnerException is OverflowException)
                 {
                     return ValidationResult.OutOfRange;
                 }
-                if (e.InnerException is FormatException)
-                {
-                    return ValidationResult.InvalidDataType;
-                }
+
+                // A hex prefix without digits ("0x") fails with an argument error instead of a
+                // format error; both are no number of the type.
+                return ValidationResult.InvalidDataType;
             }
 
             // Type limits are the defaults; limits set on the parameter replace them when present.
