@@ -1295,7 +1295,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
                     {
                         ReadVariables();
                     }
-                    else
+                    else if (m_Symbols != null)
                     {
                         m_Symbols.ReadParameters();
                     }
