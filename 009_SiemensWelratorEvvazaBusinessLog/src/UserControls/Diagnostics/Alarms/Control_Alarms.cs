@@ -279,8 +279,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Diagnostics
                 }
 
                 // This runs even when both lists are null or empty, in which case the combined
-                // list is empty.
-                SymbolReader.EndReadCyclic(alarms);
+                // list is empty; without symbols (Initialize never ran) there is no reader.
+                if (SymbolReader != null)
+                    SymbolReader.EndReadCyclic(alarms);
 
                 if (m_Faults != null)
                 {
