@@ -2332,11 +2332,12 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
 
 
 				// The timer is stopped before the handlers are removed, so no tick runs against
-				// detached bindings.
-				this.m_ModuleStateCheckTimer.Stop();
+				// detached bindings. Both exist only once Initialize ran with parameters.
+				if (this.m_ModuleStateCheckTimer != null)
+					this.m_ModuleStateCheckTimer.Stop();
 
 				/* Remove Handlers of PropertyBindingsMDD */
-				for (int i = 0; i < PropertyBindingsMDD.Length; i++)
+				for (int i = 0; PropertyBindingsMDD != null && i < PropertyBindingsMDD.Length; i++)
 				{
 					PropertyBindingsMDD[i].RemoveHandlers();
 				}
