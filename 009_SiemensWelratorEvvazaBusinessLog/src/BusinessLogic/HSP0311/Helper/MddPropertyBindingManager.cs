@@ -228,9 +228,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.HSP0311.He
         /// <returns>Property Adapter of the element</returns>
         internal IPropertyAdapter GetMddPropertyAdapter(T a_VarID)
         {
-            // Throws NullReferenceException when the ID is unknown or its slot is still empty,
-            // because GetMddProperty then returns null.
-            return GetMddProperty(a_VarID).PropAdapt;
+            // Null when the ID is unknown or its slot is still empty (GetMddProperty returns
+            // null), e.g. before Initialize ran with parameters.
+            return GetMddProperty(a_VarID)?.PropAdapt;
         }
 
     }
