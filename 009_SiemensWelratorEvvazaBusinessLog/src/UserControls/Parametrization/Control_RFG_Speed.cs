@@ -104,9 +104,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
         private void UpdateUILogic()
         {
             // Every visibility change goes through this switch. A SelectedValue that is not one of
-            // 0, 1 or 2 falls to default and changes nothing, so the diagram and field visibility
-            // keep whatever state they last had.
-            switch ((uint)this.edit_p1115.SelectedValue)
+            // 0, 1 or 2 (or none: not bound without parameters) falls to default and changes
+            // nothing, so the diagram and field visibility keep whatever state they last had.
+            switch (this.edit_p1115.SelectedValue as uint?)
             {
                 // ======================================
                 // Use of main HLG
