@@ -154,9 +154,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
 
         void UpdateUILogic()
         {
-            // MANUAL and CSV setups have no drive description, so the info box and its icon are
-            // hidden for them.
-            bool ddsTypeIsInstalledOrManual = Drives.ActualDDSType == DDSType.MANUAL
+            // MANUAL and CSV setups, like a panel without symbols (null parameters), have no drive
+            // description, so the info box and its icon are hidden for them.
+            bool ddsTypeIsInstalledOrManual = Symbols == null || Drives.ActualDDSType == DDSType.MANUAL
                                               || Drives.ActualDDSType == DDSType.CSV;
             
             if (!ddsTypeIsInstalledOrManual)
