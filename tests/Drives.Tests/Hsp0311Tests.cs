@@ -221,6 +221,17 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void IsochronousTiTo_StoresTheInterfacesOutputValidTime()
+        {
+            StandInConfigObject ioDevice = m_Project.Device("PN_IO");
+            ioDevice.Core.Attributes["PnIsoToValid"] = 125u;
+
+            Assert.Equal(true, Call(ioDevice, "IODeviceCalculateTiTo", Arg("MasterInterfaceSubmodule", m_Project.Find("PLC_1/PN_IF").ConfigObject)).ReturnValue);
+
+            Assert.Equal(125L, ioDevice.Core.Attributes["PnIsoT_IO_OutputValid"]);
+        }
+
+        [Fact]
         public void IsochronousTiTo_OfANonIsochronousInterface_LeavesItsTimes()
         {
             StandInConfigObject ioDevice = m_Project.Device("PN_IO");
@@ -312,6 +323,17 @@ namespace Drives.Tests
             Assert.Contains("\ndialog Dialog_Control_Parameter shown saved to ", calculated);
             Assert.Contains("\n  GaNDrive_1.Id_p1715_CurrContr_IqPropGain = 4.063\n", calculated);
             Assert.Contains("\ndialog Dialog_DriveConfig answered Cancel", import);
+        }
+
+        [Fact]
+        public void PanelField_AValueOutOfItsRange_IsRefusedEachTimeItIsLeft()
+        {
+            // p1441 takes 0 to 50: the second leave of the field must not accept what the first refused
+            object before = Drive.Core.Attributes["Id_p1441_SpeedContr_ActVal_Filter"];
+
+            Sample.Run(m_Project, "GaNDrive_1", null, "page", "HSP311Control_Reg_BasicSetup", "enter", "textBox_p1441=5000", "enter", "textBox_p1441=5000", "png", Sample.Png());
+
+            Assert.Equal(before, Drive.Core.Attributes["Id_p1441_SpeedContr_ActVal_Filter"]);
         }
 
         [Fact]
