@@ -71,6 +71,15 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void Diagnose_Online_ADriveWithoutFaultOrWarning_IsOk()
+        {
+            Project project = Sample.Open("GALDAVIA");
+
+            Assert.Equal("DriveUnit: Connected\ndiagnose DiagComponentStateDetail = Ok (Normal (0))",
+                Start(project, "DriveUnit", "online", "diagnose", "DiagComponentStateDetail").Replace("\r", ""));
+        }
+
+        [Fact]
         public void Trace_Online_InstallStartUpload_RecordsTheTracedParametersAroundTheFaultTrigger()
         {
             Project project = Sample.Open("GALDAVIA");
