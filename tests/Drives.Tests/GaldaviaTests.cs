@@ -166,6 +166,15 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void ToData_NeedEncoder_IsTheSensorBitOfTheOperationModeWord()
+        {
+            string data = Sample.Run(Sample.Open("GALDAVIA"), "DriveUnit", null, "todata");
+
+            // the sample's word has the drive-system-ready bit (2), not the sensor bit (1)
+            Assert.Contains("\n  NeedEncoder = 0\n  NeedDriveSystemReady = 2\n", data.Replace("\r", ""));
+        }
+
+        [Fact]
         public void Close_OfTheStart_AsksTheLoadedDlcsIncludingTheCloseCheckOfThePages()
         {
             var output = new System.IO.StringWriter();
