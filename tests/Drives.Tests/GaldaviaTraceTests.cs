@@ -184,6 +184,17 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void Trace_SignalsGrid_PasteOntoTheNewRow_AppendsTheCopy()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            TraceEditor editor = TraceEditor.Open(project, project.Device("DriveUnit"));
+            editor.Run("add", "r21");
+            editor.Run("copy", "1");
+            editor.Run("paste", "2"); // row 2 is the grid's new row, which holds no signal
+            Assert.Equal(new[] { "r21", "r21" }, editor.Configuration.Signals.Select(s => s.Address));
+        }
+
+        [Fact]
         public void Trace_SignalsGrid_AsksBeforeTheFifthSignal_AndTakesNoNinth()
         {
             Project project = Sample.Open("GALDAVIA");
