@@ -295,12 +295,13 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
                     if (boundaries.Count > 0)
                     {
                         // The device window is the intersection of the submodule windows: the
-                        // largest minimum and the smallest maximum, each rounded up to the common
-                        // base. With no isochronous submodules all four values stay 0.
+                        // largest minimum and the smallest maximum, the minimums rounded up and the
+                        // maximums down to the common base, so the window stays inside every
+                        // submodule's. With no isochronous submodules all four values stay 0.
                         lktp.TiMin = (int)Math.Ceiling((decimal)boundaries.Max(a => a.TiMin) / devkgv) * devkgv;
-                        lktp.TiMax = (int)Math.Ceiling((decimal)boundaries.Min(a => a.TiMax) / devkgv) * devkgv;
+                        lktp.TiMax = (int)Math.Floor((decimal)boundaries.Min(a => a.TiMax) / devkgv) * devkgv;
                         lktp.ToMin = (int)Math.Ceiling((decimal)boundaries.Max(a => a.ToMin) / devkgv) * devkgv;
-                        lktp.ToMax = (int)Math.Ceiling((decimal)boundaries.Min(a => a.ToMax) / devkgv) * devkgv;
+                        lktp.ToMax = (int)Math.Floor((decimal)boundaries.Min(a => a.ToMax) / devkgv) * devkgv;
                     }
 
                     Siemens.Automation.CommonServices.Transactions.ITransactionManager trans = ioDeviceInterfaceSubmodule.CoreObject.Persistence as Siemens.Automation.CommonServices.Transactions.ITransactionManager;
