@@ -141,14 +141,17 @@ namespace HostStandIn
                 {
                     // A step runs posted, outside the tick: a dialog it opens keeps it waiting while the timer goes on.
                     // A step that fails closes the dialogs and the window; its exception is thrown when they are closed.
+                    // A step posted while another waits in its dialog gives the wait back when it ends, so the next
+                    // step on the window waits until the dialog's ShowDialog has returned.
                     void Post(Control target, Action act)
                     {
+                        Control waiter = busy;
                         busy = target;
                         form.BeginInvoke((Action)(() =>
                         {
                             try { act(); }
                             catch (Exception exception) { failed = failed ?? exception; }
-                            busy = null;
+                            busy = waiter;
                         }));
                     }
                     timer.Tick += (sender, e) =>
