@@ -27,8 +27,9 @@ namespace HostStandIn
         {
             string root = RepositoryRoot;
             PackagingAccess.DataRoots.Clear();
-            foreach (string part in Directory.GetDirectories(root, "0*"))
-                PackagingAccess.DataRoots.Add(part);
+            foreach (string part in Directory.GetDirectories(root))
+                if (Directory.Exists(Path.Combine(part, "data")))
+                    PackagingAccess.DataRoots.Add(part);
             var registry = new Registry(Path.Combine(root, "stubs", "Start", "registry.xml"));
             return new Project(projectPath, registry);
         }
