@@ -59,10 +59,12 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.DomainAdapters.Extensions
                 {
                     return ValidationResult.OutOfRange;
                 }
-
                 // A hex prefix without digits ("0x") fails with an argument error instead of a
                 // format error; both are no number of the type.
-                return ValidationResult.InvalidDataType;
+                if (e.InnerException is FormatException || e.InnerException is ArgumentOutOfRangeException)
+                {
+                    return ValidationResult.InvalidDataType;
+                }
             }
 
             // Type limits are the defaults; limits set on the parameter replace them when present.
