@@ -155,6 +155,24 @@ namespace Drives.Tests
             }
         }
 
+        private sealed class AnyFilter : Siemens.Automation.Basics.Browsing.IBrowsingFilter { }
+
+        [Fact]
+        public void ParameterList_FilterClearedInTheGrid_LeavesNoFilterOnTheRows()
+        {
+            using (Control view = ParameterList())
+            {
+                object data = Body(view).GridData;
+                var browsing = (Siemens.Automation.FrameApplication.BrowsableGridSupport.IBrowsingSupport)data.GetType()
+                    .GetField("m_BrowsingSupport", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(data);
+
+                browsing.SetFilter(new AnyFilter());
+                browsing.SetFilter(null);
+
+                Assert.Null(browsing.BrowsableProvider.Filter);
+            }
+        }
+
         private static void Raise(Control control, string method, EventArgs args) =>
             typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { args });
 

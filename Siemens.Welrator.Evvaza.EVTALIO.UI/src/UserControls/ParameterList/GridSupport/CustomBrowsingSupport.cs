@@ -46,12 +46,9 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.UI.UserControls.ParameterList.GridSupp
 
         void IBrowsingSupport.SetFilter(IBrowsingFilter filter)
         {
-            // A null filter is not passed on, so the previously set filter stays in the wrapped
-            // support; only the event reports it as removed.
-            if (filter != null)
-            {
-                m_BrowsingSupport.SetFilter(filter);
-            }
+            // A null filter is passed on too, so a removal clears the filter of the wrapped
+            // support.
+            m_BrowsingSupport.SetFilter(filter);
 
             // The event always fires, for both a new filter and a removal, and carries the root
             // objects as they stand after the filter step.
