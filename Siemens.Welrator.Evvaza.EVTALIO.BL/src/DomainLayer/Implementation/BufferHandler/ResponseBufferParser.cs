@@ -87,9 +87,10 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation.BufferHa
         {
             int len = GetDataTypeSize();
             // Moves past the current block, for example 2 + 3 * 4 = 14 bytes for three 4-byte
-            // values. Initilaize has to run again afterwards to read the next block's format and
-            // count.
-            CurrentSymbolAddress += 2 /* Fromat and indices */ + (IndicesCount * len);
+            // values; values of odd length are followed by a padding byte, for example 2 + 3 + 1
+            // for three 1-byte values. Initilaize has to run again afterwards to read the next
+            // block's format and count.
+            CurrentSymbolAddress += 2 /* Fromat and indices */ + (IndicesCount * len) + (IndicesCount * len) % 2;
         }
         #endregion
         #region Private Methods
