@@ -99,7 +99,7 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation.BufferHa
             int size = 0;
             switch (Format)
             {
-                case 2: // U8
+                case 2: // I8
                 case 5: // B
                 case 65:
                     size = 1;
@@ -135,8 +135,8 @@ namespace Siemens.Welrator.Evvaza.EVTALIO.BL.DomainLayer.Implementation.BufferHa
 
             switch (Format)
             {
-                case 2: // U8
-                    value = Buffer[offset];
+                case 2: // I8
+                    value = (sbyte)Buffer[offset];
                     break;
 
                 case 3: // I16
