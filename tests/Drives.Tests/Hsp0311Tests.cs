@@ -56,8 +56,6 @@ namespace Drives.Tests
         [Fact]
         public void Online_OperationValuesShowTheSimulatedDrive_Offline()
         {
-            // The drive's state observer is one per process ("should be singleton"); a sample opened by an earlier test left its own.
-            Drive.AcfManager.GetAcfByName("AcfGaNDrive").GetType().GetField("m_StateObserver", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             var online = (OnlineService)m_Project.Context.DlcManager.Load(OnlineService.DlcName);
             SimulatedDrive device = ((StandInConnectionService)m_Project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(Drive.Core);
             device[2, 61] = 1500f;
@@ -77,18 +75,39 @@ namespace Drives.Tests
 
         private const string Toolbar = "Siemens.Welrator.HwConfiguration.EditorSupport.Toolbar.HSP311.";
 
-        /// <summary>The simulated drive of the sample module; the state observer (one per process) is cleared of an earlier test's sample.</summary>
+        /// <summary>The simulated drive of the sample module.</summary>
         private SimulatedDrive Online()
         {
-            Drive.AcfManager.GetAcfByName("AcfGaNDrive").GetType().GetField("m_StateObserver", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             return ((StandInConnectionService)m_Project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(Drive.Core);
+        }
+
+        /// <summary>The state observer the drive's ACF hands to its panels.</summary>
+        private static object StateObserver(StandInConfigObject device)
+        {
+            object acf = device.AcfManager.GetAcfByName("AcfGaNDrive");
+            return acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetProperty("StateObserver").GetValue(acf);
         }
 
         /// <summary>The drive state the state observer holds now (its flags' names).</summary>
         private string DriveState()
         {
-            object observer = Drive.AcfManager.GetAcfByName("AcfGaNDrive").GetType().GetField("m_StateObserver", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            object observer = StateObserver(Drive);
             return observer.GetType().GetProperty("DriveState", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(observer).ToString();
+        }
+
+        [Fact]
+        public void StateObserver_OfASecondModule_FollowsItsOwnDrive()
+        {
+            SimulatedDrive device = Online();
+            device[2, 967] = 0x000F;
+            // another module of this type, whose observer was asked first (as its open page does)
+            StateObserver(Sample.Open("HSP0311").Device("GaNDrive_1"));
+
+            Run("online");
+
+            Assert.True(GaldaviaTests.Wait(() => DriveState().Contains("Fault")), DriveState());
+            Run("offline");
+            Assert.Equal("Offline", DriveState());
         }
 
         [Fact]

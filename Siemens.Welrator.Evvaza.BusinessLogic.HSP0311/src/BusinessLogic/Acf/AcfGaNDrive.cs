@@ -55,7 +55,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
         private Acx.Drives m_Drives = null;
 
         /// <summary>The state observer.</summary>
-        private static StateObserver m_StateObserver;  //should be singleton
+        private StateObserver m_StateObserver;
 
         /// <summary> The drive logic</summary>
         private DriveLogic m_DriveLogic;
@@ -1169,8 +1169,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
         {
             get
             {
-                // m_StateObserver is static, so one observer is shared by every instance of this
-                // class. The first instance that asks creates it, and all later ones see that one.
+                // Each drive has its own observer, bound to its symbols and reader. The first
+                // request creates it.
                 if (null == m_StateObserver)
                 {
                     m_StateObserver = new StateObserver(this, this);
@@ -2153,7 +2153,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.BusinessLogic.Acf
         /// <returns>true if we can, otherwise false</returns>
         bool IOnlineNotification.CanGoOffline(ICoreObject target)
         {
-            // Always allows going offline. The only side effect is cancelling the shared observer
+            // Always allows going offline. The only side effect is cancelling the drive's observer
             // when the target is this drive's CPU, its link target or its offline twin.
             if (this.GetTarget.Equals(target))
             {
