@@ -43,8 +43,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls
         {
             if (setState())
             {
-                // Convert.ToUInt16 throws for values above 65535 or below 0.
-                if (Convert.ToUInt16(this.CurrentSymbolValue) == 0)
+                // Any numeric width and sign: only zero turns the LED off.
+                if (Convert.ToDecimal(this.CurrentSymbolValue) == 0)
                 {
                     this.LedControl.State = false;
                 }
