@@ -334,6 +334,23 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void Online_IdentifiedValues_WrittenToAProjectWithoutOneOfTheirParameters_TheOthersAreWritten()
+        {
+            Online();
+            Run("online");
+            // a project without the rotor inertia, a checked row written before the load inertia
+            Drive.Core.Attributes.Remove("Id_p341_Motor_Rotor_Inertia_Moment");
+
+            Sample.Run(m_Project, "GaNDrive_1", "yes", "drive", "2", "p1398=2", "page", "HSP311Control_Diag_ZSW", "png", Sample.Png(),
+                "page", "HSP311Control_CommissioningIdentEncPoles", "click", "buttonStartModuleConnection", "wait", "radioButton_CSD", "click", "radioButton_CSD",
+                "wait", "buttonStartControlledSystemDetection", "click", "buttonStartControlledSystemDetection", "wait", "button_SaveMeasuredData",
+                "wait", "sysValMotorLoadMomentInertia.EncVal_TransferredPanel", "click", "button_WriteToOfflinePrj", "png", Sample.Png(), "offline");
+
+            Assert.False(Drive.Core.Attributes.ContainsKey("Id_p341_Motor_Rotor_Inertia_Moment"));
+            Assert.Equal(2.0, (double)Drive.Core.Attributes["Id_p1398_Motor_Load_MomentInertia"], 2);
+        }
+
+        [Fact]
         public void PanelDialogs_FromTheStart_ControllerCalculationIsTransmittedOnConfirmation_DriveImportIsShown()
         {
             string calculated = Sample.Run(m_Project, "GaNDrive_1", "ok", "page", "HSP311Control_Reg_BasicSetup", "click", "regelparam_calc", "click", "TransmitButton", "png", Sample.Png());

@@ -521,8 +521,13 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                     {
                     AttributeAccessCode accessFlags = new AttributeAccessCode();
                     IAttributeProperties myProps = offlineConfigObject.AttributeAccess.GetAttributeProperties(m_OfflinePropName);
-                    // Unlike the read path, myProps is not checked here, so the offline attribute
-                    // must exist.
+                    // As on the read path, a project without the attribute gets nothing; the row
+                    // stays checked, as it was not transferred.
+                    if (myProps == null)
+                    {
+                        transaction.Abort();
+                        return;
+                    }
                     switch (myProps.Type.Name.ToLower())
                     {
                         case "double":
