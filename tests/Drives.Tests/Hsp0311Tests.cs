@@ -56,8 +56,6 @@ namespace Drives.Tests
         [Fact]
         public void Online_OperationValuesShowTheSimulatedDrive_Offline()
         {
-            // The drive's state observer is one per process ("should be singleton"); a sample opened by an earlier test left its own.
-            Drive.AcfManager.GetAcfByName("AcfGaNDrive").GetType().GetField("m_StateObserver", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             var online = (OnlineService)m_Project.Context.DlcManager.Load(OnlineService.DlcName);
             SimulatedDrive device = ((StandInConnectionService)m_Project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(Drive.Core);
             device[2, 61] = 1500f;
@@ -77,18 +75,39 @@ namespace Drives.Tests
 
         private const string Toolbar = "Siemens.Welrator.HwConfiguration.EditorSupport.Toolbar.HSP311.";
 
-        /// <summary>The simulated drive of the sample module; the state observer (one per process) is cleared of an earlier test's sample.</summary>
+        /// <summary>The simulated drive of the sample module.</summary>
         private SimulatedDrive Online()
         {
-            Drive.AcfManager.GetAcfByName("AcfGaNDrive").GetType().GetField("m_StateObserver", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             return ((StandInConnectionService)m_Project.Context.DlcManager.Load(StandInConnectionService.DlcName)).DriveOf(Drive.Core);
+        }
+
+        /// <summary>The state observer the drive's ACF hands to its panels.</summary>
+        private static object StateObserver(StandInConfigObject device)
+        {
+            object acf = device.AcfManager.GetAcfByName("AcfGaNDrive");
+            return acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetProperty("StateObserver").GetValue(acf);
         }
 
         /// <summary>The drive state the state observer holds now (its flags' names).</summary>
         private string DriveState()
         {
-            object observer = Drive.AcfManager.GetAcfByName("AcfGaNDrive").GetType().GetField("m_StateObserver", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            object observer = StateObserver(Drive);
             return observer.GetType().GetProperty("DriveState", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(observer).ToString();
+        }
+
+        [Fact]
+        public void StateObserver_OfASecondModule_FollowsItsOwnDrive()
+        {
+            SimulatedDrive device = Online();
+            device[2, 967] = 0x000F;
+            // another module of this type, whose observer was asked first (as its open page does)
+            StateObserver(Sample.Open("HSP0311").Device("GaNDrive_1"));
+
+            Run("online");
+
+            Assert.True(GaldaviaTests.Wait(() => DriveState().Contains("Fault")), DriveState());
+            Run("offline");
+            Assert.Equal("Offline", DriveState());
         }
 
         [Fact]
@@ -312,6 +331,23 @@ namespace Drives.Tests
                 Assert.InRange(total, inertia * (1 - 0.5 / current), inertia * (1 + 0.5 / current));
             }
             Assert.Equal(detected[1] - 1e-5, (double)Drive.Core.Attributes["Id_p1398_Motor_Load_MomentInertia"], 4);
+        }
+
+        [Fact]
+        public void Online_IdentifiedValues_WrittenToAProjectWithoutOneOfTheirParameters_TheOthersAreWritten()
+        {
+            Online();
+            Run("online");
+            // a project without the rotor inertia, a checked row written before the load inertia
+            Drive.Core.Attributes.Remove("Id_p341_Motor_Rotor_Inertia_Moment");
+
+            Sample.Run(m_Project, "GaNDrive_1", "yes", "drive", "2", "p1398=2", "page", "HSP311Control_Diag_ZSW", "png", Sample.Png(),
+                "page", "HSP311Control_CommissioningIdentEncPoles", "click", "buttonStartModuleConnection", "wait", "radioButton_CSD", "click", "radioButton_CSD",
+                "wait", "buttonStartControlledSystemDetection", "click", "buttonStartControlledSystemDetection", "wait", "button_SaveMeasuredData",
+                "wait", "sysValMotorLoadMomentInertia.EncVal_TransferredPanel", "click", "button_WriteToOfflinePrj", "png", Sample.Png(), "offline");
+
+            Assert.False(Drive.Core.Attributes.ContainsKey("Id_p341_Motor_Rotor_Inertia_Moment"));
+            Assert.Equal(2.0, (double)Drive.Core.Attributes["Id_p1398_Motor_Load_MomentInertia"], 2);
         }
 
         [Fact]
