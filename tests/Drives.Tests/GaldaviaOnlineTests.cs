@@ -287,6 +287,42 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void CyclicWrite_ASymbolEndedWhileAnotherIsAdded_IsNoLongerWritten()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            Assert.True(((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).GoOnline(project.Device("DriveUnit").Core));
+            object acf = OnlineAcf(project);
+            object Symbol(ushort number)
+            {
+                object symbol = acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetMethod("getSymbol", new[] { typeof(ushort), typeof(ushort) }).Invoke(acf, new object[] { (ushort)2, number });
+                symbol.GetType().GetProperty("CurrentValue", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(symbol, 50f);
+                return symbol;
+            }
+            void Call(string method, params object[] arguments) => acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbolWriter").GetMethods()
+                .Single(m => m.Name == method && m.GetParameters().Length == arguments.Length && m.GetParameters()[0].ParameterType.Name == "Symbol").Invoke(acf, arguments);
+            int ended = 0, added = 0;
+            drive.OnWrite(1216, (d, o, i) => ended++);
+            drive.OnWrite(1217, (d, o, i) => added++);
+            Call("WriteCyclic", Symbol(1226), 200u);
+            Call("WriteCyclic", Symbol(1216), 200u);
+            Assert.True(GaldaviaTests.Wait(() => ended > 0), "p1216 written");
+
+            // p1216 ended and p1217 added before the next write
+            Call("EndWriteCyclic", Symbol(1216));
+            Call("WriteCyclic", Symbol(1217), 200u);
+            Assert.True(GaldaviaTests.Wait(() => added > 0), "p1217 written");
+            ended = 0;
+            int writes = added;
+            Assert.True(GaldaviaTests.Wait(() => added > writes + 1), "p1217 written twice more");
+
+            Assert.Equal(0, ended);
+            Call("EndWriteCyclic", Symbol(1226));
+            Call("EndWriteCyclic", Symbol(1217));
+            Assert.True(((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).GoOffline(project.Device("DriveUnit").Core));
+        }
+
+        [Fact]
         public void Download_OfAChangedControlMode_SavesAndRestartsTheDrive()
         {
             Project project = Sample.Open("GALDAVIA");

@@ -225,6 +225,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
             foreach (Symbol symbol in symbols)
             {
                 this.m_sortedSymbolsWriteCyclicNext[new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex)] = symbol;
+                // A symbol added again after an end request stays in the cyclic set.
+                if (this.m_sortedSymbolsWriteCyclicRemove != null)
+                {
+                    this.m_sortedSymbolsWriteCyclicRemove.Remove(new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex));
+                }
             }
 
             beginCyclic();
@@ -301,10 +306,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
                     }
                 }
                 // Pending additions are merged into the current set first, and the pending
-                // removals are then discarded. Symbols added again after an end request therefore
-                // stay in the cyclic set.
+                // removals are then applied to it.
                 m_sortedSymbolsWriteCyclicNext = null;
-                m_sortedSymbolsWriteCyclicRemove = null;
             }
 
             if (this.m_sortedSymbolsWriteCyclicRemove != null &&
@@ -317,6 +320,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
                         m_sortedSymbolsWriteCyclicCurrent.Remove(entry.Key);
                     }
                 }
+                m_sortedSymbolsWriteCyclicRemove = null;
                 if (m_sortedSymbolsWriteCyclicCurrent.Count == 0)
                 {
                     m_sortedSymbolsWriteCyclicCurrent = null;
