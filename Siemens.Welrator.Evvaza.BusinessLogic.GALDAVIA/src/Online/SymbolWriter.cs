@@ -50,6 +50,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
         private EventHandler m_ConnectionAbortedHandler = null;
         private int m_ReceivedWriteCyclicPDUs = 0;
         private bool m_bIsWaiting = false;
+        // The pending lists are filled by the caller's thread and merged by the timer's thread.
+        private readonly object m_CyclicLock = new object();
 
         internal EventHandler ConnectionAbortedHandler
         {
@@ -216,19 +218,22 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
             m_PollTime = pollTime;
             // A connection is fetched only on the first call of a cycle. Later calls leave it null
             // and therefore report success.
-            if (this.m_sortedSymbolsWriteCyclicNext == null)
+            lock (m_CyclicLock)
             {
-                m_OnlineAccess.getConnection(OnlineConnectionModes.PeriodicReadWrite);
-                connection = m_OnlineAccess.BackGroundConnection as ISPS7Connection;
-                this.m_sortedSymbolsWriteCyclicNext = new SortedList<SymbolIdentification, Symbol>(symbols.Count);
-            }
-            foreach (Symbol symbol in symbols)
-            {
-                this.m_sortedSymbolsWriteCyclicNext[new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex)] = symbol;
-                // A symbol added again after an end request stays in the cyclic set.
-                if (this.m_sortedSymbolsWriteCyclicRemove != null)
+                if (this.m_sortedSymbolsWriteCyclicNext == null)
                 {
-                    this.m_sortedSymbolsWriteCyclicRemove.Remove(new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex));
+                    m_OnlineAccess.getConnection(OnlineConnectionModes.PeriodicReadWrite);
+                    connection = m_OnlineAccess.BackGroundConnection as ISPS7Connection;
+                    this.m_sortedSymbolsWriteCyclicNext = new SortedList<SymbolIdentification, Symbol>(symbols.Count);
+                }
+                foreach (Symbol symbol in symbols)
+                {
+                    this.m_sortedSymbolsWriteCyclicNext[new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex)] = symbol;
+                    // A symbol added again after an end request stays in the cyclic set.
+                    if (this.m_sortedSymbolsWriteCyclicRemove != null)
+                    {
+                        this.m_sortedSymbolsWriteCyclicRemove.Remove(new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex));
+                    }
                 }
             }
 
@@ -290,40 +295,43 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
             m_bIsWaiting = true;
 
             IList<Symbol> symbols;
-            // merge symbols, to be actualized next cyclic iteration into actual symbols
-            if (this.m_sortedSymbolsWriteCyclicNext != null)
+            lock (m_CyclicLock)
             {
-                if (this.m_sortedSymbolsWriteCyclicCurrent == null)
+                // merge symbols, to be actualized next cyclic iteration into actual symbols
+                if (this.m_sortedSymbolsWriteCyclicNext != null)
                 {
-                    this.m_sortedSymbolsWriteCyclicCurrent = new SortedList<SymbolIdentification, Symbol>
-                        (this.m_sortedSymbolsWriteCyclicNext);
-                }
-                else
-                {
-                    foreach (KeyValuePair<SymbolIdentification, Symbol> entry in m_sortedSymbolsWriteCyclicNext)
+                    if (this.m_sortedSymbolsWriteCyclicCurrent == null)
                     {
-                        m_sortedSymbolsWriteCyclicCurrent[entry.Key] = entry.Value;
+                        this.m_sortedSymbolsWriteCyclicCurrent = new SortedList<SymbolIdentification, Symbol>
+                            (this.m_sortedSymbolsWriteCyclicNext);
                     }
+                    else
+                    {
+                        foreach (KeyValuePair<SymbolIdentification, Symbol> entry in m_sortedSymbolsWriteCyclicNext)
+                        {
+                            m_sortedSymbolsWriteCyclicCurrent[entry.Key] = entry.Value;
+                        }
+                    }
+                    // Pending additions are merged into the current set first, and the pending
+                    // removals are then applied to it.
+                    m_sortedSymbolsWriteCyclicNext = null;
                 }
-                // Pending additions are merged into the current set first, and the pending
-                // removals are then applied to it.
-                m_sortedSymbolsWriteCyclicNext = null;
-            }
 
-            if (this.m_sortedSymbolsWriteCyclicRemove != null &&
-                m_sortedSymbolsWriteCyclicCurrent != null)
-            {
-                foreach (KeyValuePair<SymbolIdentification, Symbol> entry in m_sortedSymbolsWriteCyclicRemove)
+                if (this.m_sortedSymbolsWriteCyclicRemove != null &&
+                    m_sortedSymbolsWriteCyclicCurrent != null)
                 {
-                    if (this.m_sortedSymbolsWriteCyclicCurrent.ContainsKey(entry.Key))
+                    foreach (KeyValuePair<SymbolIdentification, Symbol> entry in m_sortedSymbolsWriteCyclicRemove)
                     {
-                        m_sortedSymbolsWriteCyclicCurrent.Remove(entry.Key);
+                        if (this.m_sortedSymbolsWriteCyclicCurrent.ContainsKey(entry.Key))
+                        {
+                            m_sortedSymbolsWriteCyclicCurrent.Remove(entry.Key);
+                        }
                     }
-                }
-                m_sortedSymbolsWriteCyclicRemove = null;
-                if (m_sortedSymbolsWriteCyclicCurrent.Count == 0)
-                {
-                    m_sortedSymbolsWriteCyclicCurrent = null;
+                    m_sortedSymbolsWriteCyclicRemove = null;
+                    if (m_sortedSymbolsWriteCyclicCurrent.Count == 0)
+                    {
+                        m_sortedSymbolsWriteCyclicCurrent = null;
+                    }
                 }
             }
 
@@ -510,25 +518,28 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
 
             // A removal of a symbol that is still pending is cancelled directly. Otherwise it is
             // recorded and applied at the next timer tick.
-            if (this.m_sortedSymbolsWriteCyclicRemove == null)
+            lock (m_CyclicLock)
             {
-                this.m_sortedSymbolsWriteCyclicRemove = new SortedList<SymbolIdentification, Symbol>(symbols.Count);
-            }
-            foreach (Symbol symbol in symbols)
-            {
-                bool found = false;
-                SymbolIdentification id = new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex);
-                if (this.m_sortedSymbolsWriteCyclicNext != null)
+                if (this.m_sortedSymbolsWriteCyclicRemove == null)
                 {
-                    if (this.m_sortedSymbolsWriteCyclicNext.ContainsKey(id) == true)
-                    {
-                        this.m_sortedSymbolsWriteCyclicNext.Remove(id);
-                        found = true;
-                    }
+                    this.m_sortedSymbolsWriteCyclicRemove = new SortedList<SymbolIdentification, Symbol>(symbols.Count);
                 }
-                if (found == false)
+                foreach (Symbol symbol in symbols)
                 {
-                    this.m_sortedSymbolsWriteCyclicRemove[id] = symbol;
+                    bool found = false;
+                    SymbolIdentification id = new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex);
+                    if (this.m_sortedSymbolsWriteCyclicNext != null)
+                    {
+                        if (this.m_sortedSymbolsWriteCyclicNext.ContainsKey(id) == true)
+                        {
+                            this.m_sortedSymbolsWriteCyclicNext.Remove(id);
+                            found = true;
+                        }
+                    }
+                    if (found == false)
+                    {
+                        this.m_sortedSymbolsWriteCyclicRemove[id] = symbol;
+                    }
                 }
             }
 
