@@ -323,6 +323,40 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void CyclicWrite_NotAnsweredYet_AWriteOnceAnsweredMeanwhile_StartsNoSecondCyclicWrite()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            Assert.True(((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).GoOnline(project.Device("DriveUnit").Core));
+            object acf = OnlineAcf(project);
+            object Symbol(ushort number)
+            {
+                object symbol = acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetMethod("getSymbol", new[] { typeof(ushort), typeof(ushort) }).Invoke(acf, new object[] { (ushort)2, number });
+                symbol.GetType().GetProperty("CurrentValue", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(symbol, 50f);
+                return symbol;
+            }
+            void Call(string method, params object[] arguments) => acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbolWriter").GetMethods()
+                .Single(m => m.Name == method && m.GetParameters().Length == arguments.Length && m.GetParameters()[0].ParameterType.Name == "Symbol").Invoke(acf, arguments);
+            // the drive answers the first cyclic write of p1216 only when released (it lets other requests through meanwhile)
+            int cyclic = 0, once = 0;
+            drive.OnWrite(1216, (d, o, i) => { if (++cyclic == 1) System.Threading.Monitor.Wait(d, 30000); });
+            drive.OnWrite(1217, (d, o, i) => once++);
+            Call("WriteCyclic", Symbol(1216), 100u);
+            Assert.True(GaldaviaTests.Wait(() => cyclic == 1), "p1216 written");
+
+            Call("WriteAsync", Symbol(1217));
+            Assert.True(GaldaviaTests.Wait(() => once == 1), "p1217 written");
+            var time = System.Diagnostics.Stopwatch.StartNew();
+            GaldaviaTests.Wait(() => time.ElapsedMilliseconds > 1000);
+
+            Assert.Equal(1, cyclic);
+            lock (drive)
+                System.Threading.Monitor.PulseAll(drive);
+            Call("EndWriteCyclic", Symbol(1216));
+            Assert.True(((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).GoOffline(project.Device("DriveUnit").Core));
+        }
+
+        [Fact]
         public void Download_OfAChangedControlMode_SavesAndRestartsTheDrive()
         {
             Project project = Sample.Open("GALDAVIA");

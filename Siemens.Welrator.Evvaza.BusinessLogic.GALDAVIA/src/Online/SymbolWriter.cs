@@ -288,7 +288,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
         {
             // Overlapping timer ticks are dropped while the previous write batch is outstanding.
             // The flag is cleared only after every PDU of the batch has been acknowledged, or when
-            // cyclic writing ends, or when a write-once response has been interpreted.
+            // cyclic writing ends.
             if (m_bIsWaiting)
                 return;
 
@@ -383,9 +383,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
         {
             Requestbuffer rqBuffer = new Requestbuffer(0);
             rqBuffer.InterpretWriteResponse(vcs, symbols, h);
-            // The flag is cleared here too, because this runs on the synchronizer thread after a
-            // write-once response.
-            m_bIsWaiting = false;
         }
 
         private void interpretAsyncResponse(
