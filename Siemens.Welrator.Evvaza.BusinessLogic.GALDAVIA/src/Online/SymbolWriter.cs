@@ -463,9 +463,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
             }
             else
             {
-                // A failed PDU abandons the whole batch. Symbols queued for the next batch are
-                // kept.
+                // A failed PDU abandons the whole batch, so the batch's later callbacks are
+                // ignored. Symbols queued for the next batch are kept.
                 this.m_SymbolsWriteOnce = null;
+                this.m_VariableContainersForWriteOnce = null;
+                this.m_ReceivedWriteOncePDUs = 0;
                 this.handleEventAsync(m_EventHandler, err, "Error", null);
             }
         }
