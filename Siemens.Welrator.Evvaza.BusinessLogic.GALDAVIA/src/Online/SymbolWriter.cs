@@ -50,6 +50,8 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
         private EventHandler m_ConnectionAbortedHandler = null;
         private int m_ReceivedWriteCyclicPDUs = 0;
         private bool m_bIsWaiting = false;
+        // The pending lists are filled by the caller's thread and merged by the timer's thread.
+        private readonly object m_CyclicLock = new object();
 
         internal EventHandler ConnectionAbortedHandler
         {
@@ -216,15 +218,23 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
             m_PollTime = pollTime;
             // A connection is fetched only on the first call of a cycle. Later calls leave it null
             // and therefore report success.
-            if (this.m_sortedSymbolsWriteCyclicNext == null)
+            lock (m_CyclicLock)
             {
-                m_OnlineAccess.getConnection(OnlineConnectionModes.PeriodicReadWrite);
-                connection = m_OnlineAccess.BackGroundConnection as ISPS7Connection;
-                this.m_sortedSymbolsWriteCyclicNext = new SortedList<SymbolIdentification, Symbol>(symbols.Count);
-            }
-            foreach (Symbol symbol in symbols)
-            {
-                this.m_sortedSymbolsWriteCyclicNext[new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex)] = symbol;
+                if (this.m_sortedSymbolsWriteCyclicNext == null)
+                {
+                    m_OnlineAccess.getConnection(OnlineConnectionModes.PeriodicReadWrite);
+                    connection = m_OnlineAccess.BackGroundConnection as ISPS7Connection;
+                    this.m_sortedSymbolsWriteCyclicNext = new SortedList<SymbolIdentification, Symbol>(symbols.Count);
+                }
+                foreach (Symbol symbol in symbols)
+                {
+                    this.m_sortedSymbolsWriteCyclicNext[new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex)] = symbol;
+                    // A symbol added again after an end request stays in the cyclic set.
+                    if (this.m_sortedSymbolsWriteCyclicRemove != null)
+                    {
+                        this.m_sortedSymbolsWriteCyclicRemove.Remove(new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex));
+                    }
+                }
             }
 
             beginCyclic();
@@ -278,48 +288,50 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
         {
             // Overlapping timer ticks are dropped while the previous write batch is outstanding.
             // The flag is cleared only after every PDU of the batch has been acknowledged, or when
-            // cyclic writing ends, or when a write-once response has been interpreted.
+            // cyclic writing ends.
             if (m_bIsWaiting)
                 return;
 
             m_bIsWaiting = true;
 
             IList<Symbol> symbols;
-            // merge symbols, to be actualized next cyclic iteration into actual symbols
-            if (this.m_sortedSymbolsWriteCyclicNext != null)
+            lock (m_CyclicLock)
             {
-                if (this.m_sortedSymbolsWriteCyclicCurrent == null)
+                // merge symbols, to be actualized next cyclic iteration into actual symbols
+                if (this.m_sortedSymbolsWriteCyclicNext != null)
                 {
-                    this.m_sortedSymbolsWriteCyclicCurrent = new SortedList<SymbolIdentification, Symbol>
-                        (this.m_sortedSymbolsWriteCyclicNext);
-                }
-                else
-                {
-                    foreach (KeyValuePair<SymbolIdentification, Symbol> entry in m_sortedSymbolsWriteCyclicNext)
+                    if (this.m_sortedSymbolsWriteCyclicCurrent == null)
                     {
-                        m_sortedSymbolsWriteCyclicCurrent[entry.Key] = entry.Value;
+                        this.m_sortedSymbolsWriteCyclicCurrent = new SortedList<SymbolIdentification, Symbol>
+                            (this.m_sortedSymbolsWriteCyclicNext);
                     }
+                    else
+                    {
+                        foreach (KeyValuePair<SymbolIdentification, Symbol> entry in m_sortedSymbolsWriteCyclicNext)
+                        {
+                            m_sortedSymbolsWriteCyclicCurrent[entry.Key] = entry.Value;
+                        }
+                    }
+                    // Pending additions are merged into the current set first, and the pending
+                    // removals are then applied to it.
+                    m_sortedSymbolsWriteCyclicNext = null;
                 }
-                // Pending additions are merged into the current set first, and the pending
-                // removals are then discarded. Symbols added again after an end request therefore
-                // stay in the cyclic set.
-                m_sortedSymbolsWriteCyclicNext = null;
-                m_sortedSymbolsWriteCyclicRemove = null;
-            }
 
-            if (this.m_sortedSymbolsWriteCyclicRemove != null &&
-                m_sortedSymbolsWriteCyclicCurrent != null)
-            {
-                foreach (KeyValuePair<SymbolIdentification, Symbol> entry in m_sortedSymbolsWriteCyclicRemove)
+                if (this.m_sortedSymbolsWriteCyclicRemove != null &&
+                    m_sortedSymbolsWriteCyclicCurrent != null)
                 {
-                    if (this.m_sortedSymbolsWriteCyclicCurrent.ContainsKey(entry.Key))
+                    foreach (KeyValuePair<SymbolIdentification, Symbol> entry in m_sortedSymbolsWriteCyclicRemove)
                     {
-                        m_sortedSymbolsWriteCyclicCurrent.Remove(entry.Key);
+                        if (this.m_sortedSymbolsWriteCyclicCurrent.ContainsKey(entry.Key))
+                        {
+                            m_sortedSymbolsWriteCyclicCurrent.Remove(entry.Key);
+                        }
                     }
-                }
-                if (m_sortedSymbolsWriteCyclicCurrent.Count == 0)
-                {
-                    m_sortedSymbolsWriteCyclicCurrent = null;
+                    m_sortedSymbolsWriteCyclicRemove = null;
+                    if (m_sortedSymbolsWriteCyclicCurrent.Count == 0)
+                    {
+                        m_sortedSymbolsWriteCyclicCurrent = null;
+                    }
                 }
             }
 
@@ -371,9 +383,6 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
         {
             Requestbuffer rqBuffer = new Requestbuffer(0);
             rqBuffer.InterpretWriteResponse(vcs, symbols, h);
-            // The flag is cleared here too, because this runs on the synchronizer thread after a
-            // write-once response.
-            m_bIsWaiting = false;
         }
 
         private void interpretAsyncResponse(
@@ -454,9 +463,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
             }
             else
             {
-                // A failed PDU abandons the whole batch. Symbols queued for the next batch are
-                // kept.
+                // A failed PDU abandons the whole batch, so the batch's later callbacks are
+                // ignored. Symbols queued for the next batch are kept.
                 this.m_SymbolsWriteOnce = null;
+                this.m_VariableContainersForWriteOnce = null;
+                this.m_ReceivedWriteOncePDUs = 0;
                 this.handleEventAsync(m_EventHandler, err, "Error", null);
             }
         }
@@ -506,25 +517,28 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Online
 
             // A removal of a symbol that is still pending is cancelled directly. Otherwise it is
             // recorded and applied at the next timer tick.
-            if (this.m_sortedSymbolsWriteCyclicRemove == null)
+            lock (m_CyclicLock)
             {
-                this.m_sortedSymbolsWriteCyclicRemove = new SortedList<SymbolIdentification, Symbol>(symbols.Count);
-            }
-            foreach (Symbol symbol in symbols)
-            {
-                bool found = false;
-                SymbolIdentification id = new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex);
-                if (this.m_sortedSymbolsWriteCyclicNext != null)
+                if (this.m_sortedSymbolsWriteCyclicRemove == null)
                 {
-                    if (this.m_sortedSymbolsWriteCyclicNext.ContainsKey(id) == true)
-                    {
-                        this.m_sortedSymbolsWriteCyclicNext.Remove(id);
-                        found = true;
-                    }
+                    this.m_sortedSymbolsWriteCyclicRemove = new SortedList<SymbolIdentification, Symbol>(symbols.Count);
                 }
-                if (found == false)
+                foreach (Symbol symbol in symbols)
                 {
-                    this.m_sortedSymbolsWriteCyclicRemove[id] = symbol;
+                    bool found = false;
+                    SymbolIdentification id = new SymbolIdentification(symbol.DOId, symbol.ParameterNumber, symbol.ArrayIndex);
+                    if (this.m_sortedSymbolsWriteCyclicNext != null)
+                    {
+                        if (this.m_sortedSymbolsWriteCyclicNext.ContainsKey(id) == true)
+                        {
+                            this.m_sortedSymbolsWriteCyclicNext.Remove(id);
+                            found = true;
+                        }
+                    }
+                    if (found == false)
+                    {
+                        this.m_sortedSymbolsWriteCyclicRemove[id] = symbol;
+                    }
                 }
             }
 
