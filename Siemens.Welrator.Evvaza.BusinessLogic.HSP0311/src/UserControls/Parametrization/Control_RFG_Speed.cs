@@ -94,8 +94,7 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.HSP0311.UserControls.Parametriza
                 this.AdaptVertical();
             }
             // This runs even when parameters is null, so UpdateUILogic is called on a combo box
-            // that has not been bound. The cast of SelectedValue in the switch then depends on the
-            // combo box already holding a uint.
+            // that has not been bound; its switch then falls to default.
             this.StateChanged(null, null);
 
             this.ResumeLayout();
