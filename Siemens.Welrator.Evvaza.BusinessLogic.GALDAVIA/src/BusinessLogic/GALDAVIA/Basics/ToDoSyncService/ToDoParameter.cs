@@ -18,11 +18,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
         /// <param name="value">The parameter value.</param>
         public ToDoParameter(DoParameterType type, object value)
         {
-            // On a null value the type is also left at its default, so a missing value cannot
-            // carry a type.
+            // A null value keeps the given type, so a missing value still carries its type.
+            this.m_Type = type;
             if (value != null)
             {
-                this.m_Type = type;
                 this.m_Value = value;
             }
         }
