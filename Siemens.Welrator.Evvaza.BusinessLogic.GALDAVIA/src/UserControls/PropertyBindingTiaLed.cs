@@ -39,9 +39,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.UserControls
         {
             if ( setState() )
             {
-                // Only the bit at m_BitIndex is read; unlike the check box, there is no -1 branch
-                // here.
-                bool readonlyBit = Acx.SymbolDescription.getBit(CurrentSymbolValue, m_BitIndex);
+                // As with the check box, -1 takes the whole value as a boolean; otherwise only the
+                // bit at m_BitIndex is read.
+                bool readonlyBit = m_BitIndex == -1 ? System.Convert.ToBoolean(CurrentSymbolValue) : Acx.SymbolDescription.getBit(CurrentSymbolValue, m_BitIndex);
 
                 LedControl.State = readonlyBit;
 
