@@ -190,9 +190,9 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic.Con
             set {
                 // The mask has only the trigger symbol's bit set. Example: BitIndex 5 gives 0x20.
                 // BitTrue writes a pattern equal to the mask, and BitFalse writes pattern 0, so
-                // the bit must be clear. If BitIndex is -1, C# masks the shift count to 31, which
-                // gives 0x80000000. Any other event leaves BitMaskAndPattern as it is.
-                uint bitmask = 1u << TriggerSymbol.TraceableSymbolIdentification.BitIndex;
+                // the bit must be clear. A BitIndex of -1 (a BOOL symbol) takes bit 0, which holds
+                // its value. Any other event leaves BitMaskAndPattern as it is.
+                uint bitmask = 1u << Math.Max(0, TriggerSymbol.TraceableSymbolIdentification.BitIndex);
                 if (value == EventTypeEnumeration.BitTrue) {
                     DeviceLogic.TraceConfigurationContainer.BitMaskAndPattern = new TraceConfigurationContainer.BitMaskPattern(bitmask, bitmask);
                 } else if (value == EventTypeEnumeration.BitFalse) {
