@@ -697,11 +697,10 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic.Con
                 this.numericUpDownDuration.Value = Math.Min(tc.TriggerMaxDuration, (tc.TriggerDuration > numericUpDownDuration.Minimum) ? tc.TriggerDuration : this.numericUpDownDuration.Minimum);
 
                 // The duration is snapped to a whole number of sampling cycles. Example: duration
-                // 10.5 and cycle 2 give Convert.ToInt16(5.25) = 5, so the duration becomes 10.
-                // Convert.ToInt16 rounds half to even and throws OverflowException when the
-                // quotient is above 32767.
+                // 10.5 and cycle 2 give Convert.ToInt32(5.25) = 5, so the duration becomes 10.
+                // Convert.ToInt32 rounds half to even.
                 if (this.numericUpDownDuration.Value % this.numericUpDownCycle.Value != 0.000m) {
-                    this.numericUpDownDuration.Value = Math.Min((Convert.ToInt16(this.numericUpDownDuration.Value / this.numericUpDownCycle.Value) * this.numericUpDownCycle.Value), 3600000);
+                    this.numericUpDownDuration.Value = Math.Min((Convert.ToInt32(this.numericUpDownDuration.Value / this.numericUpDownCycle.Value) * this.numericUpDownCycle.Value), 3600000);
                 }
             }
             // The corrected duration and pretrigger are written straight to the container, so
@@ -715,11 +714,11 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.Trace.BusinessLogic.Con
                 this.numericUpDownPretrigger.Value = Math.Min(this.numericUpDownDuration.Value, this.numericUpDownDuration.Value == 0m ? 0m : Math.Max(0m, this.numericUpDownDuration.Value - 2 * tc.TriggerCycle));
             }
             // The pretrigger is snapped to a multiple of the cycle in the same way. Example: 7
-            // with cycle 2 gives Convert.ToInt16(3.5) = 4, so the pretrigger becomes 8. That can
-            // be above the bound just applied, because Convert.ToInt16 rounds half to even rather
+            // with cycle 2 gives Convert.ToInt32(3.5) = 4, so the pretrigger becomes 8. That can
+            // be above the bound just applied, because Convert.ToInt32 rounds half to even rather
             // than truncating.
             if (this.numericUpDownPretrigger.Value % this.numericUpDownCycle.Value != 0.000m) {
-                this.numericUpDownPretrigger.Value = Math.Min((Convert.ToInt16(this.numericUpDownPretrigger.Value / this.numericUpDownCycle.Value) * this.numericUpDownCycle.Value), 3600000);
+                this.numericUpDownPretrigger.Value = Math.Min((Convert.ToInt32(this.numericUpDownPretrigger.Value / this.numericUpDownCycle.Value) * this.numericUpDownCycle.Value), 3600000);
             }
             tc.PreTrigger = this.numericUpDownPretrigger.Value;
             this.numericUpDownPretrigger.Increment = tc.TriggerCycle;
