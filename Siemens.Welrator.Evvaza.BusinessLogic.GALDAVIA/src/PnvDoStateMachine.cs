@@ -15,12 +15,14 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA
         internal class StateEventArg : EventArgs
         {
             private DriveState m_OldState;
+            private DriveState m_NewState;
             internal DriveState OldState { get { return m_OldState; } }
-            internal DriveState NewState { get { return m_OldState; } }
+            internal DriveState NewState { get { return m_NewState; } }
 
-            internal StateEventArg(DriveState oldState)
+            internal StateEventArg(DriveState oldState, DriveState newState)
             {
                 m_OldState = oldState;
+                m_NewState = newState;
             }
 
         }

@@ -185,6 +185,26 @@ namespace Drives.Tests
         }
 
         [Fact]
+        public void StateObserver_AFaultOfTheDrive_IsTheNewStateItsListenersGet()
+        {
+            Project project = Sample.Open("GALDAVIA");
+            SimulatedDrive drive = DriveOf(project);
+            Sample.Run(project, "DriveUnit", null, "online");
+            object acf = OnlineAcf(project);
+            object observer = acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetProperty("StateObserver").GetValue(acf);
+            var listener = observer.GetType().GetField("StateChangedHandler", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            var newStates = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            System.Action<object, System.EventArgs> changed = (sender, e) =>
+                newStates.Enqueue(e.GetType().GetProperty("NewState", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(e).ToString());
+            listener.SetValue(observer, System.Delegate.Combine((System.Delegate)listener.GetValue(observer), System.Delegate.CreateDelegate(listener.FieldType, changed.Target, changed.Method)));
+
+            drive[2, 2139] = 8; // a fault
+
+            Assert.True(GaldaviaTests.Wait(() => newStates.Any(s => s.Contains("Fault"))), State(acf) + ": " + string.Join(" | ", newStates));
+            Sample.Run(project, "DriveUnit", null, "offline");
+        }
+
+        [Fact]
         public void MasterControl_TakenAndSwitchedOnOnTheDriveControlPage_RefusesOfflineAndTheClose_ReleasedBothGo()
         {
             Project project = Sample.Open("GALDAVIA");

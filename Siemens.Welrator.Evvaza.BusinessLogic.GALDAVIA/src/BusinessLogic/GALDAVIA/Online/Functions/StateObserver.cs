@@ -147,13 +147,13 @@ namespace Siemens.Welrator.Evvaza.BusinessLogic.GALDAVIA.BusinessLogic.GALDAVIA.
 				ds_new = this.DriveStateOnline(ds_new, hasTrace);
 			}
 
-			// Uses a non-short-circuit OR, and the handler receives the previous state.
+			// Uses a non-short-circuit OR, and the handler receives the previous and the new state.
 			if ((ds_new != this.m_DriveState) | bforce)
 			{
 				this.m_DriveState = ds_new;
 				if (this.StateChangedHandler != null)
 				{
-					this.StateChangedHandler.Invoke(this, new StateEventArg(ds_old));
+					this.StateChangedHandler.Invoke(this, new StateEventArg(ds_old, ds_new));
 				}
 			}
 		}
