@@ -306,6 +306,18 @@ namespace Drives.Tests
             Assert.Equal(gains.Select(p => Text(drive[2, p])), fields.Select(f => Text(double.Parse(f.Text, System.Globalization.CultureInfo.InvariantCulture))));
         }
 
+        /// <summary>The drive object's symbol of the parameter, holding 50 to write.</summary>
+        private static object WriterSymbol(object acf, ushort number)
+        {
+            object symbol = acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetMethod("getSymbol", new[] { typeof(ushort), typeof(ushort) }).Invoke(acf, new object[] { (ushort)2, number });
+            symbol.GetType().GetProperty("CurrentValue", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(symbol, 50f);
+            return symbol;
+        }
+
+        /// <summary>Calls the ACF's symbol writer method of that name taking a symbol first.</summary>
+        private static void CallWriter(object acf, string method, params object[] arguments) => acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbolWriter").GetMethods()
+            .Single(m => m.Name == method && m.GetParameters().Length == arguments.Length && m.GetParameters()[0].ParameterType.Name == "Symbol").Invoke(acf, arguments);
+
         [Fact]
         public void CyclicWrite_ASymbolEndedWhileAnotherIsAdded_IsNoLongerWritten()
         {
@@ -313,14 +325,8 @@ namespace Drives.Tests
             SimulatedDrive drive = DriveOf(project);
             Assert.True(((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).GoOnline(project.Device("DriveUnit").Core));
             object acf = OnlineAcf(project);
-            object Symbol(ushort number)
-            {
-                object symbol = acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetMethod("getSymbol", new[] { typeof(ushort), typeof(ushort) }).Invoke(acf, new object[] { (ushort)2, number });
-                symbol.GetType().GetProperty("CurrentValue", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(symbol, 50f);
-                return symbol;
-            }
-            void Call(string method, params object[] arguments) => acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbolWriter").GetMethods()
-                .Single(m => m.Name == method && m.GetParameters().Length == arguments.Length && m.GetParameters()[0].ParameterType.Name == "Symbol").Invoke(acf, arguments);
+            object Symbol(ushort number) => WriterSymbol(acf, number);
+            void Call(string method, params object[] arguments) => CallWriter(acf, method, arguments);
             int ended = 0, added = 0;
             drive.OnWrite(1216, (d, o, i) => ended++);
             drive.OnWrite(1217, (d, o, i) => added++);
@@ -349,14 +355,8 @@ namespace Drives.Tests
             SimulatedDrive drive = DriveOf(project);
             Assert.True(((OnlineService)project.Context.DlcManager.Load(OnlineService.DlcName)).GoOnline(project.Device("DriveUnit").Core));
             object acf = OnlineAcf(project);
-            object Symbol(ushort number)
-            {
-                object symbol = acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbols").GetMethod("getSymbol", new[] { typeof(ushort), typeof(ushort) }).Invoke(acf, new object[] { (ushort)2, number });
-                symbol.GetType().GetProperty("CurrentValue", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(symbol, 50f);
-                return symbol;
-            }
-            void Call(string method, params object[] arguments) => acf.GetType().GetInterfaces().Single(i => i.Name == "ISymbolWriter").GetMethods()
-                .Single(m => m.Name == method && m.GetParameters().Length == arguments.Length && m.GetParameters()[0].ParameterType.Name == "Symbol").Invoke(acf, arguments);
+            object Symbol(ushort number) => WriterSymbol(acf, number);
+            void Call(string method, params object[] arguments) => CallWriter(acf, method, arguments);
             // the drive answers the first cyclic write of p1216 only when released (it lets other requests through meanwhile)
             int cyclic = 0, once = 0;
             drive.OnWrite(1216, (d, o, i) => { if (++cyclic == 1) System.Threading.Monitor.Wait(d, 30000); });
